@@ -15,11 +15,8 @@ using MacroEventLib;
 using CatRecordLib;
 using UtilityLib;
 using DataLib;
-using MacroNavUtilityLib;
 using ListLib;
 using LabelEditorLib;
-using MappingEditorLib;
-using ALAMsgBoxHandling;
 
 namespace Connex
 {

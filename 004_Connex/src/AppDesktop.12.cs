@@ -12,9 +12,7 @@ using MacroEventLib;
 using CatRecordLib;
 using OptionsLib;
 using UtilityLib;
-using ExceptionLib;
 using KeymapsLib;
-using CsmLib;
 
 namespace Connex
 {

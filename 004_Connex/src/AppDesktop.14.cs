@@ -10,16 +10,9 @@ using System.Xml.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-using ScrollableControl;
-using ZoomFieldPictureBox;
 
-using ES.MHLDeleteLib;
-using ALAUpdatePrefsLib;
-using ESTNvtLib;
-using Crownwood.Magic.Docking;
 using LabelEditorLib;
 using Microsoft.Win32;
-using ParserLib;
 using Z3950SearchLib;
 
 namespace Connex

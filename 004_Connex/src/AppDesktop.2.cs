@@ -14,17 +14,12 @@ using System.Security.Policy;
 using MacroEventLib;
 using UtilityLib;
 using DataLib;
-using DataLib.z3950;
 using ConnexionUISchema;
 using OptionsLib;
-using ConnexionClientAddInLib;
-using CompleteLib;
 using CatRecordLib;
 using Z3950SearchLib;
 using KeymapsLib;
-using AppUpdaterLib;
 using TemplateEditor;
-using LabelEditor;
 using LabelEditorLib;
 using System.Net.Http.Headers;
 using System.IO.Compression;
@@ -35,11 +30,9 @@ using System.Net.NetworkInformation;
 using System.Linq;
 using System.Xml.XPath;
 using System.Xml.Linq;
-using ListClass;
 using System.Xml.Serialization;
 using static Connex.TreeCollection;
 using System.Data;
-using Connex.UserDownload;
 
 namespace Connex
 {

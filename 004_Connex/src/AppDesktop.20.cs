@@ -20,10 +20,6 @@ using KeymapsLib;
 using CatRecordLib;
 using Remoting;
 using Z3950SearchLib;
-using LabelEditorInterfaceTypeLib;
-using LabelPrintUINonWPFInterfaceTypeLib;
-using LabelLib;
-using MarcEditorCtrl;
 
 
 namespace Connex

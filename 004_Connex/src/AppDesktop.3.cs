@@ -6,27 +6,7 @@ using System.Management;
 using System.Runtime.Remoting;
 using System.Text;
 
-using ConnexWpfApp;
-using ConnexionClient.Dictionaries;
-using ConnexionClient.Resources;
-using ConnexionClient.Scripting;
-using ConnexionClient.StatusDisplay;
-using ConnexionClient.UserInterface;
-using ConnexionClient.WebViews;
-using Connex.Properties;
 
-using DbIOLib;
-using VELTARIX.Cataloging.Keymaps;
-using VELTARIX.Cataloging.OptionsDlgLib;
-using VELTARIX.Cataloging.TemplateEditor;
-using VELTARIX.Cataloging.Toolbars;
-using VELTARIX.Cataloging.UserInterface;
-using VELTARIX.Cataloging.Util;
-using VELTARIX.Cataloging.Util.UserProfiles;
-using VELTARIX.Cataloging.Util.VersionCheck;
-using VELTARIX.Cataloging.Z3950SearchLib;
-using VELTARIX.NetSupport.Remoting;
-using VELTARIX.NetSupport.Util;
 
 
 namespace Connex

@@ -21,18 +21,11 @@ using System.Diagnostics;
 using System.Web;
 
 
-using RecordModel;
 using CatRecordLib;
 using KeymapsLib;
 
-using VELTARIX.Z3950.ZClient;
-using VELTARIX.Z3950.ZClient.Marc;
-using VELTARIX.Z3950.ZClient.RecordSyntax;
-using VELTARIX.Z3950.ZClient.Query;
 
-using VELTARIX.Cat.Backend.Util;
 
-using VELTARIX.Worldpaths.DataServices.Connex.Adaptors;
 using System.Xml.XPath;
 
 namespace Connex

@@ -13,13 +13,7 @@ using System.Windows.Forms;
 using System.IO.Compression;
 
 using ConnexionUISchema;
-using CatalogingSource;
-using VELTARIX.Cataloging.Core.Enums;
-using Connex.JobStatus;
 using ListLib;
-using VELTARIX.Cataloging.HoldingsEditor;
-using RecordUploader;
-using VELTARIX.Cataloging.ClientMetrics;
 
 
 namespace Connex

@@ -22,7 +22,6 @@ using Remoting;
 using Z3950SearchLib;
 using LABELEDITORLib;
 
-using AppUpdater;
 
 namespace Connex
 {

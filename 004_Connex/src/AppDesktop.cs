@@ -10,17 +10,10 @@ using OptionsLib;
 using UtilityLib;
 using MacroEventLib;
 using KeymapsLib;
-using EACCTranslateLib;
-using ALALib;
 using Z3950SearchLib;
 using LabelEditorLib;
 using System.IO;
-using OptionsDlg;
-using SharedUtilities;
 using Remoting;
-using ConnexClient;
-using RemotingClientLib;
-using RunProfileScriptLib;
 using System.Runtime.InteropServices;
 using System.Linq;
 using System.Security.Policy;
@@ -28,11 +21,7 @@ using System.Text;
 using System.Diagnostics;
 using Microsoft.Samples.AppUpdater;
 using System.Security.Permissions;
-using HandPressBookLib;
-using HandPressBookLib.DataTypes;
 using System.Threading;
-using Connex.BatchSearch;
-using Connex.ECS;
 
 namespace Connex
 {

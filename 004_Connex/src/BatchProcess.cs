@@ -7,7 +7,7 @@ using System.Text;
 using ConnexionUISchema;
 
 using DataLib;
-using DataLib.Db;
+using static DataLib.Db;
 
 using MacroEventLib;
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using UtilityLib;
 using CatRecordLib;
 using DataLib;
-using DataLib.Db;
+using static DataLib.Db;
 using ConnexionUISchema;
 using Remoting;
 

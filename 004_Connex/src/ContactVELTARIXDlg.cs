@@ -21,7 +21,6 @@ using LABELPRINTERLib;
 using LABELEDITORLib;
 using MacroEventLib;
 using TemplateEditor;
-using AppUpdater;
 
 namespace Connex
 {

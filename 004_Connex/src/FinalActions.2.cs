@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Specialized;
-using VELTARIX.NetSuite.Connex.Forms;
 using MacroEventLib;
 using CatRecordLib;
 using DataLib;
-using DataLib.Db;
+using static DataLib.Db;
 using UtilityLib;
-using StatesTable;
 
 namespace Connex
 {

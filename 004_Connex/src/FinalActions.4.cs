@@ -3,12 +3,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 
-using ConnexClientProtocol;
 
 using CatRecordLib;
 using DataLib;
 using UtilityLib;
-using ReportDriver;
 using MacroEventLib;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ILSUtil;
 using Microsoft.Win32;
 
 using DataLib;
@@ -8,13 +7,9 @@ using ListLib;
 using CatRecordLib;
 using UtilityLib;
 using MacroEventLib;
-using TextLib;
 using LabelEditorLib;
 using TemplateEditor;
 
-using Interop.ALAPickCtrlLib;
-using ILSRoute;
-using CancelEvent;
 using System.Security.Cryptography;
 
 namespace Connex

@@ -12,7 +12,6 @@ using ListLib;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using CatRecordLib;
-using Connex.Properties;
 
 using LabelEditorLib;
 using TemplateEditor;

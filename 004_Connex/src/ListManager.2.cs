@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using ListLib;
 using ALAPickCtrlLib;
-using CldrUtil;
 using DataLib;
 
 namespace Connex

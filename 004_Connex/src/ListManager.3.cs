@@ -1,5 +1,4 @@
 using System;
-using Miscellaneous;
 using ListLib;
 using UtilityLib;
 namespace Connex

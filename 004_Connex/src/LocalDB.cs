@@ -9,7 +9,6 @@ using UtilityLib;
 using CatRecordLib;
 using MacroEventLib;
 using OptionsLib;
-using RemotingLib;
 using System.IO;
 
 namespace Connex

@@ -7,7 +7,6 @@ using System.Media;
 using DataLib;
 using OptionsLib;
 using UtilityLib;
-using AppUpdater;
 using MacroEventLib;
 using KeymapsLib;
 using CatRecordLib;

@@ -9,13 +9,8 @@ using System.Xml.Linq;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using VELTARIX.Cat.Common;
-using VELTARIX.Cat.Common.Xml;
-using VELTARIX.Cat.Common.XmlClasses;
 using Microsoft.Win32;
-using Connex.Properties;
 using Users = Connex.Users;
-using VELTARIX.Cat.Common.Messages;
 using UtilityLib;
 
 namespace Connex

@@ -12,16 +12,13 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
-using AppUpdater;
 using DataLib;
 using ListLib;
 using LabelEditorLib;
 using MacroEventLib;
 using OptionsLib;
-using SpellerLib;
 using TemplateEditor;
 using UtilityLib;
-using ZedSupport;
 using Z3950SearchLib;
 namespace Connex
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Connex.Properties;
 namespace Connex
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Connex.Properties;
 namespace Connex
 {
 	/// <summary>

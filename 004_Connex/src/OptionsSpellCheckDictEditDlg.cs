@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.IO;
-using Connex.Properties;
 namespace Connex
 {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Resources;
 using UtilityLib;
 using DataLib;
 using LabelEditorLib;
-using Connex.Properties;
 
 namespace Connex
 {

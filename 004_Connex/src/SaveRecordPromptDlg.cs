@@ -8,7 +8,6 @@ using System.Globalization;
 using UtilityLib;
 using DataLib;
 using LabelEditorLib;
-using Connex.Properties;
 
 namespace Connex
 {

@@ -10,8 +10,6 @@ using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-using Connex.ConnexApp;
-using Connex.ConnexUI;
 using DataLib;
 using Microsoft.Win32;
 using UtilityLib;

@@ -9,16 +9,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.XPath;
 
-using AxALAPICKCTRLLib;
 using ConnexionUISchema;
 using LABELEDITORLib;
-using MacroEvent;
-using OptionsData;
-using OptionsUtility;
 using UtilityLib;
-using UpdateT;
 
-using VoyagerPDKGIPClient;
 
 namespace Connex
 {

@@ -10,23 +10,10 @@ using System.Resources;
 using System.Globalization;
 using System.Management;
 
-using AppUpdater;
 using ListLib;
 using MacroEventLib;
-using MiscLib;
-using NameLib;
 using OptionsLib;
-using RecordLib;
-using Record001Lib;
-using Record005Lib;
-using Record008Lib;
-using Record040Lib;
-using BiblioRecordLib;
-using AuthorityRecordLib;
-using HoldingsRecordLib;
 using DataLib;
-using ConnexViews;
-using CacheLib;
 using UtilityLib;
 
 
