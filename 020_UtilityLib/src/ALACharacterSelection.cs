@@ -1,5 +1,3 @@
-using Logger;
-using MARC;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -430,6 +428,7 @@ namespace UtilityLib
             axALAPickCtrlRel.SelectionChanged += OnCtrlSelection;
             axALAPickCtrlRel.EnumLanguageTypes += OnLanguageType;
             axALAPickCtrlRel.SelectionMade += OnSelectionMade;
+            axALAPickCtrlRel.ControlReady += OnControlReady;
             // 
             // ALACharacterSelection
             // 
@@ -675,7 +674,7 @@ namespace UtilityLib
             // Names are appended in the order the control enumerates them, so a combo index is the
             // same index the control expects in SetCharacterSelection.
             ALACharacterName.Items.Add(sTemp);
-            ALACharacterName.SelectedItem = 0;
+            ALACharacterName.SelectedIndex = 0;
         }
 
         private void OnLanguageType(object sender, AxALAPickCtrlLib._DALAPickCtrlEvents_EnumLanguageTypesEvent e)

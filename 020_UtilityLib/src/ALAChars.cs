@@ -566,7 +566,7 @@ namespace UtilityLib
       bool retVal = false;
       if (!m_bALACharsUpdated)
       {
-        string sUseEnergizePath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "VELTARIX\\Connex");
+        string sUseEnergizePath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), System.IO.Path.Combine("VELTARIX", "Connex"));
         string sALAFileName = Resources.LoadString(Resources.Type.eSystem, "sysALACharsFile");
         string sBuff = System.IO.Path.Combine(sUseEnergizePath, sALAFileName);
         try
@@ -593,7 +593,7 @@ namespace UtilityLib
                   if (((nItem < ItemsList.Length)) &&
                     (ItemsList[nItem].m_code != code) &&
                     (ItemsList[nItem].m_ALACode == alaCode) &&
-                    (ItemsList[nItem].m_ALACode == alaMARCCode))
+                    (ItemsList[nItem].m_MARCCode == alaMARCCode))
                   {
                     ItemsList[nItem].m_code = code;
                   }

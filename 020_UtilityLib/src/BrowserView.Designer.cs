@@ -100,6 +100,10 @@ namespace UtilityLib
 				if ( doc != null ) {
 					doc.Write( m_sHTML );
 					m_bReportWritten = true;
+				} else {
+					// No browser engine (no Document): the view renders the HTML itself.
+					webMain.HTML = m_sHTML;
+					m_bReportWritten = true;
 				}
 			}
 		}

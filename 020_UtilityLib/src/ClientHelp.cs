@@ -68,7 +68,7 @@ namespace UtilityLib
       set
       {
         m_sHelpPath = value;
-        m_sTipsFile = m_sTipsFile + m_sHelpPath + "::\\tips.txt";
+        m_sTipsFile = m_sHelpPath + "::\\tips.txt";
       }
     }
 
@@ -96,13 +96,17 @@ namespace UtilityLib
       if (control != null)
       {
         string HtmlFileName = null;
-        if (control.Tag != null)
+        if (control.Tag != null && m_ProfileSettings != null)
         {
           HtmlFileName = (String)m_ProfileSettings.GetSetting(control.Tag.ToString(), control.Tag.ToString());
         }
         if (HtmlFileName == null)
         {
           Help.ShowHelp(control, m_sHelpPath, HelpNavigator.TableOfContents);
+        }
+        else
+        {
+          Help.ShowHelp(control, m_sHelpPath, HtmlFileName);
         }
       }
     }
@@ -116,11 +120,11 @@ namespace UtilityLib
     public static void ShowContextHelp(Control control, 
       String sDialogName)
     {
-      String sDialogHelpURL = (UtilityLib.Utility.GetWebLinksURL("UsefulLinks", "HelpClientHelpBaseURL") + sDialogName);
+      String sDialogHelpURL = UtilityLib.Utility.GetWebLinksURL("UsefulLinks", "HelpClientHelpBaseURL");
 
       if (sDialogHelpURL != null)
       {
-        LaunchAssociatedApplication.LaunchBrowser(sDialogHelpURL);
+        LaunchAssociatedApplication.LaunchBrowser(sDialogHelpURL + sDialogName);
       }
       else
       {

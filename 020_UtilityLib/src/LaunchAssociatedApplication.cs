@@ -132,7 +132,7 @@ namespace UtilityLib
                     string sTempFileName = "temp.htm";
                     if (m_sTemporaryFilePath != null)
                     {
-                        sTempFileName = m_sTemporaryFilePath + "\\" + sTempFileName;
+                        sTempFileName = Path.Combine(m_sTemporaryFilePath, sTempFileName);
                     }
                     FileInfo fi = new FileInfo(sTempFileName);
                     StreamWriter sr = fi.CreateText();

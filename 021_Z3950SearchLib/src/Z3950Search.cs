@@ -280,8 +280,8 @@ namespace Z3950SearchLib
 			string sQuery = null;
 			string sRecLocalID = "";
 			DialogResult nSearchResult = DialogResult.OK;
-			// GetQuery returns Cancel when not connected, so a dropped connection, including one
-			// dropped by Abort, ends the loop.
+			// GetQuery returns Cancel when not connected, so a dropped connection ends the loop.
+			// Abort (Cancel and Disconnect) leaves it at once, so the caller gets Abort.
 			while ((DialogResult.Cancel != nSearchResult) && (1 > nHits))
 			{
                 nSearchResult = GetQuery(parent, ref sRecLocalID);	//get a query
@@ -355,6 +355,7 @@ namespace Z3950SearchLib
 				else if (DialogResult.Abort == nSearchResult)
 				{
 					nResult = Z3950SearchResult.Abort;
+					break;
 				}
 				else
 				{
@@ -578,6 +579,8 @@ namespace Z3950SearchLib
 					sZUseSet = sZUseSet + " r=" + ZUseRelation;
 				}
 
+				// The qualifier file is loaded first; the use attribute is added to its set.
+				Z3950Search.SetBibUseFile(m_sBibUseFile);
 				bSetBibAttrib = Z3950Search.SetBibUseAttrib(ZUseName, sZUseSet);
 			}
 			return bSetBibAttrib;
