@@ -1,7 +1,7 @@
 namespace AxLABELEDITORLib {
     [System.ComponentModel.DesignTimeVisible(true)]
     [System.Windows.Forms.AxHost.ClsidAttribute("{5fa6c542-2365-41f6-8f11-8f7da01c14ca}")]
-    public class AxLabelSP1 : System.Windows.Forms.AxHost {
+    public class AxLabelSP1 : ManagedAxHost {
         /// <summary>
         /// Null until AttachInterfaces succeeds, and every public method checks it before calling
         /// through.

@@ -3,6 +3,7 @@ namespace AxLABELEDITORLib
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
+    using static System.Windows.Forms.AxHost;
 
 
     /// <summary>
@@ -11,7 +12,7 @@ namespace AxLABELEDITORLib
     [ClsidAttribute("{9c3cc270-afd7-4af8-a434-7d3502ca9a0a}")]
     [DefaultEvent("ToggleMirrorEdits")]
     [DesignTimeVisible(true)]
-    public class AxLabelSL6 : AxHost
+    public class AxLabelSL6 : ManagedAxHost
     {
         /// <summary>
         /// Stays null until AxHost calls AttachInterfaces after the ActiveX instance exists. It
@@ -721,7 +722,7 @@ namespace AxLABELEDITORLib
     /// </summary>
     [ClsidAttribute("{f81a9ca2-9be4-4726-b13b-234afa7903df}")]
     [DesignTimeVisible(true)]
-    public class AxLabelSLB : AxHost
+    public class AxLabelSLB : ManagedAxHost
     {
         /// <summary>
         /// This follows the same rule as in AxLabelSL6: it is null until AttachInterfaces succeeds,

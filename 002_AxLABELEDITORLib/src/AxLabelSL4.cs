@@ -7,7 +7,7 @@ namespace AxLABELEDITORLib {
     [System.Windows.Forms.AxHost.ClsidAttribute("{60b20f83-990a-4ff7-b5a2-cb975ccccedd}")]
     [System.ComponentModel.DesignTimeVisible(true)]
     [System.ComponentModel.DefaultEvent("ToggleMirrorEdits")]
-    public class AxLabelSL4 : System.Windows.Forms.AxHost {
+    public class AxLabelSL4 : ManagedAxHost {
 
         /// <summary>
         /// Null until AttachInterfaces assigns it. It also stays null if the cast there fails,

@@ -17,6 +17,7 @@ namespace AxLABELEDITORLib {
         public AxLabelSL6EventMulticaster(AxLabelSL6 parent)
         {
             this.parent = parent;
+            parent.Advise(this);
         }
 
 

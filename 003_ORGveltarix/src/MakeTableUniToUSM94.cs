@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 
-using ikvm.lang;
 
 using Runtime = IKVM.Runtime;
 

@@ -91,8 +91,6 @@ namespace LABELEDITORLib
         
         public void Dispose()
         {
-            this.Finalize();
-            // Finalize has just run explicitly, so the GC is told not to run it a second time.
             global::System.GC.SuppressFinalize(this);
         }
     }
@@ -267,12 +265,10 @@ namespace LABELEDITORLib
         }
         
         /// <summary>
-        /// Same pattern as the other providers. Finalize runs once explicitly and is then
-        /// suppressed.
+        /// Same pattern as the other providers.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
             global::System.GC.SuppressFinalize(this);
         }
     }
@@ -339,7 +335,6 @@ namespace LABELEDITORLib
         
         public void Dispose()
         {
-            this.Finalize();
             global::System.GC.SuppressFinalize(this);
         }
     }
@@ -483,7 +478,6 @@ namespace LABELEDITORLib
         
         public void Dispose()
         {
-            this.Finalize();
             global::System.GC.SuppressFinalize(this);
         }
     }
@@ -498,7 +492,7 @@ namespace LABELEDITORLib
     [global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.TypeLibType(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate | global::System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
     [global::System.Runtime.InteropServices.Guid("60B20F83-990A-4FF7-B5A2-CB975CCCCEDD")]
-    public class LabelSL4Class : global::LABELEDITORLib._DLabelSL4, global::LABELEDITORLib.LabelSL4, global::LABELEDITORLib._DLabelSL4Events_Event
+    public partial class LabelSL4Class : global::LABELEDITORLib._DLabelSL4, global::LABELEDITORLib.LabelSL4, global::LABELEDITORLib._DLabelSL4Events_Event
     {
         
         /// <summary>

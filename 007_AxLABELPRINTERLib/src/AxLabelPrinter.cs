@@ -6,7 +6,7 @@ namespace AxLABELPRINTERLib
     /// </summary>
     [System.ComponentModel.DesignTimeVisible(true)]
     [System.Windows.Forms.AxHost.ClsidAttribute("{b45285a1-065a-4703-b3ec-051e1c0e90f8}")]
-    public class AxLabelPrinter : System.Windows.Forms.AxHost
+    public class AxLabelPrinter : ManagedAxHost
     {
         
         private LABELPRINTERLib._DLabelPrinter ocx;
@@ -25,7 +25,7 @@ namespace AxLABELPRINTERLib
                 base("b45285a1-065a-4703-b3ec-051e1c0e90f8")
         {
             // Registers AboutBox so the host's about-box command reaches the control.
-            SetAboutBoxDelegate(new System.Windows.Forms.AxHost.AboutBoxDelegate(AboutBox));
+            SetAboutBoxDelegate(new AboutBoxDelegate(AboutBox));
         }
 
         public event System.EventHandler PrintCancelled
@@ -194,6 +194,7 @@ namespace AxLABELPRINTERLib
         public AxLabelPrinterEventMulticaster(AxLabelPrinter parent)
         {
             this.parent = parent;
+            parent.Advise(this);
         }
         
         public virtual void PrintCancelled()

@@ -7,7 +7,7 @@ namespace AxLABELPRINTERLib
     /// </summary>
     [System.ComponentModel.DesignTimeVisible(true)]
     [System.Windows.Forms.AxHost.ClsidAttribute("{68cd53bd-6f5a-40ec-8bc2-6c1674d4bb35}")]
-    public class AxLabelPrinterFont : System.Windows.Forms.AxHost
+    public class AxLabelPrinterFont : ManagedAxHost
     {
         
         private LABELPRINTERLib._DLabelPrinterFont ocx;
@@ -25,7 +25,7 @@ namespace AxLABELPRINTERLib
         public AxLabelPrinterFont() : 
                 base("68cd53bd-6f5a-40ec-8bc2-6c1674d4bb35")
         {
-            SetAboutBoxDelegate(new System.Windows.Forms.AxHost.AboutBoxDelegate(AboutBox));
+            SetAboutBoxDelegate(new AboutBoxDelegate(AboutBox));
         }
 
         public event System.EventHandler PrintCancelled
@@ -206,6 +206,7 @@ namespace AxLABELPRINTERLib
         public AxLabelPrinterFontEventMulticaster(AxLabelPrinterFont parent)
         {
             this.parent = parent;
+            parent.Advise(this);
         }
         
         public virtual void PrintCancelled()

@@ -84,7 +84,7 @@ namespace ALAPickCtrlLib
     /// connection point, which is created on the first add and released when the last sink of any
     /// event is removed.
     /// </summary>
-    internal sealed class _DALAPickCtrlEvents_EventProvider : _DALAPickCtrlEvents_Event, IDisposable
+    internal sealed partial class _DALAPickCtrlEvents_EventProvider : _DALAPickCtrlEvents_Event, IDisposable
     {
         private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
         private System.Collections.ArrayList m_aEventSinkHelpers;
@@ -497,7 +497,7 @@ namespace ALAPickCtrlLib
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [ComSourceInterfaces("ALAPickCtrlLib._DALAPickCtrlEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class ALAPickCtrlClass : _DALAPickCtrl, ALAPickCtrl, _DALAPickCtrlEvents_Event
+    public partial class ALAPickCtrlClass : _DALAPickCtrl, ALAPickCtrl, _DALAPickCtrlEvents_Event
     {
         /// <summary>
         /// -552 is the standard DISPID for an OLE control's About box.

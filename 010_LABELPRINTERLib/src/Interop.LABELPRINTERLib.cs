@@ -18,7 +18,7 @@ namespace LABELPRINTERLib
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [ComSourceInterfaces("LABELPRINTERLib._DLabelPrinterEvents\0\0")]
     [ComImport]
-    public class LabelPrinterClass : _DLabelPrinter, LabelPrinter, _DLabelPrinterEvents_Event
+    public partial class LabelPrinterClass : _DLabelPrinter, LabelPrinter, _DLabelPrinterEvents_Event
     {
         /// <summary>
         /// The DispId values must match the control's dispatch table. Callers are bound by id, not
@@ -161,7 +161,7 @@ namespace LABELPRINTERLib
     [ComSourceInterfaces("LABELPRINTERLib._DLabelPrinterFontEvents\0\0")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [ComImport]
-    public class LabelPrinterFontClass : _DLabelPrinterFont, LabelPrinterFont, _DLabelPrinterFontEvents_Event
+    public partial class LabelPrinterFontClass : _DLabelPrinterFont, LabelPrinterFont, _DLabelPrinterFontEvents_Event
     {
         [DispId(1)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -354,7 +354,6 @@ namespace LABELPRINTERLib
 
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
 
@@ -461,7 +460,6 @@ namespace LABELPRINTERLib
 
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
 

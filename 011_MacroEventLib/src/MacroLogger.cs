@@ -20,8 +20,8 @@ namespace MacroEventLib
             // The log lives under the per-user roaming application data folder, so each user gets
             // a separate log.
             var connexDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            var macroLogPath = Path.Combine(connexDataPath, @"VELTARIX\Connex\Macros");
-            _connexPath = Path.Combine(connexDataPath, @"VELTARIX\Connex");
+            var macroLogPath = Path.Combine(connexDataPath, "VELTARIX", "Connex", "Macros");
+            _connexPath = Path.Combine(connexDataPath, "VELTARIX", "Connex");
             // The folder is created up front so File.AppendText never fails for a missing
             // directory.
             if (!Directory.Exists(macroLogPath))

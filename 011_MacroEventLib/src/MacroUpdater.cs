@@ -11,7 +11,7 @@ namespace MacroEventLib
     /// with an attempt to attach to an existing instance and creating a new instance on
     /// failure.
     /// </summary>
-    public class MacroUpdater
+    public partial class MacroUpdater
     {
         /// <summary>
         /// Matches a line of the form Set var = CreateObject("Connex.Client"), case insensitive.
@@ -36,39 +36,39 @@ namespace MacroEventLib
         public void UpdateMacros(string fileLocation)
         {
          
-            List<string> streams = new List<string>();
+            List<KeyValuePair<Storage, string>> streams = new List<KeyValuePair<Storage, string>>();
             string fileName = Path.GetFileNameWithoutExtension(fileLocation).ToLower();
             string streamLocation = string.Empty;
             // Missing files and the two shipped books are passed over silently, with no error.
             if (File.Exists(fileLocation) && (fileName != _VELTARIX_MACRO_BOOK) && (fileName != _DEWEY_MACRO_BOOK))
             {
-                CompoundFile cf = null;
+                RootStorage cf = null;
                 // The read-only flag is cleared first because the compound file is opened for
                 // update and must be writable.
                 SetFileAttributes(fileLocation);
                 try
                 {
-                    cf = new CompoundFile(fileLocation, CFSUpdateMode.Update, CFSConfiguration.Default);
-                    CFStorage cfs = cf.RootStorage;
-                    cfs.VisitEntries(x =>
+                    cf = RootStorage.Open(fileLocation, FileMode.Open, FileAccess.ReadWrite, StorageModeFlags.Transacted);
+                    Storage cfs = cf;
+                    VisitEntries(cfs, (parent, x) =>
                     {
                         // Only streams ending in .src are rewritten; the search is recursive over
                         // all storages.
-                        if (x.IsStream && !string.IsNullOrEmpty(x.Name) && x.Name.ToLower().EndsWith(".src"))
+                        if (x.Type == EntryType.Stream && !string.IsNullOrEmpty(x.Name) && x.Name.ToLower().EndsWith(".src"))
                         {
-                            streams.Add(x.Name);
+                            streams.Add(new KeyValuePair<Storage, string>(parent, x.Name));
                         }
-                    }, true);
+                    });
 
                     foreach (var stm in streams)
                     {
-                        streamLocation = cfs.GetStream(stm).Name;
-                        var dataBytes = cfs.GetStream(stm).GetData();
+                        streamLocation = stm.Value;
+                        var dataBytes = GetData(stm.Key.OpenStream(stm.Value));
                         // The system ANSI code page is used both ways, so bytes outside it do not
                         // survive a round trip.
                         var dataString = System.Text.Encoding.Default.GetString(dataBytes);
                         var replacement = _rgx.Replace(dataString, m => string.Format(_REPLACE_FORMAT, m.Groups[1], m.Groups[2]));
-                        cfs.GetStream(stm).SetData(System.Text.Encoding.Default.GetBytes(replacement));                       
+                        SetData(stm.Key.OpenStream(stm.Value), System.Text.Encoding.Default.GetBytes(replacement));                       
                     }
                    
                     // Nothing reaches disk until Commit, so a failure on any stream leaves the
@@ -88,7 +88,7 @@ namespace MacroEventLib
                 {
                     if (cf != null)
                     {
-                        cf.Close();
+                        cf.Dispose();
                     }
                 }
             }
@@ -103,32 +103,32 @@ namespace MacroEventLib
             convertedMacroList = new List<string>();
             skippedMacroList = new List<string>();
             ErroredMacroList = new List<string>();
-            List<string> streams = new List<string>();
+            List<KeyValuePair<Storage, string>> streams = new List<KeyValuePair<Storage, string>>();
             string fileName = Path.GetFileNameWithoutExtension(fileLocation).ToLower();
             string streamLocation = string.Empty;
             if (File.Exists(fileLocation) && fileName != _VELTARIX_MACRO_BOOK && fileName != _DEWEY_MACRO_BOOK)
             {
-                CompoundFile cf = null;
+                RootStorage cf = null;
                 SetFileAttributes(fileLocation);
                 try
                 {
-                    cf = new CompoundFile(fileLocation, CFSUpdateMode.Update, CFSConfiguration.Default);
-                    CFStorage cfs = cf.RootStorage;
-                    cfs.VisitEntries(x =>
+                    cf = RootStorage.Open(fileLocation, FileMode.Open, FileAccess.ReadWrite, StorageModeFlags.Transacted);
+                    Storage cfs = cf;
+                    VisitEntries(cfs, (parent, x) =>
                     {
-                        if (x.IsStream && !string.IsNullOrEmpty(x.Name) && x.Name.ToLower().EndsWith(".src"))
+                        if (x.Type == EntryType.Stream && !string.IsNullOrEmpty(x.Name) && x.Name.ToLower().EndsWith(".src"))
                         {
-                            streams.Add(x.Name);
+                            streams.Add(new KeyValuePair<Storage, string>(parent, x.Name));
                         }
-                    }, true);
+                    });
                     foreach (var stm in streams)
                     {
                         try
                         {
                             // The stream name up to its first dot is used as the macro name in
                             // every result list.
-                            streamLocation = cfs.GetStream(stm).Name.Split('.')[0];
-                            var dataBytes = cfs.GetStream(stm).GetData();
+                            streamLocation = stm.Value.Split('.')[0];
+                            var dataBytes = GetData(stm.Key.OpenStream(stm.Value));
                             var dataString = System.Text.Encoding.Default.GetString(dataBytes);
                             // Already converted sources are skipped whole, so a partly converted
                             // source is not converted further.
@@ -141,7 +141,7 @@ namespace MacroEventLib
                             else
                             {
                                 var replacement = _rgx.Replace(dataString, x => string.Format(_REPLACE_FORMAT, x.Groups[1], x.Groups[2]));
-                                cfs.GetStream(stm).SetData(System.Text.Encoding.Default.GetBytes(replacement));
+                                SetData(stm.Key.OpenStream(stm.Value), System.Text.Encoding.Default.GetBytes(replacement));
                                 convertedMacroList.Add(streamLocation);
                             }
                         }
@@ -166,7 +166,7 @@ namespace MacroEventLib
                 {
                     if (cf != null)
                     {
-                        cf.Close();
+                        cf.Dispose();
                     }
                 }
             }

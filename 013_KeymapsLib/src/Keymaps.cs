@@ -616,9 +616,9 @@ namespace KeymapsLib
         {
             if (sPath != null && sPath.Length > 1)
             {
-                if (sPath.Substring(sPath.Length - 1) != "\\")
+                if (sPath.Substring(sPath.Length - 1) != Path.DirectorySeparatorChar.ToString())
                 {
-                    sPath = sPath + "\\";
+                    sPath = sPath + Path.DirectorySeparatorChar;
                 }
             }
             return sPath;

@@ -1,4 +1,4 @@
-namespace Remoting {
+namespace KeymapsLib {
     
     
     /// <summary>
@@ -24,7 +24,7 @@ namespace Remoting {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("KeymapsLib.MessageStringsNEW", typeof(MessageStringsNEW).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("KeymapsLib.MessageStrings", typeof(MessageStringsNEW).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

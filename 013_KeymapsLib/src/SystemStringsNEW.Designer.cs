@@ -1,4 +1,4 @@
-namespace Remoting {
+namespace KeymapsLib {
     
     
     /// <summary>
@@ -24,7 +24,7 @@ namespace Remoting {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("KeymapsLib.SystemStringsNEW", typeof(SystemStringsNEW).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("KeymapsLib.SystemStrings", typeof(SystemStringsNEW).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1484,8 +1484,8 @@ namespace LabelEditorLib
 			}
 
 			// The print goes through only if a batch is running. A batch already started by the
-			// caller is used as is, but EndBatchJob is still called, which ends that caller's
-			// document too.
+			// caller is used as is and left for the caller to end.
+			bool bStartedHere = !m_bBatchRunning;
 			if (StartBatchJob())
 			{
 				// Converts ¾ back to ℓ before printing. Author and title fields are not converted.
@@ -1500,7 +1500,10 @@ namespace LabelEditorLib
 				PrintLabelInternal ( sSpineLine, sPocket1Call, sPocket1Author, sPocket1Title,
 						sPocket2Call, sPocket2Author, sPocket2Title );
 
-				EndBatchJob();
+				if (bStartedHere)
+				{
+					EndBatchJob();
+				}
 			}
 		}
 		
@@ -1547,6 +1550,7 @@ namespace LabelEditorLib
 		public void EndBatchJob()
 		{
 			m_bBatchRunning = false;
+			m_bOptionsPrompted = false;
 			
 			// End the print job
 			axLabelPrinterFontCtrl.EndDoc();
@@ -1564,7 +1568,7 @@ namespace LabelEditorLib
 			if (m_bBatchRunning == false)
 			{
 				// Start the print job
-				axLabelPrinterFontCtrl.BeginDoc();
+				axLabelPrinterFontCtrl.StartDoc(false);
 				
 				// Start column and row are cast to short for the control. Values outside the short
 				// range wrap around.
@@ -1572,10 +1576,10 @@ namespace LabelEditorLib
 				short shStartRow = (short)m_nStartRow;
 
 				// Offset where to start printing upper left label.				
-				axLabelPrinterFontCtrl.SetStartColRow(ref shStartCol, ref shStartRow);
+				axLabelPrinterFontCtrl.SetStartColRow(shStartCol, shStartRow);
 				
 				// Adjust the top edge of the label
-				axLabelPrinterFontCtrl.SetPrintOffsets(m_shStartingOffsetLeft, m_shStartingOffsetTop);
+				axLabelPrinterFontCtrl.SetPrintInfo((short)m_eLabelFormat, (short)m_PrintForm, m_shStartingOffsetTop, m_shStartingOffsetLeft);
 
 				m_bBatchRunning = true;
 			}
@@ -2042,11 +2046,10 @@ namespace LabelEditorLib
 					break; 
 			}
 
-			// Only the resource's presence is checked. When the icon exists the form icon is
-			// cleared instead of loaded, and a null sIconName comes from an unmatched format.
+			// A null sIconName comes from an unmatched format.
 			if (assembly.GetManifestResourceStream(sIconName) != null)
 			{
-				this.Icon = null;
+				this.Icon = new Icon(assembly.GetManifestResourceStream(sIconName));
 			}
 		}
 

@@ -67,8 +67,8 @@ namespace LabelEditorLib
         #region Help
         private void OnHelpRequested( object sender, HelpEventArgs hlpevent)
         {
-            // F1 uses the form's ToString text as topic, while the Help button uses Tag.
-            m_sDlgNameID = this.ToString ();
+            // F1 uses the form's Tag as topic, as the Help button does.
+            m_sDlgNameID = (string)this.Tag;
             UtilityLib.ClientHelp.ShowContextHelp (this,  m_sDlgNameID);
  	        hlpevent.Handled = true;
             

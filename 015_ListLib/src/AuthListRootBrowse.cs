@@ -119,7 +119,7 @@ namespace ListLib
 			if (m_FireListEvent != null)
 			{
 				ListEventArgs argsSel = new ListEventArgs(GetSearchIndex(this.CurrentRow), this.RowCount, this.TotalDataSetCount,
-					ListType, ListEventArgs.ListEventType.BrowseExpanded);
+					ListType, ListEventArgs.ListEventType.AuthExpandedScan);
 				// The term comes from the last TextChanged and not from the text box, so it stays
 				// null until the user has typed at least once.
 				argsSel.AuthExpandedBrowseTerm = m_sExpandedTermText;
@@ -183,7 +183,7 @@ namespace ListLib
 		{
 			// With no keymap loaded keyCmd stays KeyEvent, so Enter is never treated as a local
 			// command and always goes to the base class.
-			Keymaps.Type keyCmd = Keymaps.Type.KeyEvent;
+			Keymaps.Type keyCmd = Keymaps.Type.eNone;
 			bool bProcessed = true;
 			string sKey = "";
 
@@ -200,7 +200,7 @@ namespace ListLib
 			}
 
 			// If the command pressed is a local screen "enter" command, then process it as such.			
-			if (keyCmd == Keymaps.Type.CmdEnterKey && keyData == System.Windows.Forms.Keys.Return)
+			if (keyCmd == Keymaps.Type.eCommand && keyData == System.Windows.Forms.Keys.Return)
 			{
 				// Set the first selected row
 				SetFirstSelectedRow();
@@ -232,7 +232,7 @@ namespace ListLib
 				// Uses the raw fields, not the properties used by the scan button, and skips
 				// firing if no list exists yet.
 				ListEventArgs argsSel = new ListEventArgs(GetSearchIndex(m_nCurrentRow), m_List.Count,
-					m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.CellSelect);
+					m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.Selection);
 				argsSel.AuthExpandedBrowseTerm = m_sExpandedTermText;
 
 				// Set focus and select all of the text so that if the user presses Enter we'll know

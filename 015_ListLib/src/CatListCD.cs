@@ -195,21 +195,21 @@ namespace ListLib
             if (m_FireListEvent != null)
             {
                 ListEventArgs argsSel = new ListEventArgs(GetSearchIndex(this.CurrentRow), this.RowCount,
-                    this.TotalDataSetCount, ListType, ListEventArgs.ListEventType.ApplyCDRecord);
+                    this.TotalDataSetCount, ListType, ListEventArgs.ListEventType.ApplyCD);
 
                 // If none of the three is checked, CDFieldsToApply keeps its default; Variable
                 // starts checked in the designer.
                 if (ChooseFieldsToApplyFixed.Checked)
                 {
-                    argsSel.CDFieldsToApply = (int)ListEventArgs.CDApplicableFields.Fixed;
+                    argsSel.CDFieldsToApply = (int)UtilityLib.Utility.ApplyConstantDataFields.Active;
                 }
                 else if (ChooseFieldsToApplyVariable.Checked)
                 {
-                    argsSel.CDFieldsToApply = (int)ListEventArgs.CDApplicableFields.Variable;
+                    argsSel.CDFieldsToApply = (int)UtilityLib.Utility.ApplyConstantDataFields.Dormant;
                 }
                 else if (ChooseFieldsToApplyBoth.Checked)
                 {
-                    argsSel.CDFieldsToApply = (int)ListEventArgs.CDApplicableFields.Both;
+                    argsSel.CDFieldsToApply = (int)UtilityLib.Utility.ApplyConstantDataFields.All;
                 }
 
                 m_FireListEvent(this, argsSel);
@@ -271,7 +271,7 @@ namespace ListLib
         /// <returns></returns>
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
         {
-            Keymaps.Type keyCmd = Keymaps.Type.KeyEvent;
+            Keymaps.Type keyCmd = Keymaps.Type.eNone;
             bool bProcessed = true;
             string sKey = "";
 
@@ -288,7 +288,7 @@ namespace ListLib
             }
 
             // Enter always goes to ProcessKeyHit, even when the keymap binds it to a command.
-            if (keyCmd == Keymaps.Type.KeyEvent || keyData == System.Windows.Forms.Keys.Return)
+            if (keyCmd == Keymaps.Type.eNone || keyData == System.Windows.Forms.Keys.Return)
             {
                 bProcessed = ProcessKeyHit(keyData);
                 if (!bProcessed)

@@ -338,7 +338,7 @@ namespace ListLib
                 g.DrawLine(m_LitePen2, points[1].X, points[1].Y, points[2].X, points[2].Y);
 
             }
-            else if ((m_SortOrder == ListSorts.Incrementing) && (!m_bDepressed))
+            else if ((m_SortOrder == ListSorts.Ascending) && (!m_bDepressed))
             {
                 points[0].X = nX;
                 points[0].Y = nY+nSize;

@@ -1885,7 +1885,7 @@ namespace ListLib
 							xListAttr.Value = String.Format("{0}", nFontSize);
 							root.Attributes.Append(xListAttr);
 
-							sTemplatePath += "\\GenericListType.xsl";
+							sTemplatePath = System.IO.Path.Combine(sTemplatePath, "GenericListType.xsl");
 							PrintingDlg pDlg = new PrintingDlg();
 							pDlg.Print(xmldoc, sTemplatePath, bPromptUser);
 						}
@@ -1977,23 +1977,23 @@ namespace ListLib
 		}
 		
 		/// <summary>
-		/// Commands and Enter are handled here. When a keymap is set and maps the key to anything
-		/// other than a command, the key is forwarded to the host instead.
+		/// Unmapped keys and Enter are handled here. When a keymap is set and maps the key to
+		/// anything (command, character, macro or text), the key is forwarded to the host instead.
 		/// </summary>
 		protected void OnKeyDown(object sender, System.Windows.Forms.KeyEventArgs keyEvent)
 		{
 			try
 			{
-				Keymaps.Type ttype = Keymaps.Type.COMMAND;
+				Keymaps.Type ttype = Keymaps.Type.eNone;
 				string sKey = "";
 				if(m_Keymap != null)
 				{
 					string sKeyValue = null;
 					sKey = m_keyConvert.ConvertToString(keyEvent.KeyData);
-					ttype = m_Keymap.GetKeyValue(sKey, out sKeyValue);
+					ttype = m_Keymap.GetKeyValue(sKey, ref sKeyValue);
 				}
 
-				if(ttype == Keymaps.Type.COMMAND ||keyEvent.KeyData == Keys.Enter)
+				if(ttype == Keymaps.Type.eNone ||keyEvent.KeyData == Keys.Enter)
 				{
 					ProcessKeyHit(keyEvent.KeyData);
 				}
@@ -2420,7 +2420,7 @@ namespace ListLib
 			{
 				if(m_List != null)
 				{
-					ListEventArgs e = new ListEventArgs(GetSearchIndex(m_nCurrentRow), m_List.Count, m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.eSelection);
+					ListEventArgs e = new ListEventArgs(GetSearchIndex(m_nCurrentRow), m_List.Count, m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.Selection);
 					m_FireListEvent(this, e);
 				}
 			}
@@ -2434,7 +2434,7 @@ namespace ListLib
 				if(m_List != null)
 				{
 					int nMasterRows = GetMasterRowCount();
-					ListEventArgs e = new ListEventArgs(m_nCurrentRow, nMasterRows, m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.eHighlight);
+					ListEventArgs e = new ListEventArgs(m_nCurrentRow, nMasterRows, m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.Highlight);
 					m_FireListEvent(this, e);
 				}
 			}
@@ -2448,7 +2448,7 @@ namespace ListLib
 				if(m_List != null)
 				{
 					int nMasterRows = GetMasterRowCount();
-					ListEventArgs e = new ListEventArgs(m_nCurrentRow, nMasterRows, m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.eActivation);
+					ListEventArgs e = new ListEventArgs(m_nCurrentRow, nMasterRows, m_nTotalDataSetCount, m_nListTypeID, ListEventArgs.ListEventType.Activation);
 					e.Activated = bActivated;
 					m_FireListEvent(this, e); 
 				}
@@ -2462,10 +2462,10 @@ namespace ListLib
 			{
 				if(m_List != null)
 				{
-					ListEventArgs.ListEventType eType = ListEventArgs.ListEventType.ePageUp;
+					ListEventArgs.ListEventType eType = ListEventArgs.ListEventType.PageUp;
 					if(!bPageUp)
 					{
-						eType = ListEventArgs.ListEventType.ePageDown;
+						eType = ListEventArgs.ListEventType.PageDn;
 					}
 					ListEventArgs e = new ListEventArgs(m_nCurrentRow, m_List.Count, m_nTotalDataSetCount, m_nListTypeID, eType);
 					m_FireListEvent(this, e);
@@ -3372,8 +3372,8 @@ namespace ListLib
 		}
 
 		/// <summary>
-		/// Draws the focus rectangle through the GDI handle, inset by FOCUSRECTMARGIN. The HDC must
-		/// be released before the Graphics object is used again.
+		/// Draws the focus rectangle (the managed ControlPaint equivalent of user32 DrawFocusRect),
+		/// inset by FOCUSRECTMARGIN.
 		/// </summary>
 		private void DrawFocusRect(Graphics graphics, int nX, int nY, int nWidth, int nHeight)
 		{
@@ -3387,9 +3387,7 @@ namespace ListLib
 					rect.top = nY + FOCUSRECTMARGIN;
 					rect.right = nX + nWidth - FOCUSRECTMARGIN;
 					rect.bottom = nY + nHeight - FOCUSRECTMARGIN;
-					IntPtr hdc = graphics.GetHdc();
-					DrawFocusRect(hdc, ref rect);
-					graphics.ReleaseHdc(hdc);
+					ControlPaint.DrawFocusRectangle(graphics, Rectangle.FromLTRB(rect.left, rect.top, rect.right, rect.bottom));
 				}
 			}
 		}

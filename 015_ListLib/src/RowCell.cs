@@ -458,7 +458,7 @@ namespace ListLib
 						nRetHeight += nNewHeight;
 					}
 				}
-				else if (m_eVernacularOrder == VernacularOrders.None)
+				else if (m_eVernacularOrder == VernacularOrders.Hide)
 				{
 					// Take record 2
 					int nLoc = 0;
@@ -573,7 +573,7 @@ namespace ListLib
 								nY += m_aTextSizes[nJ].Height;
 							}
 						}
-						else if (m_eVernacularOrder == VernacularOrders.None)
+						else if (m_eVernacularOrder == VernacularOrders.Hide)
 						{
 							// Take record 2
 							int nLoc = 0;

@@ -16,7 +16,7 @@ namespace VELTARIX.Connexion.ComService
         /// existing callers.
         /// </summary>
         [DispId(1)]
-        void Initialize(string macroDirectory, string appName, string helpFilePath);
+        bool Initialize(string macroDirectory, string appName, string helpFilePath);
 
         /// <summary>
         /// Returns the helper process's main window handle, or IntPtr.Zero if starting the handler

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using UtilityLib;
-using ConfigObjMgr;
 
 namespace Remoting
 {
@@ -418,10 +417,10 @@ namespace Remoting
 							case RemotingMgr.Service.ExtractMultiple:
 								if (response.response != null && response.response.extractionResponse != null && response.response.extractionResponse.webResponse!=null)
 								{
-									string sRedirectURL = response.response.extractionResponse.asRedirectURL;
+									string sRedirectURL = response.response.extractionResponse.asRedirectURL[0];
 									if (sRedirectURL != null)
 									{
-										string sOriginalURL = response.response.extractionResponse.asOriginalURL;
+										string sOriginalURL = response.response.extractionResponse.asOriginalURL[0];
 									}
 								}
 								break;
@@ -444,6 +443,10 @@ namespace Remoting
 
 					// CLose silent or threaded
 					Close();
+					// The run is over: a silent run never returns through ShowDialog, where the
+					// modal path clears the running dialog, so without this every later request
+					// would be refused as "another service running".
+					RemotingMgr.m_dlg = null;
 				}
 			}
 			catch (Exception ex)

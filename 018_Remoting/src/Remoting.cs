@@ -196,7 +196,7 @@ namespace Remoting
         #region Public methods
         public bool isInitialized()
         {
-            return (sourceFormats == null & targetFormats == null);
+            return (sourceFormats != null && targetFormats != null);
         }
         #endregion
     }
@@ -650,6 +650,8 @@ namespace Remoting
 		#region Data objects
 		private static System.Resources.ResourceManager m_SystemResourceMgr;
 		private static System.Resources.ResourceManager m_MessageResourceMgr;
+		private static System.Resources.ResourceManager m_ExtractErrorResourceMgr;
+		private static System.Resources.ResourceManager m_CrosswalkErrorResourceMgr;
 
 		/// <summary>
 		/// Defines the type.
@@ -658,7 +660,9 @@ namespace Remoting
 		{
 			eNone = 0,
 			eSystem,
-			eMessage
+			eMessage,
+			eExtractError,
+			eCrosswalkError
 		}
 		#endregion
 
@@ -672,6 +676,10 @@ namespace Remoting
 			// System.Resources.ResourceManager(string baseName, Assembly assembly)
 			m_MessageResourceMgr = new System.Resources.ResourceManager("Remoting.MessageStrings", myAssembly);
 			m_SystemResourceMgr = new System.Resources.ResourceManager("Remoting.SystemStrings", myAssembly);
+			// Texts for the extraction service's RemoteErrorCode and the crosswalk service's
+			// RemoteStatusCode, keyed by the code's name.
+			m_ExtractErrorResourceMgr = new System.Resources.ResourceManager("Remoting.ExtractErrorStrings", myAssembly);
+			m_CrosswalkErrorResourceMgr = new System.Resources.ResourceManager("Remoting.CrosswalkErrorStrings", myAssembly);
 		}
 		#endregion
 		
@@ -689,6 +697,14 @@ namespace Remoting
 			else if(type == Type.eMessage)
 			{
 				sString = m_MessageResourceMgr.GetString(sId, System.Threading.Thread.CurrentThread.CurrentUICulture);
+			}
+			else if(type == Type.eExtractError)
+			{
+				sString = m_ExtractErrorResourceMgr.GetString(sId, System.Threading.Thread.CurrentThread.CurrentUICulture);
+			}
+			else if(type == Type.eCrosswalkError)
+			{
+				sString = m_CrosswalkErrorResourceMgr.GetString(sId, System.Threading.Thread.CurrentThread.CurrentUICulture);
 			}
 
 			return sString;

@@ -61,17 +61,18 @@ namespace Remoting
 
 		/// <summary>
 		/// Only the service URLs change; the user ID and password set in the constructor stay as
-		/// they were.
+		/// they were. A URL the directory leaves null keeps its current value (the ECS options
+		/// dialog passes only the ECS URL).
 		/// </summary>
 		public void ResetServiceDirectory(ServicesDirectory directory)
 		{
 			if (directory != null)
 			{
-				m_sUploadURL = directory.sUploadServiceURL;
-				m_sExtractURL = directory.sExtractionServiceURL;
-				m_sCrosswalkURL = directory.sCrosswalkServiceURL;
-				m_sCONTENTdmURL = directory.sCONTENTdmServiceURL;
-                m_sECSCatalogingURL = directory.sECSCatalogingServiceURL;
+				m_sUploadURL = directory.sUploadServiceURL ?? m_sUploadURL;
+				m_sExtractURL = directory.sExtractionServiceURL ?? m_sExtractURL;
+				m_sCrosswalkURL = directory.sCrosswalkServiceURL ?? m_sCrosswalkURL;
+				m_sCONTENTdmURL = directory.sCONTENTdmServiceURL ?? m_sCONTENTdmURL;
+                m_sECSCatalogingURL = directory.sECSCatalogingServiceURL ?? m_sECSCatalogingURL;
             }
 		}
 		#endregion Constructor
@@ -306,8 +307,7 @@ namespace Remoting
 					else if (m_FireRemoteRequestCompleteEvent != null)
 					{
 						RemoteRequestCompleteEventArgs response = new RemoteRequestCompleteEventArgs();
-						// The new args object's response is used directly, so this relies on
-						// RemoteRequestCompleteEventArgs creating its response.
+						response.response = new RemoteResponse();
 						response.response.service = service;
 						response.response.sError = Resources.LoadString(Resources.Type.eMessage, "AnotherServiceRunning");
 						m_FireRemoteRequestCompleteEvent(this, response);

@@ -93,18 +93,18 @@ namespace Remoting
                             // as uploaded already.
                             if ((infoArray != null) && (infoArray.Length > 0) && (!Db.WasUploaded(infoArray, out sUploadErrorNotComplete)))
                             {
-                                Db.Status status = Db.Status.UNEXPECTEDERROR;
+                                Db.Status status = Db.Status.SYSTEMERROR;
                                 LocalQuery query = new LocalQuery();
                                 // Searches by the record's own ID, and a hit is expected to come
                                 // back locked, which is why UnlockRecord follows the upload.
-                                query.InitializeFromCommandLine("sf:" + sID, Db.Type.BIB_1);
+                                query.InitializeFromCommandLine("sf:" + sID, Db.Type.localBib);
                                 HitList hitList = null;
                                 object targetRecord = null;
                                 int nTargetRecordCount = 0;
                                 status = bibFile.Search(query, out nTargetRecordCount, out hitList, out targetRecord);
                                 // Anything other than exactly one found record stops the whole
                                 // loop, not just this record, so later records are not tried.
-                                if ((status == Db.Status.NOERROR) && (nTargetRecordCount == 1) && (targetRecord != null))
+                                if ((status == Db.Status.SUCCESS) && (nTargetRecordCount == 1) && (targetRecord != null))
                                 {
 									BibLocalRecord record = (BibLocalRecord)targetRecord;
                                     m_UploadOptions.filesInfo = infoArray;
@@ -148,7 +148,7 @@ namespace Remoting
 											Db.BatchTranReportInfo error = new Db.BatchTranReportInfo();
 											error.sFilePath = m_UploadOptions.sSource;
 											error.Transaction = Utility.FinalActions.Upload;
-											error.Result = Db.BatchTranResult.EXCEPTION;
+											error.Result = Db.BatchTranResult.ERROR;
 											error.sError = sError;
 											error.nSavefileNum = record.ID;
 											error.sControlNum = record.ControlNumber;
@@ -165,7 +165,7 @@ namespace Remoting
 									
 									// A record locked elsewhere is reported separately from other
 									// local file failures.
-									if (status == Db.Status.ALREADYLOCKED)
+									if (status == Db.Status.LOCKERROR)
 									    m_settings.response.status = RemoteResponse.Status.LOCKERROR;
 									else
 									    m_settings.response.status = RemoteResponse.Status.LOCALFILEERROR;
@@ -230,7 +230,7 @@ namespace Remoting
                         bibFile.Open(sFilePath, false, false);
 
                         StringCollection scRecordsToProcces = null;
-                        if (bibFile.GetIDsWithAttachments(bBatchReady, out scRecordsToProcces) == Db.Status.NOERROR)
+                        if (bibFile.GetIDsWithAttachments(bBatchReady, out scRecordsToProcces) == Db.Status.SUCCESS)
                         {
                             if ((scRecordsToProcces != null) && (scRecordsToProcces.Count > 0))
                             {

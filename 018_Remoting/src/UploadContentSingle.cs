@@ -256,9 +256,9 @@ namespace Remoting
                 }
                 finally
                 {
-                    // On any failure the whole SIP folder is deleted; sDirName stays "bucket" if
-                    // the SIP folder was never reached.
-                    if ((m_settings.response.status != RemoteResponse.Status.SUCCESS) && (sDirName != m_sInstSymbol))
+                    // On any failure the whole SIP folder is deleted; while sDirName is still
+                    // "bucket" the SIP folder was never reached and the shared root stays.
+                    if ((m_settings.response.status != RemoteResponse.Status.SUCCESS) && (sDirName != "bucket"))
                         DeleteDataFolder(sDirName);
                 }
             }

@@ -53,7 +53,7 @@ namespace TemplateEditor
 				DigitalContentEventArgs oArgs = new DigitalContentEventArgs ();
 				// Marks the request as an edit of the attached content, with this symbol as the
 				// sender.
-				oArgs.EventType = DigitalContentEventArgs.DigitalContentEventType.edit;
+				oArgs.EventType = DigitalContentEventArgs.DigitalContentEventType.IconDoubleClicked;
 				m_DigitalContentEvent (this, oArgs);
 			}
 		}

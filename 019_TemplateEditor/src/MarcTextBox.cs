@@ -165,17 +165,25 @@ namespace TemplateEditor
         {
             // 0x102 is WM_CHAR. SendMessage runs synchronously through this control's WndProc, so
             // the character is macro-recorded and checked for right alignment like a typed one.
-            SendMessage(this.Handle, 0x102, ch, 0);
+            SendToWndProc(0x102, ch);
         }
         public void DeleteKey()
         {
             // Goes through WndProc, which sets the host's IgnorFieldChange and sends the host a
             // delete event before the base control deletes.
-            SendMessage(this.Handle, WM_KEYDOWN, (int)Keys.Delete, 0);
+            SendToWndProc(WM_KEYDOWN, (int)Keys.Delete);
         }
         public void BackSpace()
         {
-            SendMessage(this.Handle, WM_KEYDOWN, (int)Keys.Back, 0);
+            SendToWndProc(WM_KEYDOWN, (int)Keys.Back);
+            SendToWndProc(0x102, (int)Keys.Back);
+        }
+        // user32 SendMessage does nothing under Mono: the message goes straight to this control's
+        // window procedure, as SendMessage does for a window of the calling thread.
+        private void SendToWndProc(int nMsg, int wParam)
+        {
+            Message message = Message.Create(this.Handle, nMsg, (System.IntPtr)wParam, System.IntPtr.Zero);
+            WndProc(ref message);
         }
         #endregion // AddKey() DeleteKey and BackSpace()
 
@@ -524,7 +532,7 @@ namespace TemplateEditor
                 // and notify the host. The request is dropped when the control lacks focus or has
                 // no host form, because WndProc then skips the toggle.
                 if (value != m_bInsertMode && this.Focused)
-                    SendMessage(this.Handle, WM_KEYDOWN, VK_INSERT, 0);
+                    SendToWndProc(WM_KEYDOWN, VK_INSERT);
             }
         }
 
@@ -532,13 +540,13 @@ namespace TemplateEditor
         {   // this is called by correct control links
             // Synthetic arrow keys are sent only while focused; otherwise the caret stays put.
             if (this.Focused)
-                SendMessage(this.Handle, WM_KEYDOWN, VK_RIGHT, 0);
+                SendToWndProc(WM_KEYDOWN, VK_RIGHT);
         }
 
         public void KeyLeft()
         {   // this is called by correct control links
             if (this.Focused)
-                SendMessage(this.Handle, WM_KEYDOWN, VK_LEFT, 0);
+                SendToWndProc(WM_KEYDOWN, VK_LEFT);
         }
 
         public Color MarcColorText
@@ -602,6 +610,25 @@ namespace TemplateEditor
         // select next character in the text
             Select(nStartIdx, nSelLength);
         }
+        // Mono's RichTextBox.Find returns where the text was found without selecting it, which
+        // .NET does: the find commands rely on the selection, so it is made here.
+        public new int Find(string str, int start, RichTextBoxFinds options)
+        {
+            return SelectFound(base.Find(str, start, options), str);
+        }
+
+        public new int Find(string str, int start, int end, RichTextBoxFinds options)
+        {
+            return SelectFound(base.Find(str, start, end, options), str);
+        }
+
+        private int SelectFound(int nFound, string str)
+        {
+            if (nFound != -1 && (SelectionStart != nFound || SelectionLength != str.Length))
+                Select(nFound, str.Length);
+            return nFound;
+        }
+
         // used by record editor to replace char lit ids with real ids...
         public override void ReplaceSelected(string sReplace)
         {
@@ -631,12 +658,8 @@ namespace TemplateEditor
         {
             get
             {
-                // Length is cpMax minus cpMin, so it is 0 when only a caret is shown. Reading
-                // Handle creates the window handle if it does not exist yet.
-                CHARRANGE cr = new CHARRANGE();
-
-                GetSelectionLength(this.Handle, EM_EXGETSEL, 0, ref cr);
-                int len = cr.cpMax - cr.cpMin;
+                // 0 when only a caret is shown (EM_EXGETSEL through user32 reads 0 under Mono).
+                int len = base.SelectionLength;
 
                 return len;
             }

@@ -7,26 +7,9 @@ using System.Windows.Forms;
 using System.Xml;
 using ArabicTrans = TemplateEditor.zalteza.ArabicTransliteraterService;
 using NetSpell.SpellChecker;
-using MaskedEditControlLib;
-using ValEditLib;
-using ArabicSupport;
-using ArabicValidatorLib;
-using MarcFieldLib;
-using IndexAuthorityLib;
 using MacroEventLib;
-using DCMIControlsLib;
-using VisualizationWorkSheet;
-using MarcValidator;
-using ValSetBox;
-using WebProcessLib; 
-using ConfigObjectLib;
-using TransliterateLib;
 using DataLib;
 using UtilityLib;
-using ArabicTransliterationSupport;
-using SqlReadDataLib;
-using DrawControlLib;
-using MarcValidationUtilityLib;
 
 namespace TemplateEditor
 {
@@ -439,8 +422,8 @@ namespace TemplateEditor
 		private void OnTransliterateArabic(object sender, System.EventArgs e)
 		{
 			bool bForward = true;
-			if( (m_RecordMediaType == Utility.RecordMediaType.Authority) ||
-				(m_RecordMediaType == Utility.RecordMediaType.Classification) )
+			if( (m_RecordMediaType == Utility.RecordMediaType.NameAuthority) ||
+				(m_RecordMediaType == Utility.RecordMediaType.DDCClassification) )
 			{
 				bForward = false;
 			}
@@ -736,7 +719,7 @@ namespace TemplateEditor
 			if(m_ContextMenuEvent != null)
 			{
 				ContextMenuArgs args = new ContextMenuArgs();
-				args.EventType = ContextMenuArgs.ContextMenuEventType.InsertCitedRecord;
+				args.EventType = ContextMenuArgs.ContextMenuEventType.InsertFromCitedRecord;
 				m_ContextMenuEvent(this, args);
 				args = null;
 			}
@@ -748,7 +731,7 @@ namespace TemplateEditor
 			if(m_DigitalContentEvent != null && attachedSymbol.Visible)
 			{
 				DigitalContentEventArgs args = new DigitalContentEventArgs();
-				args.EventType = DigitalContentEventArgs.DigitalContentEventType.DisplayFile;
+				args.EventType = DigitalContentEventArgs.DigitalContentEventType.IconDoubleClicked;
 				m_DigitalContentEvent(this, args);
 			}
 		}
@@ -766,15 +749,15 @@ namespace TemplateEditor
 					// event is still raised, carrying the args' default EventType.
 					if(mtbTag.Text == "006")
 					{
-						args.EventType = ContextMenuArgs.ContextMenuEventType.EditWith_006;
+						args.EventType = ContextMenuArgs.ContextMenuEventType.EditWithGuidedEntryEdit006;
 					}
 					else if(mtbTag.Text == "541")
 					{
-						args.EventType = ContextMenuArgs.ContextMenuEventType.EditWith_541;
+						args.EventType = ContextMenuArgs.ContextMenuEventType.EditWithGuidedEntryEdit541;
 					}
 					else if(mtbTag.Text == "583")
 					{
-						args.EventType = ContextMenuArgs.ContextMenuEventType.EditWith_583;
+						args.EventType = ContextMenuArgs.ContextMenuEventType.EditWithGuidedEntryEdit583;
 					}
 					m_ContextMenuEvent(this, args);
 					args = null;
@@ -785,8 +768,8 @@ namespace TemplateEditor
 		private void TransliteratePersian_Click(object sender, System.EventArgs e)
 		{
 			bool bForward = true;
-			if( (m_RecordMediaType == Utility.RecordMediaType.Authority) ||
-				(m_RecordMediaType == Utility.RecordMediaType.Classification) )
+			if( (m_RecordMediaType == Utility.RecordMediaType.NameAuthority) ||
+				(m_RecordMediaType == Utility.RecordMediaType.DDCClassification) )
 			{
 				bForward = false;
 			}

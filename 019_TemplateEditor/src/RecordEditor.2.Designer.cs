@@ -387,7 +387,7 @@ namespace TemplateEditor
 						if (null != textBox && null != CurrentRecordArrayType)
 						{
 							int nIndex = 0;
-							nIndex = int.Parse(this.CurrentRecordArrayType[ textBox.CtrlIndex, this.m_cnDISPLAY_COMBO_INDEX]);
+							nIndex = int.Parse(this.CurrentRecordArrayType[ textBox.CtrlIndex, m_cnDISPLAY_COMBO_INDEX]);
 							//Set the selector based on the record type
 							if (nIndex == 1)
 							{
@@ -432,12 +432,12 @@ namespace TemplateEditor
 			{
 				string sTemp = "";
 				//Depending on the Template load the correct document and create a FixedFieldLoader
-				if (this.m_RecordMediaType == Utility.RecordMediaType.AuthorityXML)
+				if (this.m_RecordMediaType == Utility.RecordMediaType.NameAuthority)
 				{
 					sTemp = this.m_SystemStringManager.GetString("sysMarcAuthRecordNAMxml", m_CI);
 				}
 				// Subject Authority
-				else if (m_RecordMediaType == Utility.RecordMediaType.AuthoritySubjectXML)
+				else if (m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority)
 				{
 					sTemp = this.m_SystemStringManager.GetString("sysMarcAuthRecordSUBxml", m_CI);
 				}
@@ -447,7 +447,7 @@ namespace TemplateEditor
 				}
 				if (sTemp != null)
 				{
-					sTemp = this.m_sAppDataPath + "\\" + sTemp;
+					sTemp = System.IO.Path.Combine(this.m_sAppDataPath ?? "", sTemp);
 					m_FixedLoader = new FixedFieldLoader(sTemp);
 				}
 			}

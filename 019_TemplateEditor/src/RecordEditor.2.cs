@@ -428,9 +428,9 @@ namespace TemplateEditor
             TransliterationType eType = TransliterationType.None;
 
             if ((IsValidArrays)
-             && (m_RecordClassType == Utility.RecordClassType.eRecordBib)
-             && (m_RecordMediaType != Utility.RecordMediaType.eCarrierTypeCH)
-             && (m_RecordMediaType != Utility.RecordMediaType.eCarrierTypeNE))
+             && (m_RecordClassType == Utility.RecordClassType.eBibClass)
+             && (m_RecordMediaType != Utility.RecordMediaType.NameAuthority)
+             && (m_RecordMediaType != Utility.RecordMediaType.SubjectAuthority))
             {
                 string sRecordLanguageCode = "";
                 if (this.FixedEditorMode == FixedEditorViewTypes.eViewHide)
@@ -1006,9 +1006,9 @@ namespace TemplateEditor
 
             if ((!m_bReadOnlyEditor)
             && (IsValidArrays)
-            && (m_RecordClassType == Utility.RecordClassType.eRecordBib)
-            && (m_RecordMediaType != Utility.RecordMediaType.eCarrierTypeCH)
-            && (m_RecordMediaType != Utility.RecordMediaType.eCarrierTypeNE))
+            && (m_RecordClassType == Utility.RecordClassType.eBibClass)
+            && (m_RecordMediaType != Utility.RecordMediaType.NameAuthority)
+            && (m_RecordMediaType != Utility.RecordMediaType.SubjectAuthority))
             {
 
                 // Test to see if the Current Variable field is one that is supported
@@ -1045,7 +1045,7 @@ namespace TemplateEditor
         /// </summary>
         public void Close(bool m_bClearMemoryOnClose, bool bDisplayMessages, bool bSessionTimedOut)
         {
-            m_bClearMemoryOnClose = true;
+            this.m_bClearMemoryOnClose = true;
             m_bDisplayMessages = bDisplayMessages;
             m_bSessionTimedOut = bSessionTimedOut;
 
@@ -1235,7 +1235,6 @@ namespace TemplateEditor
         /// <param name="bHide">True to hide the field</param>
         public bool HideReplaceDateField(bool bHide)
         {
-            // bFound is never set inside the method, so the return value is always false.
             bool bFound = false;
             if (null != m_CI)
             {
@@ -1251,6 +1250,7 @@ namespace TemplateEditor
                     // regard to case, so this works whatever the interface language is.
                     if (null != FixedLabel && String.Compare(FixedLabel.Text, sReplaced, true) == 0)
                     {
+                        bFound = bFoundReplaced = true;
                         MarcTextBox FixedEdit = GetFixedArrayEdit(nFieldSearch);
                         if (null != FixedEdit)
                         {
@@ -1279,13 +1279,13 @@ namespace TemplateEditor
 
             if (Link != null)
             {
-                string sLabel = m_MessageStringManager.GetString("sysName", m_CI);
+                string sLabel = GetSystemString("sysName");
                 Link.Text = sLabel;
                 Link.LinkBehavior = LinkBehavior.NeverUnderline;
 
-                if ((m_RecordMediaType == Utility.RecordMediaType.eCarrierTypeCH)
+                if ((m_RecordMediaType == Utility.RecordMediaType.NameAuthority)
                     ||
-                    (m_RecordMediaType == Utility.RecordMediaType.eCarrierTypeNE))
+                    (m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority))
                 {
                     Link.LinkColor = m_clrAuthText;
                 }

@@ -29,8 +29,8 @@ namespace TemplateEditor
                 string sVarHelpLink = "";
                 string sTag = ActiveFieldTag;
                 TagFieldHelp oFieldHelp = new TagFieldHelp();
-                if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Authority ||
-                    m_RecordMediaType == UtilityLib.Utility.RecordMediaType.HoldingsAuth)
+                if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority ||
+                    m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority)
                 {
                     if (oFieldHelp.IsValidAuthTag(sTag))
                     {
@@ -109,8 +109,8 @@ namespace TemplateEditor
         public string GetFixedFieldHelpLink(string sLabel)
         {
             string sHelpLink = "";
-            if (RecordType == Utility.RecordMediaType.Authority ||
-                RecordType == Utility.RecordMediaType.HoldingsAuth)
+            if (RecordType == Utility.RecordMediaType.NameAuthority ||
+                RecordType == Utility.RecordMediaType.SubjectAuthority)
             {
                 // Authority records get one fixed-field path no matter which label is passed.
                 sHelpLink = m_HelpProfileSettings.GetSetting("FieldHelpLinks", "AuthorithyFixedFieldHelpPath");
@@ -209,10 +209,10 @@ namespace TemplateEditor
         public void SetAuthHistoryTimeStamp(string sTimeStamp)
         {
             // Only bibliographic class records with authority media types show the stamp.
-            if (m_RecordClassType == Utility.RecordClassType.Bibliographic)
+            if (m_RecordClassType == Utility.RecordClassType.eBibClass)
             {
-                if (m_RecordMediaType == Utility.RecordMediaType.Authority ||
-                    m_RecordMediaType == Utility.RecordMediaType.HoldingsAuth)
+                if (m_RecordMediaType == Utility.RecordMediaType.NameAuthority ||
+                    m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority)
                 {
                     if (m_ConstEditArray != null)
                     {
@@ -257,7 +257,7 @@ namespace TemplateEditor
             get { return m_sGlimirDisplay; }
             set
             {
-                if (m_RecordClassType == Utility.RecordClassType.Bibliographic)
+                if (m_RecordClassType == Utility.RecordClassType.eBibClass)
                 {
                     if (m_ConstEditArray != null)
                     {
@@ -282,7 +282,7 @@ namespace TemplateEditor
             get { return m_sConstDisplay2; }
             set
             {
-                if (m_RecordClassType == Utility.RecordClassType.Bibliographic)
+                if (m_RecordClassType == Utility.RecordClassType.eBibClass)
                 {
                     if (m_ConstEditArray != null)
                     {

@@ -79,12 +79,12 @@ namespace TemplateEditor
 		{
             if (m_ConstEditArray != null)
             {
-                if (this.m_RecordClassType == Utility.RecordClassType.Bibliographic)
+                if (this.m_RecordClassType == Utility.RecordClassType.eBibClass)
                 {
 					// Only local holding bibliographic records show this status. For any other
 					// record the call does nothing and the locked display stays active.
-					if ((this.m_RecordMediaType == Utility.RecordMediaType.LocalHoldingBibl) ||
-						(this.m_RecordMediaType == Utility.RecordMediaType.GenericLocalHoldingBibl))
+					if ((this.m_RecordMediaType == Utility.RecordMediaType.NameAuthority) ||
+						(this.m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority))
                     {
                         MarcTextBox MarcText = (MarcTextBox)m_ConstEditArray[2];
                         if (MarcText != null)
@@ -111,10 +111,10 @@ namespace TemplateEditor
 
 			if (m_ConstEditArray != null)
 			{
-				if (this.m_RecordClassType == Utility.RecordClassType.Bibliographic)
+				if (this.m_RecordClassType == Utility.RecordClassType.eBibClass)
 				{
-					if ((this.m_RecordMediaType == Utility.RecordMediaType.LocalHoldingBibl) ||
-						(this.m_RecordMediaType == Utility.RecordMediaType.GenericLocalHoldingBibl))
+					if ((this.m_RecordMediaType == Utility.RecordMediaType.NameAuthority) ||
+						(this.m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority))
 					{
 						MarcTextBox MarcText = (MarcTextBox)m_ConstEditArray[2];
 						if (MarcText != null)

@@ -438,7 +438,7 @@ namespace TemplateEditor
 				if (sbBuff.Length > 0)
 				{
 					DataObject oDataObj = new DataObject();
-					oDataObj.SetData(DataFormats.UnicodeText, true, sbBuff);
+					oDataObj.SetData(DataFormats.UnicodeText, true, sbBuff.ToString());
 					Clipboard.SetDataObject(oDataObj);
 				}
 				if (m_MacroDispatcher != null)

@@ -82,8 +82,8 @@ namespace TemplateEditor
 						// away), indicator 2 "0" and content "Title".
 						nPos = 1;
 						tagString = sNewField.Substring(nPos, 3).Trim();
-						if (m_RecordMediaType != UtilityLib.Utility.RecordMediaType.eAuthRecord
-							&& m_RecordMediaType != UtilityLib.Utility.RecordMediaType.eAuthHoldings)
+						if (m_RecordMediaType != UtilityLib.Utility.RecordMediaType.NameAuthority
+							&& m_RecordMediaType != UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 						{
 							if (tagString == "040" || tagString == "951")
 							{
@@ -196,8 +196,8 @@ namespace TemplateEditor
 			textBox.ReadOnly = bReadOnly;
 
 			// Authority records keep the authority colours whether or not the box is read-only.
-			if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.eAuthRecord
-				|| m_RecordMediaType == UtilityLib.Utility.RecordMediaType.eAuthHoldings)
+			if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority
+				|| m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 			{
 				textBox.BackColor = m_clrAuthBackground;
 				textBox.ForeColor = m_clrAuthText;
@@ -407,8 +407,8 @@ namespace TemplateEditor
 					{
 						if (nFixedTypeIdx == 0)
 						{
-							if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.eAuthRecord 
-								|| m_RecordMediaType == UtilityLib.Utility.RecordMediaType.eAuthHoldings)
+							if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority 
+								|| m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 							{
 								// Authority records drop leading zeros from the first constant
 								// field, so "0042" is shown as "42".
@@ -539,47 +539,47 @@ namespace TemplateEditor
 
 				switch (eNewType)
 				{
-					case UtilityLib.Utility.RecordMediaType.eBookRecord:
+					case UtilityLib.Utility.RecordMediaType.Books:
 					// Any unlisted bib type falls back to the books layout.
 					default:
                         CurrentRecordArrayType = m_aBooksFixedId;
 						bRetVal = true;
 						break;
-					case UtilityLib.Utility.RecordMediaType.eSerialRecord:
+					case UtilityLib.Utility.RecordMediaType.Serials:
 						CurrentRecordArrayType = m_aSerialFixedId;
 						bRetVal = true;
 						break;
-					case UtilityLib.Utility.RecordMediaType.eVisualMaterialRecord:
+					case UtilityLib.Utility.RecordMediaType.VisualMaterials:
 						CurrentRecordArrayType = m_aVisualMaterialFixedId;
 						bRetVal = true; 
 						break;
-					case UtilityLib.Utility.RecordMediaType.eMapRecord:
+					case UtilityLib.Utility.RecordMediaType.Maps:
 						CurrentRecordArrayType = m_aMapFixedId;
 						bRetVal = true;
 						break;
-					case UtilityLib.Utility.RecordMediaType.eSoundRecording:
+					case UtilityLib.Utility.RecordMediaType.SoundRecordings:
 						CurrentRecordArrayType = m_aSoundFixedId;
 						bRetVal = true;
 						break;
-					case UtilityLib.Utility.RecordMediaType.eScoreRecord:
+					case UtilityLib.Utility.RecordMediaType.Scores:
 						CurrentRecordArrayType = m_aScoreFixedId;
 						bRetVal = true;
 						break;
-					case UtilityLib.Utility.RecordMediaType.eComputerFile:
+					case UtilityLib.Utility.RecordMediaType.ComputerFiles:
 						CurrentRecordArrayType = m_aComputerFileFixedId;
 						bRetVal = true;
 						break; 
-					case UtilityLib.Utility.RecordMediaType.eMixedMaterialsRecord:
+					case UtilityLib.Utility.RecordMediaType.MixedMaterials:
 						CurrentRecordArrayType = m_aMixedFixedId;
 						bRetVal = true; 
 						break; 
-					case UtilityLib.Utility.RecordMediaType.eAuthRecord:
+					case UtilityLib.Utility.RecordMediaType.NameAuthority:
 						CurrentRecordArrayType = m_aAuthorityFixedId;
 						CurrentConstArrayType = m_aAuthConstPanel;
 						m_nMaxConstPanelRows = 2;
 						bRetVal = true; 
 						break;
-					case UtilityLib.Utility.RecordMediaType.eAuthHoldings:
+					case UtilityLib.Utility.RecordMediaType.SubjectAuthority:
 						CurrentConstArrayType = m_aAuthConstPanel;
 						CurrentRecordArrayType = m_aAuthorityFixedId;
 						m_nMaxConstPanelRows = 2;
@@ -600,8 +600,8 @@ namespace TemplateEditor
 			if (bRetVal)
 			{
 				m_RecordMediaType = eNewType;
-				if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.eAuthRecord 
-					|| m_RecordMediaType == UtilityLib.Utility.RecordMediaType.eAuthHoldings
+				if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority 
+					|| m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority
 					|| m_RecordClassType == UtilityLib.Utility.RecordClassType.eDDFrameClass)
 				{
 					m_RecordTypeCombo.Hide();
@@ -638,28 +638,28 @@ namespace TemplateEditor
 			{
 				switch (eType)
 				{
-					case UtilityLib.Utility.RecordMediaType.eBookRecord:
+					case UtilityLib.Utility.RecordMediaType.Books:
 						sCode = "sysBooksLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eComputerFile:
+					case UtilityLib.Utility.RecordMediaType.ComputerFiles:
 						sCode = "sysComputerFilesLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eSerialRecord:
+					case UtilityLib.Utility.RecordMediaType.Serials:
 						sCode = "sysSerialsLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eMapRecord:
+					case UtilityLib.Utility.RecordMediaType.Maps:
 						sCode = "sysMapsLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eMixedMaterialsRecord:
+					case UtilityLib.Utility.RecordMediaType.MixedMaterials:
 						sCode = "sysMixedMaterialsLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eScoreRecord:
+					case UtilityLib.Utility.RecordMediaType.Scores:
 						sCode = "sysScoresLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eSoundRecording:
+					case UtilityLib.Utility.RecordMediaType.SoundRecordings:
 						sCode = "sysSoundRecordingsLabel";
 						break;
-					case UtilityLib.Utility.RecordMediaType.eVisualMaterialRecord:
+					case UtilityLib.Utility.RecordMediaType.VisualMaterials:
 						sCode = "sysVisualMaterialsLabel";
 						break;
 				} // end type switch
@@ -694,32 +694,32 @@ namespace TemplateEditor
 				string sCurr = m_RecordTypeCombo.Items[nComboIndex].ToString();
 				// Walks the enum values from eBookRecord to eVisualMaterialRecord in numeric
 				// order, and stops at the first match.
-				for(UtilityLib.Utility.RecordMediaType nType = UtilityLib.Utility.RecordMediaType.eBookRecord; nType <= UtilityLib.Utility.RecordMediaType.eVisualMaterialRecord && (int)eType == -1; nType++)
+				for(UtilityLib.Utility.RecordMediaType nType = UtilityLib.Utility.RecordMediaType.Books; nType <= UtilityLib.Utility.RecordMediaType.VisualMaterials && (int)eType == -1; nType++)
 				{
 					switch (nType)
 					{
-						case UtilityLib.Utility.RecordMediaType.eBookRecord:
+						case UtilityLib.Utility.RecordMediaType.Books:
 							sCode = "sysBooksLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eComputerFile:
+						case UtilityLib.Utility.RecordMediaType.ComputerFiles:
 							sCode = "sysComputerFilesLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eSerialRecord:
+						case UtilityLib.Utility.RecordMediaType.Serials:
 							sCode = "sysSerialsLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eMapRecord:
+						case UtilityLib.Utility.RecordMediaType.Maps:
 							sCode = "sysMapsLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eMixedMaterialsRecord:
+						case UtilityLib.Utility.RecordMediaType.MixedMaterials:
 							sCode = "sysMixedMaterialsLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eScoreRecord:
+						case UtilityLib.Utility.RecordMediaType.Scores:
 							sCode = "sysScoresLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eSoundRecording:
+						case UtilityLib.Utility.RecordMediaType.SoundRecordings:
 							sCode = "sysSoundRecordingsLabel";
 							break;
-						case UtilityLib.Utility.RecordMediaType.eVisualMaterialRecord:
+						case UtilityLib.Utility.RecordMediaType.VisualMaterials:
 							sCode = "sysVisualMaterialsLabel";
 							break;
 					} // end type switch

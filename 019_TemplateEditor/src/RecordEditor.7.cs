@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 using NetSpell.SpellChecker;
 using NetSpell.SpellChecker.Dictionary;
-using NetSpell.SpellChecker.Spelling;
 using UtilityLib;
 using MacroEventLib;
 
@@ -1333,7 +1332,7 @@ namespace TemplateEditor
         {
             bool bRet = false;
             if (!m_bReadOnlyEditor && IsValidArrays && m_RecordMediaType != UtilityLib.Utility.RecordMediaType.Maps &&
-                m_RecordMediaType != UtilityLib.Utility.RecordMediaType.Notated)
+                m_RecordMediaType != UtilityLib.Utility.RecordMediaType.Scores)
             {
                 MarcTextBox pBox = null;
                 MarcTextBox pBoxNext = null;

@@ -153,7 +153,7 @@ namespace TemplateEditor
                         string  ucInputCharacters       = actualInputBox.Text;
                         bool	bRightToLeft            = false;
 
-                        ArrayList  ucScriptArray        = Utility.GetScripts(ucInputCharacters, true);
+                        string     ucScriptArray        = Utility.GetScripts(ucInputCharacters, true);
 
                         bRightToLeft                    = Utility.DisplayRightToLeft(ucScriptArray);
 
@@ -554,8 +554,8 @@ namespace TemplateEditor
                 {
                     TextBox.SelectAll ();
 
-                    if ( m_RecordMediaType == Utility.RecordMediaType.Authority ||
-                        m_RecordMediaType == Utility.RecordMediaType.Community )
+                    if ( m_RecordMediaType == Utility.RecordMediaType.NameAuthority ||
+                        m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority )
                     {
                         TextBox.SelectionColor = m_clrAuthText;
                     }
@@ -647,7 +647,7 @@ namespace TemplateEditor
             string sDictFolder = GetSystemString("sysDictionaryFolder");
             // The path is built by concatenation, so it is never null and this check always
             // passes.
-            string sDictionaryFile = m_sExePath + "\\" + sDictFolder + "\\" + sUserDictionaryFile + ".dic";
+            string sDictionaryFile = Path.Combine(m_sExePath ?? "", sDictFolder, sUserDictionaryFile + ".dic");
 
             if (sDictionaryFile != null)
                 wordDictionary1.ReinitDictionary(sDictionaryFile, sUserFilePath);
@@ -773,7 +773,7 @@ namespace TemplateEditor
 			// from the system file
 			if( sDictFolder != null )
 			{
-				string sDictionaryFolder = m_sExePath + "\\" + sDictFolder;
+				string sDictionaryFolder = Path.Combine(m_sExePath ?? "", sDictFolder);
 				m_SpellChecker.DictionaryFolder = sDictionaryFolder;
 			}
 
@@ -1023,7 +1023,7 @@ namespace TemplateEditor
         private void SetRecordIcon()
         {
 
-            bool isAuthorityType = ( m_RecordMediaType == Utility.RecordMediaType.Authority || m_RecordMediaType == Utility.RecordMediaType.Community );
+            bool isAuthorityType = ( m_RecordMediaType == Utility.RecordMediaType.NameAuthority || m_RecordMediaType == Utility.RecordMediaType.SubjectAuthority );
 
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             Stream resStream                    = null;
@@ -1470,6 +1470,9 @@ namespace TemplateEditor
             try
             {
                m_SpellChecker.Dictionary = wordDictionary1;
+               // The window is built with Opacity 0 so it is not seen half laid out; once it is
+               // loaded it is raised to full view.
+               this.Opacity = 1D;
             }
             catch (Exception exc)
             {

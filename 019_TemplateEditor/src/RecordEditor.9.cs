@@ -10,6 +10,7 @@ namespace TemplateEditor
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Windows.Forms;
     using UtilityLib;
+    using Connex;
 
     public partial class RecordEditor : System.Windows.Forms.Form
     {
@@ -790,7 +791,7 @@ private void OnClosing(object sender, CancelEventArgs e)
 			if (m_ContextMenuEvent != null)
 			{
 				ContextMenuArgs cmArgs = new ContextMenuArgs();
-				cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.RightToLeftFootnote;
+				cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.Activation;
 				m_ContextMenuEvent(this, cmArgs);
 				cmArgs = null;
 			}
@@ -956,7 +957,7 @@ private void OnClosing(object sender, CancelEventArgs e)
 			string sBoxTitle = GetSystemString("sysAppName");
 			string sBoxText = GetMessageString(sMsgStr);
 
-			if (sBoxText == null)
+			if (string.IsNullOrEmpty(sBoxText))
 			{
 				sBoxText = sMsgStr;
 			}
@@ -1041,24 +1042,27 @@ private void OnClosing(object sender, CancelEventArgs e)
 		private void OnContextControlSingle(object sender, EventArgs e)
 		{
 			ContextMenuArgs cmArgs = new ContextMenuArgs();
-			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.ControlSingle;
-			m_ContextMenuEvent(this, cmArgs);
+			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.ControlSingleClicked;
+			if (m_ContextMenuEvent != null)
+				m_ContextMenuEvent(this, cmArgs);
 			cmArgs = null;
 		}
 
 		private void OnContextFieldHelp(object sender, EventArgs e)
 		{
 			ContextMenuArgs cmArgs = new ContextMenuArgs();
-			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.MarcFieldHelp;
-			m_ContextMenuEvent(this, cmArgs);
+			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.MarcFieldHelpClicked;
+			if (m_ContextMenuEvent != null)
+				m_ContextMenuEvent(this, cmArgs);
 			cmArgs = null;
 		}
 
 		private void OnContextRDAToolkit(object sender, EventArgs e)
 		{
 			ContextMenuArgs cmArgs = new ContextMenuArgs();
-			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.RDAToolkit;
-			m_ContextMenuEvent(this, cmArgs);
+			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.RDAToolkitClicked;
+			if (m_ContextMenuEvent != null)
+				m_ContextMenuEvent(this, cmArgs);
 			cmArgs = null;
 		}
 
@@ -1070,8 +1074,9 @@ private void OnClosing(object sender, CancelEventArgs e)
 		private void OnUncontrolHeading(object sender, EventArgs e)
 		{
 			ContextMenuArgs cmArgs = new ContextMenuArgs();
-			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.UncontrolHeading;
-			m_ContextMenuEvent(this, cmArgs);
+			cmArgs.EventType = ContextMenuArgs.ContextMenuEventType.UncontrolSingleClicked;
+			if (m_ContextMenuEvent != null)
+				m_ContextMenuEvent(this, cmArgs);
 			cmArgs = null;
 		}
 

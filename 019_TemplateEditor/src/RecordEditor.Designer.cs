@@ -37,7 +37,7 @@ namespace TemplateEditor
             this.Hide();
             m_ListHelpID = this.ToString();
             
-            m_RecordMediaType = UtilityLib.Utility.RecordMediaType.RecordBooks;
+            m_RecordMediaType = UtilityLib.Utility.RecordMediaType.Books;
 
             FixedEditorMode = FixedEditorViewTypes.eViewBottom;
 
@@ -46,6 +46,10 @@ namespace TemplateEditor
             m_Indicator1Array   = new ControlArray(VarPanel, this, "Indicator1");
             m_Indicator2Array   = new ControlArray(VarPanel, this, "Indicator2");
             m_MarcTextArray     = new ControlArray(VarPanel, this, "MarcText");
+            m_FixedLabelArray   = new ControlArray(FixedPanel, this, "FixedLabel");
+            m_FixedEditArray    = new ControlArray(FixedPanel, this, "FixedEdit");
+            m_ConstLabelArray   = new ControlArray(ConstPanel, this, "ConstLabel");
+            m_ConstEditArray    = new ControlArray(ConstPanel, this, "ConstEdit");
             m_MarcTagArray.UseReadOnlyColor   = true;
             m_Indicator1Array.UseReadOnlyColor= true;
             m_Indicator2Array.UseReadOnlyColor= true;
@@ -471,8 +475,6 @@ namespace TemplateEditor
                                         {"sysDate1",    "4", "4", "58"  , "-1" , "N", "w", "f", "l", "4", "0", "0"}, // Date 1
                                         {"sysDate2",    "4", "4", "71"  , "2"  , "N", "w", "f", "l", "5", "0", "0"}  // Date 2
                                        };
-
-        public MacroEventDispatcher m_MacroDispatcher;
 
         private int m_nPadding = 4;
         private int m_nCharPadding = 4; // for bug 3514

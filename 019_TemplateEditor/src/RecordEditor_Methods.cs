@@ -652,8 +652,8 @@ namespace TemplateEditor
 			ChangeColors = true;
 
 			// Holdings records use the authority colours.
-			if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Authority ||
-				m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Holdings)
+			if (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority ||
+				m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 			{
 				ConstPanel.BackColor = m_clrAuthWindow;
 				FixedPanel.BackColor = m_clrAuthWindow;
@@ -684,8 +684,8 @@ namespace TemplateEditor
 
 			if(this.m_RecordTypeCombo != null)
 			{
-				if (this.m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Authority ||
-					m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Holdings)
+				if (this.m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority ||
+					m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 				{
 					this.m_RecordTypeCombo.BackColor = this.m_clrAuthBackground;
 					this.m_RecordTypeCombo.ForeColor = this.m_clrAuthText;
@@ -1021,8 +1021,8 @@ namespace TemplateEditor
 						sOrigData = sNewField.Substring(1, 3).Trim();
 						string sModText = sNewField.Substring(6);
 						// 040 & 951 fields get a tooltip
-						if (m_RecordMediaType != UtilityLib.Utility.RecordMediaType.Authority &&
-							m_RecordMediaType != UtilityLib.Utility.RecordMediaType.Holdings)
+						if (m_RecordMediaType != UtilityLib.Utility.RecordMediaType.NameAuthority &&
+							m_RecordMediaType != UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 						{
 							if (sOrigData == "040" || sOrigData == "951")
 							{
@@ -1088,8 +1088,8 @@ namespace TemplateEditor
 							dataTextEdit.SelectionLength = dataTextEdit.Text.Length;
 
 							dataTextEdit.SelectionFont = m_EditorFont;
-							dataTextEdit.SelectionColor = (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Authority ||
-														   m_RecordMediaType == UtilityLib.Utility.RecordMediaType.Holdings ? this.m_clrAuthText : this.m_clrBibText);
+							dataTextEdit.SelectionColor = (m_RecordMediaType == UtilityLib.Utility.RecordMediaType.NameAuthority ||
+														   m_RecordMediaType == UtilityLib.Utility.RecordMediaType.SubjectAuthority ? this.m_clrAuthText : this.m_clrBibText);
 						}
 
 						dataTextEdit.SelectionStart = 0;

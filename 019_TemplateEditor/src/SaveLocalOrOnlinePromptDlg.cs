@@ -4,14 +4,13 @@ using System.Windows.Forms;
 using System.Resources;
 using UtilityLib;
 using DataLib;
-using LabelEditorLib;
 
 namespace Connex
 {
     /// <summary>
     /// Summary description for SaveLocalOrOnlinePromptDlg.
     /// </summary>
-    internal class SaveLocalOrOnlinePromptDlg : System.Windows.Forms.Form
+    public class SaveLocalOrOnlinePromptDlg : System.Windows.Forms.Form
 	{
         protected System.Windows.Forms.Button IDHELP;
 		/// <summary>
@@ -123,6 +122,13 @@ namespace Connex
 
 		}
 		#endregion
+
+		// The prompt text the record editor shows (RecordEditor.9.cs sets it before ShowDialog).
+		public string LabelText
+		{
+			get { return label1.Text; }
+			set { label1.Text = value; }
+		}
 
 		private void SaveLocalOrOnlinePromptDlg_Load(object sender, System.EventArgs e)
 		{

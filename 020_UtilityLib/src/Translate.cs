@@ -254,8 +254,8 @@ namespace UtilityLib
                 // MARC script codes.
                 case "(3":      // Arabic
                 case "(4":      // Arabic Extended
-                case "(Q":      // Cyrillic 
-                case "(N":      // Cyrillic Extended
+                case "(N":      // Cyrillic 
+                case "(Q":      // Cyrillic Extended
                 case "(2":      // Hebrew
                 case "(S":      // Greek
                 case "$1":      // CJK
@@ -1324,11 +1324,11 @@ namespace UtilityLib
                     break;
 
                 case "Cyrl":
-                case "(Q":
+                case "(N":
                     eType = Utility.MARCLanguageTypes.CyrillicBasic;
                     break;
 
-                case "(N":
+                case "(Q":
                     eType = Utility.MARCLanguageTypes.CyrillicExt;
                     break;
 

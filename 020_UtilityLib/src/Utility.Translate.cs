@@ -29,6 +29,25 @@ namespace UtilityLib
 		}
 
 		/// <summary>
+		/// True when any of the space-separated script codes is written right to left.
+		/// </summary>
+		public static bool DisplayRightToLeft(string sScriptCodes)
+		{
+			bool bRTL = false;
+			if (sScriptCodes != null)
+			{
+				foreach (string sCode in sScriptCodes.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries))
+				{
+					if (Translator.isRTLScriptCode(sCode))
+					{
+						bRTL = true;
+					}
+				}
+			}
+			return bRTL;
+		}
+
+		/// <summary>
 		/// Positions of the characters that have no MARC-8 equivalent.
 		/// </summary>
 		public static int[] ValidateUnicodeString(string sText)

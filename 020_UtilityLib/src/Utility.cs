@@ -48,7 +48,8 @@ namespace UtilityLib
 			AddToAF,
 			AddToZENDATRA,
 			Count,
-			NotSet
+			NotSet,
+			Upload
 		}
 
 		/// <summary>
@@ -444,9 +445,13 @@ namespace UtilityLib
 
 		#region String helpers
 
+		/// <summary>
+		/// Every character is a digit (so the empty string is numeric, as an empty option value is
+		/// accepted); null is not.
+		/// </summary>
 		public static bool IsNumeric(string sValue)
 		{
-			bool bNumeric = (sValue != null && sValue.Length > 0);
+			bool bNumeric = (sValue != null);
 			for (int i = 0; bNumeric && i < sValue.Length; i++)
 			{
 				bNumeric = Char.IsDigit(sValue[i]);
@@ -569,7 +574,8 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// URL text in a field: spaces are written %20, as a URL may not hold them.
+		/// URL text in a field: a URL runs from its scheme to the next subfield delimiter, and the
+		/// spaces inside it (not the trailing ones) are written %20, as a URL may not hold them.
 		/// </summary>
 		public static string CheckURLStrings(string sText)
 		{
@@ -577,14 +583,36 @@ namespace UtilityLib
 			{
 				return null;
 			}
-			StringBuilder sb = new StringBuilder();
-			foreach (string sWord in sText.Split(' '))
+			StringBuilder sb = new StringBuilder(sText.Length);
+			string sLower = sText.ToLower();
+			int i = 0;
+			while (i < sText.Length)
 			{
-				if (sb.Length > 0)
+				int nStart = -1;
+				foreach (string sScheme in new string[] { "http://", "https://", "ftp://" })
 				{
-					sb.Append(IsURL(sb.ToString().Trim()) ? "%20" : " ");
+					int n = sLower.IndexOf(sScheme, i);
+					if (n >= 0 && (nStart < 0 || n < nStart))
+					{
+						nStart = n;
+					}
 				}
-				sb.Append(sWord);
+				if (nStart < 0)
+				{
+					sb.Append(sText, i, sText.Length - i);
+					break;
+				}
+				sb.Append(sText, i, nStart - i);
+				int nEnd = sText.IndexOfAny(new char[] { '\u001F', '\u01C2', '\u2021' }, nStart);
+				if (nEnd < 0)
+				{
+					nEnd = sText.Length;
+				}
+				string sURL = sText.Substring(nStart, nEnd - nStart);
+				string sTrimmed = sURL.TrimEnd(' ');
+				sb.Append(sTrimmed.Replace(" ", "%20"));
+				sb.Append(sURL, sTrimmed.Length, sURL.Length - sTrimmed.Length);
+				i = nEnd;
 			}
 			return sb.ToString();
 		}
@@ -617,6 +645,9 @@ namespace UtilityLib
 
 		#region Scripts and direction
 
+		/// <summary>
+		/// The vernacular scripts (MARC-8 code, range, right to left).
+		/// </summary>
 		private static Script[] m_Scripts = new Script[]
 		{
 			new Script("(2", 0x0590, 0x05FF, true),
@@ -631,34 +662,10 @@ namespace UtilityLib
 			new Script("$1", 0xAC00, 0xD7AF, false),
 			new Script("$1", 0xF900, 0xFAFF, false),
 			new Script("$1", 0xFF00, 0xFFEF, false),
-			new Script("Hebr", 0x0590, 0x05FF, true),
-			new Script("Arab", 0x0600, 0x06FF, true),
 			new Script("Syrc", 0x0700, 0x074F, true),
 			new Script("Thaa", 0x0780, 0x07BF, true),
 			new Script("Nkoo", 0x07C0, 0x07FF, true)
 		};
-
-		/// <summary>
-		/// True when any of the space-separated script codes is written right to left.
-		/// </summary>
-		public static bool DisplayRightToLeft(string sScriptCodes)
-		{
-			bool bRTL = false;
-			if (sScriptCodes != null)
-			{
-				foreach (string sCode in sScriptCodes.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-				{
-					foreach (Script script in m_Scripts)
-					{
-						if (script.Bidirectional && script.Code == sCode)
-						{
-							bRTL = true;
-						}
-					}
-				}
-			}
-			return bRTL;
-		}
 
 		/// <summary>
 		/// Bidi marks: LRM, RLM and the embedding/override controls.

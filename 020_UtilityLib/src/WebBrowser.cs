@@ -204,7 +204,7 @@ namespace UtilityLib
 					{
 						dlg.Document = doc;
 						dlg.UseEXDialog = true;
-						if (dlg.ShowDialog(this) != DialogResult.OK)
+						if (dlg.ShowDialog(FindForm()) != DialogResult.OK)
 						{
 							return;
 						}
@@ -226,21 +226,45 @@ namespace UtilityLib
 			RectangleF bounds = e.MarginBounds;
 			float fY = bounds.Top;
 			float fLineHeight = font.GetHeight(e.Graphics);
-			StringFormat fmt = new StringFormat(StringFormatFlags.LineLimit);
 			while (m_nPrintLine < m_PrintLines.Length)
 			{
-				string sLine = m_PrintLines[m_nPrintLine].Replace("\t", "    ");
-				SizeF size = e.Graphics.MeasureString(sLine.Length > 0 ? sLine : " ", font, (int)bounds.Width, fmt);
-				float fHeight = Math.Max(size.Height, fLineHeight);
-				if (fY + fHeight > bounds.Bottom && fY > bounds.Top)
+				string[] rows = WrapLine(e.Graphics, font, m_PrintLines[m_nPrintLine].Replace("\t", "    "), bounds.Width);
+				if (fY + rows.Length * fLineHeight > bounds.Bottom && fY > bounds.Top)
 				{
 					break;
 				}
-				e.Graphics.DrawString(sLine, font, Brushes.Black, new RectangleF(bounds.Left, fY, bounds.Width, fHeight), fmt);
-				fY += fHeight;
+				foreach (string sRow in rows)
+				{
+					e.Graphics.DrawString(sRow, font, Brushes.Black, bounds.Left, fY);
+					fY += fLineHeight;
+				}
 				m_nPrintLine++;
 			}
 			e.HasMorePages = (m_nPrintLine < m_PrintLines.Length);
+		}
+
+		/// <summary>
+		/// Breaks a line at spaces into rows no wider than the page.
+		/// </summary>
+		private static string[] WrapLine(Graphics g, Font font, string sLine, float fWidth)
+		{
+			System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
+			string sRow = "";
+			foreach (string sWord in sLine.Split(' '))
+			{
+				string sTry = (sRow.Length > 0) ? sRow + " " + sWord : sWord;
+				if (sRow.Length > 0 && g.MeasureString(sTry, font).Width > fWidth)
+				{
+					rows.Add(sRow);
+					sRow = sWord;
+				}
+				else
+				{
+					sRow = sTry;
+				}
+			}
+			rows.Add(sRow);
+			return rows.ToArray();
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace ORG.veltarix.LocalByteConverter
 	/// java.lang.Object through IKVM, so Java-side code can see it as an ordinary Java class. It
 	/// keeps no state; each call builds its result from scratch.
 	/// </summary>
-	public class EaccTables : global::java.lang.Object
+	public partial class EaccTables : global::java.lang.Object
 	{
 		/// <summary>
 		/// Builds the "EACC" conversion table covering Korean letters and syllables. Each call

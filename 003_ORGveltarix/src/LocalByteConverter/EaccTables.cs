@@ -3,7 +3,7 @@ namespace ORG.veltarix.LocalByteConverter
 	/// <summary>
 	/// Conversion tables for the EACC character set.
 	/// </summary>
-	public class EaccTables
+	public partial class EaccTables
 	{
 				
 		/// <summary>

@@ -217,9 +217,9 @@ namespace ORG.veltarix.LocalCharConverter
 					break;
                 // Cells in column b beginning with 'U' are skipped, which keeps header rows out of
                 // the table; every other value must parse as hex or parseInt throws.
-                if (java.lang.String.instancehelper_charAt(fv.b, 0) != 'U')
+                if (java.lang.String.instancehelper_charAt(fv.second, 0) != 'U')
 				{
-					int bi = unchecked((int) 0xffffffff) & unchecked((int) System.Convert.ToUInt32(java.lang.Integer.parseInt(fv.b, 16)));
+					int bi = unchecked((int) 0xffffffff) & unchecked((int) System.Convert.ToUInt32(java.lang.Integer.parseInt(fv.second, 16)));
 					int charType = java.lang.Character.getType((char) bi);
 					// Combining, enclosing and non-spacing marks are left out of the generated
 					// switch, so convert returns 0 for them.
@@ -227,7 +227,7 @@ namespace ORG.veltarix.LocalCharConverter
 					{
 					}
 					else
-						enumerations.add("            case 0x" + fv.b + ":\n" + "                    return 0x" + fv.a + "; //" + fv.d);
+						enumerations.add("            case 0x" + fv.second + ":\n" + "                    return 0x" + fv.first + "; //" + fv.fourth);
 				}
 			}
 			System.Console.Out.WriteLine(tableclassname + " #elements=" + enumerations.size());

@@ -939,6 +939,9 @@ namespace ConnexionUISchema {
         
         /// <remarks/>
         structure,
+        
+        /// <remarks/>
+        batch,
     }
     
     /// <remarks/>

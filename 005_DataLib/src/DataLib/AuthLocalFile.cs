@@ -123,7 +123,7 @@ namespace DataLib
         public override Db.Status SaveActionStatus(int nSavefileNumber, Utility.FinalActions action, Utility.ActionsStatus actionStatus, string sInstCodesForSubmit)
         {
             Db.Status status = Db.Status.SYSTEMERROR;
-            if ((nSavefileNumber <= 0) || (action == Utility.FinalActions.ActionsTotal))
+            if ((nSavefileNumber <= 0) || (action == Utility.FinalActions.Count))
             {
                 return status;
             }
@@ -141,19 +141,19 @@ namespace DataLib
 
                     switch (action)
                     {
-                        case Utility.FinalActions.eAdd:
+                        case Utility.FinalActions.AddToAF:
                             sColumnToSave = "[Add]";
                             break;
 
-                        case Utility.FinalActions.eExport:
+                        case Utility.FinalActions.Export:
                             sColumnToSave = "[Export]";
                             break;
 
-                        case Utility.FinalActions.eReplace:
+                        case Utility.FinalActions.Replace:
                             sColumnToSave = "[Replace]";
                             break;
 
-                        case Utility.FinalActions.eSubmit:
+                        case Utility.FinalActions.Submit:
                             sColumnToSave = "[Submit]";
                             // The extra text opens with a closing quote and ends without one, so
                             // the quote appended after it in the command closes the Submit
@@ -166,7 +166,7 @@ namespace DataLib
                             }
                             break;
 
-                        case Utility.FinalActions.eValidate:
+                        case Utility.FinalActions.Validate:
                             sColumnToSave = "[Validate]";
                             break;
 
@@ -350,9 +350,9 @@ namespace DataLib
                     // Command order must match FinalActionsArray one to one, since both are
                     // indexed by i.
                     string[] sDoubleFronCommandArray = { "EXEC CountAdd '", "EXEC CountExport '", "EXEC CountReplace '", "EXEC CountSubmit '", "EXEC CountValidate '" };
-                    Utility.FinalActions[] FinalActionsArray = {Utility.FinalActions.eAdd, Utility.FinalActions.eExport,
-                                                                Utility.FinalActions.eReplace, Utility.FinalActions.eSubmit,
-                                                                Utility.FinalActions.eValidate};
+                    Utility.FinalActions[] FinalActionsArray = {Utility.FinalActions.AddToAF, Utility.FinalActions.Export,
+                                                                Utility.FinalActions.Replace, Utility.FinalActions.Submit,
+                                                                Utility.FinalActions.Validate};
                     int nDoublesArrayLength = sDoubleFronCommandArray.Length;
                     byDouble = new Db.byStatusDouble[nDoublesArrayLength];
                     for (int i = 0; (i < nDoublesArrayLength) && (status == Db.Status.SUCCESS); i++)
@@ -367,7 +367,7 @@ namespace DataLib
                         Item = null;
                         // Each action takes four calls, one per state; for example EXEC CountAdd
                         // 'eSuccess'.
-                        sCommand = sDoubleFronCommandArray[i] + Utility.ActionsStatus.eSuccess.ToString() + "'";
+                        sCommand = sDoubleFronCommandArray[i] + Utility.ActionsStatus.eComplete.ToString() + "'";
 
                         status = ExecuteCommand(sCommand, out Item);
 
@@ -393,7 +393,7 @@ namespace DataLib
                             byDouble[i].readyNum = (int)Item;
 
                         Item = null;
-                        sCommand = sDoubleFronCommandArray[i] + Utility.ActionsStatus.eNotSet.ToString() + "'";
+                        sCommand = sDoubleFronCommandArray[i] + Utility.ActionsStatus.eBlank.ToString() + "'";
 
                         status = ExecuteCommand(sCommand, out Item);
 

@@ -155,7 +155,7 @@ namespace DataLib
 							break;
 						case Utility.FinalActions.Submit:
 							sColumn = "[Submit]";
-							if(actionStatus == Utility.ActionsStatus.Incomplete && sInstCodesForSubmit != null)
+							if(actionStatus == Utility.ActionsStatus.eReady && sInstCodesForSubmit != null)
 								sInstCodes += "', [Submit InstCode] = '" + EscapeQuotes(sInstCodesForSubmit); 
 							break;
 						case Utility.FinalActions.UpdateHoldings:
@@ -272,11 +272,11 @@ namespace DataLib
 			{
 				Int32			nSf;
 				Int32			i;
-				String[,]		sSearchArrayWC = {{"Completed", Utility.WorkflowStatus.C.ToString()}, {"Inprocess", Utility.WorkflowStatus.I.ToString()}, 
-					{"Inreview", Utility.WorkflowStatus.R.ToString()}, {"New", Utility.WorkflowStatus.N.ToString()}};
-				String[,]		sSearchArraySS = {{"Derived", Utility.SourceStatus.Derived.ToString()}, {"Extracted", Utility.SourceStatus.Extracted.ToString()}, 
-					{"Imported", Utility.SourceStatus.Imported.ToString()}, {"VELTARIX", Utility.SourceStatus.VELTARIX.ToString()}, 
-					{"Pathfinder", "Pathfinder"}, {"URLinPathfinder", "URLinPathfinder"}, {"Workform", Utility.SourceStatus.Workform.ToString()}};
+				String[,]		sSearchArrayWC = {{"Completed", Utility.WorkflowStatus.eCompleted.ToString()}, {"Inprocess", Utility.WorkflowStatus.eInProcess.ToString()}, 
+					{"Inreview", Utility.WorkflowStatus.eInReview.ToString()}, {"New", Utility.WorkflowStatus.eNew.ToString()}};
+				String[,]		sSearchArraySS = {{"Derived", Utility.SourceStatus.eDerived.ToString()}, {"Extracted", Utility.SourceStatus.eExtracted.ToString()}, 
+					{"Imported", Utility.SourceStatus.eImported.ToString()}, {"VELTARIX", Utility.SourceStatus.eVELTARIX.ToString()}, 
+					{"Pathfinder", "Pathfinder"}, {"URLinPathfinder", "URLinPathfinder"}, {"Workform", Utility.SourceStatus.eWorkform.ToString()}};
 
 
 				ConnexionUISchema.byStatusSingle	wfStatus;
@@ -358,7 +358,7 @@ namespace DataLib
 						byDouble[nSf].notSetLabel = "NotSet";
 
 						SaveFileNum = null;
-						sSql = sCountArray[nSf] + Utility.ActionsStatus.Complete.ToString() + "'";
+						sSql = sCountArray[nSf] + Utility.ActionsStatus.eComplete.ToString() + "'";
 						// This fills up SaveFileNum
 						statusDB = ExecuteCommand(sSql, out SaveFileNum);
 						if(statusDB == Db.Status.SUCCESS)
@@ -367,7 +367,7 @@ namespace DataLib
 						}
 
 						SaveFileNum = null;
-						sSql = sCountArray[nSf] + Utility.ActionsStatus.Failed.ToString() + "'";
+						sSql = sCountArray[nSf] + Utility.ActionsStatus.eFailed.ToString() + "'";
 						// This fills up SaveFileNum
 						statusDB = ExecuteCommand(sSql, out SaveFileNum);
 						if(statusDB == Db.Status.SUCCESS)
@@ -377,7 +377,7 @@ namespace DataLib
 
 
 						SaveFileNum = null;
-						sSql = sCountArray[nSf] + Utility.ActionsStatus.Incomplete.ToString() + "'";
+						sSql = sCountArray[nSf] + Utility.ActionsStatus.eReady.ToString() + "'";
 						// This fills up SaveFileNum
 						statusDB = ExecuteCommand(sSql, out SaveFileNum);
 						if(statusDB == Db.Status.SUCCESS)
@@ -386,7 +386,7 @@ namespace DataLib
 						}
 
 						SaveFileNum = null;
-						sSql = sCountArray[nSf] + Utility.ActionsStatus.NotSet.ToString() + "'";
+						sSql = sCountArray[nSf] + Utility.ActionsStatus.eBlank.ToString() + "'";
 						// This fills up SaveFileNum
 						statusDB = ExecuteCommand(sSql, out SaveFileNum);
 						if(statusDB == Db.Status.SUCCESS)
@@ -878,7 +878,7 @@ namespace DataLib
 							{
 								command.CommandText = "SELECT [Replace] FROM tblSaveFile WHERE [ID] = " + sID;
 								String sReplaceStatus = (String)command.ExecuteScalar();
-								if(sReplaceStatus == Utility.ActionsStatus.Incomplete.ToString())
+								if(sReplaceStatus == Utility.ActionsStatus.eReady.ToString())
 									scNewRecordIDs.Add(sID);
 							}
 							scRecordIDs = scNewRecordIDs;

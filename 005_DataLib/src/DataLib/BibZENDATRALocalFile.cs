@@ -382,7 +382,7 @@ namespace DataLib
 						case Utility.FinalActions.Submit:
 							{
 								sAction = "[Submit]";
-								if ((actionStatus == Utility.ActionsStatus.Ready) && (sInstCodesForSubmit != null))
+								if ((actionStatus == Utility.ActionsStatus.eReady) && (sInstCodesForSubmit != null))
 								{
 									// sExtra closes the status literal and opens a second
 									// assignment; the closing quote comes from the fixed text at
@@ -396,7 +396,7 @@ namespace DataLib
 								sAction = "[Validate]";
 								break;
 							}
-						case Utility.FinalActions.Add:
+						case Utility.FinalActions.AddToZENDATRA:
 							{
 								sAction = "[Add]";
 								break;
@@ -451,10 +451,10 @@ namespace DataLib
 				// Column 0 holds the display label and column 1 holds the value passed to the
 				// stored query.
 				string[,] Statuses = {
-									{"Completed", Utility.WorkflowStatus.Completed.ToString()},
-									{"Inprocess", Utility.WorkflowStatus.Inprocess.ToString()},
-									{"Inreview", Utility.WorkflowStatus.Inreview.ToString()},
-									{"New", Utility.WorkflowStatus.New.ToString()}
+									{"Completed", Utility.WorkflowStatus.eCompleted.ToString()},
+									{"Inprocess", Utility.WorkflowStatus.eInProcess.ToString()},
+									{"Inreview", Utility.WorkflowStatus.eInReview.ToString()},
+									{"New", Utility.WorkflowStatus.eNew.ToString()}
 								};
 
 				bySingle[0].byStatusCategoryEnum = ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus;
@@ -480,9 +480,9 @@ namespace DataLib
 				{
 					sCommand = "EXEC CountSource '";
 					string[,] Statuses2 = {
-										{"Derived", Utility.SourceStatus.Derived.ToString()},
-										{"VELTARIX", Utility.SourceStatus.VELTARIX.ToString()},
-										{"Workform", Utility.SourceStatus.WorkForm.ToString()}
+										{"Derived", Utility.SourceStatus.eDerived.ToString()},
+										{"VELTARIX", Utility.SourceStatus.eVELTARIX.ToString()},
+										{"Workform", Utility.SourceStatus.eWorkform.ToString()}
 									};
 
 					bySingle[1].byStatusCategoryEnum = ConnexionUISchema.byStatusCategoryEnum.SourceStatus;
@@ -512,7 +512,7 @@ namespace DataLib
 					string[] sActionCommands = { "EXEC CountExport '", "EXEC CountLabel '", "EXEC CountReplace '",
 						"EXEC CountSubmit '", "EXEC CountValidate '", "EXEC CountAddToZENDATRA '"};
 					Utility.FinalActions[] actions = { Utility.FinalActions.Export, Utility.FinalActions.Label, Utility.FinalActions.Replace,
-						Utility.FinalActions.Submit, Utility.FinalActions.Validate, Utility.FinalActions.Add };
+						Utility.FinalActions.Submit, Utility.FinalActions.Validate, Utility.FinalActions.AddToZENDATRA };
 
                     int statusCount = sActionCommands.Length;
 					byDouble = new Db.byStatusDouble[statusCount];
@@ -526,7 +526,7 @@ namespace DataLib
 						byDouble[nColIndex].notSetLabel = "NotSet";
 
 						record = null;
-						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.Completed.ToString() + "'";
+						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.eComplete.ToString() + "'";
 						retVal = ExecuteCommand(sQuery, out record);
 						if (retVal == Db.Status.SUCCESS)
 						{
@@ -536,7 +536,7 @@ namespace DataLib
 						}
 
 						record = null;
-						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.Failed.ToString() + "'";
+						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.eFailed.ToString() + "'";
 						retVal = ExecuteCommand(sQuery, out record);
 						if (retVal == Db.Status.SUCCESS)
 						{
@@ -544,7 +544,7 @@ namespace DataLib
 						}
 
 						record = null;
-						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.Ready.ToString() + "'";
+						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.eReady.ToString() + "'";
 						retVal = ExecuteCommand(sQuery, out record);
 						if (retVal == Db.Status.SUCCESS)
 						{
@@ -552,7 +552,7 @@ namespace DataLib
 						}
 
 						record = null;
-						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.NotSet.ToString() + "'";
+						sQuery = sActionCommands[nColIndex] + Utility.ActionsStatus.eBlank.ToString() + "'";
 						retVal = ExecuteCommand(sQuery, out record);
 						if (retVal == Db.Status.SUCCESS)
 						{

@@ -95,7 +95,7 @@ namespace DataLib
             public string sTitle;
             public int nNewSavefileNum;
             public BatchTranResult Result = BatchTranResult.undefined;
-            public Utility.FinalActions Transaction = Utility.FinalActions.NOTSET;
+            public Utility.FinalActions Transaction = Utility.FinalActions.NotSet;
             public string sError;
         };
 
@@ -488,7 +488,7 @@ namespace DataLib
         internal ArrayList m_Data = new ArrayList();
         protected long m_lDataSetSize;
         protected ListType m_Type = ListType.undefined;
-        public TruncListType m_eTruncListType = TruncListType.undefined;
+        public TruncListType m_eTruncListType = TruncListType.eTLNotTrunc;
         #endregion
         #region protected methods
         protected HitList() { }
@@ -803,7 +803,7 @@ namespace DataLib
             HostUI.LogTransactionRequest(request, m_sSessionID);
 
             string sConnexionURI = HostUI.m_sConnexionURI + m_sSessionID;
-            UtilityLib.HTTPConnect httpConn = new UtilityLib.HTTPConnect(HostUI.m_sBaseURI, sConnexionURI, request,
+            DataLib.HTTPConnect httpConn = new DataLib.HTTPConnect(HostUI.m_sBaseURI, sConnexionURI, request,
                 m_DatabaseId, HostUI.LogOnlineResponseStats,
                 HostUI.LogOnlineResponseStatsThreshold);
             if (httpConn != null)
@@ -1086,7 +1086,7 @@ namespace DataLib
                 HostUI.LogTransactionRequest(request, m_sSessionID);
 
                 string sConnexionURI = HostUI.m_sConnexionURI + m_sSessionID;
-                UtilityLib.HTTPConnect httpConn = new UtilityLib.HTTPConnect(HostUI.m_sBaseURI, sConnexionURI, request,
+                DataLib.HTTPConnect httpConn = new DataLib.HTTPConnect(HostUI.m_sBaseURI, sConnexionURI, request,
                     m_DatabaseId, HostUI.LogOnlineResponseStats,
                     HostUI.LogOnlineResponseStatsThreshold);
 

@@ -222,9 +222,8 @@ namespace DataLib
                             //
                             if (HostUI.Compress == true)
                             {
-                                // Only gzip replies are unpacked by Decompress; a deflate reply
-                                // would reach the deserializer still compressed.
-                                m_httpRequest.Headers.Set("Accept-Encoding", "gzip, deflate");
+                                // Only gzip replies are unpacked by Decompress, so only gzip is asked for.
+                                m_httpRequest.Headers.Set("Accept-Encoding", "gzip");
                             }
 
                             //
@@ -747,7 +746,7 @@ namespace DataLib
                 RequestType requestType = requestObj.RequestType;
                 string requestTypeStr = requestType.ToString();
 
-                if (RequestType.action == requestType && requestObj.Item != null)
+                if (RequestType.actionRequest == requestType && requestObj.Item != null)
                 {
                     requestTypeStr = ((actionRequest)requestObj.Item).action.ToString();
                 }
@@ -795,9 +794,7 @@ namespace DataLib
                         byte[] buffer = new byte[length];
                         while (bRead)
                         {
-                            // length is reused as the read count, so a short read shrinks later
-                            // reads; the loop still ends only when Read returns 0.
-                            length = s.Read(buffer, 0, length);
+                            length = s.Read(buffer, 0, buffer.Length);
                             if (length > 0)
                             {
                                 streamOut.Write(buffer, 0, length);
@@ -970,12 +967,13 @@ namespace DataLib
                         try
                         {
                             record = (object)s.Deserialize(recStream);
+                            bRet = true;
                         }
                         catch
                         {
                             // Can't do anything about it at this point so bail
+                            record = null;
                         }
-                        bRet = true;
                     }
                 }
             }

@@ -382,7 +382,7 @@ namespace DataLib
             // have one and, if not, attempt to get one (our tagged protocol structure 
             // will be updated)
             statusCode nStatus = GetEditSessionID(sSessionID, nDatabaseId, data.lRecordNumber, ref data.sEditSessionID, ref scGeneralErrList);
-            if (nStatus != statusCode.OK)
+            if (nStatus != statusCode.SUCCESS)
                 return nStatus;
 
             // from here on in, unless otherwise specified, we will return statusCode.UnknownResponseStatus
@@ -519,7 +519,7 @@ namespace DataLib
 
             // get an edit session ID
             statusCode nStatus = GetEditSessionID(sSessionID, nDatabaseId, data.lRecordNumber, ref data.sEditSessionID, ref scGeneralErrList);
-            if (nStatus != statusCode.OK)
+            if (nStatus != statusCode.SUCCESS)
                 return nStatus;
 
             // from here on in, unless otherwise specified, we will return statusCode.UnknownResponseStatus
@@ -697,7 +697,7 @@ namespace DataLib
 
             // get an edit session ID
             statusCode nStatus = GetEditSessionID(sSessionID, nDatabaseId, data.lRecordNumber, ref data.sEditSessionID, ref scGeneralErrList);
-            if (nStatus != statusCode.OK)
+            if (nStatus != statusCode.SUCCESS)
                 return nStatus;
 
             // from here on in, unless otherwise specified, we will return statusCode.UnknownResponseStatus

@@ -91,17 +91,17 @@ namespace DataLib
                     // The options block is only created when one of these values is present. A
                     // derived record with no workflow status, MyStatus or import value therefore
                     // never sends isDerivedRecord.
-                    if (nWorkflowStatus != Utility.WorkflowStatus.None || sMyStatus != null || sImportValue != null)
+                    if (nWorkflowStatus != Utility.WorkflowStatus.eBlankCell || sMyStatus != null || sImportValue != null)
 					{
 						actionRequest.updateSaveOptions = new ConnexionUISchema.updateSaveOptions();
 
-						if (eSource == Utility.SourceStatus.DerivedFromMasterFile)
+						if (eSource == Utility.SourceStatus.eDerived)
 						{
 							actionRequest.updateSaveOptions.isDerivedRecord = true;
 							actionRequest.updateSaveOptions.isDerivedRecordSpecified = true;
 						}
 
-						if (nWorkflowStatus != Utility.WorkflowStatus.None)
+						if (nWorkflowStatus != Utility.WorkflowStatus.eBlankCell)
 						{
 							actionRequest.updateSaveOptions.workflowStatusSpecified = true;
 							// Only three workflow values map directly here. Every other value,
@@ -109,13 +109,13 @@ namespace DataLib
 							// Inprocess.
 							switch (nWorkflowStatus)
 							{
-								case Utility.WorkflowStatus.Completed:
+								case Utility.WorkflowStatus.eCompleted:
 									actionRequest.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.Completed;
 									break;
-								case Utility.WorkflowStatus.InReview:
+								case Utility.WorkflowStatus.eInReview:
 									actionRequest.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.Inreview;
 									break;
-								case Utility.WorkflowStatus.New:
+								case Utility.WorkflowStatus.eNew:
 									actionRequest.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.New;
 									break;
 								default:
@@ -171,11 +171,11 @@ namespace DataLib
 				case ConnexionUISchema.databaseId.CorcAuthDBSave:
                     // Authority databases ignore MyStatus and the derived-record flag. Only
                     // workflow status and import value are sent.
-                    if (nWorkflowStatus != Utility.WorkflowStatus.None || sImportValue != null)
+                    if (nWorkflowStatus != Utility.WorkflowStatus.eBlankCell || sImportValue != null)
 					{
 						actionRequest.updateSaveOptions = new ConnexionUISchema.updateSaveOptions();
 
-						if (nWorkflowStatus != Utility.WorkflowStatus.None)
+						if (nWorkflowStatus != Utility.WorkflowStatus.eBlankCell)
 						{
 							actionRequest.updateSaveOptions.workflowStatusSpecified = true;
 							// Authority records use the full mapping, so values such as
@@ -192,28 +192,28 @@ namespace DataLib
 				// The zendatra pair builds the same options as the oluc/corc3Save case.
 				case ConnexionUISchema.databaseId.zendatra:
 				case ConnexionUISchema.databaseId.zendatraSave:
-					if (nWorkflowStatus != Utility.WorkflowStatus.None || sMyStatus != null || sImportValue != null)
+					if (nWorkflowStatus != Utility.WorkflowStatus.eBlankCell || sMyStatus != null || sImportValue != null)
 					{
 						actionRequest.updateSaveOptions = new ConnexionUISchema.updateSaveOptions();
 
-						if (eSource == Utility.SourceStatus.DerivedFromMasterFile)
+						if (eSource == Utility.SourceStatus.eDerived)
 						{
 							actionRequest.updateSaveOptions.isDerivedRecord = true;
 							actionRequest.updateSaveOptions.isDerivedRecordSpecified = true;
 						}
 
-						if (nWorkflowStatus != Utility.WorkflowStatus.None)
+						if (nWorkflowStatus != Utility.WorkflowStatus.eBlankCell)
 						{
 							actionRequest.updateSaveOptions.workflowStatusSpecified = true;
 							switch (nWorkflowStatus)
 							{
-								case Utility.WorkflowStatus.Completed:
+								case Utility.WorkflowStatus.eCompleted:
 									actionRequest.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.Completed;
 									break;
-								case Utility.WorkflowStatus.InReview:
+								case Utility.WorkflowStatus.eInReview:
 									actionRequest.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.Inreview;
 									break;
-								case Utility.WorkflowStatus.New:
+								case Utility.WorkflowStatus.eNew:
 									actionRequest.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.New;
 									break;
 								default:
@@ -360,28 +360,28 @@ namespace DataLib
 
 			switch (nWorkflowStatus)
 			{
-				case Utility.WorkflowStatus.New:
+				case Utility.WorkflowStatus.eNew:
 					ret=ConnexionUISchema.workflowStatus.New;
 					break;
-				case Utility.WorkflowStatus.InProcess:
+				case Utility.WorkflowStatus.eInProcess:
 					ret = ConnexionUISchema.workflowStatus.Inprocess;
 					break;
-				case Utility.WorkflowStatus.InReview:
+				case Utility.WorkflowStatus.eInReview:
 					ret = ConnexionUISchema.workflowStatus.Inreview;
 					break;
-				case Utility.WorkflowStatus.Completed:
+				case Utility.WorkflowStatus.eCompleted:
 					ret = ConnexionUISchema.workflowStatus.Completed;
 					break;
-				case Utility.WorkflowStatus.NeedsDARecord:
+				case Utility.WorkflowStatus.eNeedsDARecord:
 					ret = ConnexionUISchema.workflowStatus.NeedsDArecord;
 					break;
-				case Utility.WorkflowStatus.DARecordComplete:
+				case Utility.WorkflowStatus.eDARecordComplete:
 					ret = ConnexionUISchema.workflowStatus.DArecordcomplete;
 					break;
-				case Utility.WorkflowStatus.Imported:
+				case Utility.WorkflowStatus.eImported:
 					ret = ConnexionUISchema.workflowStatus.Imported;
 					break;
-				case Utility.WorkflowStatus.Complete:
+				case Utility.WorkflowStatus.eComplete:
 					ret = ConnexionUISchema.workflowStatus.Complete;
 					break;
 			

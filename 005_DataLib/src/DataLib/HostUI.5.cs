@@ -214,7 +214,7 @@ namespace DataLib
             // An edit session is obtained first, passing -1 as the record number. If that fails,
             // its status is returned with its messages already in scErrList, and nothing is sent.
             ConnexionUISchema.statusCode nRetVal = GetEditSessionID(sSessionID, nDatabaseId, -1, ref sEditSessionID, ref scErrList);
-            if (nRetVal != ConnexionUISchema.statusCode.OK)
+            if (nRetVal != ConnexionUISchema.statusCode.SUCCESS)
                 return nRetVal;
 
             nRetVal = ConnexionUISchema.statusCode.UNKNOWNRESPONSESTATUS;
@@ -305,7 +305,7 @@ namespace DataLib
             scErrList = new StringCollection();
 
             ConnexionUISchema.statusCode nRetVal = GetEditSessionID(sSessionID, nDatabaseId, -1, ref sEditSessionID, ref scErrList);
-            if (nRetVal != ConnexionUISchema.statusCode.OK)
+            if (nRetVal != ConnexionUISchema.statusCode.SUCCESS)
                 return nRetVal;
 
             nRetVal = ConnexionUISchema.statusCode.UNKNOWNRESPONSESTATUS;

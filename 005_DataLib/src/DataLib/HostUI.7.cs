@@ -5,7 +5,6 @@ using System.Web;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using UtilityLib;
-using HoldingPreferenceServices;
 using ConnexionUISchema;
 
 namespace DataLib
@@ -288,7 +287,7 @@ namespace DataLib
             
             // Only set, export and delete map to a batch action; any other FinalActions value
             // returns UNKNOWNRESPONSESTATUS without contacting the host.
-            if (eAction != Utility.FinalActions.delete && eAction != Utility.FinalActions.export && eAction != Utility.FinalActions.set)
+            if (eAction != Utility.FinalActions.DeleteHoldings && eAction != Utility.FinalActions.Produce && eAction != Utility.FinalActions.UpdateHoldings)
             {
                 return retcode;
             }
@@ -303,14 +302,14 @@ namespace DataLib
             batchHoldingsRequest request = new batchHoldingsRequest();
             switch (eAction)
             {
-                case Utility.FinalActions.set:
+                case Utility.FinalActions.UpdateHoldings:
                     request.action = ConnexionUISchema.action.setHoldings;
                     break;
-                case Utility.FinalActions.export:
+                case Utility.FinalActions.Produce:
                     // The export action is sent to the host as "produce".
                     request.action = ConnexionUISchema.action.produce;
                     break;
-                case Utility.FinalActions.delete:
+                case Utility.FinalActions.DeleteHoldings:
                     request.action = ConnexionUISchema.action.deleteHoldings;
                     break;
             }
@@ -570,7 +569,7 @@ namespace DataLib
             // returned unchanged and nothing is sent.
             statusCode retCode = GetEditSessionID(sSessionID, nDatabaseId, data.lRecordNumber, 
                 ref data.sEditSessionID, ref scGeneralErrList);
-            if(retCode != statusCode.OK)
+            if(retCode != statusCode.SUCCESS)
                 return retCode;
 
             // Reset so that a failed byte conversion or an empty reply is reported as

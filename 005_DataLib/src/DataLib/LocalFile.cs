@@ -227,7 +227,7 @@ namespace DataLib
 							StringCollection dummySC = new StringCollection();
 							bool dummy1 = false;
 							ConnexionUISchema.statusCode item_status = hitList.GetItem( 1, out nHits, out hitList, out record, out nDummy, out bDummy1, out bDummy2, out sDummy1, out sDummy2, out bDummy3, out dateDummy, out sDummy3, out dummySC, out dummy1 );
-							if( item_status == ConnexionUISchema.statusCode.OK )
+							if( item_status == ConnexionUISchema.statusCode.SUCCESS )
 							{
 								nStatus = Db.Status.SUCCESS;
 							}

@@ -187,6 +187,10 @@ namespace DataLib
 				m_LocalDbConnection.ConnectionString = null;
 				m_LocalDbConnection=null;
 				m_sFullFilePath=null;
+				m_sVersion=null;
+				m_sAutho=null;
+				m_sPassword=null;
+				m_sExportFileName=null;
 			}
 		}
 		/// <summary>
@@ -269,8 +273,7 @@ namespace DataLib
 		{
 			get 
 			{
-				// The version is cached after the first successful read and is not cleared by
-				// Close or Open, so a later file reports the first file's version.
+				// The version is cached after the first successful read until Close.
 				if (m_sVersion==null)
 				{
 					object retValue = null;

@@ -104,12 +104,10 @@ namespace DataLib
 								//get record text and reserve
 								string sRecord=null;
 								string sReserve=null;                                 
-								command.CommandText="SELECT [Record Text], [Reserve] FROM tblRecords WHERE [ID] = " + nSaveFileNumber.ToString();
+								command.CommandText="SELECT [Record Text], [Reserve] FROM tblRecords WHERE [ID] = " + nSaveFileNumber.ToString() + " ORDER BY [Sequence]";
 								reader=command.ExecuteReader();
 								if ((reader != null) && (reader.HasRows))
 								{
-									// Chunks are joined in the order the reader returns them; the
-									// query has no ORDER BY on the sequence number.
 									do
 									{
 										while(reader.Read())

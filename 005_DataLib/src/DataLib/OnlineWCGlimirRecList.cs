@@ -441,8 +441,8 @@ namespace DataLib
                         // null, so the two cases do not overlap.
                         sStatus = HostUI.ProcessSearchResponse(response, this.m_sSessionID,
                                this.m_DatabaseId, false, false,
-                               out nHits, out hitList, out record, out nHoldings, out bHeld, out bLocalHoldings,
-                               out sDateReplaced, out sCheckSum, out sEditSessionID, out scErrList, out arrPostings);
+                               ref nHits, ref hitList, ref record, ref nHoldings, ref bHeld, ref bLocalHoldings,
+                               ref sDateReplaced, ref sCheckSum, ref sEditSessionID, ref scErrList, ref arrPostings);
                     }
 
                     // The server may issue a new hit list ID for this search. Later fetches
@@ -630,8 +630,8 @@ namespace DataLib
                 {
                     sStatus = HostUI.ProcessSearchResponse(response, this.m_sSessionID,
                             this.m_DatabaseId, false, false,
-                            out nHits, out hitList, out record, out nHoldings, out bHeld, out bLocalHoldings,
-                            out sDateReplaced, out sCheckSum, out sEditSessionID, out scErrList, out arrPostings);
+                            ref nHits, ref hitList, ref record, ref nHoldings, ref bHeld, ref bLocalHoldings,
+                            ref sDateReplaced, ref sCheckSum, ref sEditSessionID, ref scErrList, ref arrPostings);
                 }
                 // Unlike GetItem, this method does not update m_sId or mark the returned list as
                 // IsFromGroupList.

@@ -1063,7 +1063,7 @@ namespace DataLib
 					// Lock data is read only after a successful fetch. It is read only when
 					// exactly one record came back, because the lock fields describe a single
 					// master record.
-					if (status == ConnexionUISchema.statusCode.success)
+					if (status == ConnexionUISchema.statusCode.SUCCESS)
 					{
 						// Do we have lock data ?
 						if (nHits == 1 && record != null)

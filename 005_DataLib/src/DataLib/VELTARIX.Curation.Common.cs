@@ -799,26 +799,26 @@ namespace DataLib
                 case ConnexionUISchema.databaseId.oluc:
                 case ConnexionUISchema.databaseId.corc3Save:
                     ////These 3 items are not mandatory according to the XSD
-                    if ((nWorkflowStatus != UtilityLib.Utility.WorkflowStatus.nothing) || (sMyStatus != null))
+                    if ((nWorkflowStatus != UtilityLib.Utility.WorkflowStatus.eBlankCell) || (sMyStatus != null))
                     {
                         request.updateSaveOptions = new ConnexionUISchema.updateSaveOptions();
-                        if (eSource == UtilityLib.Utility.SourceStatus.derived)
+                        if (eSource == UtilityLib.Utility.SourceStatus.eDerived)
                         {
                             request.updateSaveOptions.isDerivedRecord = true;
                             request.updateSaveOptions.isDerivedRecordSpecified = true;
                         }
-                        if (nWorkflowStatus != UtilityLib.Utility.WorkflowStatus.nothing)
+                        if (nWorkflowStatus != UtilityLib.Utility.WorkflowStatus.eBlankCell)
                         {
                             request.updateSaveOptions.workflowStatusSpecified = true;
                             switch (nWorkflowStatus)
                             {
-                                case Utility.WorkflowStatus.completed:
+                                case Utility.WorkflowStatus.eCompleted:
                                     request.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.Completed;
                                     break;
-                                case Utility.WorkflowStatus.inReview:
+                                case Utility.WorkflowStatus.eInReview:
                                     request.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.Inreview;
                                     break;
-                                case Utility.WorkflowStatus.newStatus:
+                                case Utility.WorkflowStatus.eNew:
                                     request.updateSaveOptions.workflowStatus = ConnexionUISchema.workflowStatus.New;
                                     break;
                                 // Any workflow value not listed here, other than nothing, is sent
@@ -842,7 +842,7 @@ namespace DataLib
                 case ConnexionUISchema.databaseId.CorcAuthDB:
                 case ConnexionUISchema.databaseId.CorcAuthDBSave:
                     //Set the Workflow status for Authority record otherwise it does not save it properly
-                    if (nWorkflowStatus != UtilityLib.Utility.WorkflowStatus.nothing)
+                    if (nWorkflowStatus != UtilityLib.Utility.WorkflowStatus.eBlankCell)
                     {
                         request.updateSaveOptions = new ConnexionUISchema.updateSaveOptions();
                         request.updateSaveOptions.workflowStatusSpecified = true;

@@ -127,7 +127,7 @@ namespace DataLib
 						case ConnexionUISchema.databaseId.corcauthconstantData:
 							m_DocType = DocumentType.MarcAuthType;
 							if (data.type == 
-								UtilityLib.Utility.RecordMediaType.Auth_Subj)
+								UtilityLib.Utility.RecordMediaType.SubjectAuthority)
 							{
 								sOptionSet = "MarcAuthSUBClient";
 							}

@@ -731,6 +731,7 @@ namespace OptionsLib
 			m_sRecPrintFontSizeKey = m_SystemResourceMgr.GetString("RecPrintFontSize", m_ci);
 			m_sListFontSizeKey = m_SystemResourceMgr.GetString("ListFontSize", m_ci);
 			m_sListPrintFontSizeKey = m_SystemResourceMgr.GetString("ListPrintFontSize", m_ci);
+			m_sCharSetKey = m_SystemResourceMgr.GetString("CharacterSet", m_ci);
 
 			// Label fonts
 			m_sLabelFontKey = m_SystemResourceMgr.GetString("LabelFont", m_ci);
@@ -3215,7 +3216,7 @@ namespace OptionsLib
 		/// </summary>
 		public void ClearAllAutoStamps()
 		{
-			ArrayList settings = m_ProfileSettings.EnumElements();
+			StringCollection settings = m_ProfileSettings.EnumElements();
 
 			foreach (string sValue in settings)
 			{
@@ -3243,7 +3244,7 @@ namespace OptionsLib
 			string sUseAsDefaultKey = m_SystemResourceMgr.GetString("AutoStampUseAsDefault", m_ci);
 			string sPlaceAboveCallNumKey = m_SystemResourceMgr.GetString("AutoStampPlaceAboveCallNum", m_ci);
 
-			ArrayList settings = m_ProfileSettings.EnumElements();
+			StringCollection settings = m_ProfileSettings.EnumElements();
 
 			foreach (string sValue in settings)
 			{
@@ -3955,7 +3956,7 @@ namespace OptionsLib
 				m_WebDevLinksFile = new UtilityLib.ProfileSettings(
 						System.IO.Path.Combine(
 							UtilityLib.LaunchAssociatedApplication.AppCurrentProfilePath, 
-							"WebDevLinks.xml")
+							"WebDevLinks.xml"), "/WebDevLinks/section"
 						);
 			}
 			return m_WebDevLinksFile.GetSetting(sEnv, sDevLinkName);

@@ -57,14 +57,14 @@ namespace org.veltarix.commons.charset
 			NACONormalizeSettings.NormalizeType normalizeType = nacoNormalizeSettings.getNormalizeType();
 			// keepScripts decides whether CJK, Greek, Cyrillic, Armenian and the other scripts in
 			// the later ranges are output at all. Under other types those chars are dropped.
-			bool keepScripts = normalizeType == NACONormalizeSettings.NormalizeType.re
-				|| normalizeType == NACONormalizeSettings.NormalizeType.rg
-				|| normalizeType == NACONormalizeSettings.NormalizeType.rh;
+			bool keepScripts = normalizeType == NACONormalizeSettings.NormalizeType.XWC_NORMALIZATION
+				|| normalizeType == NACONormalizeSettings.NormalizeType.FENNEBEX_NORMALIZATION
+				|| normalizeType == NACONormalizeSettings.NormalizeType.INSTREG_NORMALIZATION;
 			// dropsSigns removes the two music signs, and suppresses the blank for the listed
 			// super- and subscript brackets.
-			bool dropsSigns = normalizeType == NACONormalizeSettings.NormalizeType.re
-				|| normalizeType == NACONormalizeSettings.NormalizeType.rh;
-			bool isRf = normalizeType == NACONormalizeSettings.NormalizeType.rf;
+			bool dropsSigns = normalizeType == NACONormalizeSettings.NormalizeType.XWC_NORMALIZATION
+				|| normalizeType == NACONormalizeSettings.NormalizeType.INSTREG_NORMALIZATION;
+			bool isRf = normalizeType == NACONormalizeSettings.NormalizeType.AUTHORITY_NORMALIZATION;
 
 			while (remaining > 0)
 			{
@@ -97,7 +97,7 @@ namespace org.veltarix.commons.charset
 					// The subfield delimiter is copied only for rf and rg. It always ends the
 					// first subfield, which changes how later commas are handled.
 					case HEX_1F:
-						if (normalizeType == NACONormalizeSettings.NormalizeType.rf || normalizeType == NACONormalizeSettings.NormalizeType.rg)
+						if (normalizeType == NACONormalizeSettings.NormalizeType.AUTHORITY_NORMALIZATION || normalizeType == NACONormalizeSettings.NormalizeType.FENNEBEX_NORMALIZATION)
 						{
 							stringBuilder.append((char)ch);
 						}
@@ -166,7 +166,7 @@ namespace org.veltarix.commons.charset
 						throw new java.lang.NoClassDefFoundError("org.slf4j.Logger");
 
 					case ',':
-						if (normalizeType == NACONormalizeSettings.NormalizeType.rf || normalizeType == NACONormalizeSettings.NormalizeType.rg)
+						if (normalizeType == NACONormalizeSettings.NormalizeType.AUTHORITY_NORMALIZATION || normalizeType == NACONormalizeSettings.NormalizeType.FENNEBEX_NORMALIZATION)
 						{
 							// Under rf and rg, a comma is dropped when it is trailing or when a
 							// subfield delimiter has already been seen, unless trailing commas are
@@ -788,7 +788,7 @@ namespace org.veltarix.commons.charset
 						}
 						else
 						{
-							if (ch == 160 && normalizeType == NACONormalizeSettings.NormalizeType.rh)
+							if (ch == 160 && normalizeType == NACONormalizeSettings.NormalizeType.INSTREG_NORMALIZATION)
 							{
 								throw new java.lang.NoClassDefFoundError("org.slf4j.Logger");
 							}
@@ -868,7 +868,7 @@ namespace org.veltarix.commons.charset
 
 		static NACONormalize()
 		{
-			throw new java.lang.NoClassDefFoundError("org.slf4j.LoggerFactory");
+			LOG = global::org.slf4j.LoggerFactory.getLogger(global::ikvm.@internal.ClassLiteral<NACONormalize>.Value);
 		}
 
 		private NACONormalize()
@@ -877,7 +877,7 @@ namespace org.veltarix.commons.charset
 
 		public static string filter(string indata, NACONormalizeSettings nacoNormalizeSettings)
 		{
-			throw new java.lang.NoClassDefFoundError("org.apache.commons.lang.StringUtils");
+			return filter(indata.ToCharArray(), indata.Length, nacoNormalizeSettings);
 		}
 
 		public override int hashCode()

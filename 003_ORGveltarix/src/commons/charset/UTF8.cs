@@ -60,6 +60,8 @@ namespace org.veltarix.commons.charset
 					if (data != buffer)
 					{
 						butty = data.Length;
+						// fromBars returned a new array, which starts at 0.
+						offset = 0;
 					}
 					// Three bytes per UTF-16 unit is the largest UTF-8 output for one unit, so
 					// this buffer covers every result. A surrogate pair is two units and takes
@@ -1773,7 +1775,7 @@ namespace org.veltarix.commons.charset
 						global::java.lang.Throwable.instancehelper_printStackTrace(e);
 						global::java.lang.System.exit(16);
 					}
-					global::java.lang.System.@out.println(Util.byteArrayToString(arr_dotty));
+					global::java.lang.System.@out.println(global::ORG.veltarix.LocalCharConverter.CharToByteUSM94.byteArrayToString(arr_dotty, 0, arr_dotty.Length));
 				}
 				else if (c == 'u')
 				{

@@ -67,7 +67,7 @@ namespace org.veltarix.commons.charset.unicodedetector
 				}
 			}
 			// nothing found, return UNASSIGNED
-			return global::org.veltarix.commons.charset.unicodedetector.VeltarixUnicodeBlock.UNASSIGNED;
+			return global::org.veltarix.commons.charset.unicodedetector.VeltarixUnicodeBlock.UNKNOWN;
 		}
 		
 		/// <summary>

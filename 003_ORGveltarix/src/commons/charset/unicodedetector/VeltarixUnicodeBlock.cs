@@ -12,7 +12,6 @@ namespace org.veltarix.commons.charset.unicodedetector
 	using global::System.Threading;
 	using global::IKVM.Attributes;
 	using global::IKVM.Runtime;
-	using JT = global::java.text;
 	using JU = global::java.util;
 	#endregion
 

@@ -1,0 +1,36 @@
+-- Schema of a new local save file of type Auth (the template <AppPath>/FileTemplates/Auth.db.Template).
+-- The build turns this file into the template with the sqlite3 command-line tool (DataLib.csproj, target FileTemplates);
+-- the local files are SQLite files reached through the Jet stand-in stubs/jet. Column types are the Access ones.
+PRAGMA foreign_keys = ON;
+CREATE TABLE tblCommon ([File Type] varchar(50), [Version] varchar(10), [Autho] varchar(50), [Password] varchar(50),
+	[Export File Name] varchar(255), [Records Download] YESNO NOT NULL DEFAULT 0, [Download Submitted] YESNO NOT NULL DEFAULT 0,
+	[Download Non-Submit] YESNO NOT NULL DEFAULT 0, [Delete Downloaded] YESNO NOT NULL DEFAULT 0, [My Status] varchar(255));
+INSERT INTO tblCommon ([File Type], [Version], [Autho], [Password]) VALUES ('Auth', '1.0', '', '');
+CREATE TABLE tblSaveFile ([ID] int NOT NULL PRIMARY KEY, [Locked] YESNO NOT NULL DEFAULT 0, [Heading] memo, [Control Number] varchar(50),
+	[Date/Time Added] DateTime, [NUC] varchar(50), [Master Locked] YESNO NOT NULL DEFAULT 0, [Lock Expiration] DateTime,
+	[Workflow Status] varchar(50), [My Status] memo, [Add] varchar(50), [Export] varchar(50), [Replace] varchar(50),
+	[Submit] varchar(50), [Validate] varchar(50), [Submit InstCodes] varchar(255), [Import Value] varchar(255),
+	[Inst Symbol] varchar(50), [My Status Index Data] memo);
+-- the record XML in chunks of 65000 characters, Sequence from 0; the reserve XML goes with the first chunk
+CREATE TABLE tblRecords ([ID] int NOT NULL REFERENCES tblSaveFile(ID) ON DELETE CASCADE, [Sequence] int NOT NULL, [Record Text] memo, [Reserve] memo,
+	PRIMARY KEY ([ID], [Sequence]));
+CREATE TABLE tblHeadingIndex ([ID] int NOT NULL REFERENCES tblSaveFile(ID) ON DELETE CASCADE, [Index Data] varchar(255));
+CREATE INDEX tblHeadingIndexData ON tblHeadingIndex ([Index Data]);
+CREATE TABLE tblExport ([Record Number] int, [Import Value] varchar(255), [Inst Code] varchar(50));
+-- batch processing: search keys, the batch reports (read by Connex BatchReport) and per-record batch options
+CREATE TABLE tblBatchSearchKeys ([Search Key] varchar(255));
+CREATE TABLE tblBatch ([Type] varchar(1), [Session ID] varchar(255), [Start Time] varchar(50), [Session Duration] varchar(50),
+	[Bib Exported] int, [Auth Exported] int);
+CREATE TABLE tblBatchSearch ([Search Key] varchar(255), [Result] int, [Error] memo, [Total Records] int, [ID] int,
+	[VELTARIX Number] varchar(50), [Title] memo);
+CREATE TABLE tblBatchTran ([ID] int, [Control Number] varchar(50), [Title] memo, [Transaction] varchar(50), [Result] int,
+	[Error] memo, [New ID] int);
+-- saved queries (Access stored queries), run by "EXEC <Name> <arguments>"; each ? takes one argument in order
+CREATE TABLE MSysQueries ([Name] varchar(64) NOT NULL PRIMARY KEY, [SQL] memo NOT NULL);
+INSERT INTO MSysQueries VALUES ('Unlock', 'UPDATE tblSaveFile SET [Locked] = False WHERE [ID] = ?');
+INSERT INTO MSysQueries VALUES ('CountWorkflow', 'SELECT COUNT(*) FROM tblSaveFile WHERE [Workflow Status] = ?');
+INSERT INTO MSysQueries VALUES ('CountAdd', 'SELECT COUNT(*) FROM tblSaveFile WHERE [Add] = ?');
+INSERT INTO MSysQueries VALUES ('CountExport', 'SELECT COUNT(*) FROM tblSaveFile WHERE [Export] = ?');
+INSERT INTO MSysQueries VALUES ('CountReplace', 'SELECT COUNT(*) FROM tblSaveFile WHERE [Replace] = ?');
+INSERT INTO MSysQueries VALUES ('CountSubmit', 'SELECT COUNT(*) FROM tblSaveFile WHERE [Submit] = ?');
+INSERT INTO MSysQueries VALUES ('CountValidate', 'SELECT COUNT(*) FROM tblSaveFile WHERE [Validate] = ?');

@@ -1,0 +1,542 @@
+#!/usr/bin/env python3
+# Stands in for the web services the client's Remoting part calls (they cannot be had here):
+# metadata extraction (SOAP), record crosswalk (SOAP), ECS cataloging (SOAP), the CONTENTdm
+# collection list (HTTP GET) and a page server for the pages extraction reads.
+# Listens on 127.0.0.1 only. Request and reply shapes are the contract of 018_Remoting's proxies
+# (src/WebReference.cs, src/crosswalk.cs, src/ECSCataloging.cs).
+#   python3 stubs/services/services.py [--port 8081] [--data stubs/services/data] [--store DIR]
+# --store is where the ECS records live while the server runs (a copy of data/ecs; default: a new
+# temporary folder), so returned records never change the shipped data.
+import argparse
+import base64
+import html.parser
+import os
+import re
+import shutil
+import sys
+import tempfile
+import threading
+import xml.etree.ElementTree as ET
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import urlsplit
+
+SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
+XSI = 'http://www.w3.org/2001/XMLSchema-instance'
+NS_EXTRACT = 'urn:extraction.metadata.veltarix.org'
+NS_CROSSWALK = 'urn:crosswalk.veltarix.org'
+NS_ECS = 'urn:ecs.cataloging.veltarix.org'
+MARCXML = 'http://www.loc.gov/MARC21/slim'
+CDF_OPEN = '<CDFRec xmlns="http://schemas.veltarix.org/CDF/Bib" >'
+
+
+def esc(s):
+    return (s or '').replace('&', '&amp;').replace('<', '&lt;').replace('>', '&gt;').replace('"', '&quot;')
+
+
+def local(tag):
+    return tag.rsplit('}', 1)[-1]
+
+
+def child(el, name):
+    for c in el:
+        if local(c.tag) == name:
+            return c
+    return None
+
+
+def children(el, name):
+    return [c for c in el if local(c.tag) == name]
+
+
+def text(el, name):
+    c = child(el, name)
+    return (c.text or '') if c is not None else None
+
+
+# ---------------------------------------------------------------- users (Basic auth, CONTENTdm)
+
+class Users:
+    def __init__(self, path):
+        self.users = {}
+        with open(path, encoding='utf-8') as f:
+            for line in f:
+                line = line.strip()
+                if line and not line.startswith('#'):
+                    autho, password = line.split(None, 1)
+                    self.users[autho] = password
+
+    def check(self, autho, password):
+        return autho in self.users and self.users[autho] == password
+
+
+def decrypt(s):
+    """UtilityLib.Encrypt.deCryptStr: '+-+' then the text reversed, letters rot13, digits rot5."""
+    if s is None or not s.startswith('+-+'):
+        return s
+    out = []
+    for ch in reversed(s[3:]):
+        if 'a' <= ch <= 'z':
+            ch = chr((ord(ch) - 97 + 13) % 26 + 97)
+        elif 'A' <= ch <= 'Z':
+            ch = chr((ord(ch) - 65 + 13) % 26 + 65)
+        elif '0' <= ch <= '9':
+            ch = chr((ord(ch) - 48 + 5) % 10 + 48)
+        out.append(ch)
+    return ''.join(out)
+
+
+# ---------------------------------------------------------------- MARC record model and formats
+# A record is {'leader': str, 'fields': [(tag, data)] for control fields, (tag, i1, i2, [(code, value)])}.
+
+def new_record(leader=None):
+    return {'leader': leader or '     nam a22     3u 4500', 'fields': []}
+
+
+def iso2709_write(rec):
+    body, directory = b'', b''
+    for f in rec['fields']:
+        if len(f) == 2:
+            data = f[1].encode('utf-8') + b'\x1e'
+        else:
+            data = (f[1] + f[2]).encode('utf-8') + b''.join(
+                b'\x1f' + c.encode('utf-8') + v.encode('utf-8') for c, v in f[3]) + b'\x1e'
+        directory += f[0].encode() + b'%04d%05d' % (len(data), len(body))
+        body += data
+    directory += b'\x1e'
+    base = 24 + len(directory)
+    total = base + len(body) + 1
+    leader = rec['leader'].ljust(24)[:24]
+    leader = '%05d' % total + leader[5:9] + 'a22' + '%05d' % base + leader[17:20] + '4500'
+    return leader.encode() + directory + body + b'\x1d'
+
+
+def iso2709_read(data):
+    leader = data[:24].decode('ascii', 'replace')
+    base = int(leader[12:17])
+    rec = new_record(leader)
+    d = data[24:base - 1]
+    for i in range(0, len(d) - 11, 12):
+        tag = d[i:i + 3].decode()
+        ln, start = int(d[i + 3:i + 7]), int(d[i + 7:i + 12])
+        field = data[base + start:base + start + ln].rstrip(b'\x1e')
+        if tag < '010':
+            rec['fields'].append((tag, field.decode('utf-8', 'replace')))
+        else:
+            parts = field.split(b'\x1f')
+            ind = parts[0].decode('utf-8', 'replace').ljust(2)
+            subs = [(p[:1].decode(), p[1:].decode('utf-8', 'replace')) for p in parts[1:] if p]
+            rec['fields'].append((tag, ind[0], ind[1], subs))
+    return rec
+
+
+def marcxml_read(root):
+    if local(root.tag) == 'collection':
+        root = child(root, 'record')
+    rec = new_record(text(root, 'leader'))
+    for el in root:
+        name = local(el.tag)
+        if name == 'controlfield':
+            rec['fields'].append((el.get('tag'), el.text or ''))
+        elif name == 'datafield':
+            rec['fields'].append((el.get('tag'), el.get('ind1', ' '), el.get('ind2', ' '),
+                                  [(s.get('code'), s.text or '') for s in children(el, 'subfield')]))
+    return rec
+
+
+def marcxml_write(rec):
+    out = ['<record xmlns="%s"><leader>%s</leader>' % (MARCXML, esc(rec['leader']))]
+    for f in rec['fields']:
+        if len(f) == 2:
+            out.append('<controlfield tag="%s">%s</controlfield>' % (f[0], esc(f[1])))
+        else:
+            out.append('<datafield tag="%s" ind1="%s" ind2="%s">' % (f[0], esc(f[1]), esc(f[2])) + ''.join(
+                '<subfield code="%s">%s</subfield>' % (esc(c), esc(v)) for c, v in f[3]) + '</datafield>')
+    out.append('</record>')
+    return ''.join(out)
+
+
+def cdf_value(el):
+    d = child(el, 'd')
+    return (d.text if d is not None else el.text) or ''
+
+
+def cdf_read(root):
+    """CDF: leader <a>, control fields <cNNN>, variable fields <vNNN i1 i2> with subfields <sX><d>..</d></sX>."""
+    a = child(root, 'a')
+    rec = new_record(cdf_value(a) if a is not None else None)
+    for el in root:
+        name = local(el.tag)
+        if re.fullmatch(r'c\d\d\d', name):
+            rec['fields'].append((name[1:], cdf_value(el)))
+        elif re.fullmatch(r'v\d\d\d', name):
+            subs = [(local(s.tag)[1:], cdf_value(s)) for s in el if re.fullmatch(r's[0-9a-z]', local(s.tag))]
+            rec['fields'].append((name[1:], el.get('i1', ' '), el.get('i2', ' '), subs))
+    return rec
+
+
+def cdf_write(rec):
+    # A record without a control number (001) is a new record to the client, which gives it its own
+    # leader, 001 and 008; only identified records carry them here.
+    known = any(f[0] == '001' for f in rec['fields'])
+    out = [CDF_OPEN]
+    if known and rec['leader'].strip():
+        out.append('<a>%s</a>' % esc(rec['leader']))
+    for f in rec['fields']:
+        if len(f) == 2:
+            if not known:
+                continue
+            out.append('<c%s>%s</c%s>' % (f[0], esc(f[1]), f[0]))
+        else:
+            out.append('<v%s i1="%s" i2="%s">' % (f[0], esc(f[1]), esc(f[2])) + ''.join(
+                '<s%s><d>%s</d></s%s>' % (c, esc(v), c) for c, v in f[3]) + '</v%s>' % f[0])
+    out.append('</CDFRec>')
+    return ''.join(out)
+
+
+# Dublin Core element <-> MARC field (the common MARC-to-DC crosswalk).
+DC_MARC = [('title', '245', 'a'), ('creator', '100', 'a'), ('contributor', '700', 'a'), ('subject', '650', 'a'),
+           ('description', '520', 'a'), ('publisher', '260', 'b'), ('date', '260', 'c'), ('type', '655', 'a'),
+           ('format', '856', 'q'), ('identifier', '856', 'u'), ('language', '546', 'a'),
+           ('relation', '787', 't'), ('coverage', '500', 'a'), ('rights', '540', 'a')]
+NS_DC = 'http://purl.org/dc/elements/1.1/'
+
+
+def dc_write(rec):
+    out = ['<record xmlns:dc="%s">' % NS_DC]
+    for f in rec['fields']:
+        if len(f) == 4:
+            for name, tag, code in DC_MARC:
+                if f[0] == tag:
+                    for c, v in f[3]:
+                        if c == code:
+                            out.append('<dc:%s>%s</dc:%s>' % (name, esc(v.rstrip(' /:;,.')), name))
+    out.append('</record>')
+    return ''.join(out)
+
+
+def dc_read(root):
+    rec = new_record()
+    for name, tag, code in DC_MARC:
+        for el in root.iter('{%s}%s' % (NS_DC, name)):
+            rec['fields'].append((tag, '0' if tag == '245' else ' ', '0' if tag == '245' else ' ',
+                                  [(code, (el.text or '').strip())]))
+    rec['fields'].sort(key=lambda f: f[0])
+    return rec
+
+
+FORMATS = [('CDF', 'XML', 'UTF-8'), ('MARC 21', 'MARCXML', 'UTF-8'), ('Dublin Core', 'XML', 'UTF-8')]
+
+
+def read_record(fmt, data):
+    root = ET.fromstring(data)
+    if fmt[0] == 'CDF':
+        return cdf_read(root)
+    if fmt[0] == 'MARC 21':
+        return marcxml_read(root)
+    return dc_read(root)
+
+
+def write_record(fmt, rec):
+    if fmt[0] == 'CDF':
+        return cdf_write(rec)
+    if fmt[0] == 'MARC 21':
+        return marcxml_write(rec)
+    return dc_write(rec)
+
+
+# ---------------------------------------------------------------- metadata extraction
+
+class PageReader(html.parser.HTMLParser):
+    def __init__(self):
+        super().__init__()
+        self.items, self.in_title, self.title = [], False, ''
+
+    def handle_starttag(self, tag, attrs):
+        a = dict(attrs)
+        if tag == 'html' and a.get('lang'):
+            self.items.append(('lang', a['lang']))
+        elif tag == 'title':
+            self.in_title = True
+        elif tag == 'meta' and a.get('content') and (a.get('name') or a.get('property')):
+            self.items.append(((a.get('name') or a.get('property')).lower(), a['content'].strip()))
+
+    def handle_endtag(self, tag):
+        if tag == 'title':
+            self.in_title = False
+
+    def handle_data(self, data):
+        if self.in_title:
+            self.title += data
+
+
+CATEGORY = {'title': 'TITLE', 'author': 'CREATOR', 'creator': 'CREATOR', 'subject': 'SUBJECT', 'keywords': 'SUBJECT',
+            'description': 'DESCRIPTION', 'abstract': 'DESCRIPTION', 'publisher': 'PUBLISHER',
+            'contributor': 'CONTRIBUTOR', 'date': 'DATE', 'created': 'DATE', 'modified': 'DATE', 'type': 'TYPE',
+            'format': 'FORMAT', 'identifier': 'IDENTIFIER', 'source': 'SOURCE', 'language': 'LANGUAGE',
+            'lang': 'LANGUAGE', 'relation': 'RELATION', 'coverage': 'COVERAGE', 'rights': 'RIGHTS'}
+RESOURCE_TYPES = [(['html', 'htm', 'xhtml'], 'Web page (HTML)'), (['txt'], 'Plain text'), (['pdf'], 'PDF document')]
+
+
+def category_of(source):
+    return CATEGORY.get(source.split('.')[-1].split(':')[-1])
+
+
+def extract(data, restype, url):
+    restype = restype.lower()
+    if restype in ('html', 'htm', 'xhtml'):
+        p = PageReader()
+        p.feed(data.decode('utf-8', 'replace'))
+        items = ([('title', ' '.join(p.title.split()))] if p.title.strip() else []) + p.items
+    elif restype == 'txt':
+        lines = [l.strip() for l in data.decode('utf-8', 'replace').splitlines() if l.strip()]
+        items = [('title', lines[0])] if lines else []
+    else:  # pdf: the document information dictionary
+        items = [(k.lower(), v.decode('latin-1'))
+                 for k, v in re.findall(rb'/(Title|Author|Subject|Keywords|CreationDate)\s*\(([^)]*)\)', data)]
+        items = [('date' if k == 'creationdate' else k, v) for k, v in items]
+    created = [('format', {'txt': 'text/plain', 'pdf': 'application/pdf'}.get(restype, 'text/html')),
+               ('type', 'Text')]
+    if url:
+        created.append(('identifier', url))
+    return items, created
+
+
+def metadata_items(tag, items, wanted):
+    out = []
+    for source, value in items:
+        cat = category_of(source)
+        if wanted and 'ALL' not in wanted and cat not in wanted:
+            continue
+        out.append('<%s>%s<source>%s</source><value>%s</value></%s>' % (
+            tag, '<category>%s</category>' % cat if cat else '', esc(source), esc(value), tag))
+    return ''.join(out)
+
+
+def extraction(op, params):
+    if op == 'getSupportedResourceTypes':
+        return ''.join('<return>%s<resourceTypeDesc>%s</resourceTypeDesc></return>' % (
+            ''.join('<fileExtensions>%s</fileExtensions>' % e for e in exts), esc(desc)) for exts, desc in RESOURCE_TYPES)
+    data = base64.b64decode(text(params, 'in0') or '')
+    restype = text(params, 'in1') or ''
+    wanted = [c.text for c in children(params, 'in3')]
+    if not any(restype.lower() in exts for exts, _ in RESOURCE_TYPES):
+        return '<return><errorCode>UNSUPPORTED_RESOURCE_TYPE</errorCode></return>'
+    if not data:
+        return '<return><errorCode>EMPTY_RESOURCE</errorCode></return>'
+    items, created = extract(data, restype, text(params, 'in5'))
+    if op == 'extract':
+        created = []
+    elif op == 'create':
+        items = []
+    if not items and not created:
+        return '<return><errorCode>EXTRACTION_FAILED</errorCode></return>'
+    return '<return><errorCode>SUCCESS</errorCode>%s%s</return>' % (
+        metadata_items('extractedMetadata', items, wanted), metadata_items('createdMetadata', created, wanted))
+
+
+# ---------------------------------------------------------------- crosswalk
+
+def fmt_xml(f):
+    return '<standard>%s</standard><structure>%s</structure><encoding>%s</encoding>' % tuple(map(esc, f))
+
+
+def find_format(el):
+    if el is None:
+        return None
+    f = (text(el, 'standard'), text(el, 'structure'), text(el, 'encoding'))
+    return f if f in FORMATS else None
+
+
+def crosswalk(op, params):
+    if op in ('getSupportedSourceRecordFormats', 'getSupportedTargetRecordFormats'):
+        return ''.join('<return>%s</return>' % fmt_xml(f) for f in FORMATS)
+    src, tgt = find_format(child(params, 'in2')), find_format(child(params, 'in3'))
+    if src is None:
+        return '<return><statusCode>UNSUPPORTED_SOURCE_FORMAT</statusCode><successRecordCount>0</successRecordCount><partialSuccessRecordCount>0</partialSuccessRecordCount><qualifiedSuccessRecordCount>0</qualifiedSuccessRecordCount></return>'
+    if tgt is None:
+        return '<return><statusCode>UNSUPPORTED_TARGET_FORMAT</statusCode><successRecordCount>0</successRecordCount><partialSuccessRecordCount>0</partialSuccessRecordCount><qualifiedSuccessRecordCount>0</qualifiedSuccessRecordCount></return>'
+    try:
+        rec = read_record(src, base64.b64decode(text(params, 'in1') or ''))
+    except (ET.ParseError, ValueError) as e:
+        return '<return><statusCode>INVALID_RECORD</statusCode><successRecordCount>0</successRecordCount><partialSuccessRecordCount>0</partialSuccessRecordCount><qualifiedSuccessRecordCount>0</qualifiedSuccessRecordCount><additionalErrorInfo>%s</additionalErrorInfo></return>' % esc(str(e))
+    out = base64.b64encode(write_record(tgt, rec).encode('utf-8')).decode()
+    return ('<return><statusCode>SUCCESS</statusCode><successRecordCount>1</successRecordCount><partialSuccessRecordCount>0</partialSuccessRecordCount>'
+            '<qualifiedSuccessRecordCount>0</qualifiedSuccessRecordCount><results><metadata>%s</metadata></results></return>' % out)
+
+
+# ---------------------------------------------------------------- ECS cataloging
+
+class EcsStore:
+    """Items are MARC 21 records named <item id>.mrc (the item id is the record's 001); orders.txt maps an
+    order id to its item ids. Returned records replace the stored record of the same 001."""
+
+    def __init__(self, folder):
+        self.folder, self.lock = folder, threading.Lock()
+
+    def orders(self):
+        result = {}
+        with open(os.path.join(self.folder, 'orders.txt'), encoding='utf-8') as f:
+            for line in f:
+                parts = line.split()
+                if parts and not parts[0].startswith('#'):
+                    result[parts[0]] = parts[1:]
+        return result
+
+    def get(self, item_ids):
+        found = []
+        for item in item_ids:
+            path = os.path.join(self.folder, os.path.basename(item) + '.mrc')
+            if os.path.exists(path):
+                with open(path, 'rb') as f:
+                    found.append(f.read())
+        return found
+
+    def put(self, data):
+        rec = iso2709_read(data)
+        ids = [f[1].strip() for f in rec['fields'] if f[0] == '001']
+        if not ids or not os.path.exists(os.path.join(self.folder, os.path.basename(ids[0]) + '.mrc')):
+            return False
+        with self.lock, open(os.path.join(self.folder, os.path.basename(ids[0]) + '.mrc'), 'wb') as f:
+            f.write(data)
+        return True
+
+
+def record_list(records, status):
+    return ''.join('<record><bibRecord xmlns:xsd="http://www.w3.org/2001/XMLSchema" xsi:type="xsd:base64Binary">%s</bibRecord></record>'
+                   % base64.b64encode(r).decode() for r in records) + '<status>%s</status>' % esc(status)
+
+
+def ecs(store, op, params):
+    if op == 'GetOrderRecords':
+        order = (text(params, 'orderId') or '').strip()
+        items = store.orders().get(order)
+        if items is None:
+            return '<GetOrderRecordsResult><status>Order %s not found</status></GetOrderRecordsResult>' % esc(order)
+        return '<GetOrderRecordsResult>%s</GetOrderRecordsResult>' % record_list(store.get(items), 'success')
+    if op == 'GetItemRecords':
+        ids = [(c.text or '').strip() for c in children(child(params, 'itemIds'), 'itemId')] if child(params, 'itemIds') is not None else []
+        records = store.get(ids)
+        return '<GetItemRecordsResult>%s</GetItemRecordsResult>' % record_list(
+            records, 'success' if records else 'No records for the items')
+    # UpdateItemRecords
+    recs = children(child(params, 'records'), 'record') if child(params, 'records') is not None else []
+    bad = [i for i, r in enumerate(recs) if not store.put(base64.b64decode(text(r, 'bibRecord') or ''))]
+    if not recs:
+        result = 'No records were returned'
+    elif bad:
+        result = 'Records not known to the service: ' + ', '.join(str(i + 1) for i in bad)
+    else:
+        result = 'success'
+    return '<UpdateItemRecordsResult>%s</UpdateItemRecordsResult>' % esc(result)
+
+
+# ---------------------------------------------------------------- CONTENTdm collection list
+
+def contentdm(data, users, query):
+    args = dict(p.split('=', 1) for p in query.split('&') if '=' in p)  # not URL-decoded, as the client sends it
+    if not users.check(decrypt(args.get('username')), decrypt(args.get('password'))):
+        return '<?xml version="1.0" encoding="utf-8"?><CONTENTdm><Error>Not authorized</Error></CONTENTdm>'
+    server, cols = None, []
+    with open(os.path.join(data, 'contentdm', 'collections.txt'), encoding='utf-8') as f:
+        for line in f:
+            line = line.strip()
+            if line.startswith('ServerURL '):
+                server = line.split(None, 1)[1]
+            elif line and not line.startswith('#'):
+                alias, name = line.split(None, 1)
+                cols.append('<Collection><Alias>%s</Alias><Name>%s</Name></Collection>' % (esc(alias), esc(name)))
+    return '<?xml version="1.0" encoding="utf-8"?><CONTENTdm><ServerURL>%s</ServerURL><Collections>%s</Collections></CONTENTdm>' % (
+        esc(server), ''.join(cols))
+
+
+# ---------------------------------------------------------------- HTTP
+
+SERVICES = {'/extractor': NS_EXTRACT, '/crosswalk': NS_CROSSWALK, '/ecs': NS_ECS}
+
+
+class Handler(BaseHTTPRequestHandler):
+    protocol_version = 'HTTP/1.1'
+
+    def log_message(self, fmt, *args):
+        if self.server.verbose:
+            sys.stderr.write('services: ' + fmt % args + '\n')
+
+    def reply(self, code, body, ctype='text/xml; charset=utf-8', extra=None):
+        data = body.encode('utf-8') if isinstance(body, str) else body
+        self.send_response(code)
+        self.send_header('Content-Type', ctype)
+        self.send_header('Content-Length', str(len(data)))
+        for k, v in (extra or {}).items():
+            self.send_header(k, v)
+        self.end_headers()
+        self.wfile.write(data)
+
+    def authorized(self):
+        auth = self.headers.get('Authorization', '')
+        if auth.startswith('Basic '):
+            autho, _, password = base64.b64decode(auth[6:]).decode('utf-8', 'replace').partition(':')
+            if self.server.users.check(autho, password):
+                return True
+        self.reply(401, 'Unauthorized', 'text/plain', {'WWW-Authenticate': 'Basic realm="services"'})
+        return False
+
+    def do_GET(self):
+        url = urlsplit(self.path)
+        if url.path.rstrip('/').endswith('/getAuthoCollections.php') and url.path.startswith('/contentdm'):
+            self.reply(200, contentdm(self.server.data, self.server.users, url.query))
+        elif url.path.startswith('/pages/'):
+            path = os.path.join(self.server.data, 'pages', os.path.basename(url.path))
+            if os.path.isfile(path):
+                with open(path, 'rb') as f:
+                    ctype = 'text/html; charset=utf-8' if path.endswith(('.html', '.htm')) else 'application/octet-stream'
+                    self.reply(200, f.read(), ctype)
+            else:
+                self.reply(404, 'Not found', 'text/plain')
+        else:
+            self.reply(404, 'Not found', 'text/plain')
+
+    def do_POST(self):
+        body = self.rfile.read(int(self.headers.get('Content-Length', 0)))
+        path = urlsplit(self.path).path.rstrip('/')
+        ns = SERVICES.get(path)
+        if ns is None:
+            return self.reply(404, 'Not found', 'text/plain')
+        if not self.authorized():
+            return
+        try:
+            env = ET.fromstring(body)
+            call = list(child(env, 'Body'))[0]
+            op = local(call.tag)
+            if path == '/extractor':
+                result = extraction(op, call)
+            elif path == '/crosswalk':
+                result = crosswalk(op, call)
+            else:
+                result = ecs(self.server.store, op, call)
+            self.reply(200, '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s" xmlns:xsi="%s"><soap:Body>'
+                       '<%sResponse xmlns="%s">%s</%sResponse></soap:Body></soap:Envelope>' % (SOAP, XSI, op, ns, result, op))
+        except Exception as e:
+            self.reply(500, '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s"><soap:Body><soap:Fault>'
+                       '<faultcode>soap:Server</faultcode><faultstring>%s</faultstring></soap:Fault></soap:Body></soap:Envelope>'
+                       % (SOAP, esc('%s: %s' % (type(e).__name__, e))))
+
+
+def main():
+    here = os.path.dirname(os.path.abspath(__file__))
+    ap = argparse.ArgumentParser(description='Stand-ins for the extraction, crosswalk, ECS and CONTENTdm services')
+    ap.add_argument('--port', type=int, default=8081)
+    ap.add_argument('--data', default=os.path.join(here, 'data'))
+    ap.add_argument('--store', default=None)
+    ap.add_argument('--verbose', action='store_true')
+    a = ap.parse_args()
+    store = a.store or tempfile.mkdtemp(prefix='ecs-store-')
+    if not os.path.exists(os.path.join(store, 'orders.txt')):
+        shutil.copytree(os.path.join(a.data, 'ecs'), store, dirs_exist_ok=True)
+    srv = ThreadingHTTPServer(('127.0.0.1', a.port), Handler)
+    srv.data, srv.users, srv.store, srv.verbose = a.data, Users(os.path.join(a.data, 'users.txt')), EcsStore(store), a.verbose
+    print('services listening on http://127.0.0.1:%d/ (store %s)' % (a.port, store), flush=True)
+    srv.serve_forever()
+
+
+if __name__ == '__main__':
+    main()

@@ -1,0 +1,91 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ListLib;
+using Xunit;
+
+namespace Connex.Tests.ListLib
+{
+	public class ListTests
+	{
+		static ListBase MakeList(string sTitle)
+		{
+			// As ListManager builds a hit list: columns, then tab-separated rows.
+			ListBase list = new ListBase(10, "DejaVu Sans", new CultureInfo("en-US"));
+			list.ListHelpID = "ListTest";
+			list.Text = sTitle;
+			list.MultiSelect = true;
+			list.AddColumn("Title", false);
+			list.AddColumn("Number", true);
+			list.AddRow("Gamma rays\t2");
+			list.AddRow("Alpha particles\t10");
+			list.AddRow("Beta decay\t1");
+			list.Show();
+			Application.DoEvents();
+			return list;
+		}
+
+		static string[] Column(ListBase list, string sColumn)
+		{
+			return Enumerable.Range(0, 3).Select(i => list.GetCellText(sColumn, i).Trim()).ToArray();
+		}
+
+		[Fact]
+		public void ListShowsSortsSelectsAndPrints()
+		{
+			string sTitle = "Results " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			ListBase list = MakeList(sTitle);
+			try
+			{
+				list.Sort("Number", ListSorts.Ascending);
+				Assert.Equal(new[] { "1", "2", "10" }, Column(list, "Number"));
+				list.Sort("Title");
+				Assert.Equal(new[] { "Alpha particles", "Beta decay", "Gamma rays" }, Column(list, "Title"));
+				list.Sort("Title");
+				Assert.Equal(new[] { "Gamma rays", "Beta decay", "Alpha particles" }, Column(list, "Title"));
+
+				list.SelectRow(1);
+				Assert.Equal(1, list.GetSelectedCount());
+				Assert.True(list.IsRowSelected(1));
+				Application.DoEvents();
+
+				// File > Print List: the page goes to the default printer (a CUPS PDF printer here).
+				string sPdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+				DateTime dtStart = DateTime.Now.AddSeconds(-1);
+				list.PrintList(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintingTemplates"), 10, "PDF", false);
+				string sText = WaitForPrintout(sPdfDir, dtStart, sTitle);
+				Assert.Contains("Alpha particles", sText);
+				Assert.Contains("Number", sText);
+			}
+			finally
+			{
+				list.Close();
+			}
+		}
+
+		/// <summary>The text of the PDF (cups-pdf writes one per job, under the job's name) printed since dtStart that holds sMark.</summary>
+		static string WaitForPrintout(string sPdfDir, DateTime dtStart, string sMark)
+		{
+			for (int i = 0; i < 600; i++)
+			{
+				if (Directory.Exists(sPdfDir))
+				{
+					foreach (string sFile in Directory.GetFiles(sPdfDir, "*.pdf").Where(f => File.GetLastWriteTime(f) >= dtStart))
+					{
+						Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + sFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+						string sText = p.StandardOutput.ReadToEnd();
+						p.WaitForExit();
+						if (sText.Contains(sMark))
+							return sText;
+					}
+				}
+				Thread.Sleep(100);
+			}
+			throw new TimeoutException("no printout in " + sPdfDir);
+		}
+	}
+}

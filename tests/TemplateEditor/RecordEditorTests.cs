@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NetSpell.SpellChecker;
+using TemplateEditor;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.TemplateEditor
+{
+	// The record editor on an MDI main form, as the program shows it (needs DISPLAY).
+	public class RecordEditorTests : IDisposable
+	{
+		private readonly Form m_Host = new Form { IsMdiContainer = true, Width = 1000, Height = 700 };
+		private readonly RecordEditor m_Editor;
+
+		public RecordEditorTests()
+		{
+			m_Host.Show();
+			m_Editor = new RecordEditor(new CultureInfo("en-US"));
+			m_Editor.ExePath = m_Editor.AppDataPath = AppDomain.CurrentDomain.BaseDirectory;
+			m_Editor.MdiParent = m_Host;
+			m_Editor.SetRecordType(Utility.RecordClassType.eBibClass, Utility.RecordMediaType.Books);
+			m_Editor.AddVarField("0040  ocm12345678", false);
+			m_Editor.AddVarField("0100  Smith, John.", false);
+			m_Editor.AddVarField("024510Teh quick brown fox / ǂc John Smith.", false);
+			m_Editor.AddVarField("0650 0ǂa Foxes\tsh85051281\t ǂv Juvenile fiction.", false);
+			m_Editor.Show();
+			m_Editor.WindowState = FormWindowState.Maximized;
+			Application.DoEvents();
+		}
+
+		public void Dispose()
+		{
+			m_Editor.Dispose();
+			m_Host.Dispose();
+		}
+
+		private string[] Fields()
+		{
+			return m_Editor.GetVarFields(false).Cast<string>().Select(s => s.Substring(2)).ToArray();
+		}
+
+		[Fact]
+		public void ShowsFixedAndVariableFieldsOfTheRecord()
+		{
+			Assert.True(m_Editor.SetFixedField("ELvl", "I"));
+			Assert.True(m_Editor.SetFixedField("Lang", "eng"));
+			Assert.Equal(4, m_Editor.FieldCount);
+			Assert.Equal(new[] { "040  ocm12345678", "100  Smith, John.", "24510Teh quick brown fox / ǂc John Smith.", "650 0ǂa Foxes\tsh85051281\t ǂv Juvenile fiction." }, Fields());
+			Assert.Equal("I", m_Editor.GetFixedField("ELvl"));
+			Assert.Equal("eng", m_Editor.GetFixedField("Lang"));
+			// the controlled 650 shows its heading without the authority link
+			Assert.Equal("ǂa Foxes ǂv Juvenile fiction.", m_Editor.GetFieldText(3).Substring(6));
+		}
+
+		[Fact]
+		public void EditsFieldsTextAndOrder()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			Assert.True(m_Editor.FindNext("Teh", RichTextBoxFinds.MatchCase));
+			m_Editor.FindReplace("Teh", RichTextBoxFinds.MatchCase, "The");
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, -1, false);
+			m_Editor.InsertText(", 1950-");
+			m_Editor.InsertText("\u00e9");
+			m_Editor.InsertNewField(true);
+			m_Editor.InsertText("500");
+			m_Editor.SetFieldText(2, "500", "", "", "A note.");
+			Assert.True(m_Editor.MoveFieldUp());
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 0, 0, false);
+			m_Editor.DeleteCurrentField();
+			m_Editor.Reformat();
+			Assert.Equal(new[] { "500  A note.", "100  Smith, John., 1950-é", "24510The quick brown fox / ǂc John Smith.", "650 0ǂa Foxes\tsh85051281\t ǂv Juvenile fiction." }, Fields());
+		}
+
+		[Fact]
+		public void CopiesAndPastesTextAndUndoes()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			Assert.True(m_Editor.FindNext("Teh", RichTextBoxFinds.MatchCase));
+			m_Editor.ClipboardCopy();
+			Assert.Equal("Teh", Clipboard.GetText());
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, -1, false);
+			m_Editor.ClipboardPaste();
+			Assert.Equal("100  Smith, John.Teh", Fields()[1]);
+			m_Editor.UndoEditor();
+			Assert.Equal("100  Smith, John.", Fields()[1]);
+		}
+
+		[Fact]
+		public void SpellCheckReplacesAMisspelledWordWithTheChosenSuggestion()
+		{
+			string sDictionaries = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dictionaries");
+			Directory.CreateDirectory(sDictionaries);
+			string sSeen = null;
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				SpellingDialog dlg = Application.OpenForms.OfType<SpellingDialog>().FirstOrDefault();
+				if (dlg == null)
+					return;
+				sSeen = sSeen ?? dlg.Controls.OfType<TextBox>().First().Text;
+				dlg.Suggestions.SelectedItem = "The";
+				dlg.Finish(SpellingDialog.SpellAction.Change);
+			};
+			timer.Start();
+			m_Editor.SpellCheck(new StringCollection { "245#" }, false, false, false, false, false, "en-US", sDictionaries);
+			timer.Stop();
+			Assert.Equal("Teh", sSeen);
+			Assert.Equal("24510The quick brown fox / ǂc John Smith.", Fields()[2]);
+		}
+
+		[Fact]
+		public void MoveFieldUpStopsAtTheFirstField()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 0, 0, false);
+			m_Editor.MoveFieldUp();
+			Assert.Equal("040  ocm12345678", Fields()[0]);
+		}
+	}
+}
