@@ -11,7 +11,7 @@ namespace AxLABELEDITORLib {
         /// <summary>
         /// Kept so DetachSink can undo the connection made in CreateSink.
         /// </summary>
-        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        private ConnectionPointCookie cookie;
         /// <summary>
         /// This string and the ClsidAttribute above must name the same class id. AxHost uses the
         /// string to create the control, and the designer reads the attribute.
@@ -164,7 +164,7 @@ namespace AxLABELEDITORLib {
                 // The event source is this.ocx, so this relies on AttachInterfaces having already
                 // set it. If ocx is null or the connection fails, the exception is swallowed and
                 // cookie stays unset, so no events reach the host.
-                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie((System.Object)this.ocx, (System.Object)this.eventMulticaster, typeof(LABELEDITORLib._DLabelSP1Events));
+                this.cookie = new ConnectionPointCookie((System.Object)this.ocx, (System.Object)this.eventMulticaster, typeof(LABELEDITORLib._DLabelSP1Events));
             }
             catch (System.Exception) { }
         }

@@ -25,7 +25,7 @@ namespace AxLABELEDITORLib {
         /// <summary>
         /// Needed by DetachSink to disconnect from the control's event source.
         /// </summary>
-        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        private ConnectionPointCookie cookie;
 
         /// <summary>
         /// Null whenever ToggleMirrorEdits has no subscribers. It is written only through the
@@ -416,7 +416,7 @@ namespace AxLABELEDITORLib {
         protected override void CreateSink() {
             try {
                 this.eventMulticaster = new AxLABELEDITORLib.AxLabelSL4EventMulticaster(this);
-                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(LABELEDITORLib._DLabelSL4Events));
+                this.cookie = new ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(LABELEDITORLib._DLabelSL4Events));
             }
             catch (System.Exception) {
             }

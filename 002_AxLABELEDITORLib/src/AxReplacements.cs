@@ -17,7 +17,6 @@ namespace AxLABELEDITORLib {
         public AxLabelSL6EventMulticaster(AxLabelSL6 parent)
         {
             this.parent = parent;
-            parent.Advise(this);
         }
 
 

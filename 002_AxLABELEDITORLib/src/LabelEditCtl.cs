@@ -54,6 +54,7 @@ namespace AxLABELEDITORLib
         private bool m_bEdited = false;
         private bool m_bInsertMode = true;
         private bool m_bSetting = false;
+        private ArrayList m_aSinks = new ArrayList();
 
         public LabelEditCtl(Format eFormat)
         {
@@ -80,10 +81,12 @@ namespace AxLABELEDITORLib
             m_Copies.Maximum = short.MaxValue;
             m_Copies.ValueChanged += new EventHandler(OnFieldChanged);
             Controls.Add(m_Copies);
-            m_Const1 = AddField("Constant 1", 1, PocketWidth, 0);
-            m_Numbers1 = AddField("Numbers 1", 1, PocketWidth, 0);
-            m_Const2 = AddField("Constant 2", 1, PocketWidth, 0);
-            m_Numbers2 = AddField("Numbers 2", 1, PocketWidth, 0);
+            // The spine-only SP1 label is narrow: its constants and numbers fields are too.
+            int nConstWidth = (eFormat == Format.SP1) ? 12 : PocketWidth;
+            m_Const1 = AddField("Constant 1", 1, nConstWidth, 0);
+            m_Numbers1 = AddField("Numbers 1", 1, nConstWidth, 0);
+            m_Const2 = AddField("Constant 2", 1, nConstWidth, 0);
+            m_Numbers2 = AddField("Numbers 2", 1, nConstWidth, 0);
             if (eFormat == Format.SL4 || bSL6)
             {
                 m_Mirror = new CheckBox();
@@ -94,6 +97,14 @@ namespace AxLABELEDITORLib
             }
             SetCtlFont("Courier New", 12);
             ResizeEditCtl();
+        }
+
+        /// <summary>
+        /// The event sinks connected to the control (ManagedAxHost.ConnectionPointCookie).
+        /// </summary>
+        internal ArrayList Sinks
+        {
+            get { return m_aSinks; }
         }
 
         /// <summary>
@@ -255,19 +266,15 @@ namespace AxLABELEDITORLib
                 return;
             }
             ApplyMirror(m_Mirror.Checked);
-            ManagedAxHost host = Parent as ManagedAxHost;
-            if (host != null)
+            foreach (object sink in m_aSinks.ToArray())
             {
-                foreach (object sink in host.Sinks.ToArray())
+                if (sink is _DLabelSL4Events)
                 {
-                    if (sink is _DLabelSL4Events)
-                    {
-                        ((_DLabelSL4Events)sink).ToggleMirrorEdits();
-                    }
-                    else if (sink is _DLabelSL6Events)
-                    {
-                        ((_DLabelSL6Events)sink).ToggleMirrorEdits();
-                    }
+                    ((_DLabelSL4Events)sink).ToggleMirrorEdits();
+                }
+                else if (sink is _DLabelSL6Events)
+                {
+                    ((_DLabelSL6Events)sink).ToggleMirrorEdits();
                 }
             }
         }

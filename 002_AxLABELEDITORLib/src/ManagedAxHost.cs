@@ -9,13 +9,11 @@ namespace AxLABELEDITORLib
     /// Base of the label editor wrappers in place of System.Windows.Forms.AxHost: ActiveX does not exist
     /// under Mono (GetOcx is null, a shown AxHost throws). As AxHost does, it creates the control named by
     /// the CLSID (here the managed LabelEditCtl), then calls the wrapper's AttachInterfaces and CreateSink.
-    /// The wrapper's event sink advises itself here, since COM connection points do not exist.
     /// </summary>
     public class ManagedAxHost : UserControl, ISupportInitialize
     {
         private object ocx;
         private AxHost.State ocxState;
-        private ArrayList sinks = new ArrayList();
 
         protected ManagedAxHost(string clsid)
         {
@@ -53,16 +51,29 @@ namespace AxLABELEDITORLib
         }
 
         /// <summary>
-        /// The event sinks the control calls (each wrapper's event multicaster).
+        /// Connects an event sink to the control, in place of AxHost.ConnectionPointCookie (COM connection
+        /// points do not exist here): the control calls the sinks it holds.
         /// </summary>
-        internal ArrayList Sinks
+        protected class ConnectionPointCookie
         {
-            get { return this.sinks; }
-        }
+            private ArrayList sinks;
+            private object sink;
 
-        internal void Advise(object sink)
-        {
-            this.sinks.Add(sink);
+            public ConnectionPointCookie(object source, object sink, Type eventInterface)
+            {
+                if (!eventInterface.IsInstanceOfType(sink))
+                {
+                    throw new InvalidCastException();
+                }
+                this.sinks = ((LabelEditCtl)source).Sinks;
+                this.sink = sink;
+                this.sinks.Add(sink);
+            }
+
+            public void Disconnect()
+            {
+                this.sinks.Remove(this.sink);
+            }
         }
 
         /// <summary>
@@ -97,7 +108,6 @@ namespace AxLABELEDITORLib
             if (disposing)
             {
                 DetachSink();
-                this.sinks.Clear();
             }
             base.Dispose(disposing);
         }
@@ -114,7 +124,6 @@ namespace AxLABELEDITORLib
         public AxLabelSL4EventMulticaster(AxLabelSL4 parent)
         {
             this.parent = parent;
-            parent.Advise(this);
         }
 
         public virtual void ToggleMirrorEdits()

@@ -25,7 +25,7 @@ CREATE TABLE tblHoldCodeIndex ([ID] int NOT NULL REFERENCES tblSaveFile(ID) ON D
 CREATE INDEX tblHoldCodeIndexData ON tblHoldCodeIndex ([Index Data]);
 CREATE TABLE tblStandardNumIndex ([ID] int NOT NULL REFERENCES tblSaveFile(ID) ON DELETE CASCADE, [Index Data] varchar(255));
 CREATE INDEX tblStandardNumIndexData ON tblStandardNumIndex ([Index Data]);
-CREATE TABLE tblExport ([Record Number] varchar(255), [Import Value] varchar(255), [Inst Code] varchar(50));
+CREATE TABLE tblExport ([Record Number] varchar(255), [Import Value] varchar(255), [Inst Code] varchar(50), [Record Characteristics] varchar(255));
 -- batch processing: search keys, the batch reports (read by Connex BatchReport) and per-record batch options
 CREATE TABLE tblBatchSearchKeys ([Search Key] varchar(255));
 CREATE TABLE tblBatch ([Type] varchar(1), [Session ID] varchar(255), [Start Time] varchar(50), [Session Duration] varchar(50),

@@ -13,7 +13,7 @@ namespace AxLABELPRINTERLib
         
         private AxLabelPrinterEventMulticaster eventMulticaster;
         
-        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        private ConnectionPointCookie cookie;
 
         private System.EventHandler onPrintCancelled;
         
@@ -138,7 +138,7 @@ namespace AxLABELPRINTERLib
             try
             {
                 this.eventMulticaster = new AxLabelPrinterEventMulticaster(this);
-                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(LABELPRINTERLib._DLabelPrinterEvents));
+                this.cookie = new ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(LABELPRINTERLib._DLabelPrinterEvents));
             }
             catch (System.Exception)
             {
@@ -194,7 +194,6 @@ namespace AxLABELPRINTERLib
         public AxLabelPrinterEventMulticaster(AxLabelPrinter parent)
         {
             this.parent = parent;
-            parent.Advise(this);
         }
         
         public virtual void PrintCancelled()

@@ -14,7 +14,7 @@ namespace AxLABELPRINTERLib
         
         private AxLabelPrinterFontEventMulticaster eventMulticaster;
         
-        private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+        private ConnectionPointCookie cookie;
         
         private System.EventHandler onPrintCancelled;
         
@@ -152,7 +152,7 @@ namespace AxLABELPRINTERLib
                 this.eventMulticaster = new AxLabelPrinterFontEventMulticaster(this);
                 // The sink binds to _DLabelPrinterFontEvents, not _DLabelPrinterEvents. Any
                 // exception leaves PrintCancelled unwired.
-                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(LABELPRINTERLib._DLabelPrinterFontEvents));
+                this.cookie = new ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(LABELPRINTERLib._DLabelPrinterFontEvents));
             }
             catch (System.Exception)
             {
@@ -206,7 +206,6 @@ namespace AxLABELPRINTERLib
         public AxLabelPrinterFontEventMulticaster(AxLabelPrinterFont parent)
         {
             this.parent = parent;
-            parent.Advise(this);
         }
         
         public virtual void PrintCancelled()

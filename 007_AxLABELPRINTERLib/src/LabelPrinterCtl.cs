@@ -38,7 +38,7 @@ namespace AxLABELPRINTERLib
             public string Constants2;
         }
 
-        private ManagedAxHost m_Host;
+        private ArrayList m_aSinks = new ArrayList();
         private string m_sOutput = "";
         private bool m_bPrintToFile = false;
         private string m_sFontName = "Courier New";
@@ -55,9 +55,12 @@ namespace AxLABELPRINTERLib
         private string[] m_aPages;
         private int m_nPrintPage;
 
-        public LabelPrinterCtl(ManagedAxHost host)
+        /// <summary>
+        /// The event sinks connected to the control (ManagedAxHost.ConnectionPointCookie).
+        /// </summary>
+        internal ArrayList Sinks
         {
-            m_Host = host;
+            get { return m_aSinks; }
         }
 
         public static int SpineLines(short shFormat)
@@ -342,7 +345,7 @@ namespace AxLABELPRINTERLib
                         m_sOutput = dlg.FileName;
                     }
                 }
-                File.AppendAllText(m_sOutput, string.Join("\f", m_aPages), Encoding.UTF8);
+                File.AppendAllText(m_sOutput, string.Join("\f", m_aPages), new UTF8Encoding(false));
             }
             else
             {
@@ -407,7 +410,7 @@ namespace AxLABELPRINTERLib
 
         private void RaisePrintCancelled()
         {
-            foreach (object sink in m_Host.Sinks.ToArray())
+            foreach (object sink in m_aSinks.ToArray())
             {
                 if (sink is _DLabelPrinterFontEvents)
                 {

@@ -8,14 +8,12 @@ namespace AxLABELPRINTERLib
     /// <summary>
     /// Base of the label printer wrappers in place of System.Windows.Forms.AxHost: ActiveX does not exist
     /// under Mono. As AxHost does, it creates the control named by the CLSID (here the managed
-    /// LabelPrinterCtl), then calls the wrapper's AttachInterfaces and CreateSink; the wrapper's event sink
-    /// advises itself here, since COM connection points do not exist.
+    /// LabelPrinterCtl), then calls the wrapper's AttachInterfaces and CreateSink.
     /// </summary>
     public class ManagedAxHost : Control, ISupportInitialize
     {
         private object ocx;
         private AxHost.State ocxState;
-        private ArrayList sinks = new ArrayList();
         private AboutBoxDelegate aboutDelegate;
 
         protected delegate void AboutBoxDelegate();
@@ -29,7 +27,7 @@ namespace AxLABELPRINTERLib
 
         protected virtual object CreateInstanceCore(Guid clsid)
         {
-            return new LabelPrinterCtl(this);
+            return new LabelPrinterCtl();
         }
 
         protected virtual void AttachInterfaces()
@@ -50,16 +48,29 @@ namespace AxLABELPRINTERLib
         }
 
         /// <summary>
-        /// The event sinks the control calls (each wrapper's event multicaster).
+        /// Connects an event sink to the control, in place of AxHost.ConnectionPointCookie (COM connection
+        /// points do not exist here): the control calls the sinks it holds.
         /// </summary>
-        internal ArrayList Sinks
+        protected class ConnectionPointCookie
         {
-            get { return this.sinks; }
-        }
+            private ArrayList sinks;
+            private object sink;
 
-        internal void Advise(object sink)
-        {
-            this.sinks.Add(sink);
+            public ConnectionPointCookie(object source, object sink, Type eventInterface)
+            {
+                if (!eventInterface.IsInstanceOfType(sink))
+                {
+                    throw new InvalidCastException();
+                }
+                this.sinks = ((LabelPrinterCtl)source).Sinks;
+                this.sink = sink;
+                this.sinks.Add(sink);
+            }
+
+            public void Disconnect()
+            {
+                this.sinks.Remove(this.sink);
+            }
         }
 
         protected void SetAboutBoxDelegate(AboutBoxDelegate d)
@@ -99,7 +110,6 @@ namespace AxLABELPRINTERLib
             if (disposing)
             {
                 DetachSink();
-                this.sinks.Clear();
             }
             base.Dispose(disposing);
         }

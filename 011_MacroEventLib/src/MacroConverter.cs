@@ -76,7 +76,7 @@ namespace MacroEventLib
             string virtualStorePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             // Only the x86 Program Files branch of the virtual store is searched, so books
             // redirected there by the OS are collected on both platforms.
-            string path = virtualStorePath + "\\VirtualStore\\Program Files (x86)\\VELTARIX\\Connexion\\Program\\Macros";
+            string path = Path.Combine(virtualStorePath, "VirtualStore", "Program Files (x86)", "VELTARIX", "Connexion", "Program", "Macros");
             DirectoryInfo virtualStoreSourceDir = new DirectoryInfo(path);
             if (virtualStoreSourceDir.Exists)
             {

@@ -2127,6 +2127,10 @@ namespace ListLib
 								PositionHeaderPanel();
 								m_ListPanel.Show();
 								m_HeaderPanel.Show();
+								// The header is drawn on the panel from outside its own paint; the panel's
+								// pending paint (Mono runs it after this handler) must come first or it
+								// erases the header.
+								m_HeaderPanel.Update();
 								PaintHeader();
 								m_nTotalListHeight = PaintRows(e.Graphics);
 								DrawRuleLines(e.Graphics);

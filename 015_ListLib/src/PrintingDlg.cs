@@ -73,9 +73,10 @@ namespace UtilityLib
 		{
 			XslCompiledTransform xslt = new XslCompiledTransform();
 			xslt.Load(sXslPath);
-			StringWriter writer = new StringWriter();
-			xslt.Transform(doc, null, writer);
-			return writer.ToString();
+			// Through a byte stream, so the page declares the style sheet's own encoding (UTF-8).
+			MemoryStream stream = new MemoryStream();
+			xslt.Transform(doc, null, stream);
+			return new System.Text.UTF8Encoding(false).GetString(stream.ToArray());
 		}
 
 		private Font GetFont(XmlDocument doc)
@@ -132,7 +133,7 @@ namespace UtilityLib
 			float y = e.MarginBounds.Top;
 			while (m_nLine < m_asLines.Length && y + fLine <= e.MarginBounds.Bottom)
 			{
-				e.Graphics.DrawString(m_asLines[m_nLine], m_Font, Brushes.Black, new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, fLine), format);
+				e.Graphics.DrawString(m_asLines[m_nLine], m_Font, Brushes.Black, e.MarginBounds.Left, y, format);
 				y += fLine;
 				m_nLine++;
 			}

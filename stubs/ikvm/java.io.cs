@@ -17,15 +17,14 @@ namespace java.io
 	[Serializable]
 	public class CharConversionException : IOException
 	{
-		public CharConversionException() { }
 		public CharConversionException(string message) : base(message) { }
+		public CharConversionException() { }
 		protected CharConversionException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
 	[Serializable]
 	public class UnsupportedEncodingException : IOException
 	{
-		public UnsupportedEncodingException() { }
 		public UnsupportedEncodingException(string message) : base(message) { }
 		protected UnsupportedEncodingException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
@@ -41,7 +40,6 @@ namespace java.io
 	{
 		internal TextReader reader;
 		public virtual int read() { return reader.Read(); }
-		public virtual void close() { reader.Dispose(); }
 	}
 
 	public class FileReader : Reader
@@ -63,8 +61,6 @@ namespace java.io
 	{
 		internal TextWriter writer;
 		public virtual void write(string s) { writer.Write(s); }
-		public virtual void write(int c) { writer.Write((char)c); }
-		public virtual void flush() { writer.Flush(); }
 		public virtual void close() { writer.Dispose(); }
 	}
 
@@ -76,10 +72,6 @@ namespace java.io
 	public abstract class OutputStream : java.lang.Object
 	{
 		internal Stream stream;
-		public virtual void write(int b) { stream.WriteByte((byte)b); }
-		public virtual void write(byte[] b) { stream.Write(b, 0, b.Length); }
-		public virtual void flush() { stream.Flush(); }
-		public virtual void close() { stream.Dispose(); }
 	}
 
 	public class FileOutputStream : OutputStream
@@ -93,10 +85,7 @@ namespace java.io
 		internal PrintStream(TextWriter writer) { this.writer = writer; }
 		public PrintStream(OutputStream @out) { stream = @out.stream; writer = new StreamWriter(stream, System.Text.Encoding.Default) { AutoFlush = true }; }
 		public virtual void print(string s) { writer.Write(s ?? "null"); }
-		public virtual void print(object o) { writer.Write(java.lang.String.valueOf(o)); }
 		public virtual void println() { writer.Write(java.lang.System.getProperty("line.separator")); }
 		public virtual void println(string s) { print(s); println(); }
-		public virtual void println(object o) { print(o); println(); }
-		public override void close() { writer.Dispose(); }
 	}
 }

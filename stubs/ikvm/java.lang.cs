@@ -34,7 +34,6 @@ namespace java.lang
 		}
 
 		public string getName() { return type.FullName; }
-		public override string ToString() { return "class " + getName(); }
 	}
 
 	[Serializable]
@@ -42,8 +41,6 @@ namespace java.lang
 	{
 		public Throwable() { }
 		public Throwable(string message) : base(message) { }
-		public Throwable(string message, global::System.Exception cause) : base(message, cause) { }
-		public Throwable(global::System.Exception cause) : base(cause?.ToString(), cause) { }
 		protected Throwable(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		public virtual string getMessage() { return Message; }
 		public virtual void printStackTrace() { instancehelper_printStackTrace(this); }
@@ -55,26 +52,22 @@ namespace java.lang
 	{
 		public Exception() { }
 		public Exception(string message) : base(message) { }
-		public Exception(string message, global::System.Exception cause) : base(message, cause) { }
-		public Exception(global::System.Exception cause) : base(cause) { }
 		protected Exception(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
 	[Serializable]
 	public class RuntimeException : Exception
 	{
-		public RuntimeException() { }
 		public RuntimeException(string message) : base(message) { }
-		public RuntimeException(string message, global::System.Exception cause) : base(message, cause) { }
-		public RuntimeException(global::System.Exception cause) : base(cause) { }
+		public RuntimeException() { }
 		protected RuntimeException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
 	[Serializable]
 	public class IllegalArgumentException : RuntimeException
 	{
-		public IllegalArgumentException() { }
 		public IllegalArgumentException(string message) : base(message) { }
+		public IllegalArgumentException() { }
 		protected IllegalArgumentException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
@@ -89,7 +82,6 @@ namespace java.lang
 	[Serializable]
 	public class NoClassDefFoundError : Error
 	{
-		public NoClassDefFoundError() { }
 		public NoClassDefFoundError(string message) : base(message) { }
 		protected NoClassDefFoundError(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
@@ -115,7 +107,6 @@ namespace java.lang
 		}
 
 		public string name() { return _name; }
-		public int ordinal() { return _ordinal; }
 		public override string toString() { return _name; }
 
 		public static Enum valueOf(Class enumType, string name)
@@ -135,7 +126,6 @@ namespace java.lang
 	[Serializable]
 	public class NullPointerException : RuntimeException
 	{
-		public NullPointerException() { }
 		public NullPointerException(string message) : base(message) { }
 		protected NullPointerException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
@@ -146,7 +136,6 @@ namespace java.lang
 		public static char instancehelper_charAt(string s, int index) { return s[index]; }
 		public static int instancehelper_length(string s) { return s.Length; }
 		public static char[] instancehelper_toCharArray(string s) { return s.ToCharArray(); }
-		public static string instancehelper_substring(string s, int begin) { return s.Substring(begin); }
 		public static string instancehelper_substring(string s, int begin, int end) { return s.Substring(begin, end - begin); }
 		public static bool instancehelper_isEmpty(string s) { return s.Length == 0; }
 		public static bool instancehelper_endsWith(string s, string suffix) { return s.EndsWith(suffix, StringComparison.Ordinal); }
@@ -169,9 +158,6 @@ namespace java.lang
 		public static string newhelper(byte[] bytes) { return Encoding.UTF8.GetString(bytes); }
 		public static string newhelper(byte[] bytes, string charsetName) { return Charset(charsetName).GetString(bytes); }
 		public static string valueOf(object o) { return o == null ? "null" : o.ToString(); }
-		public static string valueOf(char c) { return c.ToString(); }
-		public static string valueOf(int i) { return i.ToString(CultureInfo.InvariantCulture); }
-		public static string valueOf(char[] data) { return new string(data); }
 
 		internal static Encoding Charset(string name)
 		{
@@ -196,16 +182,11 @@ namespace java.lang
 
 		public T append(string s) { sb.Append(s ?? "null"); return (T)this; }
 		public T append(char c) { sb.Append(c); return (T)this; }
-		public T append(char[] s) { sb.Append(s); return (T)this; }
 		public T append(int i) { sb.Append(i.ToString(CultureInfo.InvariantCulture)); return (T)this; }
-		public T append(long l) { sb.Append(l.ToString(CultureInfo.InvariantCulture)); return (T)this; }
-		public T append(bool b) { sb.Append(b ? "true" : "false"); return (T)this; }
 		public T append(object o) { sb.Append(String.valueOf(o)); return (T)this; }
 		public T insert(int offset, string s) { sb.Insert(offset, s ?? "null"); return (T)this; }
-		public T insert(int offset, char c) { sb.Insert(offset, c); return (T)this; }
-		public T deleteCharAt(int index) { if (index < 0 || index >= sb.Length) throw new IndexOutOfRangeException(); sb.Remove(index, 1); return (T)this; }
 		public char charAt(int index) { return sb[index]; }
-		public void setCharAt(int index, char c) { sb[index] = c; }
+		public T deleteCharAt(int index) { if (index < 0 || index >= sb.Length) throw new IndexOutOfRangeException(); sb.Remove(index, 1); return (T)this; }
 		public int length() { return sb.Length; }
 		public void setLength(int len) { sb.Length = len; }
 		public override string toString() { return sb.ToString(); }
@@ -214,14 +195,12 @@ namespace java.lang
 	public sealed class StringBuilder : AbstractStringBuilder<StringBuilder>
 	{
 		public StringBuilder() { }
-		public StringBuilder(int capacity) : base(capacity) { }
 		public StringBuilder(string s) : base(s) { }
 	}
 
 	public sealed class StringBuffer : AbstractStringBuilder<StringBuffer>
 	{
 		public StringBuffer() { }
-		public StringBuffer(int capacity) : base(capacity) { }
 		public StringBuffer(string s) : base(s) { }
 	}
 
@@ -238,7 +217,6 @@ namespace java.lang
 		public override int GetHashCode() { return value; }
 		public override string toString() { return toString(value); }
 
-		public static int parseInt(string s) { return parseInt(s, 10); }
 
 		public static int parseInt(string s, int radix)
 		{
@@ -296,10 +274,11 @@ namespace java.lang
 			return javaType[(int)CharUnicodeInfo.GetUnicodeCategory(char.ConvertFromUtf32(codePoint), 0)];
 		}
 
-		public static int getType(char ch) { return getType((int)ch); }
 		public static bool isHighSurrogate(char ch) { return char.IsHighSurrogate(ch); }
 		public static bool isLowSurrogate(char ch) { return char.IsLowSurrogate(ch); }
 		public static int toCodePoint(char high, char low) { return ((high - 0xD800) << 10) + (low - 0xDC00) + 0x10000; }
+		public static bool isLowerCase(char ch) { return char.IsLower(ch); }
+		public static char toUpperCase(char ch) { return char.ToUpperInvariant(ch); }
 		public static int charCount(int codePoint) { return codePoint >= 0x10000 ? 2 : 1; }
 
 		public static char[] toChars(int codePoint)
@@ -316,10 +295,6 @@ namespace java.lang
 			return c;
 		}
 
-		public static bool isLowerCase(char ch) { return char.IsLower(ch); }
-		public static bool isLowerCase(int cp) { return cp < 0x10000 ? char.IsLower((char)cp) : char.IsLower(char.ConvertFromUtf32(cp), 0); }
-		public static char toUpperCase(char ch) { return char.ToUpperInvariant(ch); }
-		public static int toUpperCase(int cp) { return cp < 0x10000 ? char.ToUpperInvariant((char)cp) : cp; }
 
 		/// <summary>Java isWhitespace: space/line/paragraph separators except no-break spaces, and \t \n \u000B \f \r \u001C-\u001F.</summary>
 		public static bool isWhitespace(char ch)
@@ -330,7 +305,6 @@ namespace java.lang
 				|| (ch >= '\t' && ch <= '\r') || (ch >= '\u001C' && ch <= '\u001F');
 		}
 
-		public static bool isWhitespace(int cp) { return cp < 0x10000 && isWhitespace((char)cp); }
 
 		public static int digit(char ch, int radix)
 		{
@@ -342,14 +316,12 @@ namespace java.lang
 	public static class System
 	{
 		public static readonly java.io.PrintStream @out = new java.io.PrintStream(Console.Out);
-		public static readonly java.io.PrintStream err = new java.io.PrintStream(Console.Error);
 
 		public static string getProperty(string key)
 		{
 			switch (key)
 			{
 				case "line.separator": return Environment.NewLine;
-				case "file.separator": return global::System.IO.Path.DirectorySeparatorChar.ToString();
 				default: return null;
 			}
 		}

@@ -9,16 +9,13 @@ namespace java.util
 	{
 		bool hasNext();
 		object next();
-		void remove();
 	}
 
 	public interface Collection
 	{
 		int size();
-		bool isEmpty();
 		bool contains(object o);
 		bool add(object o);
-		bool remove(object o);
 		Iterator iterator();
 		object[] toArray();
 		object[] toArray(object[] a);
@@ -27,19 +24,15 @@ namespace java.util
 	public interface List : Collection
 	{
 		object get(int index);
-		object remove(int index);
 	}
 
 	public interface Set : Collection { }
 
 	public interface Map
 	{
-		int size();
 		object get(object key);
 		object put(object key, object value);
-		bool containsKey(object key);
 		Set keySet();
-		Collection values();
 	}
 
 	public interface Comparator
@@ -48,30 +41,18 @@ namespace java.util
 		bool equals(object o);
 	}
 
-	/// <summary>Iterator over a snapshot-free list view; remove() deletes the last returned element.</summary>
+	/// <summary>Iterator over a list, in its order.</summary>
 	internal sealed class ListIterator : Iterator
 	{
 		private readonly IList<object> list;
-		private readonly Action<object> removeFrom;
 		private int cursor;
-		private int last = -1;
-		internal ListIterator(IList<object> list, Action<object> removeFrom) { this.list = list; this.removeFrom = removeFrom; }
+		internal ListIterator(IList<object> list) { this.list = list; }
 		public bool hasNext() { return cursor < list.Count; }
 
 		public object next()
 		{
 			if (cursor >= list.Count) throw new NoSuchElementException();
-			last = cursor;
 			return list[cursor++];
-		}
-
-		public void remove()
-		{
-			if (last < 0) throw new java.lang.RuntimeException("IllegalStateException");
-			object o = list[last];
-			if (removeFrom == null) list.RemoveAt(last); else removeFrom(o);
-			cursor = last;
-			last = -1;
 		}
 	}
 
@@ -85,16 +66,13 @@ namespace java.util
 		public ArrayList(int capacity) { items = new List<object>(capacity); }
 		public ArrayList(Collection c) { items = new List<object>(c.toArray()); }
 		public int size() { return items.Count; }
-		public bool isEmpty() { return items.Count == 0; }
 		public bool contains(object o) { return items.Contains(o); }
 		public bool add(object o) { items.Add(o); return true; }
 		public object get(int index) { return items[index]; }
 		public object remove(int index) { object o = items[index]; items.RemoveAt(index); return o; }
-		public bool remove(object o) { return items.Remove(o); }
-		public Iterator iterator() { return new ListIterator(items, null); }
+		public Iterator iterator() { return new ListIterator(items); }
 		public object[] toArray() { return items.ToArray(); }
 		public object[] toArray(object[] a) { return Arrays.fill(items, a); }
-		public override string toString() { return "[" + string.Join(", ", items.ConvertAll(java.lang.String.valueOf)) + "]"; }
 	}
 
 	/// <summary>Set keeping insertion order (LinkedHashSet); HashSet shares it since Java leaves its order unspecified.</summary>
@@ -103,11 +81,9 @@ namespace java.util
 		private readonly HashSet<object> set = new HashSet<object>();
 		private readonly List<object> order = new List<object>();
 		public int size() { return order.Count; }
-		public bool isEmpty() { return order.Count == 0; }
 		public bool contains(object o) { return set.Contains(o); }
 		public bool add(object o) { if (!set.Add(o)) return false; order.Add(o); return true; }
-		public bool remove(object o) { if (!set.Remove(o)) return false; order.Remove(o); return true; }
-		public Iterator iterator() { return new ListIterator(order, o => remove(o)); }
+		public Iterator iterator() { return new ListIterator(order); }
 		public object[] toArray() { return order.ToArray(); }
 		public object[] toArray(object[] a) { return Arrays.fill(order, a); }
 	}
@@ -118,9 +94,7 @@ namespace java.util
 	{
 		private readonly Dictionary<object, object> map = new Dictionary<object, object>();
 		private readonly List<object> keys = new List<object>();
-		public int size() { return map.Count; }
 		public object get(object key) { object v; return map.TryGetValue(key, out v) ? v : null; }
-		public bool containsKey(object key) { return map.ContainsKey(key); }
 
 		public object put(object key, object value)
 		{
@@ -135,13 +109,6 @@ namespace java.util
 			LinkedHashSet s = new LinkedHashSet();
 			foreach (object k in keys) s.add(k);
 			return s;
-		}
-
-		public Collection values()
-		{
-			ArrayList l = new ArrayList();
-			foreach (object k in keys) l.add(map[k]);
-			return l;
 		}
 	}
 

@@ -1,32 +1,26 @@
 // Stand-in for the two Java libraries IKVM had bundled with ORGveltarix: org.slf4j (logging facade,
-// here a logger writing to System.Diagnostics.Trace) and Apache commons-lang ReflectionToStringBuilder.
+// here a named logger) and Apache commons-lang ReflectionToStringBuilder.
 using System;
 using System.Reflection;
 using System.Text;
 
 namespace org.slf4j
 {
+	/// <summary>A named logger; the code only creates one per class and logs nothing through it.</summary>
 	public interface Logger
 	{
-		void debug(string msg);
-		void info(string msg);
-		void warn(string msg);
-		void error(string msg);
 	}
 
 	public static class LoggerFactory
 	{
-		private sealed class TraceLogger : Logger
+		private sealed class NamedLogger : java.lang.Object, Logger
 		{
 			private readonly string name;
-			internal TraceLogger(string name) { this.name = name; }
-			public void debug(string msg) { global::System.Diagnostics.Trace.WriteLine(msg, "DEBUG " + name); }
-			public void info(string msg) { global::System.Diagnostics.Trace.WriteLine(msg, "INFO " + name); }
-			public void warn(string msg) { global::System.Diagnostics.Trace.WriteLine(msg, "WARN " + name); }
-			public void error(string msg) { global::System.Diagnostics.Trace.WriteLine(msg, "ERROR " + name); }
+			internal NamedLogger(string name) { this.name = name; }
+			public override string toString() { return name; }
 		}
 
-		public static Logger getLogger(java.lang.Class clazz) { return new TraceLogger(clazz.getName()); }
+		public static Logger getLogger(java.lang.Class clazz) { return new NamedLogger(clazz.getName()); }
 	}
 }
 

@@ -10,7 +10,6 @@ namespace sun.io
 	public class ConversionBufferFullException : java.io.CharConversionException
 	{
 		public ConversionBufferFullException() { }
-		public ConversionBufferFullException(string message) : base(message) { }
 		protected ConversionBufferFullException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
@@ -18,7 +17,6 @@ namespace sun.io
 	public class UnknownCharacterException : java.io.CharConversionException
 	{
 		public UnknownCharacterException() { }
-		public UnknownCharacterException(string message) : base(message) { }
 		protected UnknownCharacterException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
@@ -26,7 +24,6 @@ namespace sun.io
 	public class MalformedInputException : java.io.CharConversionException
 	{
 		public MalformedInputException() { }
-		public MalformedInputException(string message) : base(message) { }
 		protected MalformedInputException(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 

@@ -74,6 +74,13 @@ namespace Connex.Tests.DataLibTests
 				Assert.Equal("ti:huckleberry", host.LastTerm);
 				CDFRecType rec = Assert.IsType<CDFRecType>(record);
 				Assert.Equal("ocm99", rec.Items[0].Value);
+
+				// a record payload that does not decode gives no record (not the raw bytes)
+				query.InitializeFromCommandLine("ti:broken", Db.Type.onlineBibOluc, null);
+				HostUI.Search(sessionID, databaseId.oluc, query, false, OLUCSortKey.VernacularBriefListsKey, false,
+					ZENDATRASortKey.VernacularBriefListsKey, false, out nHits, out list, out record, out _, out _, out _, out _,
+					out _, out _, out errors, out _, out _, out _, out _, out _);
+				Assert.Null(record);
 			}
 		}
 
@@ -145,7 +152,8 @@ namespace Connex.Tests.DataLibTests
 					{
 						// WorldCat searches travel as the command line itself
 						LastTerm = ((searchRequest)req.Item).query.Item as string;
-						string rec = new XElement(XName.Get("OLUCRec", Bib), new XElement(XName.Get("c001", Bib), "ocm99")).ToString();
+						string rec = LastTerm == "ti:broken" ? "<OLUCRec xmlns='" + Bib + "'><c001>" :
+							new XElement(XName.Get("OLUCRec", Bib), new XElement(XName.Get("c001", Bib), "ocm99")).ToString();
 						resp.ResponseType = ResponseType.searchResponse;
 						resp.Item = new searchResponse
 						{

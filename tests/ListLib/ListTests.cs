@@ -67,6 +67,30 @@ namespace Connex.Tests.ListLib
 			}
 		}
 
+		[Fact]
+		public void PrintSelectedRowsGivesOnlyThoseRowsAsWellFormedXml()
+		{
+			ListBase list = MakeList("Selection");
+			try
+			{
+				list.UpdateCellText("Title", 2, "Beta & <decay>\nsecond line", false);
+				// Find in list selects every match: rows 0 and 2.
+				Assert.Equal(2, list.SearchList("ay", "Title", false));
+				System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+				doc.LoadXml(list.GetXML(false));
+				System.Xml.XmlNodeList rows = doc.SelectNodes("/List/Row");
+				Assert.Equal(2, rows.Count);
+				Assert.Equal("Gamma rays", rows[0].SelectSingleNode("Cell[@col='0']").InnerText);
+				Assert.Equal("Beta & <decay>second line", rows[1].SelectSingleNode("Cell[@col='0']").InnerText);
+				Assert.NotNull(rows[1].SelectSingleNode("Cell[@col='0']/br"));
+				Assert.Equal("right", rows[1].SelectSingleNode("Cell[@col='1']/@align").Value);
+			}
+			finally
+			{
+				list.Close();
+			}
+		}
+
 		/// <summary>The text of the PDF (cups-pdf writes one per job, under the job's name) printed since dtStart that holds sMark.</summary>
 		static string WaitForPrintout(string sPdfDir, DateTime dtStart, string sMark)
 		{

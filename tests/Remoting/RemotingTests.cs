@@ -18,12 +18,14 @@ using ECS = global::Remoting.ECSCataloging;
 namespace Connex.Tests.Remoting
 {
 	// The servers the Remoting jobs talk to: stubs/services (extraction, crosswalk, ECS, CONTENTdm, pages)
-	// and stubs/webdav (the upload server), started on 127.0.0.1 for the test class and ended by their ids.
+	// and stubs/webdav (the upload server), started on 127.0.0.1 for the test class and stopped after it.
 	public class RemotingServers : IDisposable
 	{
-		internal const int Port = 18181, DavPort = 18182;
+		// free ports, so that runs side by side do not meet
+		internal readonly int Port = FreePort(), DavPort = FreePort();
 		internal readonly string m_sStore = Path.Combine(Path.GetTempPath(), "remoting-test-" + Guid.NewGuid().ToString("N"));
-		readonly Process m_Services, m_WebDav;
+		readonly Process m_Services;
+		readonly string m_sWebDav;
 
 		public RemotingServers()
 		{
@@ -31,7 +33,17 @@ namespace Connex.Tests.Remoting
 			while (!File.Exists(Path.Combine(sDir, "stubs", "services", "services.py")))
 				sDir = Path.GetDirectoryName(sDir.TrimEnd('/'));
 			m_Services = Start("python3", Path.Combine(sDir, "stubs", "services", "services.py") + "\" --port " + Port + " --store \"" + Path.Combine(m_sStore, "ecs"), Port);
-			m_WebDav = Start("bash", Path.Combine(sDir, "stubs", "webdav", "run.sh") + "\" " + DavPort + " \"" + Path.Combine(m_sStore, "dav"), DavPort);
+			m_sWebDav = Path.Combine(sDir, "stubs", "webdav", "run.sh");
+			Start("bash", m_sWebDav + "\" start " + DavPort + " \"" + Path.Combine(m_sStore, "dav"), DavPort).WaitForExit();
+		}
+
+		static int FreePort()
+		{
+			TcpListener l = new TcpListener(System.Net.IPAddress.Loopback, 0);
+			l.Start();
+			int nPort = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return nPort;
 		}
 
 		static Process Start(string sProgram, string sArgs, int nPort)
@@ -47,12 +59,9 @@ namespace Connex.Tests.Remoting
 
 		public void Dispose()
 		{
-			foreach (Process p in new[] { m_Services, m_WebDav })
-			{
-				// TERM, so that apache ends its worker processes too
-				Process.Start("kill", "-TERM " + p.Id).WaitForExit();
-				p.WaitForExit(10000);
-			}
+			m_Services.Kill();
+			m_Services.WaitForExit();
+			Process.Start("bash", "\"" + m_sWebDav + "\" stop \"" + Path.Combine(m_sStore, "dav") + "\"").WaitForExit();
 			Directory.Delete(m_sStore, true);
 		}
 	}
@@ -62,7 +71,7 @@ namespace Connex.Tests.Remoting
 	public class RemotingTests : IClassFixture<RemotingServers>
 	{
 		const string Autho = "100000001", Password = "remote1";
-		static readonly string Base = "http://127.0.0.1:" + RemotingServers.Port + "/";
+		readonly string Base;
 		readonly RemotingServers m_Servers;
 		readonly List<RemoteRequestCompleteEventArgs> m_Done = new List<RemoteRequestCompleteEventArgs>();
 		readonly RemotingMgr m_Mgr;
@@ -70,12 +79,13 @@ namespace Connex.Tests.Remoting
 		public RemotingTests(RemotingServers servers)
 		{
 			m_Servers = servers;
+			Base = "http://127.0.0.1:" + servers.Port + "/";
 			RemotingMgr.ServicesDirectory dir = new RemotingMgr.ServicesDirectory();
 			dir.sExtractionServiceURL = Base + "extractor";
 			dir.sCrosswalkServiceURL = Base + "crosswalk";
 			dir.sCONTENTdmServiceURL = Base + "contentdm/";
 			dir.sECSCatalogingServiceURL = Base + "ecs/";
-			dir.sUploadServiceURL = "http://127.0.0.1:" + RemotingServers.DavPort + "/dav";
+			dir.sUploadServiceURL = "http://127.0.0.1:" + servers.DavPort + "/dav";
 			m_Mgr = new RemotingMgr(null, "Connex", dir, (sender, e) => m_Done.Add(e));
 		}
 
