@@ -5,7 +5,7 @@ using UtilityLib;
 
 namespace MacroEventLib
 {
-    public class OmlComWrapper : IOmlCom
+    public partial class OmlComWrapper : IOmlCom
     {
         private IOmlCom _comClient;
         private const short RETRY_COUNT = 3;
@@ -19,14 +19,15 @@ namespace MacroEventLib
         public short CanClose => _comClient.CanClose;
         
         /// <summary>
-        /// Returns false only when no COM app path is registered; once a client is obtained, the
-        /// service's own Initialize result is ignored.
+        /// Returns false only when no COM app path is registered (and no in-process service can be
+        /// made); once a client is obtained, the service's own Initialize result is ignored.
         /// </summary>
         public bool Initialize(string macroDirectory, string appName, string helpFilePath)
         {
             string appPath = Utility.GetCOMAppPath("VELTARIX.Connexion.ComService.OmlCom");
             
-            if (string.IsNullOrEmpty(appPath))
+            // Where there is no COM Running Object Table, the service is made in-process instead.
+            if (string.IsNullOrEmpty(appPath) && (_comClient = CreateInProcessService()) == null)
             { 
                 return false;      
             }
@@ -37,7 +38,7 @@ namespace MacroEventLib
 
             do
             {
-                _comClient = GetComServiceObject(retryAttempt); 
+                _comClient = _comClient ?? GetComServiceObject(retryAttempt); 
                 retryAttempt++;
 
             } while (_comClient == null && retryAttempt <= RETRY_COUNT);

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using OMLComLib;
 
 
 namespace VELTARIX.Connexion.ComService

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using OMLComLib;
 
 
 
@@ -30,8 +29,8 @@ namespace VELTARIX.Connexion.ComService
         public Logger()
         {
             var appRoaming = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            var logDir = System.IO.Path.Combine(appRoaming, @"VELTARIX\Connex");
-            var macrosDir = System.IO.Path.Combine(appRoaming, @"VELTARIX\Connex\Macros");
+            var logDir = System.IO.Path.Combine(appRoaming, "VELTARIX", "Connex");
+            var macrosDir = System.IO.Path.Combine(appRoaming, "VELTARIX", "Connex", "Macros");
 
             if (!Directory.Exists(logDir))
             {

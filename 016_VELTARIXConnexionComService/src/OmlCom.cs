@@ -127,9 +127,10 @@ namespace VELTARIX.Connexion.ComService
                 new Thread(s).Start();
 
                 // wait until we have a handle to the parent
+                // (Mono reports no main window handle, always zero: there it is not waited for.)
                 do
                 {
-                } while (proc.MainWindowHandle == IntPtr.Zero);
+                } while (proc.MainWindowHandle == IntPtr.Zero && Type.GetType("Mono.Runtime") == null);
 
                 return proc.MainWindowHandle;
             }

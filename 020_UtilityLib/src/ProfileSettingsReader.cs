@@ -151,8 +151,7 @@ namespace UtilityLib
 				XmlElement oldSection = FindSection(sSection, false);
 				if (oldSection != null)
 				{
-					oldSection.RemoveAll();
-					oldSection.SetAttribute(m_sNameAttr, sSection);
+					oldSection.ParentNode.RemoveChild(oldSection);
 				}
 				return true;
 			}

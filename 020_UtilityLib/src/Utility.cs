@@ -1249,7 +1249,8 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Remembers an element the deserializer met without knowing it, with its parent element.
+		/// Remembers an element the deserializer met without knowing it, with the record type that
+		/// holds it.
 		/// </summary>
 		public static void AddSchemaNode(string sParentType, string sElement)
 		{
@@ -1260,7 +1261,7 @@ namespace UtilityLib
 			foreach (XmlNode node in m_XmlDoc.GetElementsByTagName(sElement))
 			{
 				XmlNode parent = node.ParentNode;
-				if (parent != null && (sParentType == null || parent.LocalName.Equals(sParentType, StringComparison.OrdinalIgnoreCase)))
+				if (parent != null)
 				{
 					bool bKnown = false;
 					for (int i = 0; i < m_SchemaNodes.Count; i++)
@@ -1279,8 +1280,8 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Puts the remembered unknown elements back under the same-named parent of the request
-		/// about to be sent.
+		/// Puts the remembered unknown elements back under the elements of the request about to be
+		/// sent that have the name of their parent (where not there already).
 		/// </summary>
 		public static byte[] AddNewSchemaNodes(byte[] request)
 		{
@@ -1299,7 +1300,7 @@ namespace UtilityLib
 					SchemaNode sn = m_SchemaNodes[i];
 					foreach (XmlNode parent in doc.GetElementsByTagName(sn.Node.ParentNode.Name))
 					{
-						if (parent.LocalName == sn.Parent && parent[sn.Node.LocalName, sn.Node.NamespaceURI] == null)
+						if (parent[sn.Node.LocalName, sn.Node.NamespaceURI] == null)
 						{
 							parent.AppendChild(doc.ImportNode(sn.Node, true));
 							bChanged = true;
