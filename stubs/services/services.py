@@ -1,15 +1,19 @@
 #!/usr/bin/env python3
-# Stands in for the web services the client's Remoting part calls (they cannot be had here):
-# metadata extraction (SOAP), record crosswalk (SOAP), ECS cataloging (SOAP), the CONTENTdm
-# collection list (HTTP GET) and a page server for the pages extraction reads.
-# Listens on 127.0.0.1 only. Request and reply shapes are the contract of 018_Remoting's proxies
-# (src/WebReference.cs, src/crosswalk.cs, src/ECSCataloging.cs).
+# Stands in for the web services the client calls (they cannot be had here): metadata extraction
+# (SOAP), record crosswalk (SOAP), ECS cataloging (SOAP), the CONTENTdm collection list (HTTP GET)
+# and a page server for the pages extraction reads (018_Remoting's proxies: src/WebReference.cs,
+# src/crosswalk.cs, src/ECSCataloging.cs); record validation (SOAP RPC/encoded, 005_DataLib
+# src/DataLib/WebReference/ValidationService.cs), Classify (HTTP GET, 004_Connex src/Classify.cs) and
+# Arabic/Persian transliteration (SOAP, 019_TemplateEditor src/zalteza).
+# Listens on 127.0.0.1 only.
 #   python3 stubs/services/services.py [--port 8081] [--data stubs/services/data] [--store DIR]
 # --store is where the ECS records live while the server runs (a copy of data/ecs; default: a new
 # temporary folder), so returned records never change the shipped data.
 import argparse
 import base64
+import html
 import html.parser
+import unicodedata
 import os
 import re
 import shutil
@@ -18,7 +22,7 @@ import tempfile
 import threading
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import urlsplit
+from urllib.parse import parse_qs, urlsplit
 
 SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
 XSI = 'http://www.w3.org/2001/XMLSchema-instance'
@@ -449,9 +453,201 @@ def contentdm(data, users, query):
         esc(server), ''.join(cols))
 
 
+# ---------------------------------------------------------------- validation (SOAP 1.1 RPC/encoded)
+# validate(in0 base64 CDF XML, in1 InputEncoding, in2 DocumentType, in3 option set, in4 ValidationLevel,
+# in5 sync tag, in6 client id) -> validateReturn: ValidationResults {errorList, valid}. Checks the
+# record's structure: leader (24) and 008 (40) lengths, the required 245 (bib) or 1XX (authority)
+# field, indicator values (blank or digit) and subfield codes (lower-case letter or digit).
+# Contexts are the client's: /TAG, /TAG/I1, /TAG/CODE; full contexts carry occurrences (/TAG.N/CODE.N).
+
+NS_VALIDATOR = 'urn:validator.validation.veltarix.org'
+SOAPENC = 'http://schemas.xmlsoap.org/soap/encoding/'
+
+
+def validation_errors(data, doctype):
+    root = ET.fromstring(data)
+    errors, seen = [], {}
+
+    def error(etype, elem, context, full, value):
+        errors.append({'errorType': etype, 'elementType': elem, 'context': context, 'fullContext': full,
+                       'elementValue': value, 'displayElementValue': value, 'dataType': 'Ascii', 'position': -1})
+
+    for el in root:
+        name = local(el.tag)
+        if name == 'a' or re.fullmatch(r'[cv]\d\d\d', name):
+            tag = '000' if name == 'a' else name[1:]
+            seen[tag] = seen.get(tag, 0) + 1
+            value = cdf_value(el) if name[0] != 'v' else None
+            want = {'000': 24, '008': 40}.get(tag)
+            if want and len(value) != want:
+                error('IncorrectLength', 'FixedField', '/' + tag, '/%s.%d' % (tag, seen[tag]), value)
+            if name[0] != 'v':
+                continue
+            for ind in ('i1', 'i2'):
+                v = el.get(ind, ' ')
+                if not re.fullmatch(r'[ 0-9]', v):
+                    error('CodeValidity', 'Indicator', '/%s/%s' % (tag, ind.upper()),
+                          '/%s.%d/%s' % (tag, seen[tag], ind.upper()), v)
+            codes = {}
+            for s in el:
+                code = local(s.tag)[1:]
+                codes[code] = codes.get(code, 0) + 1
+                if not re.fullmatch(r'[0-9a-z]', code):
+                    error('CodeValidity', 'Subfield', '/%s/%s' % (tag, code), '/%s.%d/%s.%d' % (tag, seen[tag], code, codes[code]),
+                          cdf_value(s))
+    if '008' not in seen:
+        error('MinOccurrence', 'FixedField', '/008', '/008', '')
+    required = ['245'] if doctype != 'MarcAuthType' else ['1%02d' % n for n in range(100)]
+    if not any(t in seen for t in required):
+        tag = required[0] if len(required) == 1 else '1XX'
+        error('MinOccurrence', 'VariableField', '/' + tag, '/' + tag, '')
+    return errors
+
+
+def validation(op, params):
+    if op != 'validate':
+        raise ValueError('operation %s is not served' % op)
+    errors = validation_errors(base64.b64decode(text(params, 'in0') or ''), (text(params, 'in2') or '').strip())
+    items = []
+    for e in errors:
+        members = ''.join('<%s xsi:type="xsd:string">%s</%s>' % (k, esc(e[k]), k)
+                          for k in ('context', 'fullContext', 'elementValue', 'displayElementValue'))
+        members += ''.join('<%s xsi:type="ns1:%s">%s</%s>' % (k, t, e[k], k)
+                           for k, t in (('errorType', 'ErrorType'), ('elementType', 'ElementType'), ('dataType', 'DataType')))
+        items.append('<item xsi:type="ns1:ValidationError">%s<position xsi:type="xsd:int">%d</position></item>'
+                     % (members, e['position']))
+    return ('<validateReturn xsi:type="ns1:ValidationResults"><errorList xsi:type="soapenc:Array" soapenc:arrayType="ns1:ValidationError[%d]">'
+            '%s</errorList><valid xsi:type="xsd:boolean">%s</valid></validateReturn>'
+            % (len(items), ''.join(items), 'false' if errors else 'true'))
+
+
+# ---------------------------------------------------------------- Classify (HTTP GET)
+# GET /classify?<index>=<number>[&summary=true] with index veltarix, stdnbr, isbn, issn, lccn or upc.
+# data/classify.txt: one known work a line: its numbers (index:number,...), the DDC and the LCC
+# class numbers. Answers <classify xmlns="http://classify.veltarix.org"><response code=".."/>...:
+# 0 with recommendations (summary) or the work, 102 not found, 101 invalid number, 100 no input.
+
+def classify(data, query):
+    args = {k: v[0].strip() for k, v in parse_qs(query).items()}
+    summary = args.pop('summary', 'false') == 'true'
+    keys = [(k, v) for k, v in args.items() if k in ('veltarix', 'stdnbr', 'isbn', 'issn', 'lccn', 'upc')]
+    out = '<?xml version="1.0" encoding="UTF-8"?><classify xmlns="http://classify.veltarix.org">'
+    if not keys or not keys[0][1]:
+        return out + '<response code="100"/></classify>'
+    index, number = keys[0]
+    number = re.sub(r'[\s-]', '', number).upper() if index in ('isbn', 'issn', 'stdnbr') else number.strip()
+    if index == 'isbn' and not re.fullmatch(r'\d{9}[\dX]|\d{13}', number):
+        return out + '<response code="101"/><input type="isbn">%s</input></classify>' % esc(number)
+    with open(os.path.join(data, 'classify.txt'), encoding='utf-8') as f:
+        for line in f:
+            if not line.strip() or line.startswith('#'):
+                continue
+            numbers, ddc, lcc, title = line.rstrip('\n').split('\t')
+            pairs = [n.split(':', 1) for n in numbers.split(',')]
+            if any(number == v and index in (i, 'stdnbr') for i, v in pairs):
+                work = '<work title="%s"/>' % esc(title)
+                if not summary:
+                    return out + '<response code="2"/>%s</classify>' % work
+                return out + ('<response code="0"/>%s<recommendations><ddc><mostPopular sfa="%s"/></ddc>'
+                              '<lcc><mostPopular sfa="%s"/></lcc></recommendations></classify>' % (work, esc(ddc), esc(lcc)))
+    return out + '<response code="102"/></classify>'
+
+
+# ---------------------------------------------------------------- Arabic/Persian transliteration (SOAP)
+# TransliterateArabic(sText, nLang 1 Arabic | 2 Persian, bAuto): sText is one field "TAG" + two
+# indicators + data in ALA font codes (a non-spacing mark before its letter, char 223 the subfield
+# delimiter), romanized by the ALA-LC table. The answer is the same field in Arabic script (Unicode),
+# the subfield delimiter again char 223: the reverse of the ALA-LC Arabic and Persian romanization tables.
+
+ALA_FONT = {0xDF: '\u01c2', 0xE5: '\u0304', 0xF2: '\u0323', 0xB0: '\u02bb', 0xAE: '\u02bc', 0xA7: '\u02b9',
+            0xE2: '\u0301', 0xE7: '\u0307', 0xE8: '\u0308', 0xF5: '\u0333'}
+ALA_MARKS = {'\u0304', '\u0323', '\u0301', '\u0307', '\u0308', '\u0333'}
+
+ROMAN_ARABIC = [('th', 'ث'), ('kh', 'خ'), ('dh', 'ذ'), ('sh', 'ش'), ('gh', 'غ'), ('ā', 'ا'), ('á', 'ى'),
+                ('ī', 'ي'), ('ū', 'و'), ('ʼ', 'ء'), ('ʻ', 'ع'), ('b', 'ب'), ('t', 'ت'), ('j', 'ج'), ('ḥ', 'ح'),
+                ('d', 'د'), ('r', 'ر'), ('z', 'ز'), ('s', 'س'), ('ṣ', 'ص'), ('ḍ', 'ض'), ('ṭ', 'ط'), ('ẓ', 'ظ'),
+                ('f', 'ف'), ('q', 'ق'), ('k', 'ك'), ('l', 'ل'), ('m', 'م'), ('n', 'ن'), ('h', 'ه'), ('w', 'و'),
+                ('y', 'ي')]
+# Persian (ALA-LC): its own letters, and Persian kāf and yā.
+ROMAN_PERSIAN = [('zh', 'ژ'), ('ch', 'چ'), ('p', 'پ'), ('g', 'گ'), ('v', 'و'), ('ṡ', 'ث'), ('ẕ', 'ذ'), ('ż', 'ض'),
+                 ('s̲', 'ث'), ('ʹ', '')] + [(r, {'ك': 'ک', 'ي': 'ی', 'ى': 'ی'}.get(a, a)) for r, a in ROMAN_ARABIC]
+ARABIC_PUNCT = {',': '،', ';': '؛', '?': '؟'}
+
+
+def ala_font_to_unicode(s):
+    out, marks = [], ''
+    for ch in html.unescape(s):
+        u = ALA_FONT.get(ord(ch), ch)
+        if u in ALA_MARKS:
+            marks += u
+        else:
+            out.append(u + marks)
+            marks = ''
+    return unicodedata.normalize('NFC', ''.join(out) + marks)
+
+
+def arabic_word(word, table, persian):
+    word = word.lower().replace('ʹ', '')
+    if not any(c.isalpha() for c in word):
+        return ''.join(ARABIC_PUNCT.get(c, c) for c in word)
+    out, i = [], 0
+    # the definite article and the one-letter prefixes are written joined to the word
+    for prefix, letters in (('wa-', 'و'), ('fa-', 'ف'), ('bi-', 'ب'), ('ka-', 'ك'), ('li-al-', 'لل'), ('li-', 'ل'), ('al-', 'ال')):
+        while word.startswith(prefix, i):
+            out.append(letters)
+            i += len(prefix)
+    first = i
+    if word[i:] == 'allāh':
+        return ''.join(out) + 'الله'                     # the name of God keeps its written form
+    while i < len(word):
+        ch = word[i]
+        if i == first and ch in 'aiueoāīū':
+            out.append('آ' if ch == 'ā' else 'ا')        # a word-initial vowel is carried by alif
+            i += 1 if ch in 'aiueoā' else 0
+            first = -1
+            continue
+        if word.startswith('ah', i) and i + 2 == len(word):
+            out.append('ه' if persian else 'ة')          # final tāʼ marbūṭah (Persian: final hā)
+            break
+        for roman, letter in table:
+            if word.startswith(roman, i):
+                if not (out and roman not in 'āīūá' and out[-1] == letter and
+                        (word[i - 1:i] == roman[-1:] or word[i - 1:i + 1] in ('īy', 'ūw'))):
+                    out.append(letter)                   # a doubled consonant (īy, ūw too) is written once
+                i += len(roman)
+                break
+        else:
+            if ch not in 'aiueo-':                      # short vowels are not written
+                out.append(ARABIC_PUNCT.get(ch, ch))
+            i += 1
+    return ''.join(out)
+
+
+def transliterate(text_in, lang):
+    persian = lang == 2
+    table = sorted(ROMAN_PERSIAN if persian else ROMAN_ARABIC, key=lambda p: -len(p[0]))
+    field = ala_font_to_unicode(text_in)
+    head, body = field[:5], field[5:]
+    parts = body.split('\u01c2')
+    out = [re.sub(r"[^\s/:;=.,()\[\]]+|[;,?]", lambda m: arabic_word(m.group(0), table, persian), parts[0])]
+    for part in parts[1:]:
+        out.append(chr(223) + part[:1] + re.sub(r"[^\s/:;=.,()\[\]]+|[;,?]",
+                                                lambda m: arabic_word(m.group(0), table, persian), part[1:]))
+    return head + ''.join(out)
+
+
+def transliteration(op, params):
+    if op != 'TransliterateArabic':
+        raise ValueError('operation %s is not served' % op)
+    return '<TransliterateArabicResult>%s</TransliterateArabicResult>' % esc(
+        transliterate(text(params, 'sText') or '', int(text(params, 'nLang') or 1)))
+
+
 # ---------------------------------------------------------------- HTTP
 
-SERVICES = {'/extractor': NS_EXTRACT, '/crosswalk': NS_CROSSWALK, '/ecs': NS_ECS}
+SERVICES = {'/extractor': NS_EXTRACT, '/crosswalk': NS_CROSSWALK, '/ecs': NS_ECS,
+            '/validator': NS_VALIDATOR, '/transliterate': 'http://tempuri.org/'}
+OPEN = ('/validator', '/transliterate')  # called without credentials
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -484,6 +680,8 @@ class Handler(BaseHTTPRequestHandler):
         url = urlsplit(self.path)
         if url.path.rstrip('/').endswith('/getAuthoCollections.php') and url.path.startswith('/contentdm'):
             self.reply(200, contentdm(self.server.data, self.server.users, url.query))
+        elif url.path.rstrip('/') == '/classify':
+            self.reply(200, classify(self.server.data, url.query))
         elif url.path.startswith('/pages/'):
             path = os.path.join(self.server.data, 'pages', os.path.basename(url.path))
             if os.path.isfile(path):
@@ -501,7 +699,7 @@ class Handler(BaseHTTPRequestHandler):
         ns = SERVICES.get(path)
         if ns is None:
             return self.reply(404, 'Not found', 'text/plain')
-        if not self.authorized():
+        if path not in OPEN and not self.authorized():
             return
         try:
             env = ET.fromstring(body)
@@ -511,8 +709,17 @@ class Handler(BaseHTTPRequestHandler):
                 result = extraction(op, call)
             elif path == '/crosswalk':
                 result = crosswalk(op, call)
+            elif path == '/validator':
+                result = validation(op, call)
+            elif path == '/transliterate':
+                result = transliteration(op, call)
             else:
                 result = ecs(self.server.store, op, call)
+            if path == '/validator':  # RPC/encoded: the response element qualified, its parts not
+                self.reply(200, '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s" xmlns:xsi="%s" '
+                           'xmlns:xsd="http://www.w3.org/2001/XMLSchema" xmlns:soapenc="%s" xmlns:ns1="%s"><soap:Body soap:encodingStyle="%s">'
+                           '<ns1:%sResponse>%s</ns1:%sResponse></soap:Body></soap:Envelope>' % (SOAP, XSI, SOAPENC, ns, SOAPENC, op, result, op))
+                return
             self.reply(200, '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s" xmlns:xsi="%s"><soap:Body>'
                        '<%sResponse xmlns="%s">%s</%sResponse></soap:Body></soap:Envelope>' % (SOAP, XSI, op, ns, result, op))
         except Exception as e:
@@ -523,7 +730,7 @@ class Handler(BaseHTTPRequestHandler):
 
 def main():
     here = os.path.dirname(os.path.abspath(__file__))
-    ap = argparse.ArgumentParser(description='Stand-ins for the extraction, crosswalk, ECS and CONTENTdm services')
+    ap = argparse.ArgumentParser(description='Stand-ins for the web services the client calls')
     ap.add_argument('--port', type=int, default=8081)
     ap.add_argument('--data', default=os.path.join(here, 'data'))
     ap.add_argument('--store', default=None)
