@@ -64,7 +64,7 @@ namespace UtilityLib
     /// This class encapsulates the details required to
     /// be able to access the ini file, open sections, read keys, write keys
     /// </summary>
-    public class IniReader
+    public partial class IniReader
     {
         [System.Runtime.InteropServices.DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileString", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         private static extern uint GetPrivateProfileString(
@@ -94,7 +94,8 @@ namespace UtilityLib
         }
         public static void Write(string sSection, string sKeyName, string sValue, string sFileName)
         {
-            WritePrivateProfileString(sSection, sKeyName, sValue, sFileName);
+            if (IsWindows) WritePrivateProfileString(sSection, sKeyName, sValue, sFileName);
+            else ManagedWriteProfileString(sSection, sKeyName, sValue, sFileName);
         }
         private static void Read(string sSection, string sKeyName, string sDefaultValue, ref System.Collections.Specialized.StringCollection sReturnCollection, string sFileName)
         {
@@ -108,7 +109,8 @@ namespace UtilityLib
 
             while (bBuffHasMore)
             {
-                nRet = GetPrivateProfileString(sSection, sKeyName, sDefaultValue, byRetVal, nBufferSize, sFileName);
+                nRet = IsWindows ? GetPrivateProfileString(sSection, sKeyName, sDefaultValue, byRetVal, nBufferSize, sFileName)
+                    : ManagedGetProfileString(sSection, sKeyName, sDefaultValue, byRetVal, nBufferSize, sFileName);
                 if (nRet * 2 >= nBufferSize - 2)
                 {
                     nBufferSize += 1024;
