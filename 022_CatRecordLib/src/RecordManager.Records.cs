@@ -1,0 +1,673 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Serialization;
+using DataLib;
+using UtilityLib;
+
+namespace CatRecordLib
+{
+	/// <summary>
+	/// Making records: from host schema objects, local-file XML, workform files, constant data
+	/// and derive.
+	/// </summary>
+	public partial class RecordManager
+	{
+		#region schema objects
+
+		/// <summary>CDF XML text of a schema object, an XML node, text or UTF-8 bytes.</summary>
+		internal static string SchemaToXml(object schemaRec)
+		{
+			if (schemaRec == null)
+			{
+				return null;
+			}
+			if (schemaRec is XmlNode)
+			{
+				return ((XmlNode)schemaRec).OuterXml;
+			}
+			if (schemaRec is string)
+			{
+				return (string)schemaRec;
+			}
+			if (schemaRec is byte[])
+			{
+				return Encoding.UTF8.GetString((byte[])schemaRec);
+			}
+			XmlSerializer ser = new XmlSerializer(schemaRec.GetType());
+			StringBuilder sb = new StringBuilder();
+			using (StringWriter writer = new StringWriter(sb, CultureInfo.InvariantCulture))
+			{
+				ser.Serialize(writer, schemaRec);
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>An empty record of the class a CDF root element stands for.</summary>
+		internal CatRecord NewRecordForRoot(string sRootName)
+		{
+			CatRecord rec;
+			switch (sRootName)
+			{
+				case "CORC3CONSTANTDATARec": rec = new BibCDOnlineRecord(m_App); break;
+				case "CORCAUTHCONSTANTDATARec": rec = new AuthCDOnlineRecord(m_App); break;
+				case "CORCAUTHDBRec":
+				case "CORCAUTHDBSAVERec": rec = new AuthRecord(m_App); break;
+				default: rec = new BibRecord(m_App); break;
+			}
+			rec.m_RecordManager = this;
+			return rec;
+		}
+
+		internal static Db.Type DbTypeOfRoot(string sRootName)
+		{
+			switch (sRootName)
+			{
+				case "CORC3SAVERec": return Db.Type.onlineBibSave;
+				case "CORC3CONSTANTDATARec": return Db.Type.onlineBibCD;
+				case "CORCAUTHDBRec": return Db.Type.onlineAuth;
+				case "CORCAUTHDBSAVERec": return Db.Type.onlineAuthSave;
+				case "CORCAUTHCONSTANTDATARec": return Db.Type.onlineAuthCD;
+				default: return Db.Type.onlineBibOluc;
+			}
+		}
+
+		/// <summary>
+		/// A record from a host schema record (CDFRecType...CDFRecType5 or its XML); nDbId is
+		/// the ConnexionUISchema.databaseId it came from. No window is opened.
+		/// </summary>
+		public CatRecord ConvertRecord(object schemaRec, int nDbId)
+		{
+			string sXml = SchemaToXml(schemaRec);
+			if (sXml == null || sXml.Trim().Length == 0)
+			{
+				return null;
+			}
+			XmlDocument doc = new XmlDocument();
+			doc.PreserveWhitespace = true;
+			doc.LoadXml(sXml);
+			CatRecord rec = NewRecordForRoot(doc.DocumentElement.LocalName);
+			rec.LoadXml(doc.OuterXml);
+			rec.DatabaseID = (Db.Type)nDbId;
+			rec.ParseXml();
+			XmlNode cdName = rec.SelectSingleNode("//*[local-name()='CDName' or local-name()='cdName']");
+			if (cdName != null)
+			{
+				rec.CDName = cdName.InnerText;
+			}
+			return rec;
+		}
+
+		public CatRecord CreateRecord(object schemaRec, int nDbId)
+		{
+			return ConvertRecord(schemaRec, nDbId);
+		}
+
+		/// <summary>A record from the XML of a local bibliographic file row; sFormat is the RecordMediaType name.</summary>
+		public CatRecord CreateBibRecordFromXMLData(Db.Type t, string sXml, string sFormat)
+		{
+			CatRecord rec;
+			switch (t)
+			{
+				case Db.Type.localBibCD: rec = new BibCDLocalRecord(); break;
+				case Db.Type.localBibMCS: rec = new BibMCSLocalRecord(); break;
+				case Db.Type.localBibZENDATRA: rec = new BibZENDATRALocalRecord(); break;
+				case Db.Type.localBib: rec = new BibSFLocalRecord(); break;
+				default: rec = new BibRecord(); break;
+			}
+			if (sFormat != null && Enum.IsDefined(typeof(Utility.RecordMediaType), sFormat))
+			{
+				rec.m_eMediaType = (Utility.RecordMediaType)Enum.Parse(typeof(Utility.RecordMediaType), sFormat);
+			}
+			return LoadLocal(rec, t, sXml);
+		}
+
+		public CatRecord CreateAuthRecordFromXMLData(Db.Type t, string sXml)
+		{
+			CatRecord rec = (t == Db.Type.localAuthCD ? (CatRecord)new AuthCDLocalRecord() : new AuthSFLocalRecord());
+			return LoadLocal(rec, t, sXml);
+		}
+
+		private CatRecord LoadLocal(CatRecord rec, Db.Type t, string sXml)
+		{
+			if (sXml == null || sXml.Length == 0)
+			{
+				return null;
+			}
+			rec.m_App = m_App;
+			rec.m_RecordManager = this;
+			rec.LoadXml(sXml);
+			rec.DatabaseID = t;
+			rec.ParseXml();
+			if (rec is MarcRecord)
+			{
+				((MarcRecord)rec).ComputeLocalFileColumns();
+			}
+			return rec;
+		}
+
+		/// <summary>The host record data of a record: schema object, type, session, checksum, holdings.</summary>
+		public void GetSchemaRecord(CatRecord rec, ref HostRecordData data)
+		{
+			if (data == null)
+			{
+				data = new HostRecordData();
+			}
+			rec.GetDataFromEditor();
+			data.record = rec.GetSchemaObject(m_bIncludeScriptCodeForNonMarc);
+			data.type = rec.GetRecordType();
+			data.sEditSessionID = rec.EditSessionId;
+			data.sCheckSum = rec.CheckSum;
+			data.sDateReplaced = rec.GetReplaceDate();
+			data.sInstSymbol = rec.InstSymbol;
+			data.nHoldings = rec.HoldingsCount;
+			data.bHeld = rec.Held;
+			data.bHasLocalHoldings = rec.LocalHoldingsIndicator;
+			data.bHasIRs = rec.m_bHasIRs;
+			data.bLocked = rec.Locked;
+			data.bModified = rec.IsModified();
+			data.uploadInfo = rec.UploadInfo;
+			data.lRecordNumber = rec.GetVELTARIXNumber();
+			data.sGlimirManifestationId = rec.GlimirManifestationId;
+		}
+
+		public object GetSchemaObjectFromCatRecord(CatRecord rec, bool bIncludeScript)
+		{
+			rec.GetDataFromEditor();
+			return rec.GetSchemaObject(bIncludeScript);
+		}
+
+		public object GetActiveSchemaRecord()
+		{
+			return GetActiveSchemaRecord(GetActiveRecord());
+		}
+
+		public object GetActiveSchemaRecord(CatRecord rec)
+		{
+			if (rec == null)
+			{
+				return null;
+			}
+			rec.GetDataFromEditor();
+			return rec.GetSchemaObject(m_bIncludeScriptCodeForNonMarc);
+		}
+
+		/// <summary>
+		/// After a host save/lock/replace: the record returned by the host takes the place of
+		/// rec behind its window; the local state (statuses, list position...) is kept.
+		/// </summary>
+		public CatRecord ReplaceActiveRecord(HostRecordData data, CatRecord rec, int dbId)
+		{
+			CatRecord newRec = ReplaceActiveRecord(data.record, rec, dbId);
+			if (newRec != null)
+			{
+				if (data.sEditSessionID != null) newRec.EditSessionId = data.sEditSessionID;
+				if (data.sCheckSum != null) newRec.CheckSum = data.sCheckSum;
+				newRec.Locked = data.bLocked;
+				newRec.HoldingsCount = data.nHoldings;
+				newRec.Held = data.bHeld;
+				newRec.LocalHoldingsIndicator = data.bHasLocalHoldings;
+				newRec.m_bHasIRs = data.bHasIRs;
+				if (data.uploadInfo != null) newRec.UploadInfo = data.uploadInfo;
+			}
+			return newRec;
+		}
+
+		public CatRecord ReplaceActiveRecord(object schemaRec, int dbId)
+		{
+			return ReplaceActiveRecord(schemaRec, GetActiveRecord(), dbId);
+		}
+
+		public CatRecord ReplaceActiveRecord(object schemaRec, CatRecord rec, int dbId)
+		{
+			CatRecord newRec = ConvertRecord(schemaRec, dbId);
+			if (newRec == null)
+			{
+				return rec;
+			}
+			if (rec == null)
+			{
+				AddRecord(newRec, true);
+				return newRec;
+			}
+			string sXml = newRec.OuterXml;
+			CatRecord keep = (CatRecord)Activator.CreateInstance(newRec.GetType(), true);
+			rec.CopyStateTo(keep);
+			keep.LoadXml(sXml);
+			keep.DatabaseID = (Db.Type)dbId;
+			keep.ParseXml();
+			keep.CDName = (newRec.CDName != null ? newRec.CDName : rec.CDName);
+			keep.Modified = false;
+			keep.m_bWorkform = false;
+			ReplaceRecord(rec, keep);
+			keep.ResetEditorFields(true);
+			if (keep.editor != null)
+			{
+				keep.editor.SetModifiedIndicatorsOff();
+			}
+			return keep;
+		}
+
+		#endregion
+
+		#region workforms
+
+		/// <summary>Creates a workform record of the type from the file and shows it.</summary>
+		public bool AddWorkform(Utility.RecordMediaType t, string sFile, Db.Type db)
+		{
+			CatRecord rec = CreateWorkform(t, sFile, db, null);
+			if (rec == null)
+			{
+				return false;
+			}
+			AddRecord(rec, true);
+			return true;
+		}
+
+		/// <summary>
+		/// Creates a workform record; bCreateEditor fills an editor for it (not yet shown),
+		/// bDisplay shows it.
+		/// </summary>
+		public CatRecord AddWorkform(Utility.RecordMediaType t, string sFile, bool bCreateEditor, bool bDisplay, string sMyStatus)
+		{
+			CatRecord rec = CreateWorkform(t, sFile, Db.Type.onlineBibOluc, sMyStatus);
+			if (rec == null)
+			{
+				return null;
+			}
+			if (bDisplay)
+			{
+				AddRecord(rec, true);
+			}
+			else
+			{
+				m_Records.Add(rec);
+				SetActive(rec);
+				if (bCreateEditor)
+				{
+					rec.CreateEditor();
+					if (m_App != null && m_App.IsMdiContainer)
+					{
+						rec.editor.MdiParent = m_App;
+					}
+				}
+			}
+			return rec;
+		}
+
+		/// <summary>
+		/// A new record from a workform file (CDF XML): today's date entered, the institution in
+		/// 040 and the holding library in 049, the default My Status.
+		/// </summary>
+		internal CatRecord CreateWorkform(Utility.RecordMediaType t, string sFile, Db.Type db, string sMyStatus)
+		{
+			if (sFile == null || !File.Exists(sFile))
+			{
+				return null;
+			}
+			XmlDocument doc = new XmlDocument();
+			doc.Load(sFile);
+			CatRecord rec = NewRecordForRoot(doc.DocumentElement.LocalName);
+			rec.LoadXml(doc.OuterXml);
+			rec.ParseXml();
+			if (rec.IsAuthRecord())
+			{
+				rec.m_eMediaType = (t == Utility.RecordMediaType.SubjectAuthority ? t : Utility.RecordMediaType.NameAuthority);
+				rec.DatabaseID = (db == Db.Type.undefined || db == Db.Type.onlineBibOluc ? Db.Type.onlineAuth : db);
+			}
+			else
+			{
+				rec.m_eMediaType = rec.GetRecordType();
+				rec.DatabaseID = (db == Db.Type.undefined ? Db.Type.onlineBibOluc : db);
+			}
+			FillWorkformDefaults(rec);
+			rec.m_bWorkform = true;
+			rec.SourceStatus = Utility.SourceStatus.eWorkform;
+			rec.InstSymbol = InstSymbol;
+			rec.m_sHoldingLibrary = HoldingLibrary;
+			rec.MyStatus = (sMyStatus != null ? sMyStatus : DefaultMyStatusOf(rec));
+			rec.CreateXMLNodes();
+			return rec;
+		}
+
+		private string DefaultMyStatusOf(CatRecord rec)
+		{
+			if (rec.IsAuthRecord())
+			{
+				if (rec.IsConstantDataRecord())
+				{
+					return (m_bUseDefaultAuthCDMyStatus && m_sDefaultAuthCDMyStatus != null ? m_sDefaultAuthCDMyStatus : "");
+				}
+				return (m_bUseDefaultAuthMyStatus && m_sDefaultAuthMyStatus != null ? m_sDefaultAuthMyStatus : "");
+			}
+			if (rec.IsConstantDataRecord())
+			{
+				return (m_bUseDefaultBibCDMyStatus && m_sDefaultBibCDMyStatus != null ? m_sDefaultBibCDMyStatus : "");
+			}
+			return (m_bUseDefaultBibMyStatus && m_sDefaultBibMyStatus != null ? m_sDefaultBibMyStatus : "");
+		}
+
+		/// <summary>Date entered, 040 institution/NUC symbol and 049 holding library of a new record.</summary>
+		internal void FillWorkformDefaults(CatRecord rec)
+		{
+			Field f008 = rec.FindField("008");
+			if (f008 != null)
+			{
+				f008.SetPos(0, 6, DateTime.Now.ToString("yyMMdd", CultureInfo.InvariantCulture));
+			}
+			string sSymbol = (rec.IsAuthRecord() ? NUCSymbol : InstSymbol);
+			VarField v040 = rec.FindField("040") as VarField;
+			if (v040 != null && sSymbol != null && sSymbol.Length > 0)
+			{
+				foreach (char c in new char[] { 'a', 'c' })
+				{
+					Subfield sf = v040.GetSubfield(c);
+					if (sf != null && sf.Data.Trim().Length == 0)
+					{
+						sf.Data = sSymbol;
+					}
+				}
+			}
+			VarField v049 = rec.FindField("049") as VarField;
+			if (v049 != null && HoldingLibrary != null && HoldingLibrary.Length > 0)
+			{
+				Subfield sf = v049.GetSubfield('a');
+				if (sf == null)
+				{
+					v049.AddSubfield(0, new Subfield('a', HoldingLibrary));
+				}
+				else if (sf.Data.Trim().Length == 0)
+				{
+					sf.Data = HoldingLibrary;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A new record from record text (CDF XML, or a MARC 21 record as a Z39.50 search returns
+		/// it), shown in a window.
+		/// </summary>
+		public MarcRecord AddWorkformFromString(string sRecord, bool bCreateEditor, bool bDisplay, string sMyStatus)
+		{
+			if (sRecord == null || sRecord.Trim().Length == 0)
+			{
+				return null;
+			}
+			CatRecord rec;
+			if (sRecord.TrimStart().StartsWith("<"))
+			{
+				rec = ConvertRecord(sRecord, (int)Db.Type.onlineBibOluc);
+			}
+			else
+			{
+				rec = CreateImportRecord(Encoding.GetEncoding(28591).GetBytes(sRecord), sMyStatus);
+			}
+			if (rec == null)
+			{
+				return null;
+			}
+			rec.m_bWorkform = true;
+			rec.NewImport = true;
+			rec.SourceStatus = Utility.SourceStatus.eImported;
+			rec.MyStatus = (sMyStatus == null ? "" : sMyStatus);
+			if (bDisplay)
+			{
+				AddRecord(rec, true);
+			}
+			else if (bCreateEditor)
+			{
+				m_Records.Add(rec);
+				rec.CreateEditor();
+			}
+			return (MarcRecord)rec;
+		}
+
+		#endregion
+
+		#region constant data
+
+		public BibCDRecord CreateBibCDRecord(Utility.RecordMediaType t)
+		{
+			BibCDOnlineRecord rec = new BibCDOnlineRecord(m_App);
+			rec.m_RecordManager = this;
+			rec.m_eMediaType = (t == Utility.RecordMediaType.Unknown ? Utility.RecordMediaType.Books : t);
+			rec.m_Fields.Add(rec.CreateControlField("000", rec.CreateDefaultLeader()));
+			rec.InsertFieldInOrder(rec.CreateControlField("008", new string(' ', 40)));
+			rec.MyStatus = DefaultMyStatusOf(rec);
+			rec.CreateXMLNodes();
+			return rec;
+		}
+
+		public AuthCDRecord CreateAuthCDRecord(Utility.AuthorityWorkformTypes t)
+		{
+			AuthCDOnlineRecord rec = new AuthCDOnlineRecord(m_App);
+			rec.m_RecordManager = this;
+			rec.m_Fields.Add(rec.CreateControlField("000", rec.CreateDefaultLeader()));
+			rec.InsertFieldInOrder(rec.CreateControlField("008", new string(' ', 40)));
+			rec.MyStatus = DefaultMyStatusOf(rec);
+			rec.CreateXMLNodes();
+			return rec;
+		}
+
+		// Tags a record has once at most: constant data does not add a second one.
+		private static readonly string m_sNonRepeatable = ",010,018,036,038,040,042,043,044,045,066,100,110,111,130,240,243,245,250,254,263,306,310,357,384,";
+
+		/// <summary>
+		/// Applies constant data: All both parts, Active the variable fields only, Dormant the
+		/// fixed fields only. Fixed elements that are set (not blank) in the constant data
+		/// replace the record's; a variable field is added unless the record already has an
+		/// identical one or already has its non-repeatable tag. True when the record changed.
+		/// </summary>
+		internal bool ApplyCD(CatRecord rec, CatRecord cd, Utility.ApplyConstantDataFields which)
+		{
+			if (rec == null || cd == null)
+			{
+				return false;
+			}
+			bool bChanged = false;
+			if (which != Utility.ApplyConstantDataFields.Active)
+			{
+				foreach (string[] pair in rec.GetFixedFieldMap())
+				{
+					if (pair[1] == "entered" || pair[1] == "recstat" || pair[1] == "type" || pair[1] == "blvl")
+					{
+						continue;
+					}
+					string sValue = cd.GetFixedValue(pair[1]);
+					if (sValue.Trim().Length > 0 && sValue != rec.GetFixedValue(pair[1]))
+					{
+						rec.SetFixedValue(pair[1], sValue);
+						bChanged = true;
+					}
+				}
+			}
+			if (which != Utility.ApplyConstantDataFields.Dormant)
+			{
+				foreach (Field f in cd.m_Fields)
+				{
+					VarField vf = f as VarField;
+					if (vf == null || vf.IsEmpty())
+					{
+						continue;
+					}
+					bool bSkip = false;
+					foreach (Field g in rec.FindFields(vf.m_sTag))
+					{
+						VarField vg = g as VarField;
+						if (m_sNonRepeatable.IndexOf("," + vf.m_sTag + ",") >= 0 ||
+							(vg != null && vg.m_cInd1 == vf.m_cInd1 && vg.m_cInd2 == vf.m_cInd2 && vg.GetEditorData() == vf.GetEditorData()))
+						{
+							bSkip = true;
+						}
+					}
+					if (!bSkip)
+					{
+						VarField copy = (VarField)vf.CloneField();
+						copy.m_bCreated = true;
+						rec.InsertFieldInOrder(copy);
+						bChanged = true;
+					}
+				}
+			}
+			if (bChanged)
+			{
+				rec.Modified = true;
+			}
+			return bChanged;
+		}
+
+		public bool ApplyBibCD(BibRecord rec, BibCDRecord cd, Utility.ApplyConstantDataFields which)
+		{
+			return ApplyCD(rec, cd, which);
+		}
+
+		public bool ApplyAuthCD(AuthRecord rec, AuthCDRecord cd, Utility.ApplyConstantDataFields which)
+		{
+			return ApplyCD(rec, cd, which);
+		}
+
+		#endregion
+
+		#region derive
+
+		// Fields a derived record keeps when no list is set in the options.
+		private const string m_sDefaultDeriveFields = "1XX,240,245,246,250,254,255,256,260,264,300,310,336,337,338,362,4XX,5XX,6XX,7XX,8XX";
+
+		/// <summary>Whether a tag is in a list like "020,1XX,65X" (X matches any digit).</summary>
+		internal static bool TagInList(string sList, string sTag)
+		{
+			foreach (string sItem in sList.Split(new char[] { ',', ' ', ';' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string s = sItem.Trim().ToUpperInvariant();
+				if (s.Length != 3)
+				{
+					continue;
+				}
+				bool bMatch = true;
+				for (int i = 0; i < 3; i++)
+				{
+					if (s[i] != 'X' && s[i] != sTag[i])
+					{
+						bMatch = false;
+					}
+				}
+				if (bMatch)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>The fields a record derived from src keeps (from the derive option of its kind).</summary>
+		private string DeriveListOf(CatRecord src)
+		{
+			string sList = (src.IsZENDATRARecord() ? m_sDeriveZENDATRARecordFields : m_sDeriveRecordFields);
+			return (sList == null || sList.Trim().Length == 0 ? m_sDefaultDeriveFields : sList);
+		}
+
+		/// <summary>
+		/// A new workform from the fields of src named in the derive option (and its fixed
+		/// fields when asked), shown in a new window.
+		/// </summary>
+		public bool DeriveNewRecord(CatRecord src, bool bFixedFields)
+		{
+			if (src == null)
+			{
+				return false;
+			}
+			src.GetDataFromEditor();
+			CatRecord rec = (src.IsAuthRecord() ? (CatRecord)new AuthRecord(m_App) : new BibRecord(m_App));
+			rec.m_RecordManager = this;
+			rec.m_eMediaType = src.GetRecordType();
+			rec.DatabaseID = (src.IsAuthRecord() ? Db.Type.onlineAuth : (src.IsZENDATRARecord() ? Db.Type.onlineBibZENDATRA : Db.Type.onlineBibOluc));
+			DeriveFields(src, rec, DeriveListOf(src), bFixedFields);
+			if (rec.IsBibRecord())
+			{
+				VarField v040 = new VarField("040", "", ' ', ' ', false);
+				v040.AddSubfield(new Subfield('a', InstSymbol == null ? "" : InstSymbol));
+				v040.AddSubfield(new Subfield('c', InstSymbol == null ? "" : InstSymbol));
+				rec.InsertFieldInOrder(v040);
+			}
+			rec.m_bWorkform = true;
+			rec.SourceStatus = Utility.SourceStatus.eDerived;
+			rec.InstSymbol = InstSymbol;
+			rec.m_sHoldingLibrary = HoldingLibrary;
+			rec.MyStatus = DefaultMyStatusOf(rec);
+			rec.Modified = true;
+			rec.CreateXMLNodes();
+			AddRecord(rec, true);
+			return true;
+		}
+
+		/// <summary>Constant data derived from a record: its variable fields (and fixed fields when asked).</summary>
+		public bool DeriveNewCDRecord(CatRecord src, bool bFixedFields)
+		{
+			if (src == null)
+			{
+				return false;
+			}
+			src.GetDataFromEditor();
+			CatRecord rec = (src.IsAuthRecord() ? (CatRecord)new AuthCDOnlineRecord(m_App) : new BibCDOnlineRecord(m_App));
+			rec.m_RecordManager = this;
+			rec.m_eMediaType = src.GetRecordType();
+			DeriveFields(src, rec, "0XX,1XX,2XX,3XX,4XX,5XX,6XX,7XX,8XX,9XX", bFixedFields);
+			for (int i = rec.m_Fields.Count - 1; i >= 0; i--)
+			{
+				string sTag = ((Field)rec.m_Fields[i]).m_sTag;
+				if (sTag == "001" || sTag == "003" || sTag == "005" || sTag == "010" || sTag == "035" || sTag == "040")
+				{
+					rec.m_Fields.RemoveAt(i);
+				}
+			}
+			rec.MyStatus = DefaultMyStatusOf(rec);
+			rec.Modified = true;
+			rec.CreateXMLNodes();
+			AddRecord(rec, true);
+			return true;
+		}
+
+		private void DeriveFields(CatRecord src, CatRecord rec, string sList, bool bFixedFields)
+		{
+			Field ldr = src.FindField("000");
+			Field f008 = src.FindField("008");
+			Field nLdr = rec.CreateControlField("000", rec.CreateDefaultLeader());
+			if (ldr != null)
+			{
+				// The format (Leader/06-07) always follows the source; control, encoding level and
+				// descriptive form only with the fixed fields.
+				nLdr.SetPos(6, 2, ldr.GetPos(6, 2));
+				if (bFixedFields)
+				{
+					nLdr.SetPos(8, 1, ldr.GetPos(8, 1));
+					nLdr.SetPos(17, 3, ldr.GetPos(17, 3));
+				}
+			}
+			rec.m_Fields.Add(nLdr);
+			string s008 = (bFixedFields && f008 != null ? f008.GetData() : rec.CreateDefault008());
+			Field n008 = rec.CreateControlField("008", s008);
+			n008.SetPos(0, 6, DateTime.Now.ToString("yyMMdd", CultureInfo.InvariantCulture));
+			rec.InsertFieldInOrder(n008);
+			foreach (Field f in src.m_Fields)
+			{
+				if (f is VarField && TagInList(sList, f.m_sTag))
+				{
+					Field copy = f.CloneField();
+					((VarField)copy).m_bCreated = false;
+					((VarField)copy).m_bModified = false;
+					rec.m_Fields.Add(copy);
+				}
+				else if (bFixedFields && (f.m_sTag == "006" || f.m_sTag == "007"))
+				{
+					rec.InsertFieldInOrder(f.CloneField());
+				}
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,225 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Serialization;
+using CatRecordLib;
+using DataLib;
+using LabelEditorLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.CatRecord
+{
+	// Records and their editor windows as the main window uses them through RecordManager (needs DISPLAY).
+	public class CatRecordTests : IDisposable
+	{
+		private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+		private static readonly string F008 = "950101s1950    nyu" + new string(' ', 11) + "000 0 eng d";
+
+		// A bibliographic record as the host sends it (CDF XML).
+		private static readonly string Cdf =
+			"<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\"><a>     nam a22     Ia 4500</a>" +
+			"<c001>ocm12345678</c001><c007>cr un</c007><c008>" + F008 + "</c008>" +
+			"<v020 i1=\" \" i2=\" \"><sa><d>0123456789</d></sa></v020>" +
+			"<v050 i1=\" \" i2=\"4\"><sa><d>PS3545</d></sa><sb><d>.E6 1950</d></sb></v050>" +
+			"<v100 i1=\"1\" i2=\" \"><sa><d>Smith, John,</d></sa><sd><d>1900-1980.</d></sd></v100>" +
+			"<v245 i1=\"1\" i2=\"0\"><sa><d>\u00c9tudes of the sea /</d></sa><sc><d>John Smith.</d></sc></v245>" +
+			"<v650 i1=\" \" i2=\"0\"><sa><d>Sea stories.</d></sa></v650>" +
+			"<v949 i1=\" \" i2=\" \"><sa><d>local</d></sa></v949></OLUCRec>";
+
+		private readonly Form m_Host = new Form { IsMdiContainer = true, Width = 1000, Height = 700 };
+		private readonly RecordManager m_Mgr;
+		private readonly string m_sFile = Path.Combine(Path.GetTempPath(), "catrecord-" + Guid.NewGuid().ToString("N") + ".txt");
+
+		public CatRecordTests()
+		{
+			m_Host.Show();
+			m_Mgr = new RecordManager(m_Host, null);
+			m_Mgr.InstSymbol = "XYZ";
+			m_Mgr.HoldingLibrary = "XYZA";
+			m_Mgr.AppExePath = Dir;
+		}
+
+		public void Dispose()
+		{
+			m_Mgr.CloseAllWindows(false, false);
+			m_Host.Dispose();
+			File.Delete(m_sFile);
+		}
+
+		private static int Row(CatRecordLib.CatRecord rec, string sTag)
+		{
+			for (int i = 0; i < rec.editor.FieldCount; i++)
+			{
+				if (rec.GetEditorFieldText(i).Substring(1, 3) == sTag)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		[Fact]
+		public void CreatesAWorkformFilledThroughTheEditorAndGivesItsCdfXmlBack()
+		{
+			Assert.True(m_Mgr.AddWorkform(Utility.RecordMediaType.Books, Path.Combine(Dir, "WorkformBks.xml"), Db.Type.onlineBibOluc));
+			CatRecordLib.CatRecord rec = m_Mgr.GetActiveRecord();
+			Assert.True(rec.IsWorkform());
+			rec.EditorEditField(Row(rec, "245"), "Tales of the sea / \u01c2c John Smith.");
+			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
+			rec.EditorInsertNewField(true, "2500  A note.");
+			Assert.True(rec.editor.SetFixedField("Lang", "fre"));
+			Application.DoEvents();
+
+			CatRecordLib.CatRecord back = m_Mgr.GetActiveRecordFromEditor();
+			back.CreateXMLNodes();
+			string sXml = back.OuterXml;
+			Assert.Contains("<v040 i1=\" \" i2=\" \"><sa><d>XYZ</d></sa><sb><d>eng</d></sb><sc><d>XYZ</d></sc></v040>", sXml);
+			Assert.Contains("<v049 i1=\" \" i2=\" \"><sa><d>XYZA</d></sa></v049>", sXml);
+			Assert.Contains("<v245 i1=\"1\" i2=\"0\"><sa><d>Tales of the sea /</d></sa><sc><d>John Smith.</d></sc></v245><v500 i1=\" \" i2=\" \"><sa><d>A note.</d></sa></v500>", sXml);
+			Assert.Contains("<c008>" + DateTime.Now.ToString("yyMMdd") + "s        xx ", sXml);
+			Assert.Contains(" fre d</c008>", sXml);
+			// the workform's fields left empty are not kept
+			Assert.DoesNotContain("<v020", sXml);
+		}
+
+		[Fact]
+		public void ConvertsARecordToMarc21AndParsesTheSameFieldsBack()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, (int)ConnexionUISchema.databaseId.oluc);
+			byte[] data = m_Mgr.GetExportData(rec);
+			Assert.Equal(data.Length, int.Parse(Encoding.ASCII.GetString(data, 0, 5)));
+			Assert.Equal(0x1D, data[data.Length - 1]);
+			Assert.Contains("cr un\u001e", Encoding.UTF8.GetString(data));
+
+			CatRecordLib.CatRecord back = m_Mgr.CreateImportRecord(data, "imported");
+			Assert.True(back.IsBibRecord());
+			Assert.Equal("\u00c9tudes of the sea /", ((VarField)((MarcRecord)back).GetFirstField("245")).GetSubfield('a').Data);
+			Assert.Equal(12345678, back.GetVELTARIXNumber());
+			Assert.Equal(data, m_Mgr.GetExportData(back));
+		}
+
+		[Fact]
+		public void ExportLeavesOutTheExcludedTags()
+		{
+			m_Mgr.BibExcludedExportFields = "9XX, 020";
+			string s = Encoding.UTF8.GetString(m_Mgr.GetExportData(m_Mgr.ConvertRecord(Cdf, 0)));
+			Assert.DoesNotContain("local", s);
+			Assert.DoesNotContain("0123456789", s);
+			Assert.Contains("Sea stories.", s);
+		}
+
+		[Fact]
+		public void ImportsMarc8WithTheDiacriticAfterItsLetter()
+		{
+			// Leader/09 blank: MARC-8, where the combining acute (E2) comes before the E.
+			byte[] field = Encoding.ASCII.GetBytes("10\u001fa").Concat(new byte[] { 0xE2, (byte)'E', (byte)'t', 0x1E, 0x1D }).ToArray();
+			string sHead = "00000nam  2200037   4500" + "245" + (field.Length - 1).ToString("0000") + "00000";
+			byte[] data = Encoding.ASCII.GetBytes(sHead).Concat(new byte[] { 0x1E }).Concat(field).ToArray();
+			CatRecordLib.CatRecord rec = m_Mgr.CreateLocalImportRecord(data, "");
+			Assert.IsType<BibSFLocalRecord>(rec);
+			Assert.Equal("\u00c9t", ((BibSFLocalRecord)rec).m_sLFTitle);
+		}
+
+		[Fact]
+		public void LoadsTheRecordOfAHostResponseIntoAnEditorWindow()
+		{
+			object schema = new XmlSerializer(typeof(ConnexionUISchema.CDFRecType)).Deserialize(new StringReader(Cdf));
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(schema, (int)ConnexionUISchema.databaseId.oluc);
+			m_Mgr.AddRecord(rec);
+			Application.DoEvents();
+
+			Assert.Same(m_Host, rec.editor.MdiParent);
+			Assert.Same(rec, m_Mgr.GetActiveRecord(rec.editor));
+			Assert.True(rec.IsOnline());
+			Assert.Equal("12345678", rec.GetControlNumber());
+			Assert.Equal("024510\u00c9tudes of the sea / \u01c2c John Smith.", rec.GetEditorFieldText(Row(rec, "245")));
+			Assert.Equal("eng", rec.editor.GetFixedField("Lang"));
+		}
+
+		[Fact]
+		public void DerivesANewRecordAndAppliesConstantData()
+		{
+			CatRecordLib.CatRecord src = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(src);
+			m_Mgr.DeriveRecordFields = "1XX,245,650";
+			Assert.True(m_Mgr.DeriveNewRecord(src, true));
+			BibRecord derived = (BibRecord)m_Mgr.GetActiveRecord();
+			Assert.NotSame(src, derived);
+			Assert.Equal(new[] { "000", "008", "007", "040", "100", "245", "650" }, derived.Tags());
+			Assert.Equal(0, derived.GetVELTARIXNumber());
+
+			BibCDRecord cd = m_Mgr.CreateBibCDRecord(Utility.RecordMediaType.Books);
+			((Field008Bib)cd.GetFirstField("008")).Country = "fr ";
+			cd.AddField(new VarField("500", "Gift of the author.", ' ', ' ', false));
+			cd.AddField(new VarField("245", "Another title", '0', '0', false));
+			Assert.True(m_Mgr.ApplyBibCD(derived, cd, Utility.ApplyConstantDataFields.All));
+			Assert.Equal("fr ", ((Field008Bib)derived.GetFirstField("008")).Country);
+			Assert.Equal("Gift of the author.", ((VarField)derived.GetFirstField("500")).GetSubfield('a').Data);
+			// 245 is not repeatable: the record keeps its own
+			Assert.Single(derived.GetFields("245"));
+		}
+
+		[Fact]
+		public void ConstantDataOfOnePartLeavesTheOtherAlone()
+		{
+			BibRecord rec = (BibRecord)m_Mgr.ConvertRecord(Cdf, 0);
+			BibCDRecord cd = m_Mgr.CreateBibCDRecord(Utility.RecordMediaType.Books);
+			((Field008Bib)cd.GetFirstField("008")).Country = "fr ";
+			cd.AddField(new VarField("500", "Gift.", ' ', ' ', false));
+			Assert.True(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Active));
+			Assert.Equal("nyu", ((Field008Bib)rec.GetFirstField("008")).Country);
+			// applied again: the same field is not added twice
+			Assert.False(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Active));
+			Assert.Single(rec.GetFields("500"));
+		}
+
+		[Fact]
+		public void PrintsTheLabelOfARecordToAFile()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, 0);
+			using (LabelEditView v = new LabelEditView(true))
+			{
+				v.PrintToFile = true;
+				v.PrintFile = m_sFile;
+				v.PromptForOptions = false;
+				v.LabelFormat = Utility.LabelPrintFormat.SLB;
+				v.PrintForm = Utility.LabelPrintForm.Sheet;
+				Assert.True(rec.PrintLabel(v, "MAIN", "", "c.1", "", 1, null, "245"));
+			}
+			string sText = File.ReadAllText(m_sFile);
+			Assert.Contains("PS3545", sText);
+			Assert.Contains(".E6", sText);
+			Assert.Contains("Smith, John", sText);
+			Assert.Contains("MAIN c.1", sText);
+		}
+
+		[Fact]
+		public void PrintsNoLabelForARecordWithoutCallNumber()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("v050", "v051"), 0);
+			using (LabelEditView v = new LabelEditView(true))
+			{
+				v.PrintToFile = true;
+				v.PrintFile = m_sFile;
+				Assert.False(rec.PrintLabel(v, "", "", "", "", 1, null, "245"));
+			}
+			Assert.False(File.Exists(m_sFile));
+		}
+	}
+
+	internal static class RecordFields
+	{
+		// Tags of the record's fields in order.
+		public static string[] Tags(this MarcRecord rec)
+		{
+			XmlDocument doc = new XmlDocument();
+			rec.CreateXMLNodes();
+			doc.LoadXml(rec.OuterXml);
+			return doc.DocumentElement.ChildNodes.OfType<XmlElement>().Select(e => e.LocalName == "a" ? "000" : e.LocalName.Substring(1)).ToArray();
+		}
+	}
+}
