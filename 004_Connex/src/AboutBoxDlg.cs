@@ -555,7 +555,7 @@ namespace Connex
         private string GetExeName()
         {
             string exeName = Assembly.GetExecutingAssembly().Location;
-            int slash = exeName.LastIndexOf('\\');
+            int slash = exeName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             if (slash != -1)
             {
                 exeName = exeName.Substring(slash + 1);
@@ -577,9 +577,13 @@ namespace Connex
             {
                 // Creating these objects loads their libraries into the process, so they appear in
                 // the module list built below.
+                // COM classes exist only on Windows; elsewhere the list shows the process's own modules.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
                 _ = new ALAPickCtrlLib.ALAPickCtrlClass();
                 _ = new LABELEDITORLib.LabelSL4Class();
                 _ = new LABELPRINTERLib.LabelPrinterClass();
+                }
                 // The process name has no extension, which is why GetExeName strips it.
                 Process[] processFrontEnd = Process.GetProcessesByName(GetExeName());
 
@@ -653,6 +657,11 @@ namespace Connex
 
                 // The disk figure is for the drive that holds the executable, taken from the first
                 // character of its path.
+                // WMI (System.Management) answers only on Windows: elsewhere the disk, CPU and RAM
+                // boxes stay empty.
+                bool bWmi = Environment.OSVersion.Platform == PlatformID.Win32NT;
+                if (bWmi)
+                {
                 string driveLetter = executablePathTextBox.Text.Substring(0, 1);
                 ManagementObject mgmObj = new ManagementObject("win32_logicaldisk.deviceid=\"" + driveLetter + ":\"");
                 if (mgmObj != null)
@@ -661,6 +670,7 @@ namespace Connex
                 // "52,429". A value below 0.5 formats as an empty number with this pattern.
                 double free = Convert.ToDouble(mgmObj["freespace"].ToString()) / 1000000;
                 diskTextBox.Text = free.ToString("###,###,###,###") + " MB bytes free";
+                }
 
                 FileInfo fi = new FileInfo(executablePathTextBox.Text);
                 // Integer division by 1000: 1,234,567 bytes gives "1,234 KB"; a file under 1000
@@ -670,6 +680,8 @@ namespace Connex
 
                 operatingSystemTextBox.Text = Environment.OSVersion.VersionString;
 
+                if (bWmi)
+                {
                 ManagementObjectSearcher mgmObjSearcher = new ManagementObjectSearcher("select Name, Caption from Win32_Processor");
                 if (mgmObjSearcher != null)
                 {
@@ -701,6 +713,7 @@ namespace Connex
                         }
 
                     }
+                }
                 }
 
                 LoadedModulesView.ListViewItemSorter = new UtilityLib.ListViewItemComparer();

@@ -258,22 +258,22 @@ namespace Connex
 			if(retVal == true)
 			{
 			// Get the index type.
-				eIndex = ConnexionUISchema.alIndex.AUTHO;  //  A default.
+				eIndex = ConnexionUISchema.alIndex.authorization;  //  A default.
 
 				// Hardcoded strings
 				switch (IndexComboBox.Text)
 				{
 					case "Authorization Number":
-						eIndex=ConnexionUISchema.alIndex.AUTHO;
+						eIndex=ConnexionUISchema.alIndex.authorization;
 						break;
 					case "Institution Symbol":
-						eIndex=ConnexionUISchema.alIndex.INSTITUTION;
+						eIndex=ConnexionUISchema.alIndex.institution;
 						break;
 					case "VELTARIX Control Number":
-						eIndex=ConnexionUISchema.alIndex.VELTARIX;
+						eIndex=ConnexionUISchema.alIndex.record;
 						break;
 					case "Non-record locks (archive, journal, ...)":
-						eIndex=ConnexionUISchema.alIndex.NONRECORD_LOCKS;
+						eIndex=ConnexionUISchema.alIndex.nonrecord;
 						break;
 					default:
 						// this case is unexpected and should be noted as such.
@@ -282,35 +282,35 @@ namespace Connex
 
 			// Get database id.
 			// Set as a default.
-				nDatabaseId = ConnexionUISchema.databaseId.WorldCat;
+				nDatabaseId = ConnexionUISchema.databaseId.oluc;
 				
 				// These literals must equal the localized database strings, or the search silently
 				// uses WorldCat.
 				switch (DatabaseComboBox.Text)
 				{
 					case "WorldCat":
-						nDatabaseId = ConnexionUISchema.databaseId.WorldCat;
+						nDatabaseId = ConnexionUISchema.databaseId.oluc;
 						break;
 					case "Bibliographic Save File":
-						nDatabaseId = ConnexionUISchema.databaseId.BibliographicSaveFile;
+						nDatabaseId = ConnexionUISchema.databaseId.corc3Save;
 						break;
 					case "Bibliographic Constant Data":
-						nDatabaseId = ConnexionUISchema.databaseId.BibliographicConstantData;
+						nDatabaseId = ConnexionUISchema.databaseId.corc3constantData;
 						break;
 					case "Authority File":
-						nDatabaseId = ConnexionUISchema.databaseId.Authority;
+						nDatabaseId = ConnexionUISchema.databaseId.CorcAuthDB;
 						break;
 					case "Authority Save File":
-						nDatabaseId = ConnexionUISchema.databaseId.AuthoritySaveFile;
+						nDatabaseId = ConnexionUISchema.databaseId.CorcAuthDBSave;
 						break;
 					case "Authority Constant Data":
-						nDatabaseId = ConnexionUISchema.databaseId.AuthorityConstantData;
+						nDatabaseId = ConnexionUISchema.databaseId.corcauthconstantData;
 						break;
 					case "Heritage Printed Book":
-						nDatabaseId = ConnexionUISchema.databaseId.ZENDATRA;
+						nDatabaseId = ConnexionUISchema.databaseId.zendatra;
 						break;
 					case "Heritage Printed Book Save File":
-						nDatabaseId = ConnexionUISchema.databaseId.ZENDATRASaveFile;
+						nDatabaseId = ConnexionUISchema.databaseId.zendatraSave;
 						break;
 					default:
 						// this case is unexpected and should be noted as such.
@@ -333,7 +333,7 @@ namespace Connex
 
 			ConnexionUISchema.LocksInfo[] retLocksInfo = null;
 
-			ConnexionUISchema.alIndex eSearchIndex = ConnexionUISchema.alIndex.INSTITUTION;
+			ConnexionUISchema.alIndex eSearchIndex = ConnexionUISchema.alIndex.institution;
 
 			// m_nDatabaseId is passed by ref, so a valid query replaces the stored database before
 			// the search runs.

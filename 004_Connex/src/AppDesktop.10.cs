@@ -110,6 +110,9 @@ namespace Connex
                     _comServiceProcess = LaunchAssociatedApplication.LaunchConnexComService();
 
 					// Test for Version 3.* pre-release data; if present, move into profile path
+					// (the profile path is set by LoadProfile later, so it is built here first)
+					if (m_sAppCurrentProfilePath == null)
+						m_sAppCurrentProfilePath = System.IO.Path.Combine(m_sAppProfilesPath, AppCurrentProfileName);
 					if (System.IO.Directory.Exists(m_sOldAppDataPath) && !System.IO.Directory.Exists(m_sAppCurrentProfilePath))
 					{
 						try
@@ -168,7 +171,7 @@ namespace Connex
 
 					string appPath = UtilityLib.Utility.GetCOMAppPath("Connex.Client");
 					if (appPath != null && appPath != "")
-						m_sAppExePath = appPath;
+						m_sAppExePath = System.IO.Path.GetDirectoryName(appPath);
 
 					// Record log initializations.
 					//
@@ -190,8 +193,8 @@ namespace Connex
 					string sAppPath = thisExe.Location;
 
 					// The help path is the folder holding the executing assembly plus "\help\". If
-					// the location has no backslash, both help paths stay unset.
-					int pos = sAppPath.LastIndexOf('\\');
+					// the location has no directory separator, both help paths stay unset.
+					int pos = sAppPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 					if (pos > -1)
 					{
                         string path = sAppPath.Substring(0, pos);
@@ -212,21 +215,21 @@ namespace Connex
 
 					// Initialize staus bars.
 					//
-					ActionStatusBar.DeleteHoldings = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Export = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Label = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Produce = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Submit = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.UpdateHoldings = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Replace = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.ReportError = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Validate = Utility.ActionsStatus.Unknown;
-					ActionStatusBar.Source = Utility.SourceStatus.Unknown;
+					ActionStatusBar.DeleteHoldings = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Export = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Label = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Produce = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Submit = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.UpdateHoldings = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Replace = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.ReportError = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Validate = Utility.ActionsStatus.eBlank;
+					ActionStatusBar.Source = Utility.SourceStatus.eBlankCell;
 					// Resets the status bar counters to none. The -1 values for the timeout are
 					// passed through unchanged.
 					AppStatusBar.SetX_of_X(0, 0);
 					AppStatusBar.MyStatus = "";
-					ActionStatusBar.Workflow = Utility.WorkflowStatus.Unknown;
+					ActionStatusBar.Workflow = Utility.WorkflowStatus.eBlankCell;
 					AppStatusBar.InstitutionCode = "";
 					AppStatusBar.Edited = false;
 					AppStatusBar.SetTimeOut(-1, -1);
@@ -237,14 +240,13 @@ namespace Connex
 					// used instead.
 					var retValue = false;
 
-					if(null!=_comServiceProcess)
+					// With no service registered, the wrapper makes it in-process where there is no Running Object Table (else it fails to the stub as before).
+					if(null!=_comServiceProcess || string.IsNullOrEmpty(UtilityLib.Utility.GetCOMAppPath("VELTARIX.Connexion.ComService.OmlCom")))
 					{
 					    var helpUrl = System.Configuration.ConfigurationManager.AppSettings["MacroHelpUrl"];
 
 					    m_Oml = new MacroEventLib.OmlComWrapper();
-					    // The macro folder path is made by plain concatenation, so the MacrosDir
-					    // resource must supply its own leading separator.
-					    retValue = m_Oml.Initialize(m_sAppConnexPath+macroDirName,AppName,helpUrl);
+					    retValue = m_Oml.Initialize(System.IO.Path.Combine(m_sAppConnexPath, macroDirName),AppName,helpUrl);
 					}
 
 					// Even when Initialize itself fails, m_Oml is replaced with the stub, so later
@@ -548,7 +550,7 @@ namespace Connex
 					MacroEventLib.MacroCookie macroCookie = new MacroEventLib.MacroCookie("DeriveNewRecord", null);
 					// The recorded parameter is the final bFixedFields, after any prompt, so a
 					// replay skips the question.
-					macroCookie.AddParameter(bFixedFields.ToString(), MacroEventLib.MacroCookie.Type.BOOLEAN);
+					macroCookie.AddParameter(bFixedFields.ToString(), MacroEventLib.MacroCookie.Type.Bool);
 					MacroEventLib.MacroEventArgs macroArgs = new MacroEventLib.MacroEventArgs(macroCookie);
 					m_MacroEvent(this, macroArgs);
 				}
@@ -603,7 +605,7 @@ namespace Connex
 				this.Refresh();
 				DisplayHoldingsDlg holdingsDlg = new DisplayHoldingsDlg();
 				holdingsDlg.appDesktop = this;
-				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.DEFAULT;
+				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.defaultHoldings;
 				holdingsDlg.LoadHoldings();
 				holdingsDlg.ShowDialog(this);
 			}
@@ -623,7 +625,7 @@ namespace Connex
 
 				DisplayHoldingsDlg holdingsDlg = new DisplayHoldingsDlg();
 				holdingsDlg.appDesktop = this;
-				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.ALL;
+				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.allHoldings;
 				holdingsDlg.LoadHoldings();
 				holdingsDlg.ShowDialog(this);
 			}
@@ -644,7 +646,7 @@ namespace Connex
 
 				DisplayHoldingsDlg holdingsDlg = new DisplayHoldingsDlg();
 				holdingsDlg.appDesktop = this;
-				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.STATE;
+				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.stateHoldings;
 				holdingsDlg.LoadHoldings();
 				holdingsDlg.ShowDialog(this);
 			}
@@ -664,7 +666,7 @@ namespace Connex
 
 				DisplayHoldingsDlg holdingsDlg = new DisplayHoldingsDlg();
 				holdingsDlg.appDesktop = this;
-				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.REGIONAL;
+				holdingsDlg.holdingsType = ConnexionUISchema.holdingsType.regionHoldings;
 				holdingsDlg.LoadHoldings();
 				holdingsDlg.ShowDialog(this);
 			}
@@ -708,17 +710,17 @@ namespace Connex
 
 							// Construct an and-ed search to find specific CD.
 							string[,] searchArray = new string[2,3];
-							searchArray[0,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.NAME.ToString();
+							searchArray[0,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.nm.ToString();
 							searchArray[0,1] = argValue.ToString();
 							searchArray[0,2] = "AND";
-							searchArray[1,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.INST.ToString();
+							searchArray[1,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.@in.ToString();
 							searchArray[1,1] = m_UserInfo.InstCode;
 							searchArray[1,2] = "AND";
 							
 							// Search.
 							HostQuery query = new HostQuery();
-							query.Initialize(searchArray, HostQuery.IndexType.Phrase, true);
-							m_HostSession.Search(ConnexionUISchema.databaseId.CORC3CONSTANTDATA, query, true);
+							query.Initialize(searchArray, HostQuery.IndexType.eConstData, true);
+							m_HostSession.Search(ConnexionUISchema.databaseId.corc3constantData, query, true);
 						}
 					}
 				}
@@ -768,7 +770,7 @@ namespace Connex
 							{
 								Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 								if (m_FinalActions != null)
-									m_FinalActions.SaveOnline(true, Utility.ApplyConstantDataFields.VALID_MAP, true, true);
+									m_FinalActions.SaveOnline(true, Utility.ApplyConstantDataFields.All, true, true);
 							}
 							else
 							{
@@ -915,12 +917,12 @@ namespace Connex
 
 			DataLib.HitList.ListType listType = m_ListManager.GetActiveListType();
 
-			if( listType != DataLib.HitList.ListType.SelectFrom 
-				&& listType != DataLib.HitList.ListType.CORC3HITLIST
-				&& listType != DataLib.HitList.ListType.CORC3AUTHCONSTANTDATA 
-				&& listType != DataLib.HitList.ListType.CORC3BIBCONSTANTDATA 
-				&& listType != DataLib.HitList.ListType.CORC3LPCONSTANTDATA
-				&& listType != DataLib.HitList.ListType.LocalResultSet)
+			if( listType != DataLib.HitList.ListType.undefined 
+				&& listType != DataLib.HitList.ListType.onlineBibCatSave
+				&& listType != DataLib.HitList.ListType.onlineAuthConstantData 
+				&& listType != DataLib.HitList.ListType.onlineBibConstantData 
+				&& listType != DataLib.HitList.ListType.localBibConstantData
+				&& listType != DataLib.HitList.ListType.localBib)
 			{
 				return bApplied;
 			}

@@ -40,12 +40,12 @@ namespace Connex
             bool bApplied = false;
 
             HitList.ListType activeListType = m_ListManager.GetActiveListType();
-            if (activeListType == HitList.ListType.eBib
-                || activeListType == HitList.ListType.eAuth
-                || activeListType == HitList.ListType.eLocalBib
-                || activeListType == HitList.ListType.eLocalAuth
-                || activeListType == HitList.ListType.eOnlineBib
-                || activeListType == HitList.ListType.eDraftBib)
+            if (activeListType == HitList.ListType.onlineBibOlucBrief
+                || activeListType == HitList.ListType.onlineAuthBrief
+                || activeListType == HitList.ListType.localBib
+                || activeListType == HitList.ListType.localAuth
+                || activeListType == HitList.ListType.onlineBibOlucGroup
+                || activeListType == HitList.ListType.onlineBibCatSave)
             {
                 int[] iaSelectedIndexs = null;
                 HitList activeList = null;
@@ -145,7 +145,7 @@ namespace Connex
             }
 
             string sDefaultAuthCD = null;
-            Utility.ApplyConstantDataFields eFields = Utility.ApplyConstantDataFields.eAll;
+            Utility.ApplyConstantDataFields eFields = Utility.ApplyConstantDataFields.All;
             if (bOnline)
             {
                 sDefaultAuthCD = m_UserInfo.DefaultAuthConstantDataName;
@@ -159,7 +159,7 @@ namespace Connex
             {
                 // Get default CD specification from local file
                 int nAuths = 0;
-                m_LocalDbUI.GetDefaultCDInfo(LocalFileBase.Type.eCDAllAuthsFile, out sDefaultAuthCD, out nAuths, bDisplayMessages);
+                m_LocalDbUI.GetDefaultCDInfo(LocalFileBase.Type.AuthCD, out sDefaultAuthCD, out nAuths, bDisplayMessages);
                 // The local file stores the field rule as an integer, which is cast straight to
                 // the enum.
                 eFields = (Utility.ApplyConstantDataFields)nAuths;
@@ -172,7 +172,7 @@ namespace Connex
                     // honours it.
                     bool bTmpDisplayMessages = m_RecordManager.DisplayMessages;
                     m_RecordManager.DisplayMessages = true;
-                    m_RecordManager.CloseCDRecordWindowByName(Db.Type.eLocalAuthCD, sDefaultAuthCD);
+                    m_RecordManager.CloseCDRecordWindowByName(Db.Type.localAuthCD, sDefaultAuthCD);
                     m_RecordManager.DisplayMessages = bTmpDisplayMessages;
                 }
 
@@ -206,7 +206,7 @@ namespace Connex
                         bTmpDisplayMeaagesUser = true;
                     }// EF-123 end
 
-                    m_LocalDbUI.GetCDRecord(LocalFileBase.Type.eCDAllAuthsFile, sDefaultAuthCD, out cdRecord, bTmpDisplayMeaagesUser);
+                    m_LocalDbUI.GetCDRecord(LocalFileBase.Type.AuthCD, sDefaultAuthCD, out cdRecord, bTmpDisplayMeaagesUser);
                 }
                 if (cdRecord != null)
                 {
@@ -247,7 +247,7 @@ namespace Connex
             }
 
             string sDefaultBibCD = null;
-            Utility.ApplyConstantDataFields eFields = Utility.ApplyConstantDataFields.eAll;
+            Utility.ApplyConstantDataFields eFields = Utility.ApplyConstantDataFields.All;
             if (bOnline)
             {
                 sDefaultBibCD = m_UserInfo.DefaultBibConstantDataName;
@@ -257,7 +257,7 @@ namespace Connex
             {
                 // Get default CD specification from local file
                 int nBibs = 0;
-                m_LocalDbUI.GetDefaultCDInfo(LocalFileBase.Type.eCDAllBibsFile, out sDefaultBibCD, out nBibs, bDisplayMessages);
+                m_LocalDbUI.GetDefaultCDInfo(LocalFileBase.Type.BibCD, out sDefaultBibCD, out nBibs, bDisplayMessages);
                 // The stored integer is cast directly to the field-rule enum, as for authority
                 // records.
                 eFields = (Utility.ApplyConstantDataFields)nBibs;
@@ -267,7 +267,7 @@ namespace Connex
                 {
                     bool bTmpDisplayMessages = m_RecordManager.DisplayMessages;
                     m_RecordManager.DisplayMessages = true;
-                    m_RecordManager.CloseCDRecordWindowByName(Db.Type.eLocalBibCD, sDefaultBibCD);
+                    m_RecordManager.CloseCDRecordWindowByName(Db.Type.localBibCD, sDefaultBibCD);
                     m_RecordManager.DisplayMessages = bTmpDisplayMessages;
                 }
             }
@@ -298,7 +298,7 @@ namespace Connex
 
                     // A failed local fetch marks the result false. If cdRecord still comes back
                     // non-null, the apply result below overwrites this.
-                    if (!m_LocalDbUI.GetCDRecord(LocalFileBase.Type.eCDAllBibsFile, sDefaultBibCD, out cdRecord, bTmpDisplayMeaagesUser))
+                    if (!m_LocalDbUI.GetCDRecord(LocalFileBase.Type.BibCD, sDefaultBibCD, out cdRecord, bTmpDisplayMeaagesUser))
                     {
                         bRet = false;
                     }
@@ -353,22 +353,22 @@ namespace Connex
             System.Text.StringBuilder sb = new System.Text.StringBuilder(m_UserInfo.InstCode);
             sb.Append(":");
             sb.Append(sCDName);
-            s_aQueryTerms[0,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.CDFLNAME.ToString();
+            s_aQueryTerms[0,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.cd.ToString();
             s_aQueryTerms[0,1] = sb.ToString();
             s_aQueryTerms[0,2] = "AND";
 
             // The second term limits the search to records owned by the same institution code.
-            s_aQueryTerms[1,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.SUBJLIB.ToString();
+            s_aQueryTerms[1,0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.ms.ToString();
             s_aQueryTerms[1,1] = m_UserInfo.InstCode;
             s_aQueryTerms[1,2] = "AND";
 
 			query = new HostQuery();
-            query.Initialize(s_aQueryTerms, HostQuery.IndexType.eUseLocalAndCDIndexes, true);
+            query.Initialize(s_aQueryTerms, HostQuery.IndexType.eConstData, true);
             if (query != null)
 			{
                 // Search fills cd with the hit. The preset BibCDOnlineRecord only provides the
                 // object to fill.
-                long lCnt = m_HostSession.Search(ConnexionUISchema.databaseId.DATABASE3, query, false, bDisplayMessages, false, false, out cd); 
+                long lCnt = m_HostSession.Search(ConnexionUISchema.databaseId.corc3constantData, query, false, bDisplayMessages, false, false, out cd); 
 				// Exactly one hit is required. Zero hits return null silently; several hits return
 				// null and show a message, because the name is ambiguous.
 				if (lCnt != 1)
@@ -404,19 +404,19 @@ namespace Connex
             System.Text.StringBuilder sb = new System.Text.StringBuilder(m_UserInfo.InstCode);
             sb.Append(":");
             sb.Append(sCDName);
-            s_aQueryTerms[0,0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.CDFLNAME.ToString();
+            s_aQueryTerms[0,0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.cd.ToString();
             s_aQueryTerms[0,1] = sb.ToString();
             s_aQueryTerms[0,2] = "AND";
 
-            s_aQueryTerms[1,0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.SUBJLIB.ToString();
+            s_aQueryTerms[1,0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.nm.ToString();
             s_aQueryTerms[1,1] = m_UserInfo.InstCode;
             s_aQueryTerms[1,2] = "AND";
 
 			query = new HostQuery();
-            query.Initialize(s_aQueryTerms, HostQuery.IndexType.eAuthCDIndexes, true);
+            query.Initialize(s_aQueryTerms, HostQuery.IndexType.eAuthConstData, true);
             if (query != null)
 			{
-                long lCnt = m_HostSession.Search(ConnexionUISchema.databaseId.DATABASE5, query, false, bDisplayMessages, false, false, out cd); 
+                long lCnt = m_HostSession.Search(ConnexionUISchema.databaseId.corcauthconstantData, query, false, bDisplayMessages, false, false, out cd); 
 				// As for bibliographic records, only a single hit is accepted.
 				if (lCnt != 1)
 				{
@@ -441,7 +441,7 @@ namespace Connex
                 return null;
 
             CatRecord cd = null;
-            m_LocalDbUI.GetCDRecord(LocalFileBase.Type.eCDAllBibsFile, sCDName, out cd, true);
+            m_LocalDbUI.GetCDRecord(LocalFileBase.Type.BibCD, sCDName, out cd, true);
             return cd;
         }
 
@@ -455,7 +455,7 @@ namespace Connex
                 return null;
 
             CatRecord cd = null;
-            m_LocalDbUI.GetCDRecord(LocalFileBase.Type.eCDAllAuthsFile, sCDName, out cd, true);
+            m_LocalDbUI.GetCDRecord(LocalFileBase.Type.AuthCD, sCDName, out cd, true);
             return cd;
         }
 
@@ -546,7 +546,7 @@ namespace Connex
             if (m_ListManager == null) return;
             //EF-100(option itm 261 & 270 pause macro recording during print list and label print
             // Pause macro record so print list settings are not recorded
-            if (m_RecordManager != null && m_Oml != null && m_Oml.Recording == (int)MacroEventLib.RecordingStatus.eRecording)
+            if (m_RecordManager != null && m_Oml != null && m_Oml.Recording == (int)Macro.MacroOn)
             {
                 // Recording is paused so the print list dialog settings are not captured. It is
                 // resumed below only while recording is still active.
@@ -561,7 +561,7 @@ namespace Connex
 
                 // Example: exe path "C:\App" and a template value of "Templates" give
                 // "C:\App\Templates".
-                string sListPath = m_sAppExePath + "\\" + sPrintingTemplatesPath;
+                string sListPath = System.IO.Path.Combine(m_sAppExePath, sPrintingTemplatesPath);
 
                 bool bDisplayProgressDlg = true;
                 // No progress dialog is shown for keymap calls, toolbar prints or silent calls.
@@ -579,7 +579,7 @@ namespace Connex
                 Task.Run(() => clientMetric.PostClientMetricAsync("PrintList", 0, m_UserInfo));
 
                 // Generate macro event only if macro recording, print list usually called in parallel by macro execution processor 
-                if (m_Oml != null && m_Oml.Recording == (int)MacroEventLib.RecordingStatus.eRecording)
+                if (m_Oml != null && m_Oml.Recording == (int)Macro.MacroOn)
                 {
                     // Recording is resumed before the "PrintList" event is raised, so the event
                     // itself is recorded.
@@ -684,7 +684,7 @@ namespace Connex
             {
                 //EF-100(option itm 261 & 270 pause macro recording during print list and label print
                 // Pause macro record so print list settings are not recorded
-                if (m_RecordManager != null && m_Oml != null && m_Oml.Recording == (int)MacroEventLib.RecordingStatus.eRecording)
+                if (m_RecordManager != null && m_Oml != null && m_Oml.Recording == (int)Macro.MacroOn)
                 {
                     m_RecordManager.MacroRecordingPaused = true;
                 }// EF-100 end
@@ -888,7 +888,7 @@ namespace Connex
                 
                 }
                 // Generate macro event only if macro recording, print can be called in parallel by macro execution processor 
-                if (m_Oml != null && m_Oml.Recording == (int)MacroEventLib.RecordingStatus.eRecording)
+                if (m_Oml != null && m_Oml.Recording == (int)Macro.MacroOn)
                 {
                     m_RecordManager.MacroRecordingPaused = false;   // Resume Macro recording
                     MacroCookie cookie = new MacroCookie("Print", null);
@@ -1013,9 +1013,9 @@ namespace Connex
                     // is told a call number is missing.
                     if (bLabelAvailable == false)
                     {
-                        rec.LabelStatus = Utility.ActionsStatus.eMarkComplete;
+                        rec.LabelStatus = Utility.ActionsStatus.eComplete;
                         // bug #118821 - need to repopulate the status bar
-                        AppStatusBar.Label = Utility.ActionsStatus.eMarkComplete;
+                        AppStatusBar.Label = Utility.ActionsStatus.eComplete;
                         String sTmp = m_MessageResourceMgr.GetString("strNoCallNumberMsg", m_ci);
                         MessageBox.Show(this, sTmp, AppName);
                     }
@@ -1030,9 +1030,9 @@ namespace Connex
                     if (!rec.IsOnline() && m_LocalDbUI != null)
                     {
                         m_LocalDbUI.SaveRecord(rec, true);
-                        if (m_ListManager != null && rec.LabelStatus != Utility.ActionsStatus.eNone)
+                        if (m_ListManager != null && rec.LabelStatus != Utility.ActionsStatus.eBlank)
                         {
-                            m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.eLabel,
+                            m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.Label,
                                 rec.HitListIndex, (Utility.ActionsStatus)rec.LabelStatus, true);
                         }
                     }

@@ -236,7 +236,7 @@ namespace Connex
                 m_LinkBib.Close();
             }
             //Then perform the cancel
-            HitList linkedList = (m_ListManager as ListManager).GetHitList(HitList.ListType.OnlineLinkedBibs);
+            HitList linkedList = (m_ListManager as ListManager).GetHitList(HitList.ListType.onlineLinkedBibs);
             // Prompts only while a merge is neither cancelled nor completed.
             if (linkedList != null && !((OnlineLinkedBibsList)linkedList).MergeCanceled && !((OnlineLinkedBibsList)linkedList).MergeCompleted)
             {
@@ -354,16 +354,16 @@ namespace Connex
                     HitList.ListType eListType = m_ListManager.GetActiveListType();
                     switch (eListType)
                     {
-                        case HitList.ListType.NoList:
-                        case HitList.ListType.OnlineDisplayBibAndHoldings:
-                        case HitList.ListType.OnlineConstDataBrowse:
-                        case HitList.ListType.OnlineBrowseGeneric:
+                        case HitList.ListType.undefined:
+                        case HitList.ListType.onlineBibOlucBrief:
+                        case HitList.ListType.onlineBibConstantData:
+                        case HitList.ListType.onlineBibOlucScanTitle:
                             {
                                 CatalogingSearchOnlineConstantDataMenu_Click(sender, e);
                             }
                             break;
-                        case HitList.ListType.OnlineConstDataAuthBrowse:
-                        case HitList.ListType.OnlineAuthorityBrowse:
+                        case HitList.ListType.onlineAuthConstantData:
+                        case HitList.ListType.onlineAuthRootScan:
                             {
                                 AuthoritiesSearchOnlineConstantDataMenu_Click(sender, e);
                             }
@@ -668,8 +668,8 @@ namespace Connex
 							if (m_HostSession != null)
 							{
                                 HostQuery query = new HostQuery();
-                                query.Initialize(dlgSearchAuthCD.TermList, HostQuery.IndexType.CORC_AUTH_CONSTANT_DATA, true);
-                                lNumRecs = m_HostSession.Search(ConnexionUISchema.databaseId.CORC_AUTH_CONSTANT_DATA, query, true);
+                                query.Initialize(dlgSearchAuthCD.TermList, HostQuery.IndexType.eAuthConstData, true);
+                                lNumRecs = m_HostSession.Search(ConnexionUISchema.databaseId.corcauthconstantData, query, true);
                             }
 						}
 					}
@@ -724,13 +724,13 @@ namespace Connex
 								// searches the save-file database with its own index.
 								if (dlgSearchAuth.QueryType == SearchAuthSFDlg.SearchBy.Authorized )
 								{
-									query.Initialize(dlgSearchAuth.QueryList, HostQuery.IndexType.CORC_AUTH_AUTHORIZED, true);
-                                    lNumRecs = m_HostSession.Search(ConnexionUISchema.databaseId.CORCAUTH, query, true);
+									query.Initialize(dlgSearchAuth.QueryList, HostQuery.IndexType.eAuth, true);
+                                    lNumRecs = m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDB, query, true);
 								}
 								else
 								{
-									query.Initialize(dlgSearchAuth.QueryList, HostQuery.IndexType.CORC_AUTH_AUTH_ON_SAVEFILE, true);
-									lNumRecs = m_HostSession.Search(ConnexionUISchema.databaseId.CORCLOCALSAVEAUTH, query, true);
+									query.Initialize(dlgSearchAuth.QueryList, HostQuery.IndexType.eAuthSaveFile, true);
+									lNumRecs = m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDBSave, query, true);
 								}
 							}
 						}
@@ -797,16 +797,16 @@ namespace Connex
                             // institution code, a colon and the default name, plus the institution
                             // code on its own. Example: code ABC and name std give ABC:std.
                             string[,] termList = new string[2, 3];
-                            termList[0, 0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.CONSTANT_DATA.ToString();
+                            termList[0, 0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.cd.ToString();
                             termList[0, 1] = sb.ToString();
                             termList[0, 2] = "AND";
-                            termList[1, 0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.INSTITUTION_CODE.ToString();
+                            termList[1, 0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.@in.ToString();
                             termList[1, 1] = m_UserInfo.InstCode;
                             termList[1, 2] = "AND";
 
                             HostQuery query = new HostQuery();
-                            query.Initialize(termList, HostQuery.IndexType.CORC_AUTH_CONSTANT_DATA, true);
-                            m_HostSession.Search(ConnexionUISchema.databaseId.CORC_AUTH_CONSTANT_DATA, query, true);
+                            query.Initialize(termList, HostQuery.IndexType.eAuthConstData, true);
+                            m_HostSession.Search(ConnexionUISchema.databaseId.corcauthconstantData, query, true);
 
                         }
                     }
@@ -844,7 +844,7 @@ namespace Connex
 					ConnexionUISchema.byStatusDouble showByStatusDoubleListIntoWhichToStoreData = null;
 
                     // m_HostSession is used here without a null check, unlike the search below.
-                    bool bGotStatusLists = m_HostSession.ShowByStatus(ConnexionUISchema.databaseId.CORCAUTH, true, out showByStatusSingleListIntoWhichToStoreData, out showByStatusDoubleListIntoWhichToStoreData);
+                    bool bGotStatusLists = m_HostSession.ShowByStatus(ConnexionUISchema.databaseId.CorcAuthDB, true, out showByStatusSingleListIntoWhichToStoreData, out showByStatusDoubleListIntoWhichToStoreData);
                     Cursor.Current = System.Windows.Forms.Cursors.Default;
                     if (bGotStatusLists)
                     {
@@ -859,8 +859,8 @@ namespace Connex
                             if (m_HostSession != null)
                             {
                                 HostQuery query = new HostQuery();
-                                query.Initialize(dlgShowByStatusAuth.QueryList, HostQuery.IndexType.CORC_AUTH_AUTHORIZED, true);
-                                m_HostSession.Search(ConnexionUISchema.databaseId.CORCAUTH, query, true);
+                                query.Initialize(dlgShowByStatusAuth.QueryList, HostQuery.IndexType.eAuth, true);
+                                m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDB, query, true);
                             }
                         }
                     }
@@ -948,7 +948,7 @@ namespace Connex
             {
                 string CDRecordName = "";
                 // just used by the macro
-                Utility.ApplyConstantDataFields FieldsToApply = Utility.ApplyConstantDataFields.AllFixedFields;
+                Utility.ApplyConstantDataFields FieldsToApply = Utility.ApplyConstantDataFields.All;
                 if (bDisplayMessages)
                 {
                     ConstantDataApplyByNameDlg dlgByName = new ConstantDataApplyByNameDlg(this);
@@ -1024,7 +1024,7 @@ namespace Connex
 
 						cook.AddParameter(CDRecordName, MacroCookie.Type.String);
 						int paramConverted = Convert.ToInt32(FieldsToApply);
-						cook.AddParameter(paramConverted.ToString(), MacroCookie.Type.Int);
+						cook.AddParameter(paramConverted.ToString(), MacroCookie.Type.Number);
 						MacroEventArgs e = new MacroEventArgs(cook);
 						m_MacroEvent.Invoke(this, e);
 					}

@@ -23,7 +23,6 @@ namespace Connex
     using TemplateEditor;
     using LabelEditorLib;
     using ListLib;
-    using AppUpdater;
     using System.Threading.Tasks;
 
     partial class AppDesktop : System.Windows.Forms.Form
@@ -68,7 +67,7 @@ namespace Connex
                         {
                             bDisplayMsg = true;
                         }
-                        m_LocalDbUI.GetCDRecord(LocalFileBase.Type.Bibliographic,
+                        m_LocalDbUI.GetCDRecord(LocalFileBase.Type.Bib,
                           sNameToApply, out cdRecord, bDisplayMsg);
                     }
                     Task.Run(async () => await clientMetric.PostClientMetricAsync("ConstantData Local ApplyByNameBib", 0, m_UserInfo));
@@ -693,7 +692,7 @@ namespace Connex
                 // When the RDA option is on, the RDA variant of the workform is used; every
                 // authority create handler below follows the same pattern.
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameBlankRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -707,7 +706,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordConferenceNameMenu)) return;
                 string WorkformName = "WorkformNameConference.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameConferenceRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -721,7 +720,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordCorporateNameMenu)) return;
                 string WorkformName = "WorkformNameCorporate.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameCorporateRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -735,7 +734,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordFamilyMenu)) return;
                 string WorkformName = "WorkformNameFamily.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameFamilyRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -749,7 +748,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordGeographicsMenu)) return;
                 string WorkformName = "WorkformNameGeographics.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameGeographicsRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -763,7 +762,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordNameTitleMenu)) return;
                 string WorkformName = "WorkformNameNameTitle.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameNameTitleRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -777,7 +776,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordPersonalNameMenu)) return;
                 string WorkformName = "WorkformNamePersonal.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNamePersonalRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -791,7 +790,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordSeriesMenu)) return;
                 string WorkformName = "WorkformNameSeries.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameSeriesRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {
@@ -805,7 +804,7 @@ namespace Connex
                 if (!MenuItemEnabled(AuthoritiesCreateSingleRecordUniformTitleMenu)) return;
                 string WorkformName = "WorkformNameUniformTitle.xml";
                 if (m_Options.RDAUseWorkformsAuth) WorkformName = "WorkformNameUniformTitleRDA.xml";
-                AddWorkform(Utility.RecordMediaType.Authority, WorkformName);
+                AddWorkform(Utility.RecordMediaType.NameAuthority, WorkformName);
             }
             catch (System.Exception except)
             {

@@ -85,7 +85,7 @@ namespace Connex
                             // Submitted and pending authority lists may be submitted only as a
                             // whole list, so the dialog is told not to offer the single-record
                             // choice.
-                            if (type == DataLib.HitList.ListType.SubmittedAuthRecordsHitList || type == DataLib.HitList.ListType.PendingAuthRecordsHitList)
+                            if (type == DataLib.HitList.ListType.onlineAuthResponded || type == DataLib.HitList.ListType.onlineAuthReview)
                             {
                                 bAllowSingle = false;
                             }
@@ -94,7 +94,7 @@ namespace Connex
                                 // Among the other list types, only pending bib and bib segment
                                 // lists can be submitted. Any other list type leaves the menu as a
                                 // no-op.
-                                if (type != DataLib.HitList.ListType.PendingBibRecordsHitList && type != DataLib.HitList.ListType.BibSegmentRecordsHitList)
+                                if (type != DataLib.HitList.ListType.onlineBibReview && type != DataLib.HitList.ListType.onlineBibOlucGroup)
                                 {
                                     bAllowSubmitForReview = false;
                                 }
@@ -224,18 +224,18 @@ namespace Connex
                         DataLib.HitList.ListType type = m_ListManager.GetActiveListType();
                         switch (type)
                         {
-                            case DataLib.HitList.ListType.PendingBibRecordsHitList:
-                            case DataLib.HitList.ListType.BibSegmentRecordsHitList:
-                            case DataLib.HitList.ListType.HoldingsByVELTARIXNumResults:
-                            case DataLib.HitList.ListType.SubmittedBibRecordsHitList:
+                            case DataLib.HitList.ListType.onlineBibReview:
+                            case DataLib.HitList.ListType.onlineBibOlucGroup:
+                            case DataLib.HitList.ListType.onlineBibOlucBrief:
+                            case DataLib.HitList.ListType.onlineBibCatSave:
                                 {
                                     // bib record
                                     CatalogingSearchLocalConstantDataMenu_Click(sender, e);
                                     break;
                                 }
 
-                            case DataLib.HitList.ListType.SubmittedAuthRecordsHitList:
-                            case DataLib.HitList.ListType.PendingAuthRecordsHitList:
+                            case DataLib.HitList.ListType.onlineAuthResponded:
+                            case DataLib.HitList.ListType.onlineAuthReview:
                                 {
                                     // auth record
                                     AuthoritiesSearchLocalConstantDataMenu_Click(sender, e);
@@ -611,7 +611,7 @@ namespace Connex
                 Cursor.Current = Cursors.WaitCursor;
                 // Bib reports use the current default bib local file. An empty default makes
                 // LaunchViewBatchReports do nothing.
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.SEARCH, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Search, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -629,7 +629,7 @@ namespace Connex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.RECORD_ACTION, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Transaction, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -647,7 +647,7 @@ namespace Connex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.EXPORT, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Export, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -665,7 +665,7 @@ namespace Connex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.LABEL_PRINT, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Labels, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -685,7 +685,7 @@ namespace Connex
                 Cursor.Current = Cursors.WaitCursor;
                 // Authority reports read the current default authority file instead of the bib
                 // file.
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.SEARCH, m_LocalDbUI.m_LocalDBAuth.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Search, m_LocalDbUI.m_LocalDBAuth.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -703,7 +703,7 @@ namespace Connex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.RECORD_ACTION, m_LocalDbUI.m_LocalDBAuth.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Transaction, m_LocalDbUI.m_LocalDBAuth.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -721,7 +721,7 @@ namespace Connex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.EXPORT, m_LocalDbUI.m_LocalDBAuth.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Export, m_LocalDbUI.m_LocalDBAuth.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -739,7 +739,7 @@ namespace Connex
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.HOLDINGS_BY_ONUM, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.HoldingsByVELTARIXNum, m_LocalDbUI.m_LocalDBBib.m_sCurrentDefault);
             }
             catch (Exception ex)
             {
@@ -834,19 +834,19 @@ namespace Connex
 
             if (bSearches)
             {
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.SEARCH, sFile);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Search, sFile);
             }
             if (bActions)
             {
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.RECORD_ACTION, sFile);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Transaction, sFile);
             }
             if (bExports)
             {
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.EXPORT, sFile);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Export, sFile);
             }
             if (bLabels)
             {
-                LaunchViewBatchReports(DataLib.Db.BatchReportType.LABEL_PRINT, sFile);
+                LaunchViewBatchReports(DataLib.Db.BatchReportType.Labels, sFile);
             }
 
             Cursor.Current = Cursors.Default;
@@ -865,27 +865,27 @@ namespace Connex
 
             if (bSearches)
             {
-                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.SEARCH, sFile);
+                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.Search, sFile);
                 br.PrintReport();
             }
             if (bActions)
             {
-                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.RECORD_ACTION, sFile);
+                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.Transaction, sFile);
                 br.PrintReport();
             }
             if (bExports)
             {
-                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.EXPORT, sFile);
+                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.Export, sFile);
                 br.PrintReport();
             }
             if (bLabels)
             {
-                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.LABEL_PRINT, sFile);
+                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.Labels, sFile);
                 br.PrintReport();
             }
             if (bHoldingsByVELTARIXNum)
             {
-                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.HOLDINGS_BY_ONUM, sFile);
+                BatchReport br = new BatchReport(this, DataLib.Db.BatchReportType.HoldingsByVELTARIXNum, sFile);
                 br.PrintReport();
             }
 
@@ -963,7 +963,7 @@ namespace Connex
             if (profileChoice != null && profileChoice != "")
             {
                 // Choosing the current profile again, ignoring case, does not trigger a reload.
-                if (!String.Equals(profileChoice, this.AppCurrentProfileName, StringComparison.CurrentCultureIgnoreCase))
+                if (!String.Equals(profileChoice, AppDesktop.AppCurrentProfileName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     this.SwitchProfiles(profileChoice);
                 }

@@ -34,7 +34,7 @@ namespace Connex
 
 					if (oRec != null)
 					{
-						if (oRec.DatabaseID == Db.Type.VELTARIX)
+						if (oRec.DatabaseID == Db.Type.onlineBibOluc)
 						{
 							//get the # of holdings and if the count is non-zero then have the 
 							//prompt message role over the regular messsages and say there are holdings attached
@@ -47,14 +47,14 @@ namespace Connex
 							}
 						}
 						else
-							if (oRec.DatabaseID == Db.Type.Prelim)
+							if (oRec.DatabaseID == Db.Type.onlineAuth)
 						{
 							// Prelim and HLDs records get their own message, replacing the generic
 							// confirmation entirely.
 							sMessage = m_MessageResourceMgr.GetString("VELTARIXDeleteMasterAFRecordConfirm", m_ci);
 						}
 						else
-							if (oRec.DatabaseID == Db.Type.HLDs)
+							if (oRec.DatabaseID == Db.Type.onlineBibZENDATRA)
 						{
 							sMessage = m_MessageResourceMgr.GetString("VELTARIXDeleteZENDATRARecordConfirm", m_ci);
 						}
@@ -139,7 +139,7 @@ namespace Connex
 					if (oActiveList.ListType == 8)
 					{
 						oSelectedIndexes = oActiveList.GetSelectedIndexs();
-						OnlineWCMiniRecList oHits = (OnlineWCMiniRecList)m_ListManager.GetHitList(HitList.ListType.OnlineSearch);
+						OnlineWCMiniRecList oHits = (OnlineWCMiniRecList)m_ListManager.GetHitList(HitList.ListType.onlineBibOlucBrief);
 						if (oHits != null)
 						{
 							bool bShowModal = true;
@@ -172,7 +172,7 @@ namespace Connex
 					//here we are assuming this must be a holdings record to have a selected list
 					//so no selected list means we are only dealing with an active record
 					CatRecord oRec = m_RecordManager.GetActiveRecord();
-					if (oRec != null && oRec.DatabaseID == Db.Type.VELTARIX)
+					if (oRec != null && oRec.DatabaseID == Db.Type.onlineBibOluc)
 					{
 						m_LinkBib.AddVELTARIXNumber(oRec.GetVELTARIXNumber());
 					}
@@ -541,7 +541,7 @@ namespace Connex
 
 				if (oDlg.ShowDialog(this) == DialogResult.OK)
 				{
-					string[] sVELTARIXNumbers = oDlg.VELTARIXNumbers;
+					System.Collections.Specialized.StringCollection sVELTARIXNumbers = oDlg.VELTARIXNumbers;
 					BatchProcess oBp = new BatchProcess(this);
 					oBp.ProcessHoldingsBatch(oDlg.VELTARIXNumbers, oDlg.Action,
 						oDlg.SetHoldsIfHeld);

@@ -78,14 +78,14 @@ namespace Connex
                                 HostQuery hq = new HostQuery();
                                 switch (srchdlg.QueryType)
                                 {
-                                    case ConnexionUISchema.queryType.CommandLineSearch:
-                                        hq.InitializeCommand(srchdlg.CommandLineQuery, (Db.Type)Db.Type.BibMaintenance);
+                                    case ConnexionUISchema.queryType.commandLine:
+                                        hq.InitializeCommand(srchdlg.CommandLineQuery, (Db.Type)Db.Type.onlineMCSCat);
                                         break;
-                                    case ConnexionUISchema.queryType.Default:
+                                    case ConnexionUISchema.queryType.keyword:
                                         hq.Initialize(srchdlg.QueryList, (HostQuery.IndexType)13, true);
                                         break;
                                 }
-                                nCount = m_HostSession.Search(ConnexionUISchema.databaseId.MCSDatabase, hq, true);
+                                nCount = m_HostSession.Search(ConnexionUISchema.databaseId.MCSCat, hq, true);
                             }
 						}
 					}
@@ -119,9 +119,9 @@ namespace Connex
 					// The same active record number is searched in the bibliographic database
 					// here. The handler below searches the maintenance database.
 					string searchCommand = "no:" + activeCatRec.GetVELTARIXNumber().ToString();
-					hq.InitializeCommand( searchCommand, Db.Type.Bibliographic );
+					hq.InitializeCommand( searchCommand, Db.Type.onlineBibOluc );
 
-					m_HostSession.Search( ConnexionUISchema.databaseId.BibDatabase, hq, true );
+					m_HostSession.Search( ConnexionUISchema.databaseId.oluc, hq, true );
 				}
 			}
 			catch (Exception ex)
@@ -150,9 +150,9 @@ namespace Connex
 				{
 					HostQuery	hq = new HostQuery();
 					string searchCommand = "no:" + activeCatRec.GetVELTARIXNumber().ToString();
-					hq.InitializeCommand( searchCommand, Db.Type.BibMaintenance );
+					hq.InitializeCommand( searchCommand, Db.Type.onlineMCSCat );
 
-					m_HostSession.Search( ConnexionUISchema.databaseId.MCSDatabase, hq, true );
+					m_HostSession.Search( ConnexionUISchema.databaseId.MCSCat, hq, true );
 				}
 			}
 			catch (Exception ex)
@@ -247,7 +247,7 @@ namespace Connex
 			{
 				if (MenuItemEnabled(MCSCatalogingBatchEnterSearchKeysMenu))
 				{
-					BatchEnterSearchKeysDlg dlg = new BatchEnterSearchKeysDlg(this, LocalFileBase.Type.BibMaintenance, sFile);
+					BatchEnterSearchKeysDlg dlg = new BatchEnterSearchKeysDlg(this, LocalFileBase.Type.BibMCS, sFile);
 					dlg.ShowDialog(owner);
 				}
 			}
@@ -288,7 +288,7 @@ namespace Connex
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				if (m_Options.MSCatMenuEnable)
-					LaunchViewBatchReports(Db.BatchReportType.Action, m_LocalDbUI.m_LocalDBBibMCS.m_sCurrentDefault);
+					LaunchViewBatchReports(Db.BatchReportType.Transaction, m_LocalDbUI.m_LocalDBBibMCS.m_sCurrentDefault);
 			}
 			catch (Exception exc) 
 			{
@@ -337,7 +337,7 @@ namespace Connex
 					switch (editorActiveField)
 					{
 						case "006":
-							Process006Action(Utility.RecordMediaType.Indeterminate, false);
+							Process006Action(Utility.RecordMediaType.Unknown, false);
 							break;
 
 						case "541":
@@ -386,7 +386,7 @@ namespace Connex
 						if (m_Oml != null && m_Oml.Recording == 1)
 						{
 							MacroCookie cookie = new MacroCookie("SetFieldLine", null);
-							cookie.AddParameter((index + 1).ToString(), MacroCookie.Type.Integer);
+							cookie.AddParameter((index + 1).ToString(), MacroCookie.Type.Number);
 							cookie.AddParameter(dlg.EditedFieldForMacro, MacroCookie.Type.String);
 							MacroEventArgs args = new MacroEventArgs(cookie);
 							m_MacroEvent(this, args);
@@ -429,7 +429,7 @@ namespace Connex
 						if (m_Oml != null && m_Oml.Recording == 1)
 						{
 							MacroCookie cookie = new MacroCookie("SetFieldLine", null);
-							cookie.AddParameter((index + 1).ToString(), MacroCookie.Type.Integer);
+							cookie.AddParameter((index + 1).ToString(), MacroCookie.Type.Number);
 							cookie.AddParameter(dlg.EditedFieldForMacro, MacroCookie.Type.String);
 							MacroEventArgs args = new MacroEventArgs(cookie);
 							m_MacroEvent(this, args);
@@ -581,27 +581,27 @@ namespace Connex
                                 HostQuery hq = new HostQuery();
                                 switch (srchdlg.QueryType)
                                 {
-                                    case ConnexionUISchema.queryType.CommandLineBrowse:
+                                    case ConnexionUISchema.queryType.commandLine:
                                         if (srchdlg.ScanOnCommandLine)
                                         {
                                             bScanOnCommandLine = true;
-                                            bSearchResult = m_HostSession.Browse(ConnexionUISchema.databaseId.AuthHistoryDatabase, srchdlg.CommandLineQuery, srchdlg.BrowseIndex, true);
+                                            bSearchResult = m_HostSession.Browse(ConnexionUISchema.databaseId.AuthHistory, srchdlg.CommandLineQuery, srchdlg.BrowseIndex, true);
                                         }
                                         else
                                         {
                                             bDoSearch = true;
-                                            hq.InitializeCommand(srchdlg.CommandLineQuery, (Db.Type)Db.Type.AuthHistory);
+                                            hq.InitializeCommand(srchdlg.CommandLineQuery, (Db.Type)Db.Type.onlineAuthHistory);
                                             hq.ShowSeeRef = srchdlg.getShowSeeRefsInResults;
                                             hq.ShowSeeAlsoRef = srchdlg.getShowSeeAlsoRefsInResults;
-                                            nCount = m_HostSession.Search(ConnexionUISchema.databaseId.AuthHistoryDatabase, hq, true);
+                                            nCount = m_HostSession.Search(ConnexionUISchema.databaseId.AuthHistory, hq, true);
                                         }
                                         break;
-                                    case ConnexionUISchema.queryType.Default:
+                                    case ConnexionUISchema.queryType.keyword:
                                         bDoSearch = true;
                                         hq.Initialize(srchdlg.QueryList, (HostQuery.IndexType)9, true);
                                         hq.ShowSeeRef = srchdlg.getShowSeeRefsInResults;
                                         hq.ShowSeeAlsoRef = srchdlg.getShowSeeAlsoRefsInResults;
-                                        nCount = m_HostSession.Search(ConnexionUISchema.databaseId.AuthHistoryDatabase, hq, true);
+                                        nCount = m_HostSession.Search(ConnexionUISchema.databaseId.AuthHistory, hq, true);
                                         break;
                                 }
                             }
@@ -631,9 +631,9 @@ namespace Connex
 			{
 				HostQuery	hq = new HostQuery();
 				string searchCommand = "an:" + sARN;
-				hq.InitializeCommand( searchCommand, Db.Type.AuthHistory );
+				hq.InitializeCommand( searchCommand, Db.Type.onlineAuthHistory );
 
-				m_HostSession.Search( ConnexionUISchema.databaseId.AuthHistoryDatabase, hq, true );
+				m_HostSession.Search( ConnexionUISchema.databaseId.AuthHistory, hq, true );
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace Connex
                         Application.DoEvents();
                         Cursor.Current = Cursors.WaitCursor;
                         if (m_HostSession != null)
-                            m_HostSession.Browse(ConnexionUISchema.databaseId.AuthHistoryDatabase, browseDlg.RootTerm, browseDlg.RootIndex, true);
+                            m_HostSession.Browse(ConnexionUISchema.databaseId.AuthHistory, browseDlg.RootTerm, browseDlg.RootIndex, true);
                     }
 				}
             }
@@ -784,9 +784,9 @@ namespace Connex
 						// passed by ref and read afterward.
 						HostQuery hq = SearchCommon.BuildWCQuery(this, ref sQuery, ref bBrowse, ref sBrowseIndex);
 						if (bBrowse)
-							m_HostSession.Browse(ConnexionUISchema.databaseId.BibDatabase, sQuery, sBrowseIndex, true);
+							m_HostSession.Browse(ConnexionUISchema.databaseId.oluc, sQuery, sBrowseIndex, true);
 						else
-							m_HostSession.Search(ConnexionUISchema.databaseId.BibDatabase, hq, true);
+							m_HostSession.Search(ConnexionUISchema.databaseId.oluc, hq, true);
 					}
 				}
 			}
@@ -821,9 +821,9 @@ namespace Connex
 				{
 					HostQuery	hq = new HostQuery();
 					string searchCommand = "an:" + activeCatRec.GetVELTARIXNumber().ToString();
-					hq.InitializeCommand( searchCommand, Db.Type.Authorities );
+					hq.InitializeCommand( searchCommand, Db.Type.onlineAuth );
 
-					m_HostSession.Search( ConnexionUISchema.databaseId.AuthDatabase, hq, true );
+					m_HostSession.Search( ConnexionUISchema.databaseId.CorcAuthDB, hq, true );
 				}
 			}
 			catch ( Exception ex )

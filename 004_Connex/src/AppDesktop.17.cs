@@ -239,9 +239,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.BOOK,
+					Utility.RecordMediaType.Books,
 					"WorkformBks.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -259,9 +259,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.COMPUTER_FILE,
+					Utility.RecordMediaType.ComputerFiles,
 					"WorkformComputerFiles.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -279,9 +279,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.SERIAL,
+					Utility.RecordMediaType.Serials,
 					"WorkformSerials.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -299,9 +299,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.MAP,
+					Utility.RecordMediaType.Maps,
 					"WorkformMaps.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -319,9 +319,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.MIXED_MATERIALS,
+					Utility.RecordMediaType.MixedMaterials,
 					"WorkformMixedMaterials.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -339,9 +339,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.SCORE,
+					Utility.RecordMediaType.Scores,
 					"WorkformScores.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -359,9 +359,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.SOUND_RECORDING,
+					Utility.RecordMediaType.SoundRecordings,
 					"WorkformSoundRecordings.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -379,9 +379,9 @@ namespace Connex
 				}
 
 				AddWorkform(
-					Utility.RecordMediaType.VISUAL_MATERIAL,
+					Utility.RecordMediaType.VisualMaterials,
 					"WorkformVisualMaterials.xml",
-					DataLib.Db.Type.ZENDATRA);
+					DataLib.Db.Type.onlineBibZENDATRA);
 			}
 			catch(Exception ex)
 			{
@@ -480,7 +480,7 @@ namespace Connex
 				if (MenuItemEnabled(HandPressBookBatchViewReportsLabelPrintReportMenu))
 				{
 					LaunchViewBatchReports(
-						DataLib.Db.BatchReportType.LabelPrint,
+						DataLib.Db.BatchReportType.Labels,
 						m_LocalDbUI.m_LocalDBBibZENDATRA.m_sCurrentDefault);
 				}
 			}
@@ -503,7 +503,7 @@ namespace Connex
 				if (MenuItemEnabled(HandPressBookBatchViewReportsRecordActionReportMenu))
 				{
 					LaunchViewBatchReports(
-						DataLib.Db.BatchReportType.RecordAction,
+						DataLib.Db.BatchReportType.Transaction,
 						m_LocalDbUI.m_LocalDBBibZENDATRA.m_sCurrentDefault);
 				}
 			}
@@ -949,11 +949,11 @@ namespace Connex
 				{
 					// A type of 1 selects SIX_NUMBERS, and any other value falls back to
 					// FIVE_NUMBERS.
-					ClassifyScheme scheme = ClassifyScheme.FIVE_NUMBERS;
+					ClassifyScheme scheme = ClassifyScheme.eLC;
 
 					if (nType == 1)
 					{
-						scheme = ClassifyScheme.SIX_NUMBERS;
+						scheme = ClassifyScheme.eDDC;
 					}
 				
 					Classify classify = new Classify(this);

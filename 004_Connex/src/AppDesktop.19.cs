@@ -64,7 +64,7 @@ namespace Connex
 
 					// Only a single hit is loaded as a workform. With several hits the user is
 					// only told about it, and nothing is opened.
-					if (eResult == Z3950Search.Z3950SearchResult.Success && nHits >= 1)
+					if (eResult == Z3950Search.Z3950SearchResult.Hits && nHits >= 1)
 					{
 
 						if (nHits > 1)
@@ -74,7 +74,7 @@ namespace Connex
 								string sZMultipleRecordsFound = m_MessageResourceMgr.GetString("Z3950MultipleRecordsFound", m_ci);
 								if (sZMultipleRecordsFound != null)
 								{
-									System.Windows.Forms.MessageBox.Show(this, sZMultipleRecordsFound, Connex.AppDesktop.AppName);
+									System.Windows.Forms.MessageBox.Show(this, sZMultipleRecordsFound, AppName);
 								}
 							}
 						}
@@ -102,16 +102,16 @@ namespace Connex
 						}
 
 					}
-					else if (eResult == Z3950Search.Z3950SearchResult.NoResultsFound)
+					else if (eResult == Z3950Search.Z3950SearchResult.NoHits)
 					{
 						string sNoMatches;
 
 						// Unlike the multiple-hits branch, this does not check
 						// m_MessageResourceMgr or the returned string for null.
 						sNoMatches = m_MessageResourceMgr.GetString("NOHITS", m_ci);
-						System.Windows.Forms.MessageBox.Show(this, sNoMatches, Connex.AppDesktop.AppName);
+						System.Windows.Forms.MessageBox.Show(this, sNoMatches, AppName);
 					}
-					else if (eResult == Z3950Search.Z3950SearchResult.SearchCanceled)
+					else if (eResult == Z3950Search.Z3950SearchResult.Cancel)
 					{
 						// Our Z searching object needs to be simply destroyed and recreated.
 						// This is due to an apparent bug in the Microsoft Z3950 client control.
@@ -169,7 +169,7 @@ namespace Connex
 			bool bSkipNUCSymbol = false;
 
 			// For workform creation, check for NUC symbol.
-			if (eType == Utility.RecordMediaType.AuthFormatConverted || eType == Utility.RecordMediaType.AuthorityMAchine)
+			if (eType == Utility.RecordMediaType.NameAuthority || eType == Utility.RecordMediaType.SubjectAuthority)
 			{
 				// If logged on, ask whether to skip
 				if (LoggedOn)
@@ -237,7 +237,7 @@ namespace Connex
 			{
 				// Recording is paused while the workform is added so events raised while it is
 				// built are not logged. A single OpenWorkform event is raised below instead.
-				if (m_Oml != null && m_Oml.Recording == (short)MacroEventLib.MacroRecorderBase.RecordingState.Recording)
+				if (m_Oml != null && m_Oml.Recording == (short)Macro.MacroOn)
 				{
 					m_RecordManager.MacroRecordingPaused = true;
 				}
@@ -255,12 +255,12 @@ namespace Connex
 				// Generate a macro log event.  Do this here so we can avoid duplicate
 				// events when running a macro or script.  All others should go through this
 				// routine.
-				if (m_Oml != null && m_Oml.Recording == (short)MacroEventLib.MacroRecorderBase.RecordingState.Recording)
+				if (m_Oml != null && m_Oml.Recording == (short)Macro.MacroOn)
 				{
 					MacroEventLib.MacroCookie cookie = null;
 					string sAttributes = "";
 
-					cookie = new MacroEventLib.MacroCookie("OpenWorkform");
+					cookie = new MacroEventLib.MacroCookie("OpenWorkform", null);
 
 					// The macro parameter is a short code for each media type. Authority workforms
 					// are told apart by their template file name. Any type or file without a code
@@ -268,58 +268,58 @@ namespace Connex
 					switch (eType)
 					{
 						case Utility.RecordMediaType.Books:
-							cookie.AddParameter("bks", MacroCookie.Type.STRING);
+							cookie.AddParameter("bks", MacroCookie.Type.String);
 							break;
-						case Utility.RecordMediaType.Cartographics:
-							cookie.AddParameter("cnr", MacroCookie.Type.STRING);
+						case Utility.RecordMediaType.Serials:
+							cookie.AddParameter("cnr", MacroCookie.Type.String);
 							break;
-						case Utility.RecordMediaType.Visual:
-							cookie.AddParameter("vis", MacroCookie.Type.STRING);
+						case Utility.RecordMediaType.VisualMaterials:
+							cookie.AddParameter("vis", MacroCookie.Type.String);
 							break;
 						case Utility.RecordMediaType.Maps:
-							cookie.AddParameter("map", MacroCookie.Type.STRING);
+							cookie.AddParameter("map", MacroCookie.Type.String);
 							break;
 						case Utility.RecordMediaType.ComputerFiles:
-							cookie.AddParameter("rec", MacroCookie.Type.STRING);
+							cookie.AddParameter("rec", MacroCookie.Type.String);
 							break;
-						case Utility.RecordMediaType.Sounds:
-							cookie.AddParameter("sco", MacroCookie.Type.STRING);
+						case Utility.RecordMediaType.SoundRecordings:
+							cookie.AddParameter("sco", MacroCookie.Type.String);
 							break;
-						case Utility.RecordMediaType.CategoryAll:
-							cookie.AddParameter("com", MacroCookie.Type.STRING);
+						case Utility.RecordMediaType.Unknown:
+							cookie.AddParameter("com", MacroCookie.Type.String);
 							break;
 						case Utility.RecordMediaType.MixedMaterials:
-							cookie.AddParameter("mix", MacroCookie.Type.STRING);
+							cookie.AddParameter("mix", MacroCookie.Type.String);
 							break;
-						case Utility.RecordMediaType.AuthorityMAchine:
+						case Utility.RecordMediaType.SubjectAuthority:
 							switch (sFilename)
 							{
 								case "WorkformNameBlank.xml":
-									cookie.AddParameter("abl", MacroCookie.Type.STRING);
+									cookie.AddParameter("abl", MacroCookie.Type.String);
 									break;
 								case "WorkformNameConference.xml":
-									cookie.AddParameter("acn", MacroCookie.Type.STRING);
+									cookie.AddParameter("acn", MacroCookie.Type.String);
 									break;
 								case "WorkformNameCorporate.xml":
-									cookie.AddParameter("acr", MacroCookie.Type.STRING);
+									cookie.AddParameter("acr", MacroCookie.Type.String);
 									break;
 								case "WorkformNameFamily.xml":
-									cookie.AddParameter("afa", MacroCookie.Type.STRING);
+									cookie.AddParameter("afa", MacroCookie.Type.String);
 									break;
 								case "WorkformNameGeographics.xml":
-									cookie.AddParameter("age", MacroCookie.Type.STRING);
+									cookie.AddParameter("age", MacroCookie.Type.String);
 									break;
 								case "WorkformNameNameTitle.xml":
-									cookie.AddParameter("ant", MacroCookie.Type.STRING);
+									cookie.AddParameter("ant", MacroCookie.Type.String);
 									break;
 								case "WorkformNamePersonal.xml":
-									cookie.AddParameter("apn", MacroCookie.Type.STRING);
+									cookie.AddParameter("apn", MacroCookie.Type.String);
 									break;
 								case "WorkformNameSeries.xml":
-									cookie.AddParameter("asr", MacroCookie.Type.STRING);
+									cookie.AddParameter("asr", MacroCookie.Type.String);
 									break;
 								case "WorkformNameUniformTitle.xml":
-									cookie.AddParameter("aut", MacroCookie.Type.STRING);
+									cookie.AddParameter("aut", MacroCookie.Type.String);
 									break;
 								default:
 									cookie = null;
@@ -336,7 +336,7 @@ namespace Connex
 
 						if (sAttributes != "")
 						{
-							cookie.AddParameter(sAttributes, MacroCookie.Type.STRING);
+							cookie.AddParameter(sAttributes, MacroCookie.Type.String);
 						}
 
 						m_RecordManager.MacroRecordingPaused = false;
@@ -378,7 +378,7 @@ namespace Connex
 		/// </summary>
 		public void LaunchProcessBatch()
 		{
-			LaunchProcessBatch(LocalFileBase.Type.Undefined);
+			LaunchProcessBatch(LocalFileBase.Type.Unknown);
 		}
 
 		/// <summary>
@@ -512,7 +512,7 @@ namespace Connex
 		private void SetupDownloadableMacroSettingFile()
 		{
 			// This goes to the roaming application data folder, not to m_sAppConnexPath.
-			string connexPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VELTARIX\\Connex");
+			string connexPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VELTARIX", "Connex");
 			if (!Directory.Exists(connexPath))
 			{
 				Directory.CreateDirectory(connexPath);
@@ -753,7 +753,7 @@ namespace Connex
 		/// </summary>
 		private void LaunchFavoriteMacro()
 		{
-			if (m_Options.ProfileStartupRadio == StartupRadio.Macro)
+			if (m_Options.ProfileStartupRadio == StartupRadio.eRunMacro)
 			{
 				if (m_Options.ProfileStartupMacro != null && m_Options.ProfileStartupMacro != "")
 				{
@@ -764,7 +764,7 @@ namespace Connex
 					});					
 				}
 			}
-			else if (m_Options.ProfileStartupRadio == StartupRadio.Dialog)
+			else if (m_Options.ProfileStartupRadio == StartupRadio.eShowFavoriteDlg)
 			{
 				LaunchStartupFavoriteDlg(m_Options.ProfileStartupFavoriteDlg);
 			}
@@ -826,12 +826,14 @@ namespace Connex
 					index = 1;
 				}
 				IntPtr hWnd = processes[index].MainWindowHandle;
-				if (IsIconic(hWnd))
+				// The user32 window calls exist only on Windows.
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT && IsIconic(hWnd))
 				{
 					ShowWindowAsync(hWnd, SW_RESTORE);
 				}
 
-				SetForegroundWindow(hWnd);
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+					SetForegroundWindow(hWnd);
 				instanceFound = true;
 			}
 

@@ -23,7 +23,6 @@ using TemplateEditor;
 using LabelEditorLib;
 using System.Net.Http.Headers;
 using System.IO.Compression;
-using static ListLib.WindowListForm;
 using System.Data.OleDb;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
@@ -31,7 +30,6 @@ using System.Linq;
 using System.Xml.XPath;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using static Connex.TreeCollection;
 using System.Data;
 
 namespace Connex
@@ -665,7 +663,7 @@ namespace Connex
                                 m_bWCSearchGLIMIR = false;
                                 switch (dlgSearchWorldCat.QueryType)
                                 {
-                                    case queryType.normal:
+                                    case queryType.commandLine:
                                         if (dlgSearchWorldCat.ScanOnCommandLine)
                                         {
                                             //We should view the scan in the scan dialog
@@ -674,7 +672,7 @@ namespace Connex
                                             // A scan leaves hits at 0, but bFirstSearch stays
                                             // false here, so only a false result from Browse
                                             // brings the dialog back.
-                                            bProceed = m_HostSession.Browse(databaseId.wc, dlgSearchWorldCat.QueryToSend, dlgSearchWorldCat.BrowseIndex, true);
+                                            bProceed = m_HostSession.Browse(databaseId.oluc, dlgSearchWorldCat.QueryToSend, dlgSearchWorldCat.BrowseIndex, true);
 
                                             // This break leaves the switch before the normal
                                             // command search below, so a scan never also runs as a
@@ -687,7 +685,7 @@ namespace Connex
                                         }
 
                                         hostQuery.InitializeWCCommand(dlgSearchWorldCat.QueryToSend);
-                                        hits = m_HostSession.Search(databaseId.wc, hostQuery, true);
+                                        hits = m_HostSession.Search(databaseId.oluc, hostQuery, true);
                                         break;
                                     case queryType.keyword:
                                         bFirstSearch = true;
@@ -702,7 +700,7 @@ namespace Connex
                                             dlgSearchWorldCat.KeywordInternetQual,
                                             dlgSearchWorldCat.KeywordMatTypeQual,
                                             dlgSearchWorldCat.QueryToSend);
-                                        hits = m_HostSession.Search(databaseId.wc, hostQuery, true);
+                                        hits = m_HostSession.Search(databaseId.oluc, hostQuery, true);
                                         break;
                                     default:
                                         break;
@@ -778,11 +776,11 @@ namespace Connex
                 {
                     // BackupChoice is held as a string, so it is compared against the enum member
                     // names. A value matching none of the three names backs up nothing.
-                    if (m_Options.BackupChoice == BackupChoiceEnum.eBackupNone.ToString())
+                    if (m_Options.BackupChoice == BackupChoiceEnum.eNoBackup.ToString())
                     {
                         // Do nothing.
                     }
-                    else if (m_Options.BackupChoice == BackupChoiceEnum.eBackupPro.ToString())
+                    else if (m_Options.BackupChoice == BackupChoiceEnum.eBackupToOther.ToString())
                     {
                         // The pro choice writes each backup next to its own local file, so the
                         // four files can land in different folders.
@@ -797,7 +795,7 @@ namespace Connex
                             m_LocalDbUI.m_LocalDBBibMCS.BackupFile(m_LocalFileManager.DefaultBibMCSFile, Path.GetDirectoryName(m_LocalFileManager.DefaultBibMCSFile));
                         }
                     }
-                    else if (m_Options.BackupChoice == BackupChoiceEnum.eBackupPersonal.ToString())
+                    else if (m_Options.BackupChoice == BackupChoiceEnum.eBackupToSame.ToString())
                     {
                         m_LocalDbUI.m_LocalDBBib.BackupFile(m_LocalFileManager.DefaultBibFile, m_Options.BackupPath);
                         m_LocalDbUI.m_LocalDBAuth.BackupFile(m_LocalFileManager.DefaultAuthFile, m_Options.BackupPath);
@@ -905,7 +903,7 @@ namespace Connex
                 if (m_Oml != null)
                 {
                     IntPtr ip = m_Oml.MacroHandler();
-                    if (ip != IntPtr.Zero)
+                    if (ip != IntPtr.Zero && Environment.OSVersion.Platform == PlatformID.Win32NT)
                         SetForegroundWindow(ip);
                 }
             }

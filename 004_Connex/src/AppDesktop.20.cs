@@ -633,11 +633,11 @@ namespace Connex
                         saTerms[0, 0] = "ar";
                         saTerms[0, 1] = e.LinkText;
                         saTerms[0, 2] = null;
-                        hostQuery.Initialize(saTerms, HostQuery.IndexType.Authority, false);
+                        hostQuery.Initialize(saTerms, HostQuery.IndexType.eAuth, false);
                         hostQuery.ShowSeeRef = false;
                         hostQuery.ShowSeeAlsoRef = false;
 
-                        m_HostSession.Search(ConnexionUISchema.databaseId.AUTH, hostQuery, true);
+                        m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDB, hostQuery, true);
 
                         Cursor.Current = Cursors.Default;
                     }
@@ -729,11 +729,11 @@ namespace Connex
                             {
                                 if (record.IsConstantDataRecord() && record.IsBibRecord())
                                 {
-                                    m_HostSession.SaveOnlineBibCDRecord(false, Utility.ApplyConstantDataFields.NoChange, false, true, record);
+                                    m_HostSession.SaveOnlineBibCDRecord(false, Utility.ApplyConstantDataFields.All, false, true, record);
                                 }
                                 else if (record.IsConstantDataRecord() && record.IsAuthRecord())
                                 {
-                                    m_HostSession.SaveOnlineAuthCDRecord(false, Utility.ApplyConstantDataFields.NoChange, false, true, record);
+                                    m_HostSession.SaveOnlineAuthCDRecord(false, Utility.ApplyConstantDataFields.All, false, true, record);
                                 }
                                 else
                                 {
@@ -811,7 +811,7 @@ namespace Connex
 
                                 // Abort the remote DocumentSchema possibly active for this window
                                 RemotingOptions abortedD = m_RemotingMgr.Abort();
-                                if (abortedD != null && abortedD.service == RemotingMgr.Service.Upload)
+                                if (abortedD != null && abortedD.service == RemotingMgr.Service.UploadRecord)
                                 {
                                     ResetSessionTimeout(((UploadOptions)abortedD).nTimeoutMinutes);
                                 }
@@ -981,7 +981,7 @@ namespace Connex
         {
             try
             {
-                int nEventType = e.EventType;
+                int nEventType = (int)e.EventType;
             }
             catch (Exception ex)
             {

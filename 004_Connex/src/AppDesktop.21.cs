@@ -111,7 +111,7 @@ namespace Connex
 ,"CatalogingShowDefaultOnlineConstantDataMenu" ,"CatalogingShowDefaultLocalConstantDataMenu" ,"AuthoritiesSearchLCNamesAndSubjectsMenu" 
 ,"AuthoritiesSearchLCNamesAndSubjectsHistoryMenu" ,"AuthoritiesSearchOnlineSaveFileMenu" ,"AuthoritiesSearchOnlineConstantDataMenu" 
 ,"AuthoritiesSearchLocalSaveFileMenu" ,"AuthoritiesSearchLocalConstantDataMenu" ,"AuthoritiesBrowseLCNamesAndSubjectsMenu" 
-,"AuthoritiesBrowseLCNamesandSubjectsHistoryMenu" ,"AuthoritiesCreateSingleRecordBlankRecordMenu" ,"AuthoritiesCreateSingleRecordConferenceNameMenu" 
+,"AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu" ,"AuthoritiesCreateSingleRecordBlankRecordMenu" ,"AuthoritiesCreateSingleRecordConferenceNameMenu" 
 ,"AuthoritiesCreateSingleRecordCorporateNameMenu" ,"AuthoritiesCreateSingleRecordFamilyMenu" ,"AuthoritiesCreateSingleRecordGeographicsMenu" 
 ,"AuthoritiesCreateSingleRecordNameTitleMenu" ,"AuthoritiesCreateSingleRecordPersonalNameMenu" ,"AuthoritiesCreateSingleRecordSeriesMenu" 
 ,"AuthoritiesCreateSingleRecordUniformTitleMenu" ,"AuthoritiesCreateConstantDataMenu" ,"AuthoritiesShowByOnlineSaveFileStatusMenu" 

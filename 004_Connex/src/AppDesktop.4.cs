@@ -176,11 +176,11 @@ namespace Connex
                     string sValue = null;
                     KeymapsLib.Keymaps.Type eKeyMapType = m_Keymaps.GetKeyValue(sKey, ref sValue);
 
-                    if (eKeyMapType != KeymapsLib.Keymaps.Type.Unassigned)
+                    if (eKeyMapType != KeymapsLib.Keymaps.Type.eNone)
                     {
                         // since we cannot invoke the menu items event handler directly
                         // we will only support textboxes and inserting text
-                        if (eKeyMapType == KeymapsLib.Keymaps.Type.InsertText)
+                        if (eKeyMapType == KeymapsLib.Keymaps.Type.eCharacter)
                         {
                             int nInsertLocation = textBox.SelectionStart;
                             string sFieldText = textBox.Text;
@@ -240,17 +240,17 @@ namespace Connex
             {
                 if (bRLINKey == true)
                 {
-                    eKeyMapType = Keymaps.Type.Unassigned;
+                    eKeyMapType = Keymaps.Type.eNone;
                 }
             }
 
             // don't bother continuing if keymap is not assigned an action
-            if ((eKeyMapType == Keymaps.Type.Unassigned))
+            if ((eKeyMapType == Keymaps.Type.eNone))
             {
                 goto EXIT_FUNCTION;
             }
 
-            if (eKeyMapType == KeymapsLib.Keymaps.Type.TextString)
+            if (eKeyMapType == KeymapsLib.Keymaps.Type.eText)
             {
                 // A TextString mapping holds the name of a stored string, not the text itself. The
                 // lookup may return null, and then nothing is inserted. A literal backslash-n pair
@@ -267,8 +267,8 @@ namespace Connex
 
             switch (eKeyMapType)
             {
-                case KeymapsLib.Keymaps.Type.InsertText:
-                case KeymapsLib.Keymaps.Type.TextString:
+                case KeymapsLib.Keymaps.Type.eCharacter:
+                case KeymapsLib.Keymaps.Type.eText:
                     if (currentForm == null)
                     {
                         goto EXIT_FUNCTION;
@@ -283,7 +283,7 @@ namespace Connex
                         {
                             TemplateEditor.RecordEditor editor = (TemplateEditor.RecordEditor)currentForm;
 
-                            if (eKeyMapType == KeymapsLib.Keymaps.Type.InsertText)
+                            if (eKeyMapType == KeymapsLib.Keymaps.Type.eCharacter)
                             {
                                 editor.InsertText(sValue);
                             }
@@ -297,7 +297,7 @@ namespace Connex
                     }
                     break;
 
-                case KeymapsLib.Keymaps.Type.MacroName:
+                case KeymapsLib.Keymaps.Type.eMacro:
 
                     if (m_Oml != null)
                     {
@@ -313,7 +313,7 @@ namespace Connex
                     bKeyMapped = true;
 
                     break;
-                case KeymapsLib.Keymaps.Type.MenuDefinedFunctions:
+                case KeymapsLib.Keymaps.Type.eCommand:
                     menuItem = null;
                     if (this.m_htMenus != null)
                     {
@@ -338,7 +338,7 @@ namespace Connex
                         }
                         else
                         {
-                            Beep(0);
+                            if (Environment.OSVersion.Platform == PlatformID.Win32NT) Beep(0); else System.Media.SystemSounds.Beep.Play();
                         }
                     }
 
@@ -629,7 +629,7 @@ namespace Connex
                     sWorkformFilename = "WorkformBksRDA.xml";
                 }
 
-                AddWorkform(UtilityLib.Utility.RecordMediaType.mtBooks, sWorkformFilename);
+                AddWorkform(UtilityLib.Utility.RecordMediaType.Books, sWorkformFilename);
 			}
 			catch(Exception ex)
 			{ 
@@ -740,7 +740,7 @@ namespace Connex
 
                     // Already existing record, but was previously locked
 
-                    if (rec.DatabaseID == Db.Type.Default && rec.Locked == true && rec.LockedForMerge == false)
+                    if (rec.DatabaseID == Db.Type.onlineBibOluc && rec.Locked == true && rec.LockedForMerge == false)
                     {
                         m_HostSession.Release(rec, true);
                     }
@@ -749,7 +749,7 @@ namespace Connex
                     {
                         m_RecordManager.MacroRecordingPaused = false;
 
-                        MacroEventLib.MacroEventArgs mEventArgs = new MacroEventLib.MacroEventArgs(new MacroEventLib.MacroCookie("CancelChanges"));
+                        MacroEventLib.MacroEventArgs mEventArgs = new MacroEventLib.MacroEventArgs(new MacroEventLib.MacroCookie("CancelChanges", null));
                         m_MacroEvent(this, mEventArgs);
                     }
                 }

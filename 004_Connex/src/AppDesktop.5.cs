@@ -625,7 +625,7 @@ namespace Connex
                         // property is the control type, for example the text of the
                         // EDITOR_GRID_FIXED_UPPER value.
                         MacroCookie cookie = new MacroCookie("FixedFieldPosition", true);
-                        cookie.SetProperty(((int)nControlType).ToString(), MacroCookie.Type.Integer);
+                        cookie.SetProperty(((int)nControlType).ToString(), MacroCookie.Type.Number);
                         MacroEventArgs e = new MacroEventArgs(cookie);
                         // m_MacroEvent is invoked directly, so it must have a subscriber whenever
                         // recording is on, or this call throws. The caller's catch then reports

@@ -472,7 +472,7 @@ namespace Connex
                         imageList.Images.Add(m_ToolbarDefaultImage);
                     toolBar2.Buttons.Add(arTBB[i]);
                 }
-                if (m_Options.IconSize == OptionsLib.Options.ToolbarIconSize.ICS_LARGE)
+                if (m_Options.IconSize == OptionsLib.Options.ToolbarIconSize.eLarge)
                     imageList.ImageSize = new System.Drawing.Size(DEFAULT_IMAGE_WIDTH_LARGE, DEFAULT_IMAGE_HEIGHT_LARGE);
                 else
                     imageList.ImageSize = new System.Drawing.Size(DEFAULT_IMAGE_WIDTH, DEFAULT_IMAGE_HEIGHT);
@@ -837,8 +837,8 @@ namespace Connex
                 UserToolDefinition utd = m_UserTools[nToolIndex];
                 switch (utd.Type)
                 {
-                    case (Keymaps.Type.Char):         // character
-                    case (Keymaps.Type.TextString):   // long text string
+                    case (Keymaps.Type.eCharacter):         // character
+                    case (Keymaps.Type.eText):   // long text string
                         {
                             Form child = ActiveMdiChild;
                             if ((child != null) && (utd.Definition != null))
@@ -851,7 +851,7 @@ namespace Connex
                                     // The exception reaches the catch in the calling
                                     // ToolsUserToolsNMenu_Click handler, which reports it.
                                     c = Convert.ToChar(Convert.ToInt32(c)).ToString();
-                                    if (utd.Type == Keymaps.Type.TextString)
+                                    if (utd.Type == Keymaps.Type.eText)
                                     {
                                         // For a text string, the character computed above is
                                         // discarded and replaced by the stored string. A literal
@@ -878,7 +878,7 @@ namespace Connex
                             }
                         }
                         break;
-                    case (Keymaps.Type.Macro):     // macro
+                    case (Keymaps.Type.eMacro):     // macro
                         {
                             if (m_Oml != null)
                             {
@@ -891,7 +891,7 @@ namespace Connex
                             }
                         }
                         break;
-                    case (Keymaps.Type.Menu):   // menu item
+                    case (Keymaps.Type.eCommand):   // menu item
                         {
                             // A menu tool stores the item name without its suffix. For example,
                             // the definition "EditCutCopyPasteCopy" looks up

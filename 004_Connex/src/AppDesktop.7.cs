@@ -300,11 +300,11 @@ namespace Connex
             if (eType == UtilityLib.Utility.RecordMediaType.NameAuthority ||
                 eType == UtilityLib.Utility.RecordMediaType.SubjectAuthority)
             {
-                bOut = AddWorkform(eType, sFilename, DataLib.Db.Type.Authority);
+                bOut = AddWorkform(eType, sFilename, DataLib.Db.Type.onlineAuth);
             }
             else
             {
-                bOut = AddWorkform(eType, sFilename, DataLib.Db.Type.Bibliographic);
+                bOut = AddWorkform(eType, sFilename, DataLib.Db.Type.onlineBibOluc);
             }
             return bOut;
         }
@@ -324,7 +324,7 @@ namespace Connex
                     path = "WorkformMapsRDA.xml";
                 }
 
-                AddWorkform(UtilityLib.Utility.RecordMediaType.Cartographics, path);
+                AddWorkform(UtilityLib.Utility.RecordMediaType.Maps, path);
             }
             catch (Exception ex)
             {
@@ -347,7 +347,7 @@ namespace Connex
                     path = "WorkformMixedMaterialsRDA.xml";
                 }
 
-                AddWorkform(UtilityLib.Utility.RecordMediaType.Kit, path);
+                AddWorkform(UtilityLib.Utility.RecordMediaType.MixedMaterials, path);
             }
             catch (Exception ex)
             {
@@ -370,7 +370,7 @@ namespace Connex
                     path = "WorkformScoresRDA.xml";
                 }
 
-                AddWorkform(UtilityLib.Utility.RecordMediaType.MusicScores, path);
+                AddWorkform(UtilityLib.Utility.RecordMediaType.Scores, path);
             }
             catch (Exception ex)
             {
@@ -393,7 +393,7 @@ namespace Connex
                     path = "WorkformSerialsRDA.xml";
                 }
 
-                AddWorkform(UtilityLib.Utility.RecordMediaType.SerialPub, path);
+                AddWorkform(UtilityLib.Utility.RecordMediaType.Serials, path);
             }
             catch (Exception ex)
             {
@@ -553,13 +553,13 @@ namespace Connex
                                 // form searches the core indexes of the save file.
                                 if (dlg.QueryType == queryType.commandLine)
                                 {
-                                    query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.Command);
-                                    lResultCount = m_HostSession.Search(databaseId.SaveFile, query, true);
+                                    query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.eSaveFile, true);
+                                    lResultCount = m_HostSession.Search(databaseId.corc3Save, query, true);
                                 }
                                 else
                                 {
-                                    query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.Core);
-                                    lResultCount = m_HostSession.Search(databaseId.SaveFileCore, query, true);
+                                    query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.eSaveFile, true);
+                                    lResultCount = m_HostSession.Search(databaseId.corc3Save, query, true);
                                 }
                             }
                         }
@@ -620,7 +620,7 @@ namespace Connex
                         Cursor.Current = Cursors.WaitCursor;
 
                         if (m_HostSession != null)
-                            m_HostSession.Browse(ConnexionUISchema.databaseId.WorldCat, dlg.BrowseQuery, dlg.BrowseIndex, true);
+                            m_HostSession.Browse(ConnexionUISchema.databaseId.oluc, dlg.BrowseQuery, dlg.BrowseIndex, true);
                     }
                 }
             }
@@ -696,9 +696,9 @@ namespace Connex
                             if (m_HostSession != null)
                             {
                                 DataLib.HostQuery query = new DataLib.HostQuery();
-                                query.Initialize(dlg.TermList, DataLib.HostQuery.IndexType.ControlNumber);
+                                query.Initialize(dlg.TermList, DataLib.HostQuery.IndexType.eConstData, true);
 
-                                lResultCount = m_HostSession.Search(databaseId.ConstantData, query, true);
+                                lResultCount = m_HostSession.Search(databaseId.corc3constantData, query, true);
                             }
                         }
                     }
@@ -748,7 +748,7 @@ namespace Connex
                         // Browsing authorities takes both a root term and an expanded term with
                         // their own indexes, as chosen in the dialog.
                         if (m_HostSession != null)
-                            m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.Authority, dlg.RootTerm,
+                            m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.CorcAuthDB, dlg.RootTerm,
                                                       dlg.RootIndex, dlg.ExpandedTerm, dlg.ExpandedIndex, true);
                     }
                 }
@@ -826,7 +826,7 @@ namespace Connex
                                             // this pass as a scan. Browse's return value then
                                             // decides whether to show the dialog again.
                                             bLastScanSuccessful = true;
-                                            bScanEmptyState = m_HostSession.Browse(databaseId.Authority,
+                                            bScanEmptyState = m_HostSession.Browse(databaseId.CorcAuthDB,
                                                   dlg.CommandLineQuery, dlg.BrowseIndex, true);
                                         }
                                         else
@@ -839,17 +839,17 @@ namespace Connex
                                               query.ShowSeeRef = dlg.getShowSeeRefsInResults;
                                               query.ShowSeeAlsoRef = dlg.getShowSeeAlsoRefsInResults;
 
-                                              lResultCount = m_HostSession.Search(databaseId.Authority,
+                                              lResultCount = m_HostSession.Search(databaseId.CorcAuthDB,
                                                   query, true);
                                         }
                                           break;
-                                    case queryType.quickSearch:
+                                    case queryType.keyword:
                                           bLastSearchSuccessful = true;
-                                          query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.Quick);
+                                          query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.eAuth, true);
                                           query.ShowSeeRef = dlg.getShowSeeRefsInResults;
                                           query.ShowSeeAlsoRef = dlg.getShowSeeAlsoRefsInResults;
 
-                                            lResultCount = m_HostSession.Search(databaseId.Authority,
+                                            lResultCount = m_HostSession.Search(databaseId.CorcAuthDB,
                                                 query, true);
                                           break;
                                     default:
@@ -931,7 +931,7 @@ namespace Connex
                 }
                 Cursor.Current = Cursors.WaitCursor;
                 if (m_FinalActions != null)
-                    m_FinalActions.UpdateHoldings(true);
+                    m_FinalActions.UpdateHoldings(true, false);
             }
             catch (Exception ex)
             {
@@ -954,7 +954,7 @@ namespace Connex
                 Cursor.Current = Cursors.WaitCursor;
 
                 if (m_FinalActions != null)
-                    m_FinalActions.ProduceAndUpdateHoldings(true);
+                    m_FinalActions.ProduceAndUpdateHoldings(true, false);
             }
             catch (Exception ex)
             {
@@ -994,7 +994,7 @@ namespace Connex
                         // The wait cursor is set only after the modal dialog closes, so the dialog
                         // itself never shows a wait cursor.
                         Cursor.Current = Cursors.WaitCursor;
-                        m_FinalActions.AltProduceAndUpdateHoldings(bAdProduce, bAllProduce, nExtracards, true);
+                        m_FinalActions.AltProduceAndUpdateHoldings(bAdProduce, bAllProduce, nExtracards, true, false);
                     }
                 }
             }

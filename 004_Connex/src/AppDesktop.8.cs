@@ -190,7 +190,7 @@ namespace Connex
 				if (m_FinalActions != null)
 				{
 					// Constant data fields are always applied when saving from here.
-					m_FinalActions.SaveOnline(false, Utility.ApplyConstantDataFields.ApplyAlways, bCloseRecord, true);
+					m_FinalActions.SaveOnline(false, Utility.ApplyConstantDataFields.All, bCloseRecord, true);
 				}
 			}
 			catch (Exception exc)
@@ -272,7 +272,7 @@ namespace Connex
 				CatRecord rec = m_RecordManager.GetActiveRecord();
 				SetStatusDlg bibStatusDlg = null;
 				SetStatusAuthDlg authStatusDlg = null;
-				Utility.WorkflowStatus eWorkflowStatus = Utility.WorkflowStatus.WF_NONE;
+				Utility.WorkflowStatus eWorkflowStatus = Utility.WorkflowStatus.eBlankCell;
 				string sMyStatus = null;
 				bool bConstantData = false;
 				
@@ -299,9 +299,9 @@ namespace Connex
 							&& itemList != null && m_HostSession != null)
 						{
 							//CONNEX-791 change Bib/Auth detection including ZENDATRA if loaded
-							if (itemList.Type == HitList.ListType.BIB || itemList.Type == HitList.ListType.SEARCH
-								|| itemList.Type == HitList.ListType.PINNED
-								|| itemList.Type == HitList.ListType.ZENDATRA || itemList.Type == HitList.ListType.RECENT)
+							if (itemList.Type == HitList.ListType.onlineBibOlucBrief || itemList.Type == HitList.ListType.onlineKeyword
+								|| itemList.Type == HitList.ListType.collection
+								|| itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibOlucGroup)
 							{
 								bool bFirstBib = false;
 								bool bContinue = true;
@@ -315,7 +315,7 @@ namespace Connex
 								if (itemList.IsOnlineList())
 									bLoadSave = true;
 								bool bZENDATRA = false;
-								if (itemList.Type == HitList.ListType.ZENDATRA || itemList.Type == HitList.ListType.RECENT)
+								if (itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibOlucGroup)
 									bZENDATRA = true;
 								Int32 nRet = 0;
 
@@ -409,8 +409,8 @@ namespace Connex
 							//CONNEX-791 change Bin/auth detection includingHP if loaded
 							else if (m_LocalDbUI.m_LocalDBAuth != null)
 							{
-								if (itemList.Type == HitList.ListType.HELD
-									|| itemList.Type == HitList.ListType.AUTH_HP)
+								if (itemList.Type == HitList.ListType.onlineAuthBrief
+									|| itemList.Type == HitList.ListType.onlineAuthRootScan)
 								{
 									bool bFirstAuth = false;
 									bool bContinue = true;
@@ -420,7 +420,7 @@ namespace Connex
 									// For authority lists Load/Save is offered on every list type
 									// except HELD.
 									bool bLoadSave = true;
-									if (itemList.Type == HitList.ListType.HELD)
+									if (itemList.Type == HitList.ListType.onlineAuthBrief)
 										bLoadSave = false;
 									Int32 nRet = 0;
 
@@ -519,7 +519,7 @@ namespace Connex
 							MacroEventArgs args = new MacroEventArgs(cookie);
 							m_MacroEvent.Invoke(this, args);
 						}
-						if (eWorkflowStatus != Utility.WorkflowStatus.WF_NONE)
+						if (eWorkflowStatus != Utility.WorkflowStatus.eBlankCell)
 						{
 							MacroCookie cookie = new MacroCookie("SetWorkflowStatus", null);
 							String sStatus = null;
@@ -528,19 +528,19 @@ namespace Connex
 							// case here leaves sStatus null and no workflow step is recorded.
 							switch (eWorkflowStatus)
 							{
-								case Utility.WorkflowStatus.WF_COMPLETED:
+								case Utility.WorkflowStatus.eCompleted:
 									sStatus = "completed";
 									break;
-								case Utility.WorkflowStatus.WF_EDIT:
+								case Utility.WorkflowStatus.eInProcess:
 									sStatus = "in process";
 									break;
-								case Utility.WorkflowStatus.WF_REVIEW:
+								case Utility.WorkflowStatus.eInReview:
 									sStatus = "in review";
 									break;
-								case Utility.WorkflowStatus.WF_NEW:
+								case Utility.WorkflowStatus.eNew:
 									sStatus = "new";
 									break;
-								case Utility.WorkflowStatus.DELETE:
+								case Utility.WorkflowStatus.eBlankCell:
 									sStatus = "complete";
 									break;
 							}
@@ -586,39 +586,39 @@ namespace Connex
 
 			// Each flag is cleared only when the user asked for it and the record is currently
 			// READY, so flags in any other state are left as they are.
-			if (bRemoveAdd == true && rec.AddToAFStatus == Utility.ActionsStatus.READY)
+			if (bRemoveAdd == true && rec.AddToAFStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.AddToAFStatus = Utility.ActionsStatus.NONE;
+				rec.AddToAFStatus = Utility.ActionsStatus.eBlank;
 				// bFromList true means the record is not shown in the editor, so the status bar is
 				// not touched; the list row is always updated.
 				if(!bFromList)
-					AppStatusBar.AddToAF = Utility.ActionsStatus.NONE;
+					AppStatusBar.AddToAF = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.AddToAF, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.AddToAF, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveExport == true && rec.ExportStatus == Utility.ActionsStatus.READY)
+			if (bRemoveExport == true && rec.ExportStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ExportStatus = Utility.ActionsStatus.NONE;
+				rec.ExportStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Export = Utility.ActionsStatus.NONE;
+					AppStatusBar.Export = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Export, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Export, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveReplace == true && rec.ReplaceStatus == Utility.ActionsStatus.READY)
+			if (bRemoveReplace == true && rec.ReplaceStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ReplaceStatus = Utility.ActionsStatus.NONE;
+				rec.ReplaceStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Replace = Utility.ActionsStatus.NONE;
+					AppStatusBar.Replace = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Replace, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Replace, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveSubmit == true && rec.SubmitStatus == Utility.ActionsStatus.READY)
+			if (bRemoveSubmit == true && rec.SubmitStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.SubmitStatus = Utility.ActionsStatus.NONE;
+				rec.SubmitStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Submit = Utility.ActionsStatus.NONE;
+					AppStatusBar.Submit = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Submit, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Submit, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
 		}
 
@@ -674,9 +674,9 @@ namespace Connex
 				{
 					// For these database types the user is asked whether to save online or to a
 					// local file; any other type is saved online without asking.
-					if (rec.DatabaseID == Db.Type.HOST ||//Online options
-						rec.DatabaseID == Db.Type.LOCAL_ASSOC || //CONNEX-743
-						rec.DatabaseID == Db.Type.LOCAL_ASSOC_FILE)
+					if (rec.DatabaseID == Db.Type.onlineBibOluc ||//Online options
+						rec.DatabaseID == Db.Type.localBib || //CONNEX-743
+						rec.DatabaseID == Db.Type.localBib)
 					{
 						SaveLocalOrOnlinePromptDlg dlgPrompt = new SaveLocalOrOnlinePromptDlg();
 						if (dlgPrompt.ShowDialog(this) == DialogResult.Yes)
@@ -728,37 +728,37 @@ namespace Connex
 			Boolean bRemovePrintLabel = dlgBib.RemovePrintLabel;
 			Boolean bRemoveAddToZENDATRA = dlgBib.RemoveAddToZENDATRA;
 
-			if (bRemoveExport == true && rec.ExportStatus == Utility.ActionsStatus.READY)
+			if (bRemoveExport == true && rec.ExportStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ExportStatus = Utility.ActionsStatus.NONE;
+				rec.ExportStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Export = Utility.ActionsStatus.NONE;
+					AppStatusBar.Export = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Export, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Export, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveReplace == true && rec.ReplaceStatus == Utility.ActionsStatus.READY)
+			if (bRemoveReplace == true && rec.ReplaceStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ReplaceStatus = Utility.ActionsStatus.NONE;
+				rec.ReplaceStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Replace = Utility.ActionsStatus.NONE;
+					AppStatusBar.Replace = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Replace, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Replace, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemovePrintLabel == true && rec.LabelStatus == Utility.ActionsStatus.READY)
+			if (bRemovePrintLabel == true && rec.LabelStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.LabelStatus = Utility.ActionsStatus.NONE;
+				rec.LabelStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Label = Utility.ActionsStatus.NONE;
+					AppStatusBar.Label = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Label, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Label, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveAddToZENDATRA == true && rec.AddToZENDATRAStatus == Utility.ActionsStatus.READY)
+			if (bRemoveAddToZENDATRA == true && rec.AddToZENDATRAStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.AddToZENDATRAStatus = Utility.ActionsStatus.NONE;
+				rec.AddToZENDATRAStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.NONE;
+					AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.AddToZENDATRA, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.AddToZENDATRA, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
 		}
 
@@ -780,61 +780,61 @@ namespace Connex
 			Boolean bRemovePrintLabel = dlgBib.RemovePrintLabel;
 			Boolean bRemoveDeleteHoldings = dlgBib.RemoveDeleteHoldings;
 
-			if (bRemoveExport == true && rec.ExportStatus == Utility.ActionsStatus.READY)
+			if (bRemoveExport == true && rec.ExportStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ExportStatus = Utility.ActionsStatus.NONE;
+				rec.ExportStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Export = Utility.ActionsStatus.NONE;
+					AppStatusBar.Export = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Export, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Export, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveReplace == true && rec.ReplaceStatus == Utility.ActionsStatus.READY)
+			if (bRemoveReplace == true && rec.ReplaceStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ReplaceStatus = Utility.ActionsStatus.NONE;
+				rec.ReplaceStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Replace = Utility.ActionsStatus.NONE;
+					AppStatusBar.Replace = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Replace, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Replace, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveSubmit == true && rec.SubmitStatus == Utility.ActionsStatus.READY)
+			if (bRemoveSubmit == true && rec.SubmitStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.SubmitStatus = Utility.ActionsStatus.NONE;
+				rec.SubmitStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Submit = Utility.ActionsStatus.NONE;
+					AppStatusBar.Submit = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Submit, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Submit, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveUpdateHoldings == true && rec.UpdateHoldingsStatus == Utility.ActionsStatus.READY)
+			if (bRemoveUpdateHoldings == true && rec.UpdateHoldingsStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.UpdateHoldingsStatus = Utility.ActionsStatus.NONE;
+				rec.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.UpdateHoldings = Utility.ActionsStatus.NONE;
+					AppStatusBar.UpdateHoldings = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Create, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.NotSet, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveProduce == true && rec.ProduceStatus == Utility.ActionsStatus.READY)
+			if (bRemoveProduce == true && rec.ProduceStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.ProduceStatus = Utility.ActionsStatus.NONE;
+				rec.ProduceStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Produce = Utility.ActionsStatus.NONE;
+					AppStatusBar.Produce = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Produce, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Produce, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemovePrintLabel == true && rec.LabelStatus == Utility.ActionsStatus.READY)
+			if (bRemovePrintLabel == true && rec.LabelStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.LabelStatus = Utility.ActionsStatus.NONE;
+				rec.LabelStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.Label = Utility.ActionsStatus.NONE;
+					AppStatusBar.Label = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.Label, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.Label, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
-			if (bRemoveDeleteHoldings == true && rec.DeleteHoldingsStatus == Utility.ActionsStatus.READY)
+			if (bRemoveDeleteHoldings == true && rec.DeleteHoldingsStatus == Utility.ActionsStatus.eReady)
 			{
-				rec.DeleteHoldingsStatus = Utility.ActionsStatus.NONE;
+				rec.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank;
 				if (!bFromList)
-					AppStatusBar.DeleteHoldings = Utility.ActionsStatus.NONE;
+					AppStatusBar.DeleteHoldings = Utility.ActionsStatus.eBlank;
 				m_ListManager.UpdateActionStatus(rec.HitListType,//CONNEX-953
-					Utility.FinalActions.DeleteHoldings, rec.HitListIndex, Utility.ActionsStatus.NONE, false);
+					Utility.FinalActions.DeleteHoldings, rec.HitListIndex, Utility.ActionsStatus.eBlank, false);
 			}
 		}
 
@@ -853,7 +853,7 @@ namespace Connex
 				bLoadSaveEnabled = true;
 			//CONNEX-791 if record came from ZENDATRA session set it true
 			bool bZENDATRA = false;
-			if(rec.DatabaseID == Db.Type.CLIENT_HOLDINGS)
+			if(rec.DatabaseID == Db.Type.undefined)
 				bZENDATRA = true;
 			SetStatusDlg dlg = new SetStatusDlg(this, rec.MyStatus,
 				rec.WorkflowStatus, bConstantData, bLoadSaveEnabled, bZENDATRA);
@@ -892,11 +892,11 @@ namespace Connex
 			{
 				if (bSaveRec == true)
 				{
-					if (rec.DatabaseID == Db.Type.BIBSEARCH ||//Online options
-						rec.DatabaseID == Db.Type.LOCAL_BIB_HOLD_FILE ||
-						rec.DatabaseID == Db.Type.LOCAL_BIB_HOLD ||
-						rec.DatabaseID == Db.Type.LOCAL_BIB_CACHE ||
-						rec.DatabaseID == Db.Type.CLIENT_HOLDINGS)
+					if (rec.DatabaseID == Db.Type.onlineBibOluc ||//Online options
+						rec.DatabaseID == Db.Type.localBib ||
+						rec.DatabaseID == Db.Type.localBib ||
+						rec.DatabaseID == Db.Type.localBib ||
+						rec.DatabaseID == Db.Type.undefined)
 					{
 						SaveLocalOrOnlinePromptDlg dlgPrompt = new SaveLocalOrOnlinePromptDlg();
 						if (dlgPrompt.ShowDialog(this) == DialogResult.Yes)

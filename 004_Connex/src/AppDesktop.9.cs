@@ -56,7 +56,7 @@ namespace Connex
                     byStatusDouble pair = null;
                     // The status counts come back through the out parameters. The dialog is shown
                     // only when the call reports success.
-                    bool bResult = m_HostSession.ShowByStatus(databaseId.OnlineSaveFile, true, out statuses, out pair);
+                    bool bResult = m_HostSession.ShowByStatus(databaseId.corc3Save, true, out statuses, out pair);
                     Cursor.Current = Cursors.Default;
                     if (bResult)
                     {
@@ -70,8 +70,8 @@ namespace Connex
                             if (m_HostSession != null)
                             {
                                 HostQuery query = new HostQuery();
-                                query.Initialize(dlg.QueryList, HostQuery.IndexType.GeneralIndex, true);
-                                m_HostSession.Search(databaseId.OnlineSaveFile, query, true);
+                                query.Initialize(dlg.QueryList, HostQuery.IndexType.eSaveFile, true);
+                                m_HostSession.Search(databaseId.corc3Save, query, true);
                             }
                         }
                     }
@@ -304,7 +304,7 @@ namespace Connex
                 return;
 
             this.Refresh();
-            Process006Action(Utility.RecordMediaType.ContinuingResources, true);
+            Process006Action(Utility.RecordMediaType.Serials, true);
         }
         private void EditGuidedEntryInsert006SoundRecordingsMenu_Click(object sender, EventArgs e)
         {
@@ -542,7 +542,7 @@ namespace Connex
             CopyFileToCurrentProfilePath(sLocalDictionaryFileName);
 
             // Downloaded files from web site
-            SetupDownloadableFile("alachars.txt");
+            SetupDownloadableFile("ALAChars.txt");
             SetupDownloadableFile("automapDate.txt");
             SetupDownloadableFile("automapLang.txt");
             SetupDownloadableFile("automapFormat.txt");
@@ -686,7 +686,7 @@ namespace Connex
             // separator. The suffix is the "Large" resource text only for large icons.
             m_sBitmapFileSuffix = "";  // default = standard size (some images use larger size)
             m_ToolbarImageSize = new System.Drawing.Size(DEFAULT_IMAGE_WIDTH, DEFAULT_IMAGE_HEIGHT);
-            if (m_Options.IconSize == Options.ToolbarIconSize.Large)
+            if (m_Options.IconSize == Options.ToolbarIconSize.eLarge)
             {
                 m_sBitmapFileSuffix = m_sLarge;
                 m_ToolbarImageSize = new System.Drawing.Size(DEFAULT_IMAGE_WIDTH_LARGE, DEFAULT_IMAGE_HEIGHT_LARGE);
@@ -910,16 +910,16 @@ namespace Connex
 
             switch (utd.Type)
             {
-                case (Keymaps.Type.CHARACTER):
+                case (Keymaps.Type.eCharacter):
                     sb.Append(d.CharacterRadioText + " ");
                     break;
-                case (Keymaps.Type.MENU_ITEM):
+                case (Keymaps.Type.eCommand):
                     sb.Append(d.MenuItemRadioText + " ");
                     break;
-                case (Keymaps.Type.MACRO):
+                case (Keymaps.Type.eMacro):
                     sb.Append(d.MacroRadioText + " ");
                     break;
-                case (Keymaps.Type.TEXT):
+                case (Keymaps.Type.eText):
                     sb.Append(d.TextRadioText + " ");
                     break;
             }
@@ -961,7 +961,7 @@ namespace Connex
                     // For Menu Item definitions, add the 'Menu' word so we can find it after non-Western
                     // languages are set (profileInterfaceLanguage=#) since 'file' and 'file.edit' menus are not found
                     // because their names are altered (ex: 'filemenu')
-                    if (utd.Type == Keymaps.Type.MENU_ITEM)
+                    if (utd.Type == Keymaps.Type.eCommand)
                     {
                         utd.Definition = utd.Definition + "Menu";
 

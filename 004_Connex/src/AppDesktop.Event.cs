@@ -31,19 +31,19 @@ namespace Connex
 			{
 				switch (e.EventType)
 				{
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.GetRelatedRecords :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.InsertFromCitedRecord :
 						EditInsertFromCitedRecordMenu.Enabled = MenuItemEnabled(EditInsertFromCitedRecordMenu);
 						if (EditInsertFromCitedRecordMenu.Enabled)
 							EditInsertFromCitedRecordMenu.PerformClick();
 						break;
 
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.DisplayFieldHelp :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.MarcFieldHelpClicked :
 						HelpMARCFieldHelpMenu.Enabled = MenuItemEnabled(HelpMARCFieldHelpMenu);
 						if (HelpMARCFieldHelpMenu.Enabled)
 							HelpMARCFieldHelpMenu.PerformClick();
 						break;
 
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.DisplayRDAToolkit:
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.RDAToolkitClicked:
 						ToolsRDAToolkitMenu.Enabled = MenuItemEnabled(ToolsRDAToolkitMenu);
 						if (ToolsRDAToolkitMenu.Enabled)
 						{
@@ -58,32 +58,32 @@ namespace Connex
 						}
 						break;
 
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.DoControlFromMenu :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.ControlSingleClicked :
 						EditControlHeadingsSingleMenu.Enabled = MenuItemEnabled(EditControlHeadingsSingleMenu);
 						if (EditControlHeadingsSingleMenu.Enabled)
 							EditControlHeadingsSingleMenu.PerformClick();
 						break;
 
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.DoControlFromMenuUncontrol :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.UncontrolSingleClicked :
 						EditControlHeadingsUncontrolSingleMenu.Enabled = MenuItemEnabled(EditControlHeadingsUncontrolSingleMenu);
 						if (EditControlHeadingsUncontrolSingleMenu.Enabled)
 							EditControlHeadingsUncontrolSingleMenu.PerformClick();
 						break;
 
 					// All three guided-entry events open the same guided edit menu.
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.EditGuidedSubField :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.EditWithGuidedEntryEdit006 :
 						EditGuidedEntryEditMenu.Enabled = MenuItemEnabled(EditGuidedEntryEditMenu);
 						if (EditGuidedEntryEditMenu.Enabled)
 							EditGuidedEntryEditMenu.PerformClick();
 						break;
 
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.EditGuidedSubFieldInd :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.EditWithGuidedEntryEdit541 :
 						EditGuidedEntryEditMenu.Enabled = MenuItemEnabled(EditGuidedEntryEditMenu);
 						if (EditGuidedEntryEditMenu.Enabled)
 							EditGuidedEntryEditMenu.PerformClick();
 						break;
 
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.EditGuidedSubFieldData :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.EditWithGuidedEntryEdit583 :
 						EditGuidedEntryEditMenu.Enabled = MenuItemEnabled(EditGuidedEntryEditMenu);
 						if (EditGuidedEntryEditMenu.Enabled)
 							EditGuidedEntryEditMenu.PerformClick();
@@ -91,7 +91,7 @@ namespace Connex
 
 					// Instead of running a menu, this case sends the current control and uncontrol
 					// enable states to the active record's editor.
-					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.InsertFromFile :
+					case MacroEventLib.ContextMenuArgs.ContextMenuEventType.Activation :
 						if (m_RecordManager != null)
 						{
 							CatRecordLib.CatRecord activeCatRecord = m_RecordManager.GetActiveRecord();
@@ -181,7 +181,7 @@ namespace Connex
 			SetInterfaceLanguage(m_Options.InterfaceLanguage);
 
 			// set input combo box font, which is not recognized as editor widgets by RecordEditor
-			this.CJKInputCombo.Font = new Font(m_Options.RecFontName, m_Options.RecFontSize + 2);
+			this.CJKInputCombo.Font = new Font(m_Options.RecFontName, (float)m_Options.RecFontSize + 2f);
 			this.CJKEntryToolStrip.Font = this.CJKInputCombo.Font;
 
 			this.tsWCSearchQueryBox.Font = this.m_Options.RecordFont;
@@ -260,8 +260,8 @@ namespace Connex
 				{
 					// A REMOTE_ERROR status still takes the success path here, so the follow-up
 					// replace or batch actions also run when the server reports an error.
-					if (e.Response.status == Remoting.RemoteResponse.Status.REMOTE_SUCCESS || 
-						e.Response.status == Remoting.RemoteResponse.Status.REMOTE_ERROR)
+					if (e.Response.status == Remoting.RemoteResponse.Status.SUCCESS || 
+						e.Response.status == Remoting.RemoteResponse.Status.SYSTEMERROR)
 					{
 						if (e.Response.extractionResponse != null)
 						{
@@ -368,11 +368,11 @@ namespace Connex
 					batchProcess.m_scLocalFiles.Count > 0 &&
 					batchProcess.IsProcessActions)
 				{
-					m_RecordManager.CloseLocalFileWindows(DataLib.Db.Type.LOCALDB_BIB);
+					m_RecordManager.CloseLocalFileWindows(DataLib.Db.Type.localBib);
 
 					o.sSource = m_MessageResourceMgr.GetString("BatchProcessStatusLabel", m_ci);
 					o.scFilesToProcess = batchProcess.m_scLocalFiles;
-					bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.BATCHPROCESS, o);
+					bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadBatch, o);
 				}
 			}
 			else
@@ -404,7 +404,7 @@ namespace Connex
 						o.sInstSymbol = activeCatRecord.InstSymbol;
 						o.sRecordTitle = activeCatRecord.GetRecordTitle();
 						o.filesInfo = activeCatRecord.UploadInfo;
-						bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.DIGITALARCHIVE, o);
+						bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadLocalList, o);
 					
 						// If the service did not start, the saved timeout is restored at once;
 						// otherwise it comes back with the completion response.
@@ -423,7 +423,7 @@ namespace Connex
 						selectedIndexes != null && listIDs != null)
 					{
 						int nCount = selectedIndexes.GetLength(0);
-						if (nCount > 0 && listIDs.Type == DataLib.HitList.ListType.LIST_SELECT)
+						if (nCount > 0 && listIDs.Type == DataLib.HitList.ListType.collection)
 						{
 							o.sSource = m_LocalDbUI.m_LocalDBBib.m_LocalFile.FileName;
 							o.scRecordsToProcess = new System.Collections.Specialized.StringCollection();
@@ -452,7 +452,7 @@ namespace Connex
 							// No request is made when none of the selected rows gave an
 							// identifier.
 							if (o.scRecordsToProcess.Count > 0)
-								bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.DIGARCHIVE, o);
+								bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadRecord, o);
 						}
 					}
 				}
@@ -525,7 +525,7 @@ namespace Connex
 					o.targetFormat = m_Options.GetDefaultFormat();
 					o.record = data;
 				}
-                m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.CROSSWALK, o);
+                m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.CrosswalkSingle, o);
                 if (o != null && o.response != null)
 					response = o.response;
 			}
@@ -546,10 +546,10 @@ namespace Connex
 			{
 				o.bSilent = true;
 				ResetRemotingServiceDirectory();
-				m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.GET_CONTENTDM_COLLECTIONS, o);
+				m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.CONTENTdm, o);
 				if (o != null && o.response != null)
 				{
-					if (o.response.status == Remoting.RemoteResponse.Status.REMOTE_SUCCESS)
+					if (o.response.status == Remoting.RemoteResponse.Status.SUCCESS)
 						collections = o.response.CONTENTdmResponse;
 					else if (o.response.sError != null)
 						MessageBox.Show(this, o.response.sError, AppName);

@@ -1,4 +1,3 @@
-using Sigil = Connex.Localization.BilingualSigil;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -79,7 +78,7 @@ namespace Connex
 		public ListManager m_ListManager;
 		public FinalActions m_FinalActions;
 		public RemotingMgr m_RemotingMgr;
-		public enumTabPages m_eOptionsSelPage;
+		public OptionsDlg.enumTabPages m_eOptionsSelPage;
 		public Z3950Search m_Z3950Search;
 		internal bool m_bLogoffInProgress;
 		public LabelEditorLib.LabelEditView m_BatchLabelPrinter;
@@ -701,6 +700,7 @@ namespace Connex
 		/// </summary>
 		internal Hashtable m_htMenus;
 
+#if false // a stale second copy of WCSearchResultListType; the one built is in AppDesktop.21.cs
 		/// <summary>
 		/// Local values reflecting user settings for the bibliographic search and browse results list.
 		/// </summary>
@@ -715,6 +715,7 @@ namespace Connex
 			eFullDisplay = 1,		// Full Display
 			eTruncatedList = 2		// Truncated Display
 		};
+#endif
 
 		/// <summary> The instance of the macro event class that this form will reference </summary>
 		internal MacroEventReceiver m_MacroEvent;

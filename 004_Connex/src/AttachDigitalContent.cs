@@ -45,7 +45,7 @@ namespace Connex
 
                     m_App.m_ListManager.GetListSelectedIndexs(out anSelected, out HitList);
                     // Only local catalog lists qualify, and only the first selected index is used.
-                    if( (anSelected != null) && (HitList != null) && (HitList.DatabaseType == Db.Type.LocalDbCatalog))
+                    if( (anSelected != null) && (HitList != null) && (HitList.DatabaseType == Db.Type.localBib))
                     {
                         // Fetches the record into CurrentRecord, which is checked for null next;
                         // the unlock at the end only runs when bSelected is set.
@@ -76,18 +76,18 @@ namespace Connex
                             CurrentRecord.RemoveUploadAttachments();
                             // The attachments have changed, so any earlier replace or submit
                             // outcome no longer applies and is reset.
-                            CurrentRecord.ReplaceStatus = Utility.ActionsStatus.Unset;
-                            CurrentRecord.SubmitStatus = Utility.ActionsStatus.Unset;
-                            m_App.m_ListManager.UpdateActionStatus(CurrentRecord.HitListType, Utility.FinalActions.SaveToLocalFile,
-                                                                   CurrentRecord.HitListIndex, Utility.ActionsStatus.Unset, true);
-                            m_App.m_ListManager.UpdateActionStatus(CurrentRecord.HitListType, Utility.FinalActions.SubmitForReview,
-                                                                   CurrentRecord.HitListIndex, Utility.ActionsStatus.Unset, true);
+                            CurrentRecord.ReplaceStatus = Utility.ActionsStatus.eBlank;
+                            CurrentRecord.SubmitStatus = Utility.ActionsStatus.eBlank;
+                            m_App.m_ListManager.UpdateActionStatus(CurrentRecord.HitListType, Utility.FinalActions.Replace,
+                                                                   CurrentRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                            m_App.m_ListManager.UpdateActionStatus(CurrentRecord.HitListType, Utility.FinalActions.Submit,
+                                                                   CurrentRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                             // The status bar shows only the open record, so it is left alone when
                             // the record came from a list.
                             if (bSelected == false)
                             {
-                                m_App.AppStatusBar.Replace = Utility.ActionsStatus.Unset;
-                                m_App.AppStatusBar.Submit = Utility.ActionsStatus.Unset;
+                                m_App.AppStatusBar.Replace = Utility.ActionsStatus.eBlank;
+                                m_App.AppStatusBar.Submit = Utility.ActionsStatus.eBlank;
                             }
                             if (UploadInfo != null)
                             {

@@ -12,7 +12,7 @@ namespace Connex
     using System.Text;
     using System.Collections.Specialized;
     using DataLib;
-    using DataLib.Db;
+    using static DataLib.Db;
     using UtilityLib;
 
     /// <summary>
@@ -485,13 +485,13 @@ namespace Connex
             // checkbox.
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     {
                         this.Text = m_MessageStringsResourceMgr.GetString("BatchEnterSearchKeysBibTitle", CI);
                         LoadBibIndexValues();
                     }
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     {
                         this.Text = m_MessageStringsResourceMgr.GetString("BatchEnterSearchKeysAuthTitle", CI);
 
@@ -509,7 +509,7 @@ namespace Connex
                         LoadAuthIndexValues();
                     }
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     {
                         this.Text = m_MessageStringsResourceMgr.GetString("BatchEnterSearchKeysBibMCSTitle", CI);
 
@@ -539,7 +539,7 @@ namespace Connex
                         LoadBibMCSIndexValues();
                     }
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     {
                         this.Text = m_MessageStringsResourceMgr.GetString("BatchEnterSearchKeysBibZENDATRATitle", CI);
 
@@ -593,7 +593,7 @@ namespace Connex
 
             // Only bib ties the my-status controls to the download option. Auth and MCS disabled
             // them in the switch above.
-            if (m_eLFType == LocalFileBase.Type.bib)
+            if (m_eLFType == LocalFileBase.Type.Bib)
             {
                 LimitByMyStatusCheckBox.Enabled = DownloadAllSFRecordsCheckBox.Checked;
                 MyStatusTextBox.Enabled = (LimitByMyStatusCheckBox.Checked && DownloadAllSFRecordsCheckBox.Checked);
@@ -672,16 +672,16 @@ namespace Connex
             String DefaultIndex = "";
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     m_App.m_DialogSettings.GetSetting("BatchEnterSearchKeysDlg", "BatchBibDefaultIndex", ref DefaultIndex);
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     m_App.m_DialogSettings.GetSetting("BatchEnterSearchKeysDlg", "BatchAuthDefaultIndex", ref DefaultIndex);
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     m_App.m_DialogSettings.GetSetting("BatchEnterSearchKeysDlg", "BatchBibMCSDefaultIndex", ref DefaultIndex);
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     m_App.m_DialogSettings.GetSetting("BatchEnterSearchKeysDlg", "BatchBibZENDATRADefaultIndex", ref DefaultIndex);
                     break;
             }
@@ -721,19 +721,19 @@ namespace Connex
 
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     m_App.m_DialogSettings.SaveSetting("BatchEnterSearchKeysDlg", "BatchBibDefaultIndex",
                         IndexesComboBox.Text);
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     m_App.m_DialogSettings.SaveSetting("BatchEnterSearchKeysDlg", "BatchAuthDefaultIndex",
                         IndexesComboBox.Text);
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     m_App.m_DialogSettings.SaveSetting("BatchEnterSearchKeysDlg", "BatchBibMCSDefaultIndex",
                     IndexesComboBox.Text);
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     m_App.m_DialogSettings.SaveSetting("BatchEnterSearchKeysDlg", "BatchBibZENDATRADefaultIndex",
                     IndexesComboBox.Text);
                     break;
@@ -751,22 +751,22 @@ namespace Connex
             StringCollection sc = null;
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     {
                         sc = m_App.m_LocalFileManager.BibFiles;
                     }
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     {
                         sc = m_App.m_LocalFileManager.AuthFiles;
                     }
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     {
                         sc = m_App.m_LocalFileManager.BibMCSFiles;
                     }
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     {
                         sc = m_App.m_LocalFileManager.BibZENDATRAFiles;
                     }
@@ -857,22 +857,22 @@ namespace Connex
             this.SearchKeysListBox.Items.Clear();
             switch (this.m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     {
                         bLoaded = this.m_App.m_LocalDbUI.m_LocalDBBib.GetBatchSearchInfo(this.m_sLocalFileChosen, out bsi);
                     }
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     {
                         bLoaded = this.m_App.m_LocalDbUI.m_LocalDBAuth.GetBatchSearchInfo(this.m_sLocalFileChosen, out bsi);
                     }
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     {
                         bLoaded = this.m_App.m_LocalDbUI.m_LocalDBBibMCS.GetBatchSearchInfo(this.m_sLocalFileChosen, out bsi);
                     }
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     {
                         bLoaded = this.m_App.m_LocalDbUI.m_LocalDBBibZENDATRA.GetBatchSearchInfo(this.m_sLocalFileChosen, out bsi);
                     }
@@ -936,22 +936,22 @@ namespace Connex
             bool bSet = false;
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     {
                         bSet = m_App.m_LocalDbUI.m_LocalDBBib.SetBatchSearchInfo(m_sLocalFileChosen, bsi);
                     }
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     {
                         bSet = m_App.m_LocalDbUI.m_LocalDBAuth.SetBatchSearchInfo(m_sLocalFileChosen, bsi);
                     }
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     {
                         bSet = m_App.m_LocalDbUI.m_LocalDBBibMCS.SetBatchSearchInfo(m_sLocalFileChosen, bsi);
                     }
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     {
                         bSet = m_App.m_LocalDbUI.m_LocalDBBibZENDATRA.SetBatchSearchInfo(m_sLocalFileChosen, bsi);
                     }
@@ -1019,7 +1019,7 @@ namespace Connex
             {
                 AddDefaultIndex(ref sQuery);
                 // Now be sure to add qualifiers
-                if ((m_eLFType != LocalFileBase.Type.auth) && (ApplyQualifiersCheckBox.Checked))
+                if ((m_eLFType != LocalFileBase.Type.Auth) && (ApplyQualifiersCheckBox.Checked))
                 {
                     sQuery += this.QualifiersTextBox.Text;
                 }
@@ -1230,16 +1230,16 @@ namespace Connex
             String sPath = null;
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     sPath = this.m_sBibImportPath;
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     sPath = this.m_sAuthImportPath;
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     sPath = this.m_sBibMCSImportPath;
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     sPath = this.m_sBibZENDATRAImportPath;
                     break;
             }
@@ -1264,18 +1264,18 @@ namespace Connex
                 {
                     switch (m_eLFType)
                     {
-                        case LocalFileBase.Type.bib:
+                        case LocalFileBase.Type.Bib:
                             // The folder is remembered before reading, so it is kept even if
                             // reading fails. Keys added before a failure stay in the list.
                             this.m_sBibImportPath = Path.GetDirectoryName(sFile);
                             break;
-                        case LocalFileBase.Type.auth:
+                        case LocalFileBase.Type.Auth:
                             this.m_sAuthImportPath = Path.GetDirectoryName(sFile);
                             break;
-                        case LocalFileBase.Type.MCS:
+                        case LocalFileBase.Type.BibMCS:
                             this.m_sBibMCSImportPath = Path.GetDirectoryName(sFile);
                             break;
-                        case LocalFileBase.Type.ZENDATRA:
+                        case LocalFileBase.Type.BibZENDATRA:
                             this.m_sBibZENDATRAImportPath = Path.GetDirectoryName(sFile);
                             break;
                     }
@@ -1305,7 +1305,7 @@ namespace Connex
                                 if (sVal.Length > 0)
                                 {
                                     // Now be sure to add qualifiers
-                                    if ((m_eLFType != LocalFileBase.Type.auth) &&
+                                    if ((m_eLFType != LocalFileBase.Type.Auth) &&
                                         (ApplyQualifiersCheckBox.Checked) &&
                                          (QualifiersTextBox.Text != null) &&
                                          (QualifiersTextBox.Text != ""))
@@ -1365,17 +1365,17 @@ namespace Connex
             LFCopyMoveRecordsDlg dlg = null;
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
-                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.bib, true);
+                case LocalFileBase.Type.Bib:
+                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.Bib, true);
                     break;
-                case LocalFileBase.Type.auth:
-                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.auth, true);
+                case LocalFileBase.Type.Auth:
+                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.Auth, true);
                     break;
-                case LocalFileBase.Type.MCS:
-                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.MCS, true);
+                case LocalFileBase.Type.BibMCS:
+                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.BibMCS, true);
                     break;
-                case LocalFileBase.Type.ZENDATRA:
-                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.ZENDATRA, true);
+                case LocalFileBase.Type.BibZENDATRA:
+                    dlg = new LFCopyMoveRecordsDlg(m_App, true, LocalFileBase.Type.BibZENDATRA, true);
                     break;
             }
             if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -1398,22 +1398,22 @@ namespace Connex
             BatchSearchInfo bsi = new BatchSearchInfo();
             switch (this.m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBBib.GetBatchSearchInfo(sNewFile, out bsi);
                     }
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBAuth.GetBatchSearchInfo(sNewFile, out bsi);
                     }
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBBibMCS.GetBatchSearchInfo(sNewFile, out bsi);
                     }
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBBibZENDATRA.GetBatchSearchInfo(sNewFile, out bsi);
                     }
@@ -1430,22 +1430,22 @@ namespace Connex
             //Save values to new local file
             switch (this.m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBBib.SetBatchSearchInfo(sNewFile, bsi);
                     }
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBAuth.SetBatchSearchInfo(sNewFile, bsi);
                     }
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBBibMCS.SetBatchSearchInfo(sNewFile, bsi);
                     }
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     {
                         this.m_App.m_LocalDbUI.m_LocalDBBibZENDATRA.SetBatchSearchInfo(sNewFile, bsi);
                     }
@@ -1534,7 +1534,7 @@ namespace Connex
             OnlyNonSubmittedCheckBox.Enabled = DownloadAllSFRecordsCheckBox.Checked;
             OnlySubmittedCheckBox.Enabled = DownloadAllSFRecordsCheckBox.Checked;
             DeleteAllRecordsCheckBox.Enabled = DownloadAllSFRecordsCheckBox.Checked;
-            if (m_eLFType == LocalFileBase.Type.bib)
+            if (m_eLFType == LocalFileBase.Type.Bib)
             {
                 LimitByMyStatusCheckBox.Enabled = DownloadAllSFRecordsCheckBox.Checked;
                 MyStatusTextBox.Enabled = (LimitByMyStatusCheckBox.Checked && DownloadAllSFRecordsCheckBox.Checked);
@@ -1616,16 +1616,16 @@ namespace Connex
             string sCountLabel = AppDesktop.m_MessageResourceMgr.GetString("EnterSearchKeysDlgTotalLabel", AppDesktop.m_ci);
             switch (m_eLFType)
             {
-                case LocalFileBase.Type.bib:
+                case LocalFileBase.Type.Bib:
                     sMyPrintHeader = AppDesktop.m_MessageResourceMgr.GetString("EnterSearchKeysDlgBibPrintHeader", AppDesktop.m_ci);
                     break;
-                case LocalFileBase.Type.auth:
+                case LocalFileBase.Type.Auth:
                     sMyPrintHeader = AppDesktop.m_MessageResourceMgr.GetString("EnterSearchKeysDlgAuthPrintHeader", AppDesktop.m_ci);
                     break;
-                case LocalFileBase.Type.MCS:
+                case LocalFileBase.Type.BibMCS:
                     sMyPrintHeader = AppDesktop.m_MessageResourceMgr.GetString("EnterSearchKeysDlgBibMCSPrintHeader", AppDesktop.m_ci);
                     break;
-                case LocalFileBase.Type.ZENDATRA:
+                case LocalFileBase.Type.BibZENDATRA:
                     sMyPrintHeader = AppDesktop.m_MessageResourceMgr.GetString("EnterSearchKeysDlgBibZENDATRAPrintHeader", AppDesktop.m_ci);
                     break;
             }

@@ -56,7 +56,7 @@ namespace Connex
 		private string m_sAuthMyStatus = "";
 		private string m_sBibCDName = "";
 		private string m_sAuthCDName = "";
-		private LocalFileBase.Type m_ExclusiveLFType = LocalFileBase.Type.NONE;
+		private LocalFileBase.Type m_ExclusiveLFType = LocalFileBase.Type.Unknown;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -340,7 +340,7 @@ namespace Connex
             this.PathColumnHeader,
             this.FileColumnHeader});
 			this.listView1.FullRowSelect = true;
-			this.listView1.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+			this.listView1.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Clickable;
 			this.listView1.HideSelection = false;
 			this.listView1.MultiSelect = false;
 			this.listView1.Name = "listView1";
@@ -348,6 +348,7 @@ namespace Connex
 			this.listView1.UseCompatibleStateImageBehavior = false;
 			this.listView1.View = System.Windows.Forms.View.Details;
 			this.listView1.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.listView1_ItemCheck);
+			this.listView1.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView1_ColumnClick);
 			this.listView1.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
 			// 
 			// PathColumnHeader
@@ -436,8 +437,8 @@ namespace Connex
 			switch (m_ExclusiveLFType)
 			{
 				case LocalFileBase.Type.Bib:
-				case LocalFileBase.Type.MCS:
-				case LocalFileBase.Type.ZENDATRA:
+				case LocalFileBase.Type.BibMCS:
+				case LocalFileBase.Type.BibZENDATRA:
 					AuthOrderLabel.Enabled = false;
 					AuthOrderComboBox.Enabled = false;
 					break;
@@ -635,29 +636,29 @@ namespace Connex
 			m_sHelpID = this.Tag.ToString();
 			switch (m_ExclusiveLFType)
 			{
-				case LocalFileBase.Type.NONE:
+				case LocalFileBase.Type.Unknown:
 				default:
 					LoadFilesIntoControl(m_App.m_LocalFileManager.BibFiles, LocalFileBase.Type.Bib, m_App.m_LocalFileManager.DefaultBibFile);
 					LoadFilesIntoControl(m_App.m_LocalFileManager.AuthFiles, LocalFileBase.Type.Auth, m_App.m_LocalFileManager.DefaultAuthFile);
 					if (m_App.m_Options.MSCatMenuEnable == true)
 					{
-						LoadFilesIntoControl(m_App.m_LocalFileManager.BibMCSFiles, LocalFileBase.Type.MCS, m_App.m_LocalFileManager.DefaultBibMCSFile);
+						LoadFilesIntoControl(m_App.m_LocalFileManager.BibMCSFiles, LocalFileBase.Type.BibMCS, m_App.m_LocalFileManager.DefaultBibMCSFile);
 					}
 					if (m_App.m_Options.ZENDATRAMenuEnable == true)
 					{
-						LoadFilesIntoControl(m_App.m_LocalFileManager.BibZENDATRAFiles, LocalFileBase.Type.ZENDATRA, m_App.m_LocalFileManager.DefaultBibZENDATRAFile);
+						LoadFilesIntoControl(m_App.m_LocalFileManager.BibZENDATRAFiles, LocalFileBase.Type.BibZENDATRA, m_App.m_LocalFileManager.DefaultBibZENDATRAFile);
 					}
 					break;
-				case LocalFileBase.Type.MCS:
+				case LocalFileBase.Type.BibMCS:
 					if (m_App.m_Options.MSCatMenuEnable == true)
 					{
-						LoadFilesIntoControl(m_App.m_LocalFileManager.BibMCSFiles, LocalFileBase.Type.MCS, m_App.m_LocalFileManager.DefaultBibMCSFile);
+						LoadFilesIntoControl(m_App.m_LocalFileManager.BibMCSFiles, LocalFileBase.Type.BibMCS, m_App.m_LocalFileManager.DefaultBibMCSFile);
 					}
 					break;
-				case LocalFileBase.Type.ZENDATRA:
+				case LocalFileBase.Type.BibZENDATRA:
 					if (m_App.m_Options.ZENDATRAMenuEnable == true)
 					{
-						LoadFilesIntoControl(m_App.m_LocalFileManager.BibZENDATRAFiles, LocalFileBase.Type.ZENDATRA, m_App.m_LocalFileManager.DefaultBibZENDATRAFile);
+						LoadFilesIntoControl(m_App.m_LocalFileManager.BibZENDATRAFiles, LocalFileBase.Type.BibZENDATRA, m_App.m_LocalFileManager.DefaultBibZENDATRAFile);
 						m_sHelpID = "ZENDATRABatchLaunchDlg";
 					}
 					break;
@@ -893,10 +894,10 @@ namespace Connex
 				case LocalFileBase.Type.Bib:
 					m_App.LaunchBatchEnterBibSearchKeys(this, sFileName);
 					break;
-				case LocalFileBase.Type.MCS:
+				case LocalFileBase.Type.BibMCS:
 					m_App.LaunchBatchEnterBibMCSSearchKeys(this, sFileName);
 					break;
-				case LocalFileBase.Type.ZENDATRA:
+				case LocalFileBase.Type.BibZENDATRA:
 					m_App.LaunchBatchEnterBibZENDATRASearchKeys(this, sFileName);
 					break;
 				default:

@@ -234,7 +234,7 @@ namespace Connex
 				LocalDB localDB = null;
 				// These values are reassigned for each file. localDB is created again only for the
 				// recognised file types.
-				LocalFileBase.Type fileType = LocalFileBase.Type.UNDEFINED;
+				LocalFileBase.Type fileType = LocalFileBase.Type.Unknown;
 				bool bLogonSuccess = true;
 				string sFileName = "";
 				int nBibExportsReported = 0;
@@ -261,19 +261,19 @@ namespace Connex
 					fileType = m_App.m_LocalDbUI.GetFileType(sFileName);
 					switch (fileType)
 					{
-						case LocalFileBase.Type.BIB:
+						case LocalFileBase.Type.Bib:
 							localDB = new LocalDBBib(m_App);
 							break;
 
-						case LocalFileBase.Type.BIBMCS:
+						case LocalFileBase.Type.BibMCS:
 							localDB = new LocalDBBibMCS(m_App);
 							break;
 
-						case LocalFileBase.Type.BIBHPB:
+						case LocalFileBase.Type.BibZENDATRA:
 							localDB = new LocalDBBibZENDATRA(m_App);
 							break;
 
-						case LocalFileBase.Type.AUTH:
+						case LocalFileBase.Type.Auth:
 							localDB = new LocalDBAuth(m_App);
 							break;
 
@@ -289,7 +289,7 @@ namespace Connex
 					{
 						// The file is closed only on the success path. When the open fails, no
 						// Close is called.
-						if (localDB.m_LocalFile.Open(sFileName, false, false) == DataLib.Db.Status.STATUS_OK)
+						if (localDB.m_LocalFile.Open(sFileName, false, false) == DataLib.Db.Status.SUCCESS)
 						{
 							string sMsg = AppDesktop.m_MessageResourceMgr.GetString("BatchNewFile", AppDesktop.m_ci);
 							m_BatchStatus.AddStatus(sMsg + localDB.m_LocalFile.FileName);
@@ -350,9 +350,9 @@ namespace Connex
 									ref nAuthExportsReported, ref nBibMCSExportsReported,
 									ref nBibZENDATRAExportsReported);
 
-								localDB.m_LocalFile.StartReport(BatchReportType.SEARCH);
+								localDB.m_LocalFile.StartReport(BatchReportType.Search);
 								BatchReportInfo outRpt = new BatchReportInfo();
-								outRpt.Type = BatchReportType.SEARCH;
+								outRpt.Type = BatchReportType.Search;
 								outRpt.sStartTime = DateTime.Now;
 								// MCS export counts are not added into the search report totals.
 								outRpt.nBibsExported = nBibExportsReported + nBibZENDATRAExportsReported;
@@ -374,14 +374,14 @@ namespace Connex
 									{
 										// If no constant data record is found, bibCDRecord stays
 										// null and that null is passed on to the searches.
-										m_App.m_LocalDbUI.GetCDRecord(LocalFileBase.Type.LCLCDB,
+										m_App.m_LocalDbUI.GetCDRecord(LocalFileBase.Type.BibCD,
 											m_App.m_UserInfo.DefaultLocalBibConstantDataName,
 											out bibCDRecord, false);
 									}
 
 									if (m_bApplyAuthCD)
 									{
-										m_App.m_LocalDbUI.GetCDRecord(LocalFileBase.Type.LCLCDA,
+										m_App.m_LocalDbUI.GetCDRecord(LocalFileBase.Type.AuthCD,
 											m_App.m_UserInfo.DefaultLocalAuthConstantDataName,
 											out authCDRecord, false);
 									}
@@ -414,7 +414,7 @@ namespace Connex
                                     outRpt.sSessionID = strLogonErrorMsg;
 		
 									BatchSearchReportInfo rptInfo = new BatchSearchReportInfo();
-									rptInfo.Result = BatchSearchResult.ERR;
+									rptInfo.Result = BatchSearchResult.ERROR;
 									// A single space fills the key and control number for the
 									// logon error row.
 									rptInfo.sSearchKey = " ";
@@ -473,13 +473,13 @@ namespace Connex
 
 						switch (fileType)
 						{
-							case LocalFileBase.Type.BIB:
-							case LocalFileBase.Type.BIBMCS:
-							case LocalFileBase.Type.BIBHPB:
+							case LocalFileBase.Type.Bib:
+							case LocalFileBase.Type.BibMCS:
+							case LocalFileBase.Type.BibZENDATRA:
 								m_App.LaunchViewBatchReports(sBatchFileNames, m_bProcessSearches, m_bProcessActions, m_bProcessExports, m_bProcessLabels);
 								break;
 
-							case LocalFileBase.Type.AUTH:
+							case LocalFileBase.Type.Auth:
 								// Authority files never produce label reports, so labels are
 								// always passed as false for them.
 								m_App.LaunchViewBatchReports(sBatchFileNames, m_bProcessSearches, m_bProcessActions, m_bProcessExports, false);
@@ -493,14 +493,14 @@ namespace Connex
 						m_BatchStatus.AddStatus(sBatchStatus);
 						switch (fileType)
 						{
-							case LocalFileBase.Type.BIB:
-							case LocalFileBase.Type.BIBMCS:
-							case LocalFileBase.Type.BIBHPB:
+							case LocalFileBase.Type.Bib:
+							case LocalFileBase.Type.BibMCS:
+							case LocalFileBase.Type.BibZENDATRA:
 								m_App.LaunchPrintBatchReports(sBatchFileNames, m_bProcessSearches,
 									m_bProcessActions, m_bProcessExports, m_bProcessLabels, false);
 								break;
 
-							case LocalFileBase.Type.AUTH:
+							case LocalFileBase.Type.Auth:
 								m_App.LaunchPrintBatchReports(sBatchFileNames, m_bProcessSearches,
 									m_bProcessActions, m_bProcessExports,
 									false, false);
@@ -665,7 +665,7 @@ namespace Connex
 			{
 				// The default file of each type is never reported. Only the matching type block
 				// runs for a given file.
-				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.BIB &&
+				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.Bib &&
 					localDB.m_LocalFile.FileName != m_App.m_LocalFileManager.DefaultBibFile)
 				{
 					saLocalExports = null;
@@ -673,7 +673,7 @@ namespace Connex
 					// The host call takes bib, authority and ZENDATRA exports in separate positions.
 					// BIB and BIBMCS use the first position, authorities the second and ZENDATRA the
 					// third.
-					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, saLocalExports, null, null, out scErrors) == statusCode.NO_ERROR)
+					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, saLocalExports, null, null, out scErrors) == statusCode.SUCCESS)
 					{
 						// Counts are increased only when the host returns NO_ERROR and the export
 						// data has rows. Each row counts as one export. For example, 3 rows add 3.
@@ -684,12 +684,12 @@ namespace Connex
 					}
 				}
 
-				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.BIBMCS &&
+				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.BibMCS &&
 					localDB.m_LocalFile.FileName != m_App.m_LocalFileManager.DefaultBibMCSFile)
 				{
 					saLocalExports = null;
 					localDB.GetExportData(out saLocalExports);
-					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, saLocalExports, null, null, out scErrors) == statusCode.NO_ERROR)
+					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, saLocalExports, null, null, out scErrors) == statusCode.SUCCESS)
 					{
 						if (saLocalExports != null && saLocalExports.GetLength(0) > 0)
 						{
@@ -698,12 +698,12 @@ namespace Connex
 					}
 				}
 
-				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.BIBHPB &&
+				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.BibZENDATRA &&
 					localDB.m_LocalFile.FileName != m_App.m_LocalFileManager.DefaultBibZENDATRAFile)
 				{
 					saLocalExports = null;
 					localDB.GetExportData(out saLocalExports);
-					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, null, null, saLocalExports, out scErrors) == statusCode.NO_ERROR)
+					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, null, null, saLocalExports, out scErrors) == statusCode.SUCCESS)
 					{
 						if (saLocalExports != null && saLocalExports.GetLength(0) > 0)
 						{
@@ -712,12 +712,12 @@ namespace Connex
 					}
 				}
 
-				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.AUTH &&
+				if (localDB.m_LocalFile.FileType == LocalFileBase.Type.Auth &&
 					localDB.m_LocalFile.FileName != m_App.m_LocalFileManager.DefaultAuthFile)
 				{
 					saLocalExports = null;
 					localDB.GetExportData(out saLocalExports);
-					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, null, saLocalExports, null, out scErrors) == statusCode.NO_ERROR)
+					if (HostUI.ReportLocalExports(m_App.m_UserInfo.SessionID, null, saLocalExports, null, out scErrors) == statusCode.SUCCESS)
 					{
 						if (saLocalExports != null && saLocalExports.GetLength(0) > 0)
 						{
@@ -795,9 +795,9 @@ namespace Connex
 			m_App.CloseBatchReports();
 
 			// The report is started before logon, so a logon failure can still be saved to it.
-			localDB.m_LocalFile.StartReport(BatchReportType.HOLDINGS);
+			localDB.m_LocalFile.StartReport(BatchReportType.HoldingsByVELTARIXNum);
 			BatchReportInfo outRpt = new BatchReportInfo();
-			outRpt.Type = BatchReportType.HOLDINGS;
+			outRpt.Type = BatchReportType.HoldingsByVELTARIXNum;
 			outRpt.sStartTime = DateTime.Now;
 
 			m_BatchStatus.Show();
@@ -880,35 +880,35 @@ namespace Connex
 								rptInfo.nSavefileNum = 0;
 								switch (batchHoldingsResponseArray[i].statusCode)
 								{
-									case statusCode.NO_ERROR:
+									case statusCode.SUCCESS:
 										rptInfo.Result = BatchTranResult.SUCCESS;
 										break;
-									case statusCode.HOLDINGS_STATUS_ALREADY_SET:
-										rptInfo.Result = BatchTranResult.ERR;
+									case statusCode.HOLDINGSALREADYSET:
+										rptInfo.Result = BatchTranResult.ERROR;
 										rptInfo.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchHoldingsAlreadySet", AppDesktop.m_ci);
 										break;
-									case statusCode.DEL_CONFIRM_LMFDUP_INQUEUE:
-									case statusCode.DEL_CONFIRM_LOGGED_CHANGE_INQUEUE:
-									case statusCode.DEL_CONFIRM_STOP_MONITORING:
-									case statusCode.DEL_CONFIRM_HOLD_REQ_NO_UPREC:
-									case statusCode.DEL_CONFIRM_HOLD_REQ_W_UPREC:
-									case statusCode.DEL_CONFIRM_UPDATE_IN_PROCESS:
-									case statusCode.DEL_CONFIRM_FROM_UPDATE_REQUEST: // 87
-										rptInfo.Result = BatchTranResult.ERR;
+									case statusCode.LDRSEXIST:
+									case statusCode.IRSEXIST:
+									case statusCode.LHRSANDIRSEXIST:
+									case statusCode.LBDSEXIST:
+									case statusCode.IRSANDLBDSEXIST:
+									case statusCode.LHRSANDLBDSEXIST:
+									case statusCode.IRSANDLHRSANDLBDSEXIST: // 87
+										rptInfo.Result = BatchTranResult.ERROR;
 										// All the delete-confirmation statuses take their wording
 										// from the host session instead of the message resources.
 										rptInfo.sError = m_App.m_HostSession.GetDelHoldsConfirmMsg(batchHoldingsResponseArray[i].statusCode, true);
 										break;
 									case statusCode.NOHITS:
-										rptInfo.Result = BatchTranResult.ERR;
+										rptInfo.Result = BatchTranResult.ERROR;
 										rptInfo.sError = AppDesktop.m_MessageResourceMgr.GetString("NOHITS", AppDesktop.m_ci);
 										break;
-									case statusCode.DELETION_NO_HOLDINGS:
-										rptInfo.Result = BatchTranResult.ERR;
+									case statusCode.NOHOLDINGS:
+										rptInfo.Result = BatchTranResult.ERROR;
 										rptInfo.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchHoldingsNoHoldings", AppDesktop.m_ci);
 										break;
 									default:
-										rptInfo.Result = BatchTranResult.ERR;
+										rptInfo.Result = BatchTranResult.ERROR;
 										rptInfo.sError = AppDesktop.m_MessageResourceMgr.GetString("TransactionFailed", AppDesktop.m_ci);
 										break;
 								}
@@ -927,7 +927,7 @@ namespace Connex
 								rptInfo.sControlNum = " ";
 								rptInfo.sTitle = null;
 								rptInfo.nSavefileNum = 0;
-								rptInfo.Result = BatchTranResult.ERR;
+								rptInfo.Result = BatchTranResult.ERROR;
 								rptInfo.sError = s;
 								localDB.m_LocalFile.SaveBatchTranReportInfo(rptInfo);
 							}
@@ -953,7 +953,7 @@ namespace Connex
 				rptInfo.sControlNum = " ";
 				rptInfo.sTitle = null;
 				rptInfo.nSavefileNum = 0;
-				rptInfo.Result = BatchTranResult.ERR;
+				rptInfo.Result = BatchTranResult.ERROR;
 				rptInfo.sError = strLogonErrorMsg;
 				localDB.m_LocalFile.SaveBatchTranReportInfo(rptInfo);
 			}
@@ -972,7 +972,7 @@ namespace Connex
 				sStatus = AppDesktop.m_MessageResourceMgr.GetString("BatchDisplayingReports", AppDesktop.m_ci);
 				m_BatchStatus.AddStatus(sStatus);
 				// The holdings report is shown for the bib file whose report was started above.
-				m_App.LaunchViewBatchReports(BatchReportType.HOLDINGS, localDB.m_LocalFile.FileName);
+				m_App.LaunchViewBatchReports(BatchReportType.HoldingsByVELTARIXNum, localDB.m_LocalFile.FileName);
 			}
 			if (m_App.m_Options.BatchPrintReports)
 			{

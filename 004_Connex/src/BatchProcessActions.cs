@@ -61,19 +61,19 @@ namespace Connex
 				m_BatchStatus.AddStatus(sActionMsg);
 				// Only one of these branches matches, because the file type picks both the action
 				// set and the export count that goes into the report header.
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.ordinary)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.Bib)
 				{
 					bRet = ProcessBibActions(localDB, bCheckDateReplaced, sBibOrder, nBibExportsReported);
 				}
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.mcs)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibMCS)
 				{
 					bRet = ProcessBibActions(localDB, bCheckDateReplaced, sBibOrder, nBibMCSExportsReported);
 				}
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.zendatra)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibZENDATRA)
 				{
 					bRet = ProcessZENDATRAActions(localDB, bCheckDateReplaced, sBibOrder, nBibZENDATRAExportsReported);
 				}
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.authority)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.Auth)
 				{
 					bRet = ProcessAuthActions(localDB, sAuthOrder, nAuthExportsReported);
 				}
@@ -82,8 +82,8 @@ namespace Connex
 			{
 				// Labels apply only to bibliographic file types. Authority files never reach
 				// ProcessLabels.
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.ordinary
-					|| localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.mcs || localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.zendatra)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.Bib
+					|| localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibMCS || localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibZENDATRA)
 				{
 					bRet = ProcessLabels(localDB, sBibOrder);
 				}
@@ -118,10 +118,10 @@ namespace Connex
 
 			{//  Start a report. 
 				BatchReportInfo batchHead = new BatchReportInfo();
-				batchHead.Type = DataLib.Db.BatchReportType.online;
+				batchHead.Type = DataLib.Db.BatchReportType.Transaction;
 				batchHead.sStartTime = System.DateTime.Now;
 				batchHead.sSessionID = m_App.m_UserInfo.SessionID;
-				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.online);
+				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.Transaction);
 				// Upload errors collected earlier for every file are added to this report only
 				// when their file path matches this file.
 				if (m_uploadError != null && m_uploadError.Count > 0)
@@ -159,7 +159,7 @@ namespace Connex
 						// record, and the Transaction value is kept from the last action that set
 						// it.
 						BatchTranReportInfo batchTran = new BatchTranReportInfo();
-						batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
+						batchTran.Transaction = Utility.FinalActions.NotSet;
 						m_BatchStatus.EnableLabels(true);
 						// The loop checks AbortBatch before each record, so a lost-connection
 						// abort or a user abort stops at the next record.
@@ -193,7 +193,7 @@ namespace Connex
 									batchTran.sControlNum = curCatRec.GetControlNumber();
 									batchTran.sTitle = curCatRec.GetRecordTitleWithDiacritics();
 									batchTran.nNewSavefileNum = curCatRec.SavefileNumber;
-									batchTran.Result = BatchTranResult.none;
+									batchTran.Result = BatchTranResult.NOTPROCESSED;
 									batchTran.sError = "";
 
 									// Several actions can be pending on one record. They run in
@@ -219,21 +219,21 @@ namespace Connex
 										}
 										if (bSuccess)
 										{
-											curCatRec.DeleteHoldingsStatus = Utility.ActionsStatus.succeeded;
+											curCatRec.DeleteHoldingsStatus = Utility.ActionsStatus.eComplete;
 											// After holdings are deleted, the record is no longer
 											// marked as held.
 											curCatRec.Held = false;
-											batchTran.Result = BatchTranResult.ok;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 										else
 										{
-											curCatRec.DeleteHoldingsStatus = Utility.ActionsStatus.failed;
+											curCatRec.DeleteHoldingsStatus = Utility.ActionsStatus.eFailed;
 											// An orphan copy returned by the host is saved as a
 											// new local record. Its new savefile number goes into
 											// the report so the user can find it.
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -241,19 +241,19 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
 									}
 									if (actionTransaction[(int)AppDesktop.BibHitListOrder.Produce] == sDefaultStatus)
 									{
-										batchTran.Transaction = Utility.FinalActions.ProduceHoldings;
+										batchTran.Transaction = Utility.FinalActions.Produce;
 										bool bAllProduce = false;
 										bool bADProduce = false;
 										Int32 nExtraCards = 0;
@@ -270,19 +270,19 @@ namespace Connex
 											false, out sTitle, out scValErrors, bCheckDateReplaced, false, out orphanCatRec, out bHasOrphans);
 										if (bSuccess)
 										{
-											curCatRec.ProduceStatus = Utility.ActionsStatus.succeeded;
+											curCatRec.ProduceStatus = Utility.ActionsStatus.eComplete;
 											curCatRec.Held = true;
-											batchTran.Result = BatchTranResult.ok;
+											batchTran.Result = BatchTranResult.SUCCESS;
 
 											// in case holdings were produced using pre-existing devices...
 											batchTran.sControlNum = curCatRec.GetControlNumber();
 										}
 										else
 										{
-											curCatRec.ProduceStatus = Utility.ActionsStatus.failed;
+											curCatRec.ProduceStatus = Utility.ActionsStatus.eFailed;
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -290,12 +290,12 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -304,21 +304,21 @@ namespace Connex
 									// this same pass.
 									if (actionTransaction[(int)AppDesktop.BibHitListOrder.Replace] == sDefaultStatus)
 									{
-										batchTran.Transaction = Utility.FinalActions.ReplaceBiblio;
+										batchTran.Transaction = Utility.FinalActions.Replace;
 										bSuccess = m_App.m_HostSession.ReplaceAndUpdateHoldings(ref curCatRec, false, false,
 											out sTitle, out scValErrors, out orphanCatRec, out bHasOrphans);
 
 										if (bSuccess)
 										{
-											curCatRec.ReplaceStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.ReplaceStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 										else
 										{
-											curCatRec.ReplaceStatus = Utility.ActionsStatus.failed;
+											curCatRec.ReplaceStatus = Utility.ActionsStatus.eFailed;
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -326,12 +326,12 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -353,19 +353,19 @@ namespace Connex
 										}
 										if (bSuccess)
 										{
-											curCatRec.UpdateHoldingsStatus = Utility.ActionsStatus.succeeded;
+											curCatRec.UpdateHoldingsStatus = Utility.ActionsStatus.eComplete;
 											curCatRec.Held = true;
-											batchTran.Result = BatchTranResult.ok;
+											batchTran.Result = BatchTranResult.SUCCESS;
 
 											// in case a record moved
 											batchTran.sControlNum = curCatRec.GetControlNumber();
 										}
 										else
 										{
-											curCatRec.UpdateHoldingsStatus = Utility.ActionsStatus.failed;
+											curCatRec.UpdateHoldingsStatus = Utility.ActionsStatus.eFailed;
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -373,19 +373,19 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
 									}
 									if (actionTransaction[(int)AppDesktop.BibHitListOrder.Submit] == sDefaultStatus)
 									{
-										batchTran.Transaction = Utility.FinalActions.SubmitForReview;
+										batchTran.Transaction = Utility.FinalActions.Submit;
 										// The institutions chosen earlier for submission come from
 										// the record itself.
 										string sOwnersToSubmit = curCatRec.SubmittedInsts;
@@ -396,15 +396,15 @@ namespace Connex
 										if (nSubmitUserID > 0)
 										{
 											bSuccess = true;
-											curCatRec.SubmitStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.SubmitStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 										else
 										{
-											curCatRec.SubmitStatus = Utility.ActionsStatus.failed;
+											curCatRec.SubmitStatus = Utility.ActionsStatus.eFailed;
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -412,12 +412,12 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -438,7 +438,7 @@ namespace Connex
 								{
 									// When the record cannot be loaded, the result is set but no
 									// report entry is written in this branch.
-									batchTran.Result = BatchTranResult.error;
+									batchTran.Result = BatchTranResult.ERROR;
 									batchTran.sError = sTitle;
 								}
 							}
@@ -454,8 +454,8 @@ namespace Connex
 						// An empty search still leaves one report line saying there was nothing to
 						// process.
 						BatchTranReportInfo batchTran = new BatchTranReportInfo();
-						batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
-						batchTran.Result = BatchTranResult.error;
+						batchTran.Transaction = Utility.FinalActions.NotSet;
+						batchTran.Result = BatchTranResult.ERROR;
 						batchTran.sControlNum = " ";
 						batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchNoTransactionsToProcessMsg", AppDesktop.m_ci);
 						localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -473,8 +473,8 @@ namespace Connex
 					batchHead.sSessionID = sLogonError;
 
 					BatchTranReportInfo batchTran = new BatchTranReportInfo();
-					batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
-					batchTran.Result = BatchTranResult.error;
+					batchTran.Transaction = Utility.FinalActions.NotSet;
+					batchTran.Result = BatchTranResult.ERROR;
 					batchTran.sControlNum = " ";
 					batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchLogonErrorMsg", AppDesktop.m_ci);
 					localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -530,10 +530,10 @@ namespace Connex
 
 			{//  Start a report. 
 				BatchReportInfo batchHead = new BatchReportInfo();
-				batchHead.Type = DataLib.Db.BatchReportType.online;
+				batchHead.Type = DataLib.Db.BatchReportType.Transaction;
 				batchHead.sStartTime = System.DateTime.Now;
 				batchHead.sSessionID = m_App.m_UserInfo.SessionID;
-				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.online);
+				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.Transaction);
 				if(m_uploadError != null && m_uploadError.Count >0)
 				{
 					foreach (DataLib.Db.BatchTranReportInfo batchTran in m_uploadError)
@@ -564,7 +564,7 @@ namespace Connex
 						StringCollection scValErrors = null;
 						string sTitle = "";
 						BatchTranReportInfo batchTran = new BatchTranReportInfo();
-						batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
+						batchTran.Transaction = Utility.FinalActions.NotSet;
 						m_BatchStatus.EnableLabels(true);
 						for (int hitIndex = 0; hitIndex < hits.Data.Count && !m_batchMain.AbortBatch; hitIndex++)
 						{
@@ -585,26 +585,26 @@ namespace Connex
 									batchTran.sControlNum = curCatRec.GetControlNumber();
 									batchTran.sTitle = curCatRec.GetRecordTitleWithDiacritics();
 									batchTran.nNewSavefileNum = curCatRec.SavefileNumber;
-									batchTran.Result = BatchTranResult.none;
+									batchTran.Result = BatchTranResult.NOTPROCESSED;
 									batchTran.sError = "";
 
 									if (actionTransaction[(int)AppDesktop.ZENDATRAHitListOrder.Replace] == sDefaultStatus)
 									{
-										batchTran.Transaction = Utility.FinalActions.ReplaceBiblio;
+										batchTran.Transaction = Utility.FinalActions.Replace;
 										bSuccess = m_App.m_HostSession.ReplaceAndUpdateHoldings(ref curCatRec, false, false,
 											out sTitle, out scValErrors, out orphanCatRec, out bHasOrphans);
 
 										if (bSuccess)
 										{
-											curCatRec.ReplaceStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.ReplaceStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 										else
 										{
-											curCatRec.ReplaceStatus = Utility.ActionsStatus.failed;
+											curCatRec.ReplaceStatus = Utility.ActionsStatus.eFailed;
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -612,12 +612,12 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -634,18 +634,18 @@ namespace Connex
 											false, out sTitle, out scValErrors);
 										if (bSuccess)
 										{
-											curCatRec.AddToZENDATRAStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.AddToZENDATRAStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 
 											// in case record was new
 											batchTran.sControlNum = curCatRec.GetControlNumber();
 										}
 										else
 										{
-											curCatRec.AddToZENDATRAStatus = Utility.ActionsStatus.failed;
+											curCatRec.AddToZENDATRAStatus = Utility.ActionsStatus.eFailed;
 											if (bHasOrphans)
 											{
-												batchTran.Result = BatchTranResult.orphan;
+												batchTran.Result = BatchTranResult.BIBMISMATCH;
 												int orphanSNF = -1;
 												CatRecord orphanCreateRec = null;
 												localDB.SaveRecord(orphanCatRec, out orphanCreateRec, out orphanSNF);
@@ -653,12 +653,12 @@ namespace Connex
 											}
 											else if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -671,7 +671,7 @@ namespace Connex
 								}
 								else  // record not found
 								{
-									batchTran.Result = BatchTranResult.error;
+									batchTran.Result = BatchTranResult.ERROR;
 									batchTran.sError = sTitle;
 								}
 							}
@@ -685,8 +685,8 @@ namespace Connex
 					else
 					{
 						BatchTranReportInfo batchTran = new BatchTranReportInfo();
-						batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
-						batchTran.Result = BatchTranResult.error;
+						batchTran.Transaction = Utility.FinalActions.NotSet;
+						batchTran.Result = BatchTranResult.ERROR;
 						batchTran.sControlNum = " ";
 						batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchNoTransactionsToProcessMsg", AppDesktop.m_ci);
 						localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -701,8 +701,8 @@ namespace Connex
 					batchHead.sSessionID = sLogonError;
 
 					BatchTranReportInfo batchTran = new BatchTranReportInfo();
-					batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
-					batchTran.Result = BatchTranResult.error;
+					batchTran.Transaction = Utility.FinalActions.NotSet;
+					batchTran.Result = BatchTranResult.ERROR;
 					batchTran.sControlNum = " ";
 					batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchLogonErrorMsg", AppDesktop.m_ci);
 					localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -732,10 +732,10 @@ namespace Connex
 
 			{//  Start a report. 
 				BatchReportInfo batchHead = new BatchReportInfo();
-				batchHead.Type = DataLib.Db.BatchReportType.online;
+				batchHead.Type = DataLib.Db.BatchReportType.Transaction;
 				batchHead.sStartTime = System.DateTime.Now;
 				batchHead.sSessionID = m_App.m_UserInfo.SessionID;
-				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.online);
+				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.Transaction);
 				Utility.StopLogEvent("Process Batch - ProcessAuthActions; StartReport, create batchReportInfo");
 
 				if (m_App.LoggedOn)
@@ -757,7 +757,7 @@ namespace Connex
 						StringCollection scValErrors = null;
 						string sTitle = "";
 						BatchTranReportInfo batchTran = new BatchTranReportInfo();
-						batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
+						batchTran.Transaction = Utility.FinalActions.NotSet;
 						m_BatchStatus.EnableLabels(true);
 						for (int hitIndex = 0; hitIndex < hits.Data.Count && !m_batchMain.AbortBatch; hitIndex++)
 						{
@@ -783,7 +783,7 @@ namespace Connex
 									// heading field.
 									batchTran.sTitle = curCatRec.GetSubstringOf1XX(-1);
 									batchTran.nNewSavefileNum = curCatRec.SavefileNumber;
-									batchTran.Result = BatchTranResult.none;
+									batchTran.Result = BatchTranResult.NOTPROCESSED;
 									batchTran.sError = "";
 									Utility.StopLogEvent("Process Batch - ProcessAuthActions; Fill in batchInfo");
 
@@ -792,28 +792,28 @@ namespace Connex
 									if (actionTransaction[(int)AppDesktop.AuthHitListOrder.Add] == sDefaultStatus)
 									{
 										Utility.StartLogEvent("Process Batch - ProcessAuthActions; Do Add");
-										batchTran.Transaction = Utility.FinalActions.AddHeading;
+										batchTran.Transaction = Utility.FinalActions.AddToAF;
 										bSuccess = m_App.m_HostSession.AddToAuthorityFile(ref curCatRec, out sTitle, out scValErrors);
 										Utility.StopLogEvent("Process Batch - ProcessAuthActions; Do Add");
 										if (bSuccess)
 										{
-											curCatRec.AddToAFStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.AddToAFStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 
 											// in case a control number was assigned...
 											batchTran.sControlNum = curCatRec.GetControlNumber();
 										}
 										else
 										{
-											curCatRec.AddToAFStatus = Utility.ActionsStatus.failed;
+											curCatRec.AddToAFStatus = Utility.ActionsStatus.eFailed;
 											if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -821,27 +821,27 @@ namespace Connex
 									if (actionTransaction[(int)AppDesktop.AuthHitListOrder.Replace] == sDefaultStatus)
 									{
 										Utility.StartLogEvent("Process Batch - ProcessAuthActions; Do Replace");
-										batchTran.Transaction = Utility.FinalActions.ReplaceBiblio;
+										batchTran.Transaction = Utility.FinalActions.Replace;
 										// This overload returns no orphan information.
 										bSuccess = m_App.m_HostSession.ReplaceAndUpdateHoldings(ref curCatRec, false, false,
 											out sTitle, out scValErrors);
 										Utility.StopLogEvent("Process Batch - ProcessAuthActions; Do Replace");
 										if (bSuccess)
 										{
-											curCatRec.ReplaceStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.ReplaceStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 										else
 										{
-											curCatRec.ReplaceStatus = Utility.ActionsStatus.failed;
+											curCatRec.ReplaceStatus = Utility.ActionsStatus.eFailed;
 											if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -849,7 +849,7 @@ namespace Connex
 									if (actionTransaction[(int)AppDesktop.AuthHitListOrder.Submit] == sDefaultStatus)
 									{
 										Utility.StartLogEvent("Process Batch - ProcessAuthActions; Do Submit");
-										batchTran.Transaction = Utility.FinalActions.SubmitForReview;
+										batchTran.Transaction = Utility.FinalActions.Submit;
 										string sOwnersToSubmit = curCatRec.SubmittedInsts;
 										// The record is passed by value here, so submit cannot
 										// replace curCatRec.
@@ -859,20 +859,20 @@ namespace Connex
 										if (nSubmitUserID > 0)
 										{
 											bSuccess = true;
-											curCatRec.SubmitStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											curCatRec.SubmitStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 										else
 										{
-											curCatRec.SubmitStatus = Utility.ActionsStatus.failed;
+											curCatRec.SubmitStatus = Utility.ActionsStatus.eFailed;
 											if (scValErrors != null && scValErrors.Count > 0)
 											{
-												batchTran.Result = BatchTranResult.validationError;
+												batchTran.Result = BatchTranResult.VALIDATIONERROR;
 												batchTran.sError = CollapseToSingleString(scValErrors);
 											}
 											else
 											{
-												batchTran.Result = BatchTranResult.error;
+												batchTran.Result = BatchTranResult.ERROR;
 												batchTran.sError = sTitle;
 											}
 										}
@@ -888,7 +888,7 @@ namespace Connex
 								}
 								else  // record not found
 								{
-									batchTran.Result = BatchTranResult.error;
+									batchTran.Result = BatchTranResult.ERROR;
 									batchTran.sError = sTitle;
 								}
 							}
@@ -902,8 +902,8 @@ namespace Connex
 					else
 					{
 						BatchTranReportInfo batchTran = new BatchTranReportInfo();
-						batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
-						batchTran.Result = BatchTranResult.error;
+						batchTran.Transaction = Utility.FinalActions.NotSet;
+						batchTran.Result = BatchTranResult.ERROR;
 						batchTran.sControlNum = " ";
 						batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchNoTransactionsToProcessMsg", AppDesktop.m_ci);
 						localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -918,8 +918,8 @@ namespace Connex
 					batchHead.sSessionID = sLogonError;
 
 					BatchTranReportInfo batchTran = new BatchTranReportInfo();
-					batchTran.Transaction = Utility.FinalActions.updateFinalActionLog;
-					batchTran.Result = BatchTranResult.error;
+					batchTran.Transaction = Utility.FinalActions.NotSet;
+					batchTran.Result = BatchTranResult.ERROR;
 					batchTran.sControlNum = " ";
 					batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchLogonErrorMsg", AppDesktop.m_ci);
 					localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -960,14 +960,14 @@ namespace Connex
 
 			if (!m_batchMain.AbortBatch)
 			{
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.ordinary
-					|| localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.mcs || localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.zendatra)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.Bib
+					|| localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibMCS || localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibZENDATRA)
 				{
 					// ZENDATRA hit lists put the export column at a different position, so the index
 					// follows the file type.
 					int nChoice = (int)AppDesktop.BibHitListOrder.Export;
 
-					if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.zendatra)
+					if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibZENDATRA)
 					{
 						nChoice = (int)AppDesktop.ZENDATRAHitListOrder.Export;
 						BuildZENDATRAActionsQuery(false, true, false, out saIndexList, out saTermList, out saOperatorList);
@@ -979,9 +979,9 @@ namespace Connex
 					localDB.Search(saIndexList, saTermList, saOperatorList, sBibOrder, false, out hits);
 					// The export report is started after the search, so the report exists even
 					// when there are no hits.
-					localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.export);
+					localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.Export);
 					batchHead = new BatchReportInfo();
-					batchHead.Type = BatchReportType.export;
+					batchHead.Type = BatchReportType.Export;
 					batchHead.sStartTime = System.DateTime.Now;
 					// Export does not need a session, but the current session duration is recorded
 					// anyway.
@@ -1012,7 +1012,7 @@ namespace Connex
 									batchTran.sControlNum = exportRec.GetVELTARIXNumber().ToString();
 									batchTran.sTitle = exportRec.GetRecordTitleWithDiacritics();
 									batchTran.nNewSavefileNum = exportRec.SavefileNumber;
-									batchTran.Result = BatchTranResult.none;
+									batchTran.Result = BatchTranResult.NOTPROCESSED;
 									batchTran.sError = "";
 
 									// Records returned by the search whose export column is not
@@ -1022,7 +1022,7 @@ namespace Connex
 										StringCollection localValErrors = new StringCollection();
 										if (!ExportRecord(localDB, exportRec, ref localValErrors))
 										{
-											batchTran.Result = BatchTranResult.error;
+											batchTran.Result = BatchTranResult.ERROR;
 											if (localValErrors != null && localValErrors.Count > 0)
 											{
 												batchTran.sError = CollapseToSingleString(localValErrors);
@@ -1031,13 +1031,13 @@ namespace Connex
 										else
 										{
 											bRet = true;
-											batchTran.Result = BatchTranResult.ok;
+											batchTran.Result = BatchTranResult.SUCCESS;
 										}
 									}
 								}
 								else
 								{
-									batchTran.Result = BatchTranResult.error;
+									batchTran.Result = BatchTranResult.ERROR;
 									batchTran.sError = sTitle;
 								}
 								// A report line is written for every hit, whether it was found or
@@ -1061,7 +1061,7 @@ namespace Connex
 					{
 						BatchTranReportInfo noExportTran = new BatchTranReportInfo();
 						noExportTran.Transaction = Utility.FinalActions.Export;
-						noExportTran.Result = BatchTranResult.error;
+						noExportTran.Result = BatchTranResult.ERROR;
 						noExportTran.sControlNum = " ";
 						noExportTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchNoExportsToProcessMsg", AppDesktop.m_ci);
 						localDB.m_LocalFile.SaveBatchTranReportInfo(noExportTran);
@@ -1072,13 +1072,13 @@ namespace Connex
 			}
 			// Authority export runs separately from bib export, because it uses its own query, its
 			// own column order and the authority sort order.
-			if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.authority && !m_batchMain.AbortBatch)
+			if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.Auth && !m_batchMain.AbortBatch)
 			{
 				BuildAuthActionsQuery(false, true, out saIndexList, out saTermList, out saOperatorList);
 				localDB.Search(saIndexList, saTermList, saOperatorList, sAuthOrder, false, out hits);
-				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.export);
+				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.Export);
 				batchHead = new BatchReportInfo();
-				batchHead.Type = BatchReportType.export;
+				batchHead.Type = BatchReportType.Export;
 				batchHead.sStartTime = System.DateTime.Now;
 				batchHead.sDuration = m_App.m_UserInfo.SessionDuration;
 
@@ -1105,14 +1105,14 @@ namespace Connex
 								batchTran.sControlNum = exportRec.GetControlNumber().ToString();
 								batchTran.sTitle = exportRec.GetSubstringOf1XX(-1);
 								batchTran.nNewSavefileNum = exportRec.SavefileNumber;
-								batchTran.Result = BatchTranResult.none;
+								batchTran.Result = BatchTranResult.NOTPROCESSED;
 								batchTran.sError = "";
 								if (actionTransaction[(int)AppDesktop.AuthHitListOrder.Export] == sDefaultStatus)
 								{
 									StringCollection localValErrors = new StringCollection();
 									if (!ExportRecord(localDB, exportRec, ref localValErrors))
 									{
-										batchTran.Result = BatchTranResult.error;
+										batchTran.Result = BatchTranResult.ERROR;
 										// ExportRecord can leave localValErrors null only after a
 										// failed validation call. The bib branch checks for null
 										// and this branch does not.
@@ -1123,18 +1123,18 @@ namespace Connex
 									}
 									else
 									{
-										batchTran.Result = BatchTranResult.ok;
+										batchTran.Result = BatchTranResult.SUCCESS;
 										bRet = true;
 									}
 								}
 							}
 							else
 							{
-								batchTran.Result = BatchTranResult.error;
+								batchTran.Result = BatchTranResult.ERROR;
 								// The record is null here whenever it was not found, so this line
 								// acts only when GetItem returned a record but a zero count.
 								if (exportRec != null)
-									exportRec.LabelStatus = Utility.ActionsStatus.failed;
+									exportRec.LabelStatus = Utility.ActionsStatus.eFailed;
 								batchTran.sError = sTitle;
 							}
 							localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -1151,7 +1151,7 @@ namespace Connex
 				{
 					BatchTranReportInfo noExportTran = new BatchTranReportInfo();
 					noExportTran.Transaction = Utility.FinalActions.Export;
-					noExportTran.Result = BatchTranResult.error;
+					noExportTran.Result = BatchTranResult.ERROR;
 					noExportTran.sControlNum = " ";
 					noExportTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchNoExportsToProcessMsg", AppDesktop.m_ci);
 					localDB.m_LocalFile.SaveBatchTranReportInfo(noExportTran);
@@ -1184,7 +1184,7 @@ namespace Connex
 				string[] saTermList = null;
 				string[] saOperatorList = null;
 				HitList hits = null;
-				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.zendatra)
+				if (localDB.m_LocalFile.FileType == DataLib.LocalFileBase.Type.BibZENDATRA)
 				{
 					actionIndex = (int)AppDesktop.ZENDATRAHitListOrder.Label;
 					BuildZENDATRAActionsQuery(false, false, true, out saIndexList, out saTermList, out saOperatorList);
@@ -1201,9 +1201,9 @@ namespace Connex
 				string sTitle = "";
 				BatchReportInfo batchHead = null;
 				BatchTranReportInfo batchTran = null;
-				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.label);
+				localDB.m_LocalFile.StartReport(DataLib.Db.BatchReportType.Labels);
 				batchHead = new BatchReportInfo();
-				batchHead.Type = BatchReportType.label;
+				batchHead.Type = BatchReportType.Labels;
 				batchHead.sStartTime = System.DateTime.Now;
 				batchHead.sDuration = m_App.m_UserInfo.SessionDuration;
 				// Auto stamps are read once and applied to every label in this run.
@@ -1233,7 +1233,7 @@ namespace Connex
 							batchTran.sControlNum = "0";
 							bCallNumberExists = false;
 							batchTran.Transaction = Utility.FinalActions.Label;
-							batchTran.Result = BatchTranResult.none;
+							batchTran.Result = BatchTranResult.NOTPROCESSED;
 							batchTran.sError = "";
 							batchTran.sControlNum = "0";
 							if (itemFound > 0 && labelBibCatRec != null)
@@ -1296,15 +1296,15 @@ namespace Connex
 										catch{}
 										if (bCallNumberExists)
 										{
-											labelBibCatRec.LabelStatus = Utility.ActionsStatus.succeeded;
-											batchTran.Result = BatchTranResult.ok;
+											labelBibCatRec.LabelStatus = Utility.ActionsStatus.eComplete;
+											batchTran.Result = BatchTranResult.SUCCESS;
 											bRet = true;
 										}
 										else
 										{
 											batchTran.sError = AppDesktop.m_MessageResourceMgr.GetString("strNoCallNumberMsg", AppDesktop.m_ci);
-											labelBibCatRec.LabelStatus = Utility.ActionsStatus.failed;
-											batchTran.Result = BatchTranResult.error;
+											labelBibCatRec.LabelStatus = Utility.ActionsStatus.eFailed;
+											batchTran.Result = BatchTranResult.ERROR;
 										}
 									}
 								} // end actionTransaction[rptLabel] == sDefaultStatus
@@ -1314,7 +1314,7 @@ namespace Connex
 							} // item found
 							else
 							{
-								batchTran.Result = BatchTranResult.error;
+								batchTran.Result = BatchTranResult.ERROR;
 								batchTran.sError = sTitle;
 							}
 							localDB.m_LocalFile.SaveBatchTranReportInfo(batchTran);
@@ -1333,7 +1333,7 @@ namespace Connex
 				{
 					BatchTranReportInfo noLabelTran = new BatchTranReportInfo();
 					noLabelTran.Transaction = Utility.FinalActions.Label;
-					noLabelTran.Result = BatchTranResult.error;
+					noLabelTran.Result = BatchTranResult.ERROR;
 					noLabelTran.sControlNum = " ";
 					noLabelTran.sError = AppDesktop.m_MessageResourceMgr.GetString("BatchNoLabelsToProcessMsg", AppDesktop.m_ci);
 					localDB.m_LocalFile.SaveBatchTranReportInfo(noLabelTran);
@@ -1365,10 +1365,10 @@ namespace Connex
 			{
 				// The validation level depends on record kind: ZENDATRA bibs, other bibs and
 				// authorities each have their own export setting.
-				ConnexionUISchema.validationLevel valLevel = validationLevel.PreFAValidationBib;
+				ConnexionUISchema.validationLevel valLevel = validationLevel.batch;
 				if (exportRec.IsBibRecord())
 				{
-					if (exportRec.DatabaseID == DataLib.Db.Type.zendatra)
+					if (exportRec.DatabaseID == DataLib.Db.Type.onlineBibZENDATRA)
 					{
 						valLevel = m_App.m_Options.ZENDATRAValLevelExport;
 					}
@@ -1390,7 +1390,7 @@ namespace Connex
 				// reasons back to the caller.
 				if (nValRet != 0)
 				{
-					exportRec.ExportStatus = Utility.ActionsStatus.failed;
+					exportRec.ExportStatus = Utility.ActionsStatus.eFailed;
 				}
 				else
 				{
@@ -1403,7 +1403,7 @@ namespace Connex
 						RemoteResponse rr = m_App.CrosswalkRecord(exportRec, m_App.m_Options.BibExportStandard, true, true);
 						if (rr != null)
 						{
-							if (rr.status == RemoteResponse.Status.ok &&
+							if (rr.status == RemoteResponse.Status.SUCCESS &&
 								rr.crosswalkResponse != null && (Object[])rr.crosswalkResponse.records != null
 								&& ((Object[])rr.crosswalkResponse.records).Length == 1)
 							{
@@ -1429,7 +1429,7 @@ namespace Connex
 						bRet = m_App.m_FinalActions.AppExportHandler.Export(data);
 						if (bRet)
 						{
-							exportRec.ExportStatus = Utility.ActionsStatus.succeeded;
+							exportRec.ExportStatus = Utility.ActionsStatus.eComplete;
 							// When logged on, export billing is reported to the host at once, and
 							// authority records are marked as having had a final action. Otherwise
 							// the export is saved locally.
@@ -1454,7 +1454,7 @@ namespace Connex
 						}
 						else
 						{
-							exportRec.ExportStatus = Utility.ActionsStatus.failed;
+							exportRec.ExportStatus = Utility.ActionsStatus.eFailed;
 						}
 						m_App.m_LocalDbUI.SaveActionStatus(localDB, exportRec, Utility.FinalActions.Export, exportRec.ExportStatus, out sTitle);
 					}
@@ -1484,7 +1484,7 @@ namespace Connex
 			if (inumops > 0)
 			{
 				string sOp = "OR";
-				string sSearchIndexListStatus = AuthLocalFile.m_SearchIndexList.Status.ToString();
+				string sSearchIndexListStatus = AuthLocalFile.m_SearchIndexList.@as.ToString();
 				saIndexList = new string[inumops];
 				saTermList = new string[inumops];
 				// There is one operator between each pair of terms, so the operator array is one
@@ -1494,20 +1494,20 @@ namespace Connex
 				if (bOnlineActions)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Process.ToString();
+					saTermList[index] = Utility.actionStatusEnum.ReplaceReady.ToString();
 					// No operator goes before the first term.
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
 
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.AddReview.ToString();
+					saTermList[index] = Utility.actionStatusEnum.SubmitReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
 
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.RefuseAdd.ToString();
+					saTermList[index] = Utility.actionStatusEnum.AddToAFReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1516,7 +1516,7 @@ namespace Connex
 				if (bExports)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Export.ToString();
+					saTermList[index] = Utility.actionStatusEnum.ExportReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1550,7 +1550,7 @@ namespace Connex
 				string sOp = "OR";
 
 				// MCS files use the bib Status index as well.
-				string sSearchIndexListStatus = DataLib.BibLocalFile.m_SearchIndexList.Status.ToString();
+				string sSearchIndexListStatus = DataLib.BibLocalFile.m_SearchIndexList.@as.ToString();
 				saIndexList = new string[inumops];
 				saTermList = new string[inumops];
 				saOperatorList = new string[inumops - 1];
@@ -1558,30 +1558,30 @@ namespace Connex
 				if (bOnlineActions)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Update.ToString();
+					saTermList[index] = Utility.actionStatusEnum.UpdateHoldingsReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Replace.ToString();
-					if (index > 0)
-						saOperatorList[index - 1] = sOp;
-					index++;
-
-					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Submit.ToString();
+					saTermList[index] = Utility.actionStatusEnum.ReplaceReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
 
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Ready.ToString();
+					saTermList[index] = Utility.actionStatusEnum.SubmitReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
 
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Produce.ToString();
+					saTermList[index] = Utility.actionStatusEnum.DeleteHoldingsReady.ToString();
+					if (index > 0)
+						saOperatorList[index - 1] = sOp;
+					index++;
+
+					saIndexList[index] = sSearchIndexListStatus;
+					saTermList[index] = Utility.actionStatusEnum.ProduceReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1590,7 +1590,7 @@ namespace Connex
 				if (bExports)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Export.ToString();
+					saTermList[index] = Utility.actionStatusEnum.ExportReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1599,7 +1599,7 @@ namespace Connex
 				if (bLabelPrint)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Label.ToString();
+					saTermList[index] = Utility.actionStatusEnum.LabelReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1630,7 +1630,7 @@ namespace Connex
 			if (inumops > 0)
 			{
 				string sOp = "OR";
-				string sSearchIndexListStatus = DataLib.BibLocalFile.m_SearchIndexList.Status.ToString();
+				string sSearchIndexListStatus = DataLib.BibLocalFile.m_SearchIndexList.@as.ToString();
 				saIndexList = new string[inumops];
 				saTermList = new string[inumops];
 				saOperatorList = new string[inumops - 1];
@@ -1638,12 +1638,12 @@ namespace Connex
 				if (bOnlineActions)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Add.ToString();
+					saTermList[index] = Utility.actionStatusEnum.AddToAFReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Replace.ToString();
+					saTermList[index] = Utility.actionStatusEnum.ReplaceReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1652,7 +1652,7 @@ namespace Connex
 				if (bExports)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Export.ToString();
+					saTermList[index] = Utility.actionStatusEnum.ExportReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;
@@ -1661,7 +1661,7 @@ namespace Connex
 				if (bLabelPrint)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.Label.ToString();
+					saTermList[index] = Utility.actionStatusEnum.LabelReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;

@@ -37,8 +37,8 @@ namespace Connex
 		private BibCDLocalRecord m_bibCDRec = null;
 		private bool m_bApplyAuthCD = false;
 		private AuthCDLocalRecord m_authCDRec = null;
-		private Utility.ApplyConstantDataFields m_ApplyBibCDRule = Utility.ApplyConstantDataFields.APPLY_BIB_CD_ONLY_WHEN_ADDING_NEW_RECORD;
-		private Utility.ApplyConstantDataFields m_ApplyAuthCDRule = Utility.ApplyConstantDataFields.APPLY_BIB_CD_ONLY_WHEN_ADDING_NEW_RECORD;
+		private Utility.ApplyConstantDataFields m_ApplyBibCDRule = Utility.ApplyConstantDataFields.All;
+		private Utility.ApplyConstantDataFields m_ApplyAuthCDRule = Utility.ApplyConstantDataFields.All;
 
 		private string m_sCatSFDownloadMsg = "";
 		private string m_sAutSFDownloadMsg = "";
@@ -146,7 +146,7 @@ namespace Connex
 
 			// Only reached when the saved batch info loads; if it fails, no searches run, yet the
 			// retained-keys write below still replaces the stored keys with an empty set.
-			if( m_localDB.m_LocalFile.GetBatchSearchInfo( out m_searchInfo ) == Db.Status.OK )
+			if( m_localDB.m_LocalFile.GetBatchSearchInfo( out m_searchInfo ) == Db.Status.SUCCESS )
 			{
 				// Process the searches first:
 				if( m_searchInfo.scSearchKeys.Count > 0 )
@@ -163,28 +163,28 @@ namespace Connex
 						// setting for local authority lookup translation or apply it itself.
 						switch( m_localDB.m_LocalFile.FileType )
 						{
-							case LocalFileBase.Type.LocalCatalogingBibFile:
-							case LocalFileBase.Type.LocalCatalogingAllFile:
+							case LocalFileBase.Type.Bib:
+							case LocalFileBase.Type.BibIR:
 							// Any file type not listed falls through to a WorldCat search, which
 							// also keeps uiDbType assigned on every path before Search uses it.
 							default:
 								hostQuery.InitializeWCCommand(sSearchKey);
-								uiDbType = databaseId.WORLDCAT;
+								uiDbType = databaseId.oluc;
 								break;
 
-							case LocalFileBase.Type.LocalAuthorityFile:
+							case LocalFileBase.Type.Auth:
 								hostQuery.InitializeAFCommand(sSearchKey);
-								uiDbType = databaseId.AUTHORITY_FILE;
+								uiDbType = databaseId.CorcAuthDB;
 								break;
 								
-							case LocalFileBase.Type.MyLibrary:
-								hostQuery.InitializeCommand(sSearchKey, Db.Type.dbMyLibrary);
-								uiDbType = databaseId.MY_LIBRARY;
+							case LocalFileBase.Type.BibZENDATRA:
+								hostQuery.InitializeCommand(sSearchKey, Db.Type.onlineBibZENDATRA);
+								uiDbType = databaseId.zendatra;
 								break;
 
-							case LocalFileBase.Type.LocalDigitalFile:
-								hostQuery.InitializeCommand(sSearchKey, Db.Type.dbDigital);
-								uiDbType = databaseId.DIGITAL;
+							case LocalFileBase.Type.BibMCS:
+								hostQuery.InitializeCommand(sSearchKey, Db.Type.onlineMCSCat);
+								uiDbType = databaseId.MCSCat;
 								break;
 						}
 						// End of switch
@@ -257,24 +257,24 @@ namespace Connex
 					hostQuery = null;
 					// Bib files keep this CATALOGING value; the digital and all-record types get
 					// no hostQuery, so nothing is searched for them.
-					uiDbType = databaseId.CATALOGING;  // Initialize it; video file is not use in the Batch function.
+					uiDbType = databaseId.corc3Save;  // Initialize it; video file is not use in the Batch function.
 					switch ( m_localDB.m_LocalFile.FileType )
 					{
-						case LocalFileBase.Type.LocalCatalogingBibFile:
+						case LocalFileBase.Type.Bib:
 							hostQuery = new HostQuery();
-							hostQuery.Initialize(SFQuery, HostQuery.IndexType.CATALOGING, true);
+							hostQuery.Initialize(SFQuery, HostQuery.IndexType.eSaveFile, true);
 							break;
 
-						case LocalFileBase.Type.LocalAuthorityFile:
+						case LocalFileBase.Type.Auth:
 							hostQuery = new HostQuery();
-							hostQuery.Initialize(SFQuery, HostQuery.IndexType.AUTHORITY, true);
-							uiDbType = databaseId.AUTHORITY;
+							hostQuery.Initialize(SFQuery, HostQuery.IndexType.eAuthSaveFile, true);
+							uiDbType = databaseId.CorcAuthDBSave;
 							break;
 
-						case LocalFileBase.Type.MyLibrary:
+						case LocalFileBase.Type.BibZENDATRA:
 							hostQuery = new HostQuery();
-							hostQuery.Initialize(SFQuery, HostQuery.IndexType.LIBRARY, true);
-							uiDbType = databaseId.LIBRARY;
+							hostQuery.Initialize(SFQuery, HostQuery.IndexType.eHandPressBookSaveFile, true);
+							uiDbType = databaseId.zendatraSave;
 							break;
 					}
 					if (hostQuery != null)
@@ -472,15 +472,15 @@ namespace Connex
 
 			switch ( m_localDB.m_LocalFile.FileType )
 			{
-				case LocalFileBase.Type.LocalCatalogingBibFile:
+				case LocalFileBase.Type.Bib:
 					displayString.Append(m_sCatSFDownloadMsg);
 					break;
 
-				case LocalFileBase.Type.LocalAuthorityFile:
+				case LocalFileBase.Type.Auth:
 					displayString.Append(m_sAutSFDownloadMsg);
 					break;
 
-				case LocalFileBase.Type.MyLibrary:
+				case LocalFileBase.Type.BibZENDATRA:
 					displayString.Append(m_sHPBSFDownloadMsg);
 					break;
 			}
@@ -580,8 +580,8 @@ namespace Connex
 				queryLen = queryLen + 1;
 			}
 
-			if( m_localDB.m_LocalFile.FileType == LocalFileBase.Type.LocalCatalogingBibFile ||
-				m_localDB.m_LocalFile.FileType == LocalFileBase.Type.MyLibrary )
+			if( m_localDB.m_LocalFile.FileType == LocalFileBase.Type.Bib ||
+				m_localDB.m_LocalFile.FileType == LocalFileBase.Type.BibZENDATRA )
 			{
 				if( m_searchInfo.sMyStatus != null && m_searchInfo.sMyStatus != "" )
 				{
@@ -591,20 +591,20 @@ namespace Connex
 
 			string[,] saQuery = new string[queryLen, 3];
 		
-			saQuery[n, 0] = CORC3SAVEIndex.LIBRARY_SYMBOL.ToString();
+			saQuery[n, 0] = CORC3SAVEIndex.@is.ToString();
 			saQuery[n, 1] = sInstVal;
 			saQuery[n, 2] = sOperatorAnd;
 		
 			n++;
 
-			if( m_localDB.m_LocalFile.FileType == LocalFileBase.Type.LocalCatalogingBibFile ||
-				m_localDB.m_LocalFile.FileType == LocalFileBase.Type.MyLibrary ) 
+			if( m_localDB.m_LocalFile.FileType == LocalFileBase.Type.Bib ||
+				m_localDB.m_LocalFile.FileType == LocalFileBase.Type.BibZENDATRA ) 
 			{
 				// This row's operator is null, so BuildSFQueryStringForDisplay shows it with no
 				// operator text.
 				if( m_searchInfo.sMyStatus != null && m_searchInfo.sMyStatus != "" && queryLen > n )
 				{
-					saQuery[n, 0] = CORC3SAVEIndex.MY_STATUS_LIST.ToString();
+					saQuery[n, 0] = CORC3SAVEIndex.ms.ToString();
 					saQuery[n, 1] = m_searchInfo.sMyStatus;
 					saQuery[n, 2] = null;
 
@@ -615,16 +615,16 @@ namespace Connex
 			/* SASD - incoming record review codes - Catalog Submit or non submit only */
 			if( m_searchInfo.bDownloadSubmit == true && m_searchInfo.bDownloadNonSubmit == false && queryLen > n )
 			{
-				saQuery[n, 0] = CORC3SAVEIndex.OWN_WORK_REVIEW_STATUS.ToString();
-				saQuery[n, 1] = generalReviewStatus.SO_REVIEW_NEW.ToString();
+				saQuery[n, 0] = CORC3SAVEIndex.rs.ToString();
+				saQuery[n, 1] = generalReviewStatus.Submitted.ToString();
 				saQuery[n, 2] = sOperatorAnd;
 				n++;
 			}
 			if( m_searchInfo.bDownloadSubmit == false && m_searchInfo.bDownloadNonSubmit == true && queryLen > n )
 			{
 				/* Examples: "SASD = NONE or SASD != SO_NEW" - what we want for non-submit */
-				saQuery[n, 0] = CORC3SAVEIndex.OWN_WORK_REVIEW_STATUS.ToString();
-				saQuery[n, 1] = generalReviewStatus.SO_REVIEW_NEW.ToString();
+				saQuery[n, 0] = CORC3SAVEIndex.rs.ToString();
+				saQuery[n, 1] = generalReviewStatus.Submitted.ToString();
 				// NOT with the new-review value selects records that are not new submissions.
 				saQuery[n, 2] = sOperatorNot;
 				n++;
@@ -648,7 +648,7 @@ namespace Connex
 
 			bool bRetVal = true;  // Return value for this method
 
-			if( hitList.Type == HitList.ListType.COR_INITIAL || hitList.Type == HitList.ListType.NAA_INITIAL )
+			if( hitList.Type == HitList.ListType.onlineBibOlucGroup || hitList.Type == HitList.ListType.onlineBibZENDATRAGroupList )
 			{
 				// Check the records in this list 
 				HitList newList = null;
@@ -689,14 +689,14 @@ namespace Connex
 					nFirstHitNo++;
 				}
 			}
-			else if( hitList.Type == HitList.ListType.CatKnownItem ||
-				hitList.Type == HitList.ListType.DigiKnownItem ||
-				hitList.Type == HitList.ListType.ZENDATRA_LookupInstLocSym ||
-				hitList.Type == HitList.ListType.COR_BROWSE ||
-				hitList.Type == HitList.ListType.NAA_BROWSE ||
-				hitList.Type == HitList.ListType.Personal_BROWSE ||
-				hitList.Type == HitList.ListType.ZENDATRA_BROWSE ||
-				hitList.Type == HitList.ListType.ZENDATRA_KeyIndexPhoneticBrowse 
+			else if( hitList.Type == HitList.ListType.onlineBibOlucBrief ||
+				hitList.Type == HitList.ListType.onlineBibOlucGLIMIRBrief ||
+				hitList.Type == HitList.ListType.onlineBibZENDATRABriefList ||
+				hitList.Type == HitList.ListType.onlineBibMCSTrunc ||
+				hitList.Type == HitList.ListType.onlineAuthBrief ||
+				hitList.Type == HitList.ListType.onlineFENNEBEXBrief ||
+				hitList.Type == HitList.ListType.onlineBibZENDATRAScanList ||
+				hitList.Type == HitList.ListType.onlineBibZENDATRASaveList 
 				)
 			{
 				// List types not named here, and not initial lists, are not processed and return
@@ -732,9 +732,9 @@ namespace Connex
 			bool bFromSaveFile = false;
 
 			// Determine if the list contains hits that came from the Save File (MDBBATCH.BAT)
-			if( hitList.Type == HitList.ListType.ZENDATRA_LookupInstLocSym  ||
-				hitList.Type == HitList.ListType.ZENDATRA_KeyIndexPhoneticBrowse ||
-				hitList.Type == HitList.ListType.ZENDATRA_BROWSE )
+			if( hitList.Type == HitList.ListType.onlineBibZENDATRABriefList  ||
+				hitList.Type == HitList.ListType.onlineBibZENDATRASaveList ||
+				hitList.Type == HitList.ListType.onlineBibZENDATRAScanList )
 			{
 				bFromSaveFile = true;
 			}
@@ -792,7 +792,7 @@ namespace Connex
 					
 						// We do not have to offset again on MULTI types - the current MULTI hit list is the hostSession copy of the hit list.
 						// The UI LastHitList SET WRAPPER does the merge with the offsetting.
-						if( hitList.DatabaseType != DataLib.Db.Type.dbRequestResults)
+						if( hitList.DatabaseType != DataLib.Db.Type.onlineCorc)
 						{
 							nOffsetHitNo += hitList.Count;
 						}
@@ -889,7 +889,7 @@ namespace Connex
 			{
 				catRecord.SavefileNumber = orginalSaveNumber;
 			}
-			if( nStatus == Db.Status.OK )
+			if( nStatus == Db.Status.SUCCESS )
 			{
 				/* Put into the report file. */
 				ReportSingleSave( nStatus, sSearchKey, displayCatRecord, nNumRecsSaved, lTotalHits );
@@ -930,7 +930,7 @@ namespace Connex
 		private void ReportSingleSave( Db.Status dbStatus, string sSearchKey, CatRecord localRec, int nSaveNum, long lTotalHits )
 		{
 			Db.BatchSearchReportInfo rInfo = new Db.BatchSearchReportInfo();
-			rInfo.Result     = Db.BatchSearchResult.OK;
+			rInfo.Result     = Db.BatchSearchResult.SUCCESS;
 			rInfo.sSearchKey = sSearchKey;
 			rInfo.nSavefileNum = nSaveNum;
 			// -1 from GetVELTARIXNumber is shown as "NEW" in the report.
@@ -940,11 +940,11 @@ namespace Connex
 				rInfo.sControlNum = "NEW";
 			}
 
-			if( m_localDB.m_LocalFile.FileType == LocalFileBase.Type.LocalCatalogingBibFile || m_localDB.m_LocalFile.FileType == LocalFileBase.Type.MyLibrary || m_localDB.m_LocalFile.FileType == LocalFileBase.Type.LocalDigitalFile )
+			if( m_localDB.m_LocalFile.FileType == LocalFileBase.Type.Bib || m_localDB.m_LocalFile.FileType == LocalFileBase.Type.BibZENDATRA || m_localDB.m_LocalFile.FileType == LocalFileBase.Type.BibMCS )
 			{
 				rInfo.sTitle = localRec.GetRecordTitleWithDiacritics();
 			}
-			else if (m_localDB.m_LocalFile.FileType == LocalFileBase.Type.LocalAuthorityFile)
+			else if (m_localDB.m_LocalFile.FileType == LocalFileBase.Type.Auth)
 			{
 				rInfo.sTitle = localRec.GetSubstringOf1XX(m_n1xxCharsToDisplay);
 			}
@@ -965,7 +965,7 @@ namespace Connex
 		private void ReportTooManyHits( long lTotalHits, string sSearchKey )
 		{
 			Db.BatchSearchReportInfo rInfo = new Db.BatchSearchReportInfo();
-			rInfo.Result     = Db.BatchSearchResult.TOO_MANY;
+			rInfo.Result     = Db.BatchSearchResult.TOOMANYMATCHES;
 			rInfo.sSearchKey = sSearchKey;
 			rInfo.nSavefileNum = 0;
 			rInfo.sControlNum = null;

@@ -29,7 +29,7 @@ namespace Connex
 		private OleDbDataAdapter BatchTranData;
 		private OleDbCommand BatchTranSelectCommand;
 		private OleDbConnection LocalFileConnection;
-		private DataLib.Db.BatchReportType m_Type = DataLib.Db.BatchReportType.None;
+		private DataLib.Db.BatchReportType m_Type = DataLib.Db.BatchReportType.undefined;
 		private const string m_sXSLFileDir = "/FileTemplates/BatchReport.xsl";
 		private string m_sReportTitle = null;
 		private string m_sLocalFilePath = null;
@@ -128,7 +128,7 @@ namespace Connex
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchExportTitle", AppDesktop.m_ci);
 					m_sReportHTML = AppDesktop.m_MessageResourceMgr.GetString("BatchNoExportsToProcessMsg", AppDesktop.m_ci);
 					break;
-				case DataLib.Db.BatchReportType.Label:
+				case DataLib.Db.BatchReportType.Labels:
 					BatchTranData.Fill(m_BatchSchema);
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchLabelTitle", AppDesktop.m_ci);
 					m_sReportHTML = AppDesktop.m_MessageResourceMgr.GetString("BatchNoLabelsToProcessMsg", AppDesktop.m_ci);
@@ -349,7 +349,7 @@ namespace Connex
 						e.InnerText = UtilityLib.Utility.FinalActions.Label.ToString();
 						parmElem.AppendChild(e);
 						break;
-					case DataLib.Db.BatchReportType.Label:
+					case DataLib.Db.BatchReportType.Labels:
 						e = doc.CreateElement("TranCriterion", sNamespaceURI);
 						e.InnerText = UtilityLib.Utility.FinalActions.Label.ToString();
 						parmElem.AppendChild(e);

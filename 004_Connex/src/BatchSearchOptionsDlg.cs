@@ -357,7 +357,7 @@ namespace Connex
 			switch (m_ExclusiveLFType)
 			{
 				// Bibliographic-only file: the authority section is disabled.
-				case DataLib.LocalFileBase.Type.MARC_UNICODE:
+				case DataLib.LocalFileBase.Type.BibZENDATRA:
 				{
 					DownloadedAuthLabel.Enabled  = false;
 					AuthMyStatusCheckBox.Enabled = false;
@@ -368,8 +368,8 @@ namespace Connex
 					m_sHelpID = "ZENDATRABatchSearchOptionsDlg";
 				}
 				break;
-				case DataLib.LocalFileBase.Type.MARC:
-				case DataLib.LocalFileBase.Type.UNICODE:
+				case DataLib.LocalFileBase.Type.Bib:
+				case DataLib.LocalFileBase.Type.BibMCS:
 				{
 					DownloadedAuthLabel.Enabled  = false;
 					AuthMyStatusCheckBox.Enabled = false;
@@ -381,7 +381,7 @@ namespace Connex
 				}
 				break;
 				// Authority-only file: the bibliographic section is disabled.
-				case DataLib.LocalFileBase.Type.DBIC_UNICODE:
+				case DataLib.LocalFileBase.Type.Auth:
 				{
 					DownloadedBibLabel.Enabled = false;
 					BibMyStatusCheckBox.Enabled = false;

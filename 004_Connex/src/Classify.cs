@@ -366,7 +366,7 @@ namespace Connex
 
             // This UI is only concerned about mostPopular responses.
             string sRecommended, sScheme;
-            if (eScheme == ClassifyScheme.DEWEY)
+            if (eScheme == ClassifyScheme.eDDC)
             {
                 sScheme = ddc;
             }

@@ -215,7 +215,7 @@ namespace Connex
         /// </summary>
         private void SettingsButton_Click(object sender, System.EventArgs e)
         {
-            m_app.ShowOptionsDialog(OptionsLib.OptionsDlg.enumTabPages.eClassify);
+            m_app.ShowOptionsDialog(OptionsDlg.enumTabPages.eClassify);
         }
 
         /// <summary>

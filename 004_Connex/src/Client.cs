@@ -13,15 +13,12 @@ namespace Connex
 	using System.Text.RegularExpressions;
 
 	using DataLib;
-	using OptionsDlgsLib;
 	using UtilityLib;
-	using Oml_Dll;
 	using CatRecordLib;
 	using TemplateEditor;
 	using ListLib;
 	using KeymapsLib;
 	using LabelEditorLib;
-    using AppUpdater;
 
     using ALAPickCtrlLib;
 
@@ -33,8 +30,14 @@ namespace Connex
 	public class Client
 	{
         //Control x87 floating point error handling:
-        [DllImport("msvcr100.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int _controlfp(int n, int mask);
+        [DllImport("msvcr100.dll", EntryPoint = "_controlfp", CallingConvention = CallingConvention.Cdecl)]
+        private static extern int _controlfp_msvcr(int n, int mask);
+        // The C runtime call exists only on Windows; elsewhere the managed runtime already masks
+        // floating-point exceptions, so the control word is left as it is.
+        public static int _controlfp(int n, int mask)
+        {
+            return (Environment.OSVersion.Platform == PlatformID.Win32NT) ? _controlfp_msvcr(n, mask) : 0;
+        }
         /// <summary>
         /// These values mirror the C runtime float.h control word constants that _controlfp
         /// expects. Each _EM_ bit, when set, masks that exception.
@@ -199,7 +202,9 @@ namespace Connex
                     Guid clsid = Marshal.GenerateGuidForType(typeof(Client));
                     // The registration cookie is kept in a static field so that Dispose can revoke
                     // it. A zero cookie means nothing was registered.
-                    RegisterActiveObject(this, ref clsid, 0, out m_dwRegister);
+                    // No running object table exists outside Windows: the client stays unregistered.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        RegisterActiveObject(this, ref clsid, 0, out m_dwRegister);
                 }
             }
         }
@@ -347,15 +352,15 @@ namespace Connex
             {
                 //Call directly since on main thread
                 m_bReturnVal = SearchLocalSystemMainThread(sLocalRecordNumber, out sErrorMessage);
+                m_sOutParam1 = sErrorMessage;
             }
             else
             {
                 //Call through main thread
                 DoSearchLocalSystemDelegate method = new DoSearchLocalSystemDelegate(SearchLocalSystem);
-                // The error message travels only one way through this array. The out value from
-                // the UI-thread call is not stored in a shared field, so callers on other threads
-                // receive an empty sErrorMessage.
+                // The out value of the UI-thread call comes back through m_sOutParam1, as in IsHeldBy.
                 app.Invoke(method, new object[] { sLocalRecordNumber, sErrorMessage });
+                sErrorMessage = m_sOutParam1;
             }
             return m_bReturnVal;
         }
@@ -458,7 +463,7 @@ namespace Connex
 					switch(sDatabase)
 					{
 						case "wc":
-							dbType = Db.Type.Bib;
+							dbType = Db.Type.onlineBibOluc;
 							hq = new HostQuery();
 							// Some host databases build their command here. The others are
 							// initialised from the command line below, according to dbType.
@@ -466,68 +471,68 @@ namespace Connex
 							break;
 
 						case "bs":
-							dbType = Db.Type.BibSelect;
+							dbType = Db.Type.undefined;
 							hq = new HostQuery();
 							break;
 
 						case "bd":
-							dbType = Db.Type.BibMaster;
+							dbType = Db.Type.undefined;
 							hq = new HostQuery();
 							break;
 
 						case "bl":
-							dbType = Db.Type.BibLocal;
+							dbType = Db.Type.localBib;
 							lDB = app.m_LocalDbUI.m_LocalDBBib;
 							break;
 
 						case "bc":
-							dbType = Db.Type.BibCD;
+							dbType = Db.Type.localBibCD;
 							lDB = app.m_LocalDbUI.m_LocalDBBibCD;
 							break;
 
 						case "af":
-							dbType = Db.Type.Auth;
+							dbType = Db.Type.onlineAuth;
 							hq = new HostQuery();
 							break;
 
 						case "as":
-							dbType = Db.Type.AuthSelect;
+							dbType = Db.Type.undefined;
 							hq = new HostQuery();
 							break;
 
 						case "ad":
-							dbType = Db.Type.AuthMaster;
+							dbType = Db.Type.undefined;
 							hq = new HostQuery();
 							break;
 
 						case "al":
-							dbType = Db.Type.AuthLocal;
+							dbType = Db.Type.localAuth;
 							lDB = app.m_LocalDbUI.m_LocalDBAuth;
 							break;
 
 						case "ac":
-							dbType = Db.Type.AuthCD;
+							dbType = Db.Type.localAuthCD;
 							lDB = app.m_LocalDbUI.m_LocalDBAuthCD;
 							break;
 
 						case "br":
-							dbType = Db.Type.BibControlRequest;
+							dbType = Db.Type.undefined;
 							hq = new HostQuery();
 							break;
 
 						case "ar":
-							dbType = Db.Type.AuthControlRequest;
+							dbType = Db.Type.undefined;
 							hq = new HostQuery();
 							break;
 
 						case "mc":
-							dbType = Db.Type.MicroCat;
+							dbType = Db.Type.onlineMCSCat;
 							hq = new HostQuery();
 							hq.InitializeCommand(sTermCat, dbType);
 							break;
 
 						case "ml":
-							dbType = Db.Type.MicroCatLocal;
+							dbType = Db.Type.localBibMCS;
 							lDB = app.m_LocalDbUI.m_LocalDBBibMCS;
 							break;
 					}
@@ -536,8 +541,8 @@ namespace Connex
                         // Bib and MicroCat queries were already initialised in the switch, so they
                         // skip InitializeFromCommandLine. Ref and HelpPages are listed too, though
                         // the switch never selects them.
-                        if ((dbType == Db.Type.Bib)  ||  (dbType == Db.Type.Ref)
-                            ||  (dbType == Db.Type.MicroCat)  ||  (dbType == Db.Type.HelpPages))
+                        if ((dbType == Db.Type.onlineBibOluc)  ||  (dbType == Db.Type.undefined)
+                            ||  (dbType == Db.Type.onlineMCSCat)  ||  (dbType == Db.Type.undefined))
                         {
                         }
                         else
@@ -603,24 +608,24 @@ namespace Connex
 
                 if (app != null && app.m_HostSession != null)
                 {
-                    ConnexionUISchema.databaseId eHostDb = ConnexionUISchema.databaseId.common;
+                    ConnexionUISchema.databaseId eHostDb = ConnexionUISchema.databaseId.oluc;
 					// Only "af" and "hp" select special host databases. Any other code browses the
 					// common database, so a typo still runs a browse.
 					switch(sDatabase.ToLower())
 					{
 						case "af":
-							eHostDb = ConnexionUISchema.databaseId.authority;
+							eHostDb = ConnexionUISchema.databaseId.CorcAuthDB;
 							// Authority browse indexes are translated from command-line form into
 							// the host's index name.
 							sIndex = CommandLineParser.ConvertBrowseIndex(sIndex, true);
 							break;
 
 						case "hp":
-							eHostDb = ConnexionUISchema.databaseId.helppages;
+							eHostDb = ConnexionUISchema.databaseId.oluc;
 							break;
 
 						default:
-							eHostDb = ConnexionUISchema.databaseId.common;
+							eHostDb = ConnexionUISchema.databaseId.oluc;
 							break;
 					}
                     bBrowse = app.m_HostSession.Browse(eHostDb, sTermAuth, sIndex, false);
@@ -669,7 +674,7 @@ namespace Connex
 						&&  sRootIndex != null  &&  sRootIndex != "")
 					{
 						sRootIndex = CommandLineParser.ConvertBrowseIndex(sRootIndex, true);
-                        bBrowseAuthorityExpanded = app.m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.authority, 
+                        bBrowseAuthorityExpanded = app.m_HostSession.BrowseAuthority(ConnexionUISchema.databaseId.CorcAuthDB, 
                             sRootTerm, sRootIndex, sExpandedTerm, null, false);
 					}
 					else if(nRecOffset > 0)
@@ -759,7 +764,7 @@ namespace Connex
                                 {
                                     nRet = app.m_LocalDbUI.GetItem(hlSel, nIndexs[i], false, out rec);
                                 }
-                                if (nRet == (int)ConnexionUISchema.showResultResponseStatus.success  &&  rec != null)
+                                if (nRet == (int)ConnexionUISchema.statusCode.SUCCESS  &&  rec != null)
                                 {
                                     // The result reflects only the last item processed, so an
                                     // earlier failure is hidden if a later item succeeds.
@@ -823,24 +828,24 @@ namespace Connex
 					// Matching ignores case and accepts "complete" or "completed". Any other text
 					// leaves the status at None and nothing is changed.
 					sStatus = sStatus.ToLower();
-					Utility.WorkflowStatus eStatus = Utility.WorkflowStatus.None;
+					Utility.WorkflowStatus eStatus = Utility.WorkflowStatus.eBlankCell;
 					switch(sStatus)
 					{
 						case "complete":
 						case "completed":
-							eStatus = Utility.WorkflowStatus.Completed;
+							eStatus = Utility.WorkflowStatus.eCompleted;
 							break;
 
 						case "in process":
-							eStatus = Utility.WorkflowStatus.InProcess;
+							eStatus = Utility.WorkflowStatus.eInProcess;
 							break;
 
 						case "in review":
-							eStatus = Utility.WorkflowStatus.InReview;
+							eStatus = Utility.WorkflowStatus.eInReview;
 							break;
 
 						case "new":
-							eStatus = Utility.WorkflowStatus.New;
+							eStatus = Utility.WorkflowStatus.eNew;
 							break;
 
 						default:
@@ -848,7 +853,7 @@ namespace Connex
 							break;
 					}
 
-					if(eStatus != Utility.WorkflowStatus.None)
+					if(eStatus != Utility.WorkflowStatus.eBlankCell)
 					{
 						CatRecordLib.CatRecord rec = GetActiveRecord();
 						if(rec != null)
@@ -857,7 +862,7 @@ namespace Connex
 							// AuthLink instead.
 							if(rec.IsAuthRecord() == true)
 							{
-								eStatus = Utility.WorkflowStatus.AuthLink;
+								eStatus = Utility.WorkflowStatus.eNeedsDARecord;
 							}
 							bSetWorkflow = app.SetWorkflowStatus(eStatus, rec, true);
 							app.m_ListManager.UpdateWorkflowstatus(eStatus, rec.HitListIndex, true);
@@ -870,10 +875,10 @@ namespace Connex
                             {
                                 // Both kinds of bib-authority link list also force AuthLink for
                                 // every selected item.
-                                if (hlSel.Type == DataLib.HitList.ListType.bib_auth_link_list
-                                    || hlSel.Type == DataLib.HitList.ListType.bib_auth_unconfirmed_link_list)
+                                if (hlSel.Type == DataLib.HitList.ListType.onlineLinkedBibs
+                                    || hlSel.Type == DataLib.HitList.ListType.onlineLinkedBibs)
                                 {
-                                    eStatus = Utility.WorkflowStatus.AuthLink;
+                                    eStatus = Utility.WorkflowStatus.eNeedsDARecord;
                                 }
                                 int nStartRec = 0, nEndRec = 0;
                                 bool bOnline = hlSel.IsOnlineList();
@@ -890,7 +895,7 @@ namespace Connex
                                     {
                                         nRet = app.m_LocalDbUI.GetItem(hlSel, nIndexs[i], false, out rec);
                                     }
-                                    if (nRet == (int)ConnexionUISchema.showResultResponseStatus.success && rec != null)
+                                    if (nRet == (int)ConnexionUISchema.statusCode.SUCCESS && rec != null)
                                     {
                                         // As with My Status, the return value reflects only the
                                         // last item that was processed.
@@ -964,7 +969,7 @@ namespace Connex
 					// Long holdings are requested so that institution codes and state codes are
 					// available. On success the result is reset and set true only if sSymbol
 					// matches.
-					bHeldBy = app.m_HostSession.GetHoldingsInfo(ConnexionUISchema.holdingsType.@long, false, out sErrStr,
+					bHeldBy = app.m_HostSession.GetHoldingsInfo(ConnexionUISchema.holdingsType.allHoldings, false, out sErrStr,
 						out nCat, out bInstActive, out bNoMasterFound, out holdsInfo);
 					if(bHeldBy == true  &&  holdsInfo != null)
 					{
@@ -1033,7 +1038,7 @@ namespace Connex
                         bool bNoMasterFnd = false;
                         int nHOCNumCatalogers = 0;
                         ConnexionUISchema.displayHoldingsResponseHoldingsInfo[] holdInfo = null;
-                        if (app.m_HostSession.GetHoldingsInfo(ConnexionUISchema.holdingsType.@long, false,
+                        if (app.m_HostSession.GetHoldingsInfo(ConnexionUISchema.holdingsType.allHoldings, false,
                                     out errStr, out nHOCNumCatalogers, out bActiveInsts, out bNoMasterFnd, out holdInfo) == true
                             && holdInfo != null)
                         {
@@ -1455,7 +1460,7 @@ namespace Connex
 				{
 					// Constant data fields are always applied when saving online from automation.
 					// A status of -1 means the save was never attempted.
-					shSaveOnlineStatus = (int)app.m_FinalActions.SaveOnline(false, Utility.ApplyConstantDataFields.Always, true, false);
+					shSaveOnlineStatus = (int)app.m_FinalActions.SaveOnline(false, Utility.ApplyConstantDataFields.All, true, false);
 				}
 
 			}
@@ -4392,15 +4397,15 @@ namespace Connex
 							case "VAL":							//VALIDATION PANE
 								switch(rec.ValidateStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4413,15 +4418,15 @@ namespace Connex
 							case "UPD":							//UPDATE HOLDINGS PANE
 								switch(rec.UpdateHoldingsStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4434,15 +4439,15 @@ namespace Connex
 							case "PRD":							//PRODUCE CARDS PANE
 								switch(rec.ProduceStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4455,15 +4460,15 @@ namespace Connex
 							case "ADD":							//ADD TO AUTH FILE PANE
 								switch(rec.AddToAFStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4476,15 +4481,15 @@ namespace Connex
 							case "SUB":							//SUBMIT FOR REVIEW PANE
 								switch(rec.SubmitStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4497,15 +4502,15 @@ namespace Connex
 							case "DELH":						//DELETE RECORD HOLDINGS PANE
 								switch(rec.DeleteHoldingsStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4518,15 +4523,15 @@ namespace Connex
 							case "XPO":							//LOCAL EXPORT PANE
 								switch(rec.ExportStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4539,15 +4544,15 @@ namespace Connex
 							case "LBL":							//PRINT SPINE LABEL PANE
 								switch(rec.LabelStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4571,23 +4576,23 @@ namespace Connex
 							case "SOURCE":						//RECORD SOURCE
 								switch(rec.SourceStatus)
 								{
-									case Utility.SourceStatus.Derived:
+									case Utility.SourceStatus.eDerived:
 										sReturnValue = "Derived";
 										break;
 
-									case Utility.SourceStatus.Extracted:
+									case Utility.SourceStatus.eExtracted:
 										sReturnValue = "Extracted";
 										break;
 
-									case Utility.SourceStatus.Import:
+									case Utility.SourceStatus.eImported:
 										sReturnValue = "Imported";
 										break;
 
-									case Utility.SourceStatus.WorkForm:
+									case Utility.SourceStatus.eWorkform:
 										sReturnValue = "Workform";
 										break;
 
-									case Utility.SourceStatus.VELTARIX:
+									case Utility.SourceStatus.eVELTARIX:
 										sReturnValue = "VELTARIX";
 										break;
 
@@ -4624,25 +4629,25 @@ namespace Connex
 							case "WORKFLOW":							//WORFLOW STATUS
 								switch(rec.WorkflowStatus)
 								{
-									case Utility.WorkflowStatus.Completed:
+									case Utility.WorkflowStatus.eCompleted:
 										sReturnValue = "Completed";
 										break;
 
-									case Utility.WorkflowStatus.InReview:
+									case Utility.WorkflowStatus.eInReview:
 										sReturnValue = "In Review";
 										break;
 
-									case Utility.WorkflowStatus.New:
+									case Utility.WorkflowStatus.eNew:
 										sReturnValue = "New";
 										break;
 
-									case Utility.WorkflowStatus.InProcess:
+									case Utility.WorkflowStatus.eInProcess:
 										sReturnValue = "In Process";
 										break;
 
 									// AuthLink is reported as "Complete", matching what
 									// SetWorkflowStatus assigns to authority records.
-									case Utility.WorkflowStatus.AuthLink:
+									case Utility.WorkflowStatus.eNeedsDARecord:
 										sReturnValue = "Complete";
 										break;
 								}
@@ -4659,15 +4664,15 @@ namespace Connex
 							case "RPL":						//REPLACE PANE
 								switch(rec.ReplaceStatus)
 								{
-									case Utility.ActionsStatus.Completed:
+									case Utility.ActionsStatus.eComplete:
 										sReturnValue = sDone;
 										break;
 
-									case Utility.ActionsStatus.Failed:
+									case Utility.ActionsStatus.eFailed:
 										sReturnValue = sError;
 										break;
 
-									case Utility.ActionsStatus.Ready:
+									case Utility.ActionsStatus.eReady:
 										sReturnValue = sReady;
 										break;
 
@@ -4744,63 +4749,64 @@ namespace Connex
 								// here and results in -1.
 								switch(this.GetActiveRecord(true).DatabaseID)
 								{
-									case Db.Type.Bib:
+									case Db.Type.onlineBibOluc:
 										shItemType = 0;
 										break;
 
-									case Db.Type.BibSelect:
-										shItemType = 1;
-										break;
+									// Select/master/help-page databases do not exist in this program (Db.Type has none), so their item types are not reported.
+									// case Db.Type.BibSelect:
+									// 	shItemType = 1;
+									// 	break;
 
-									case Db.Type.BibMaster:
-										shItemType = 2;
-										break;
+									// case Db.Type.BibMaster:
+									// 	shItemType = 2;
+									// 	break;
 
-									case Db.Type.Auth:
+									case Db.Type.onlineAuth:
 										shItemType = 3;
 										break;
 
-									case Db.Type.AuthSelect:
-										shItemType = 4;
-										break;
+									// case Db.Type.AuthSelect:
+									// 	shItemType = 4;
+									// 	break;
 
-									case Db.Type.AuthMaster:
-										shItemType = 14;
-										break;
+									// case Db.Type.AuthMaster:
+									// 	shItemType = 14;
+									// 	break;
 
-									case Db.Type.BibLocal:
+									case Db.Type.localBib:
 										shItemType = 17;
 										break;
 
-									case Db.Type.AuthLocal:
+									case Db.Type.localAuth:
 										shItemType = 18;
 										break;
 
-									case Db.Type.BibCD:
+									case Db.Type.localBibCD:
 										shItemType = 19;
 										break;
 
-									case Db.Type.AuthCD:
+									case Db.Type.localAuthCD:
 										shItemType = 20;
 										break;
 
-									case Db.Type.HelpPages:
-										shItemType = 26;
-										break;
+									// case Db.Type.HelpPages:
+									// 	shItemType = 26;
+									// 	break;
 
-									case Db.Type.MicroCatSelect:
-										shItemType = 31;
-										break;
+									// case Db.Type.MicroCatSelect:
+									// 	shItemType = 31;
+									// 	break;
 
-									case Db.Type.HelpPagesLocal:
-										shItemType = 33;
-										break;
+									// case Db.Type.HelpPagesLocal:
+									// 	shItemType = 33;
+									// 	break;
 
-									case Db.Type.MicroCat:
+									case Db.Type.onlineMCSCat:
 										shItemType = 90;
 										break;
 
-									case Db.Type.MicroCatLocal:
+									case Db.Type.localBibMCS:
 										shItemType = 92;
 										break;
 								}
@@ -5239,37 +5245,37 @@ namespace Connex
                     //WORKFORM TYPES
                     //	- available for Bib
                     case "bks":				//Bib - Books
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Books, "WorkformBksRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Books, "WorkformBksRDA.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "ser":				//Bib - Serials
                     // Integrating resources reuse the serials workform.
                     case "cnr":				//Bib - Integrating Resources
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Serials, "WorkformSerialsRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Serials, "WorkformSerialsRDA.xml", Db.Type.onlineBibOluc);
                         break;
                         
                     case "vis":				//Bib - Visual materials
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.VisualMaterials, "WorkformVisualMaterialsRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.VisualMaterials, "WorkformVisualMaterialsRDA.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "map":				//Bib - Maps
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Maps, "WorkformMapsRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Maps, "WorkformMapsRDA.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "rec":				//Bib - Recordings (sound)
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.SoundRecordings, "WorkformSoundRecordingsRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.SoundRecordings, "WorkformSoundRecordingsRDA.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "sco":				//Bib - Scores
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Scores, "WorkformScoresRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Scores, "WorkformScoresRDA.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "com":				//Bib - Computer files
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.ComputerFiles, "WorkformComputerFilesRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.ComputerFiles, "WorkformComputerFilesRDA.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "mix":				//Bib - Mixed Materials
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.MixedMaterials, "WorkformMixedMaterialsRDA.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.MixedMaterials, "WorkformMixedMaterialsRDA.xml", Db.Type.onlineBibOluc);
                         break;
                 }
             }
@@ -5280,36 +5286,36 @@ namespace Connex
                     //WORKFORM TYPES
                     //	- available for Bib
                     case "bks":				//Bib - Books
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Books, "WorkformBks.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Books, "WorkformBks.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "ser":				//Bib - Serials
                     case "cnr":				//Bib - Integrating Resources
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Serials, "WorkformSerials.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Serials, "WorkformSerials.xml", Db.Type.onlineBibOluc);
                         break;
                         
                     case "vis":				//Bib - Visual materials
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.VisualMaterials, "WorkformVisualMaterials.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.VisualMaterials, "WorkformVisualMaterials.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "map":				//Bib - Maps
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Maps, "WorkformMaps.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Maps, "WorkformMaps.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "rec":				//Bib - Recordings (sound)
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.SoundRecordings, "WorkformSoundRecordings.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.SoundRecordings, "WorkformSoundRecordings.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "sco":				//Bib - Scores
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Scores, "WorkformScores.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.Scores, "WorkformScores.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "com":				//Bib - Computer files
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.ComputerFiles, "WorkformComputerFiles.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.ComputerFiles, "WorkformComputerFiles.xml", Db.Type.onlineBibOluc);
                         break;
 
                     case "mix":				//Bib - Mixed Materials
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.MixedMaterials, "WorkformMixedMaterials.xml", Db.Type.Bib);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.MixedMaterials, "WorkformMixedMaterials.xml", Db.Type.onlineBibOluc);
                         break;
                 }
             }
@@ -5327,39 +5333,39 @@ namespace Connex
                     //WORKFORM TYPES
                     //	- available for Auth
                     case "abl":				//Auth - Blank authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameBlankRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameBlankRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "acn":				//Auth - Conference authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameConferenceRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameConferenceRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "acr":				//Auth - Corporate authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameCorporateRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameCorporateRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "afa":				//Auth - Family authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameFamilyRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameFamilyRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "age":				//Auth - Geographic authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameGeographicsRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameGeographicsRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "ant":				//Auth - Name-title authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameNameTitleRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameNameTitleRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "apn":				//Auth - Personal authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNamePersonalRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNamePersonalRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "asr":				//Auth - Series authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameSeriesRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameSeriesRDA.xml", Db.Type.onlineAuth);
                         break;
 
                     case "aut":				//Auth - Uniform authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameUniformTitleRDA.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameUniformTitleRDA.xml", Db.Type.onlineAuth);
                         break;
                 }
             }
@@ -5370,39 +5376,39 @@ namespace Connex
                     //WORKFORM TYPES
                     //	- available for Auth
                     case "abl":				//Auth - Blank authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameBlank.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameBlank.xml", Db.Type.onlineAuth);
                         break;
 
                     case "acn":				//Auth - Conference authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameConference.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameConference.xml", Db.Type.onlineAuth);
                         break;
 
                     case "acr":				//Auth - Corporate authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameCorporate.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameCorporate.xml", Db.Type.onlineAuth);
                         break;
 
                     case "afa":				//Auth - Family authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameFamily.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameFamily.xml", Db.Type.onlineAuth);
                         break;
 
                     case "age":				//Auth - Geographic authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameGeographics.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameGeographics.xml", Db.Type.onlineAuth);
                         break;
 
                     case "ant":				//Auth - Name-title authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameNameTitle.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameNameTitle.xml", Db.Type.onlineAuth);
                         break;
 
                     case "apn":				//Auth - Personal authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNamePersonal.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNamePersonal.xml", Db.Type.onlineAuth);
                         break;
 
                     case "asr":				//Auth - Series authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameSeries.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameSeries.xml", Db.Type.onlineAuth);
                         break;
 
                     case "aut":				//Auth - Uniform authority record
-                        bStatus = app.AddWorkform(Utility.RecordMediaType.Auth, "WorkformNameUniformTitle.xml", Db.Type.Auth);
+                        bStatus = app.AddWorkform(Utility.RecordMediaType.NameAuthority, "WorkformNameUniformTitle.xml", Db.Type.onlineAuth);
                         break;
                 }
             }
@@ -7007,7 +7013,7 @@ namespace Connex
 						//Create local file
 						if(File.Exists(sPath) == false)
 						{
-							if(DataLib.LocalFile.Create(eType, app.AppExePath, sPath) == Db.Status.Success)
+							if(DataLib.LocalFile.Create(eType, app.AppExePath, sPath) == Db.Status.SUCCESS)
 							{
 								nCreateFileStatus = 0;		//Success
 							}

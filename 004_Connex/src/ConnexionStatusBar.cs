@@ -233,20 +233,20 @@ namespace Connex
 							// concatenates as empty, leaving only the prefix.
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -280,20 +280,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -327,20 +327,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -377,20 +377,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -429,20 +429,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -477,20 +477,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -528,20 +528,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -576,20 +576,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -623,20 +623,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -670,20 +670,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -717,20 +717,20 @@ namespace Connex
 						{
 							switch(value)
 							{
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_COMPLETED:
+								case UtilityLib.Utility.ActionsStatus.eComplete:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarCompleted", 
 										AppDesktop.m_ci); 
 									break;
 								
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_FAILED:
+								case UtilityLib.Utility.ActionsStatus.eFailed:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarFailed", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_READY:
+								case UtilityLib.Utility.ActionsStatus.eReady:
 									szText = szText + AppDesktop.m_MessageResourceMgr.GetString("StatusBarReady", 
 										AppDesktop.m_ci); 
 									break;
-								case UtilityLib.Utility.ActionsStatus.ACTIONS_INIT:
+								case UtilityLib.Utility.ActionsStatus.eBlank:
 									szText = "";
 									break;
 								default:
@@ -772,22 +772,22 @@ namespace Connex
 							string szResource = "";
 							switch(value)
 							{
-								case UtilityLib.Utility.SourceStatus.SOURCE_DERIVED:
+								case UtilityLib.Utility.SourceStatus.eDerived:
 									szResource = "statusSourceDerived";
 									break;
-								case UtilityLib.Utility.SourceStatus.SOURCE_EXTRACTED:
+								case UtilityLib.Utility.SourceStatus.eExtracted:
 									szResource = "statusSourceExtracted";
 									break;
-								case UtilityLib.Utility.SourceStatus.SOURCE_IMPORTED:
+								case UtilityLib.Utility.SourceStatus.eImported:
 									szResource = "statusSourceImported";
 									break;
-								case UtilityLib.Utility.SourceStatus.SOURCE_VELTARIX:
+								case UtilityLib.Utility.SourceStatus.eVELTARIX:
 									szResource = "statusSourceVELTARIX";
 									break;
-								case UtilityLib.Utility.SourceStatus.SOURCE_WORKFORM:
+								case UtilityLib.Utility.SourceStatus.eWorkform:
 									szResource = "statusSourceWorkform";
 									break;
-								case UtilityLib.Utility.SourceStatus.SOURCE_INIT:
+								case UtilityLib.Utility.SourceStatus.eBlankCell:
 									szResource = "";
 									break;
 								default:
@@ -896,36 +896,36 @@ namespace Connex
 						string szResource = "";
 						switch(value)
 						{
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_COMPLETED:
+							case UtilityLib.Utility.WorkflowStatus.eCompleted:
 								szResource = "statusWorkflowCompleted"; 
 								break;
 							
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_INPROCESS: 
+							case UtilityLib.Utility.WorkflowStatus.eInProcess: 
 								szResource = "statusWorkflowInProcess"; 
 								break;
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_INREVIEW: 
+							case UtilityLib.Utility.WorkflowStatus.eInReview: 
 								szResource = "statusWorkflowInReview"; 
 								break;
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_NEW:
+							case UtilityLib.Utility.WorkflowStatus.eNew:
 								szResource = "statusWorkflowNew";
 								break;
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_NEEDSDARECORD:
+							case UtilityLib.Utility.WorkflowStatus.eNeedsDARecord:
 								szResource = "statusWorkflowNeedsDARecord";
 								break;
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_DARECORDCOMPLETE:
+							case UtilityLib.Utility.WorkflowStatus.eDARecordComplete:
 								szResource = "statusWorkflowDARecordComplete";
 								break;
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_IMPORTED:
+							case UtilityLib.Utility.WorkflowStatus.eImported:
 								szResource = "statusWorkflowImported";
 								break;
 							// NONE and unlisted values both clear the pane through the empty-key
 							// branch below.
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_NONE:
+							case UtilityLib.Utility.WorkflowStatus.eBlankCell:
 								szResource = "";
 								break;
 							// COMPLETE and COMPLETED are separate values with separate resource
 							// keys.
-							case UtilityLib.Utility.WorkflowStatus.WORKFLOW_COMPLETE:
+							case UtilityLib.Utility.WorkflowStatus.eComplete:
 								szResource = "statusWorkflowComplete";
 								break;
 							default:

@@ -186,7 +186,7 @@ namespace Connex
         private void CreateConstantDataDlg_Load(object sender, System.EventArgs e)
         {
             // Books is the result when no label matches.
-            m_eRecordType = UtilityLib.Utility.RecordMediaType.Bks;
+            m_eRecordType = UtilityLib.Utility.RecordMediaType.Books;
             Assembly myAssembly = Assembly.GetExecutingAssembly();
             m_DialogResourceMgr = new ResourceManager("Connex.DialogStrings", myAssembly);
 
@@ -269,23 +269,23 @@ namespace Connex
             // branch wins.
             if (WorkformDroplist.Text == m_sBooks)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Bks;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.Books;
             }
             else if (WorkformDroplist.Text == m_sSerials)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Ser;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.Serials;
             }
             else if (WorkformDroplist.Text == m_sVis)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Vis;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.VisualMaterials;
             }
             else if (WorkformDroplist.Text == m_sSound)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Snd;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.SoundRecordings;
             }
             else if (WorkformDroplist.Text == m_sComp)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Comp;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.ComputerFiles;
             }
             else if (WorkformDroplist.Text == m_sMaps)
             {
@@ -293,11 +293,11 @@ namespace Connex
             }
             else if (WorkformDroplist.Text == m_sScores)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Score;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.Scores;
             }
             else if (WorkformDroplist.Text == m_sMix)
             {
-                m_eRecordType = UtilityLib.Utility.RecordMediaType.Mix;
+                m_eRecordType = UtilityLib.Utility.RecordMediaType.MixedMaterials;
             }
 
         }

@@ -31,7 +31,7 @@ namespace Connex
             get { return m_holdingsType; }
             set { m_holdingsType = value; }
         }
-        private ConnexionUISchema.holdingsType m_holdingsType = ConnexionUISchema.holdingsType.local;
+        private ConnexionUISchema.holdingsType m_holdingsType = ConnexionUISchema.holdingsType.defaultHoldings;
 
 		// define class scope variables
         private Hashtable m_StatesTerritoriesNames = new Hashtable();
@@ -234,15 +234,15 @@ namespace Connex
 			string sHoldLine1 = "Default ";
             switch(m_holdingsType) 
 			{
-				case ConnexionUISchema.holdingsType.all:
+				case ConnexionUISchema.holdingsType.allHoldings:
 					sHoldLine1 = AppDesktop.m_MessageResourceMgr.GetString("HoldingsAll",
 																		  AppDesktop.m_ci);
 					break;
-				case ConnexionUISchema.holdingsType.regional:
+				case ConnexionUISchema.holdingsType.regionHoldings:
 					sHoldLine1 = AppDesktop.m_MessageResourceMgr.GetString("HoldingsRegional",
 																		   AppDesktop.m_ci);
 					break;
-                case ConnexionUISchema.holdingsType.state:
+                case ConnexionUISchema.holdingsType.stateHoldings:
 					sHoldLine1 = AppDesktop.m_MessageResourceMgr.GetString("HoldingsStateSpace",
 																		   AppDesktop.m_ci);
 					break;

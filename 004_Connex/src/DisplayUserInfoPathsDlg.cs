@@ -4,7 +4,6 @@ namespace Connex
     using System.Windows.Forms;
     using DataLib;
     using Microsoft.Win32;
-    using VELTARIX.Repository.ConnexionClient.OptionsLib;
     using UtilityLib;
 
     /// <summary>

@@ -37,21 +37,21 @@ namespace Connex
                 return -1;
 
             ECSCatalogingOptions ecsOptions = new ECSCatalogingOptions();
-            ecsOptions.eType = ECSCatalogingOptions.ECSRequestType.INGEST_ORDER;
+            ecsOptions.eType = ECSCatalogingOptions.ECSRequestType.eGetByOrderId;
             // A non-null item list switches the request from the whole order to just those items.
             // An empty array still counts as an item request.
             if (saItemIds != null)
-                ecsOptions.eType = ECSCatalogingOptions.ECSRequestType.INGEST_ITEM;
+                ecsOptions.eType = ECSCatalogingOptions.ECSRequestType.eGetByItemIds;
             ecsOptions.sInstSymbol = sInstSymbol;
             ecsOptions.sOrderId = sOrderId;
             ecsOptions.saItemIds = saItemIds;
-            ecsOptions.service = RemotingMgr.Service.VELTARIX_LOGISTICS_ECSSERV_WEBSERVICE;
+            ecsOptions.service = RemotingMgr.Service.ECSCataloging;
             // The service is started in silent mode, and all messaging is left to
             // HandleIngestResponse.
             ecsOptions.bSilent = true;
 
             Cursor.Current = Cursors.WaitCursor;
-            m_App.m_RemotingMgr.StartService(RemotingMgr.Service.VELTARIX_LOGISTICS_ECSSERV_WEBSERVICE, ecsOptions);
+            m_App.m_RemotingMgr.StartService(RemotingMgr.Service.ECSCataloging, ecsOptions);
             Cursor.Current = Cursors.Default;
 
             // The return is -1 on any failure, otherwise the number of records saved. It can be 0.
@@ -219,7 +219,7 @@ namespace Connex
                                     // the delete or create throws, the ingest is aborted.
                                     System.IO.File.Delete(sPath);
                                     // We need to actually delete the file and create a new one.
-                                    bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BIB, sPath, bDisplayMsgs);
+                                    bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sPath, bDisplayMsgs);
                                     m_App.m_LocalDbUI.m_LocalDBBib.SwitchFiles(sPath, bDisplayMsgs, true);
                                     m_App.m_LocalFileManager.DefaultBibFile = sPath;
                                 }
@@ -242,7 +242,7 @@ namespace Connex
                 }
                 else
                 {
-                    bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BIB, sPath, bDisplayMsgs);
+                    bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sPath, bDisplayMsgs);
                 }
                 // Whichever file was chosen or created becomes both the open local file and the
                 // default bib file, and the records are saved into it.
@@ -295,8 +295,8 @@ namespace Connex
             // export status, both on the record and in the local file.
             if (!bRet)
             {
-                catRecord.ExportStatus = UtilityLib.Utility.ActionsStatus.FAILED;
-                m_App.m_LocalDbUI.SaveActionStatus(catRecord, UtilityLib.Utility.FinalActions.EXPORT, UtilityLib.Utility.ActionsStatus.FAILED, bDisplayMsgs);
+                catRecord.ExportStatus = UtilityLib.Utility.ActionsStatus.eFailed;
+                m_App.m_LocalDbUI.SaveActionStatus(catRecord, UtilityLib.Utility.FinalActions.Export, UtilityLib.Utility.ActionsStatus.eFailed, bDisplayMsgs);
             }
             return bRet;
         }
@@ -345,9 +345,9 @@ namespace Connex
                     {
                         // Records are sent only from a local save-file list. All record windows
                         // for that save file must close first, or nothing is gathered.
-                        if (aSelected != null && hitlist != null && hitlist.Type == HitList.ListType.SAVELOCAL
+                        if (aSelected != null && hitlist != null && hitlist.Type == HitList.ListType.localBib
                             && m_App.m_LocalDbUI.m_LocalDBBib != null
-                            && m_App.m_RecordManager.CloseRecordWindows(Db.Type.BIB_SAVEFILE))
+                            && m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineBibSave))
                         {
                             m_App.Refresh();
 
@@ -364,8 +364,8 @@ namespace Connex
                                         // step does not remove them.
                                         m_App.m_ListManager.UnselectListItem(hitlist.Type, aSelected[i]);
                                         m_App.m_ListManager.UpdateActionStatus(catRecord.HitListType,
-                                            UtilityLib.Utility.FinalActions.EXPORT, catRecord.HitListIndex,
-                                            UtilityLib.Utility.ActionsStatus.FAILED, true);
+                                            UtilityLib.Utility.FinalActions.Export, catRecord.HitListIndex,
+                                            UtilityLib.Utility.ActionsStatus.eFailed, true);
                                     }
                                     // Every record fetched by GetItem is unlocked, whether it
                                     // succeeded or failed.
@@ -404,12 +404,12 @@ namespace Connex
                     Cursor.Current = Cursors.WaitCursor;
 
                     Remoting.ECSCatalogingOptions ecsOptions = new Remoting.ECSCatalogingOptions();
-                    ecsOptions.eType = ECSCatalogingOptions.ECSRequestType.SAVE;
+                    ecsOptions.eType = ECSCatalogingOptions.ECSRequestType.eReturnRecords;
                     ecsOptions.returnRecs = new Remoting.ECSCataloging.bibRecordListType();
                     ecsOptions.returnRecs.record = recsToSend.ToArray();
 
                     ecsOptions.bSilent = true;
-                    m_App.m_RemotingMgr.StartService(RemotingMgr.Service.VELTARIX_LOGISTICS_ECSSERV_WEBSERVICE, ecsOptions);
+                    m_App.m_RemotingMgr.StartService(RemotingMgr.Service.ECSCataloging, ecsOptions);
 
                     Cursor.Current = Cursors.Default;
 
@@ -442,7 +442,7 @@ namespace Connex
             int iCount = -1;
             // The records are deleted only after the service reports OK. Any other status leaves
             // the local file untouched.
-            if (ecsOptions != null && ecsOptions.response.status == RemoteResponse.Status.OK)
+            if (ecsOptions != null && ecsOptions.response.status == RemoteResponse.Status.SUCCESS)
             {
                 // The default of 1 covers the single-record path, where the record in the editor
                 // is sent and aSelected stays null.

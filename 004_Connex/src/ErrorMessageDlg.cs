@@ -132,7 +132,7 @@ namespace Connex
         {
             // The list uses the record display font from the user's options, so on screen and on
             // paper the text matches.
-            MessagesTextBox.Font = new Font(m_ParentForm.m_Options.RecFontName, m_ParentForm.m_Options.RecFontSize);
+            MessagesTextBox.Font = new Font(m_ParentForm.m_Options.RecFontName, (float)m_ParentForm.m_Options.RecFontSize);
             MessagesTextBox.Text = "";
 
             // A null list leaves the box empty rather than throwing.
@@ -167,7 +167,7 @@ namespace Connex
 
                 if (m_ParentForm != null)
                 {
-                    m_printFont = new Font(m_ParentForm.m_Options.RecFontName, m_ParentForm.m_Options.RecFontSize);
+                    m_printFont = new Font(m_ParentForm.m_Options.RecFontName, (float)m_ParentForm.m_Options.RecFontSize);
                     sDefaultPrinter = m_ParentForm.m_Options.PrintingPageDefaultPrinter;
                 }
                 else

@@ -206,10 +206,10 @@ namespace Connex
                             {
                                 uoExtract.nStartLink    = m_EMParams.m_nStartCreatingFromLink;
                                 uoExtract.nMaxLinks     = m_EMParams.m_nMaxRecordsToCreate;
-                                m_RemotingMgr.StartService(RemotingMgr.Service.ExtractMetadataMulti, uoExtract);
+                                m_RemotingMgr.StartService(RemotingMgr.Service.ExtractMultiple, uoExtract);
                             }
                             else
-                                m_RemotingMgr.StartService(RemotingMgr.Service.ExtractMetadataSingle, uoExtract);
+                                m_RemotingMgr.StartService(RemotingMgr.Service.ExtractSingle, uoExtract);
                         }
                     }
                 }
@@ -258,7 +258,7 @@ namespace Connex
                 
                 bool bPinSearch = false; // Do not pin search this record, as it might be placed in "Browse Timeline" window
                 // inadvertently
-                long lHits = m_App.m_HostSession.Search(ConnexionUISchema.databaseId.Dlp, aQuery, bPinSearch);
+                long lHits = m_App.m_HostSession.Search(ConnexionUISchema.databaseId.oluc, aQuery, bPinSearch);
 
                 m_App.Cursor = Cursors.Default;
 
@@ -317,7 +317,7 @@ namespace Connex
                 RemoteMetadataResponse rmResponseItem = null;
 
                 string sWorkformFilename    = Path.Combine(m_App.AppExePath, "WorkformBks.xml");
-                Utility.RecordMediaType eRecType = Utility.RecordMediaType.BOOKS;
+                Utility.RecordMediaType eRecType = Utility.RecordMediaType.Books;
                 string sMyStatus            = "";
                 LocalDB aDb                 = null;
                 BibRecord aBibRecord        = null;
@@ -345,7 +345,7 @@ namespace Connex
                         {
                             Db.Status retStatus = aDb.m_LocalFile.Open(m_EMParams.m_sLocalFile, false, false);
 
-                            if(retStatus != Db.Status.DB_OK)
+                            if(retStatus != Db.Status.SUCCESS)
                                 aDb = null;
                         }
                     }
@@ -393,7 +393,7 @@ namespace Connex
 
                                 switch (eRecType)
                                 {
-                                    case Utility.RecordMediaType.BOOKS:
+                                    case Utility.RecordMediaType.Books:
                                     default:
                                         Add007Field(aBibRecord);
                                         FillInBooksFixedField(aBibRecord);
@@ -401,7 +401,7 @@ namespace Connex
                                         // sets the 008 date type and dates last.
                                         AddDateInformation(aBibRecord, rmResponseItem);   // This will override any other setting for the 008 date
                                         break;
-                                    case Utility.RecordMediaType.SERIALS:
+                                    case Utility.RecordMediaType.Serials:
                                         Add007Field(aBibRecord);
                                         FillInIntegratingResourcesFixedField(aBibRecord);
                                         AddDateInformationForIRFormat(aBibRecord, rmResponseItem);
@@ -413,7 +413,7 @@ namespace Connex
                                         break;
                                 }
 
-                                aBibRecord.SourceStatus = Utility.SourceStatus.Discovered; // This is actually Harvested but there is no resource file read for this
+                                aBibRecord.SourceStatus = Utility.SourceStatus.eExtracted; // This is actually Harvested but there is no resource file read for this
                                 // so the term "Discovered" is used for display.
                                 aBibRecord.Modified = true;
 
@@ -775,7 +775,7 @@ namespace Connex
             if(localDB != null && bibRecord != null)
             {
                 CatRecord catRec;
-                if(localDB.SaveRecord(bibRecord, out catRec, out nNewId) == Db.Status.DB_OK)
+                if(localDB.SaveRecord(bibRecord, out catRec, out nNewId) == Db.Status.SUCCESS)
                 {
                     localDB.UnlockRecord(nNewId);
                     m_App.m_RecordManager.RemoveRecordFromList(bibRecord);
@@ -811,7 +811,7 @@ namespace Connex
                         case EMSaveCreatedRecords.eLocalSaveFile:
                         default:
                         {
-                            m_App.m_LocalDbUI.GetCDRecord(LocalFileBase.Type.eBibCD, m_EMParams.m_sCDName, out m_bibCDRec, false);
+                            m_App.m_LocalDbUI.GetCDRecord(LocalFileBase.Type.BibCD, m_EMParams.m_sCDName, out m_bibCDRec, false);
 
                             m_applyBibCDRule = m_App.m_UserInfo.ApplyLocalBibConstantDataRule;
                             break;
@@ -923,7 +923,7 @@ namespace Connex
         {
             string sTestURL = sOriginalURL;
             
-            if(m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.ShowRedirectedURLs && sRedirectURL != null && sRedirectURL != "")
+            if(m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.Follow && sRedirectURL != null && sRedirectURL != "")
                 sTestURL = sRedirectURL;
 
             if (Utility.IsMP3File(sTestURL))
@@ -934,7 +934,7 @@ namespace Connex
             else if (Utility.IsHtmlFile(sTestURL))// Any HTML file or site will be a Serial Home Page record
             {
                 sWorkformFilename = Path.Combine(m_App.AppExePath, "WorkformSerials.xml");
-                eRecType = Utility.RecordMediaType.SERIALS;
+                eRecType = Utility.RecordMediaType.Serials;
             }
             else // See if the extension is in the list of extensions, return Books if in list otherwise Serial Home Page record
             {
@@ -964,12 +964,12 @@ namespace Connex
                 if (bInList)
                 {
                     sWorkformFilename = Path.Combine(m_App.AppExePath, "WorkformBks.xml");
-                    eRecType = Utility.RecordMediaType.BOOKS;
+                    eRecType = Utility.RecordMediaType.Books;
                 }
                 else
                 {
                     sWorkformFilename = Path.Combine(m_App.AppExePath, "WorkformSerials.xml");
-                    eRecType = Utility.RecordMediaType.SERIALS;
+                    eRecType = Utility.RecordMediaType.Serials;
                 }
             }
         }
@@ -980,7 +980,7 @@ namespace Connex
             {
                 string sTestURL = sOriginalURL;
 
-                if((m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.ShowRedirectedURLs) && sRedirectURL != null && sRedirectURL != "")
+                if((m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.Follow) && sRedirectURL != null && sRedirectURL != "")
                     sTestURL = sRedirectURL;
 
                 if(Utility.IsPDFFile(sTestURL))
@@ -1022,11 +1022,11 @@ namespace Connex
             {
                 string sTestURL = sOriginalURL;
 
-                if((m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.ShowRedirectedURLs) && sRedirectURL != null && sRedirectURL != "")
+                if((m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.Follow) && sRedirectURL != null && sRedirectURL != "")
                     sTestURL = sRedirectURL;
 
                 // PHP pages and anything that became a serial also get the HTML notes.
-                if(Utility.IsHtmlFile(sTestURL) || sTestURL.ToLower().EndsWith(".php") || eRecType == Utility.RecordMediaType.SERIALS)
+                if(Utility.IsHtmlFile(sTestURL) || sTestURL.ToLower().EndsWith(".php") || eRecType == Utility.RecordMediaType.Serials)
                 {
                     string sHTML_title = AppDesktop.m_SystemResourceMgr.GetString("ExtractHTMLTitleAndDate",
                         AppDesktop.m_ci);
@@ -1471,7 +1471,7 @@ namespace Connex
 
                 // The redirected URL is used only when redirects are shown and the user has not
                 // chosen to keep the original URL in 856.
-                if (m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.ShowRedirectedURLs && !m_EMParams.m_bUseOriginalURLIn856 && sRedirectURL != null && sRedirectURL != "")
+                if (m_EMParams.m_eHandleRedirects == RemotingOptions.RedirectChoice.Follow && !m_EMParams.m_bUseOriginalURLIn856 && sRedirectURL != null && sRedirectURL != "")
                     sTestURL = sRedirectURL;
 
                 // An existing non-empty 856, for example from mapping or constant data, is reused.

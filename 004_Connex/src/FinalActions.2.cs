@@ -32,7 +32,7 @@ namespace Connex
             {
                 // Recording is paused while the action runs so its inner steps are not recorded as
                 // macro steps; one step for the whole action is recorded at the end.
-                if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     m_App.m_RecordManager.MacroRecordingPaused = true;
 
 			    // check for record in editor window
@@ -56,7 +56,7 @@ namespace Connex
                             // the list redraws with the state returned by the host.
                             if(catRecord.IsOnline())
                             {
-                                if(catRecord.HitListType == (int)HitList.ListType.eResult || catRecord.HitListType == (int)HitList.ListType.eSearch)
+                                if(catRecord.HitListType == (int)HitList.ListType.onlineBibOlucBrief || catRecord.HitListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
                                     m_App.m_ListManager.InvalidateRecordInList(catRecord.HitListIndex, (HitList.ListType)catRecord.HitListType, catRecord);
                             }
 
@@ -71,19 +71,19 @@ namespace Connex
                                 // apply to this record.
                                 if(!bRetVal)
                                 {	// reset unsuccessful statuses
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eProduce, catRecord.HitListIndex, Utility.ActionsStatus.Failure, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateDCB, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eValidate, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Produce, catRecord.HitListIndex, Utility.ActionsStatus.eFailed, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.DeleteHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.UpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Validate, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                                 }
                                 else
                                 {
                                     string strVELTARIXNo = catRecord.GetControlNumber();
                                     m_App.m_ListManager.UpdateCellText(catRecord.HitListType, "ListHeadingVELTARIXControl", catRecord.HitListIndex, strVELTARIXNo, false);
                                     m_App.m_ListManager.SetHeldStatus(catRecord.HitListType, catRecord.HitListIndex, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eProduce, catRecord.HitListIndex, Utility.ActionsStatus.Success, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateDCB, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Produce, catRecord.HitListIndex, Utility.ActionsStatus.eComplete, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.DeleteHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.UpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                                 }
                             }
 
@@ -91,16 +91,16 @@ namespace Connex
 						    // update action status panels
 						    if(bRetVal)
 						    {
-							    m_App.AppStatusBar.Produce = Utility.ActionsStatus.Success;
-							    m_App.AppStatusBar.DeleteHoldings = Utility.ActionsStatus.Unknown;
-							    m_App.AppStatusBar.UpdateHoldings = Utility.ActionsStatus.Unknown;
+							    m_App.AppStatusBar.Produce = Utility.ActionsStatus.eComplete;
+							    m_App.AppStatusBar.DeleteHoldings = Utility.ActionsStatus.eBlank;
+							    m_App.AppStatusBar.UpdateHoldings = Utility.ActionsStatus.eBlank;
 						    }
 						    else
 						    {
-							    m_App.AppStatusBar.Produce = Utility.ActionsStatus.Failure;
-							    m_App.AppStatusBar.DeleteHoldings = Utility.ActionsStatus.Unknown;
-							    m_App.AppStatusBar.UpdateHoldings = Utility.ActionsStatus.Unknown;
-							    m_App.AppStatusBar.Validate = Utility.ActionsStatus.Unknown;
+							    m_App.AppStatusBar.Produce = Utility.ActionsStatus.eFailed;
+							    m_App.AppStatusBar.DeleteHoldings = Utility.ActionsStatus.eBlank;
+							    m_App.AppStatusBar.UpdateHoldings = Utility.ActionsStatus.eBlank;
+							    m_App.AppStatusBar.Validate = Utility.ActionsStatus.eBlank;
 						    }
 					    }
 				    }
@@ -110,12 +110,12 @@ namespace Connex
 					    // batch produce and saved, so the queued work runs when batch processing
 					    // is next done online.
 					    ClearAllBatchReadyStatuses(catRecord, false);
-					    catRecord.ProduceStatus = Utility.ActionsStatus.Batch;
-						m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eProduce, catRecord.HitListIndex, Utility.ActionsStatus.Batch, true);
+					    catRecord.ProduceStatus = Utility.ActionsStatus.eBatchReady;
+						m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Produce, catRecord.HitListIndex, Utility.ActionsStatus.eBatchReady, true);
 					    // update record in local db
 					    m_App.m_LocalDbUI.SaveRecord(catRecord, bDisplayMessages); 
 
-					    m_App.AppStatusBar.Produce = Utility.ActionsStatus.Batch;
+					    m_App.AppStatusBar.Produce = Utility.ActionsStatus.eBatchReady;
 				    }
 			    }
 			    else if(m_App.m_ListManager != null)
@@ -148,9 +148,9 @@ namespace Connex
 								    // record in the selection stays open in an editor while it is
 								    // changed here.
 								    if(bOnline)
-									    m_App.m_RecordManager.CloseRecordWindows(Db.Type.eOnline);
+									    m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineBibOluc);
 								    else
-									    m_App.m_RecordManager.CloseRecordWindows(Db.Type.eLocal);
+									    m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBib);
 
 								    m_App.Refresh();
 
@@ -215,10 +215,10 @@ namespace Connex
 
 												    if(!bRetVal)
 												    {
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eProduce, nListIndices[j], Utility.ActionsStatus.Failure, false);
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateDCB, nListIndices[j], Utility.ActionsStatus.Unknown, false);
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateHoldings, nListIndices[j], Utility.ActionsStatus.Unknown, false);
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eValidate, nListIndices[j], Utility.ActionsStatus.Unknown, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Produce, nListIndices[j], Utility.ActionsStatus.eFailed, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.DeleteHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.UpdateHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Validate, nListIndices[j], Utility.ActionsStatus.eBlank, false);
 												    }
 												    else
 												    {
@@ -227,9 +227,9 @@ namespace Connex
 
 													    m_App.m_ListManager.SetHeldStatus((int)hitList.Type, nListIndices[j], true);
 
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eProduce, nListIndices[j], Utility.ActionsStatus.Success, false);
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateDCB, nListIndices[j], Utility.ActionsStatus.Unknown, false);
-													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateHoldings, nListIndices[j], Utility.ActionsStatus.Unknown, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Produce, nListIndices[j], Utility.ActionsStatus.eComplete, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.DeleteHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
+													    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.UpdateHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
 													    if(bOnline)
 													    {
 														    // A successfully produced online record is removed
@@ -259,8 +259,8 @@ namespace Connex
 												    // which passes false when it clears batch-ready
 												    // statuses.
 												    ClearAllBatchReadyStatuses(catRecord, true);
-												    catRecord.ProduceStatus = Utility.ActionsStatus.Batch;
-												    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eProduce, nListIndices[j], Utility.ActionsStatus.Batch, false);
+												    catRecord.ProduceStatus = Utility.ActionsStatus.eBatchReady;
+												    m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Produce, nListIndices[j], Utility.ActionsStatus.eBatchReady, false);
 												    // update record in local db
 												    m_App.m_LocalDbUI.SaveAllStatuses(catRecord, bDisplayMessages); 
 											    }
@@ -297,7 +297,7 @@ namespace Connex
 			    }	// m_ActiveListWindow
                 // Recording resumes and one macro step is emitted for the whole action, including
                 // the list case and a cancelled confirmation.
-                if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 			    {
 				    m_App.m_RecordManager.MacroRecordingPaused = false;
                     MacroCookie cookie = new MacroCookie("ProduceAndUpdateHoldings", null);
@@ -329,7 +329,7 @@ namespace Connex
 
 			if(m_App.m_HostSession != null && m_App.m_RecordManager != null)
 			{
-                if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 					m_App.m_RecordManager.MacroRecordingPaused = true;
 				// check for record in editor window
 				CatRecord catRecord = m_App.m_RecordManager.GetActiveRecordFromEditor();
@@ -352,16 +352,16 @@ namespace Connex
 							bRetVal = m_App.m_HostSession.ProduceAndUpdateHoldings(ref catRecord, bAdFlag, bAllFlag, nExtraCards, bDisplayMessages, bAddIR, out strErrList);
 							if(!bRetVal)
 							{
-								m_App.AppStatusBar.Produce = Utility.ActionsStatus.Failure;
+								m_App.AppStatusBar.Produce = Utility.ActionsStatus.eFailed;
 							}
 							else
 							{
-								m_App.AppStatusBar.Produce = Utility.ActionsStatus.Success;
+								m_App.AppStatusBar.Produce = Utility.ActionsStatus.eComplete;
 							}
 
                             if(catRecord.IsOnline())
                             {
-                                if(catRecord.HitListType == (int)HitList.ListType.eResult || catRecord.HitListType == (int)HitList.ListType.eSearch)
+                                if(catRecord.HitListType == (int)HitList.ListType.onlineBibOlucBrief || catRecord.HitListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
                                     m_App.m_ListManager.InvalidateRecordInList(catRecord.HitListIndex, (HitList.ListType)catRecord.HitListType, catRecord);
                             }
 
@@ -371,19 +371,19 @@ namespace Connex
                                 m_App.m_LocalDbUI.SaveRecord(catRecord, bDisplayMessages); 
                                 if(!bRetVal)
                                 {	// reset unsuccessful statuses
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eProduce, catRecord.HitListIndex, Utility.ActionsStatus.Failure, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateDCB, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eValidate, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Produce, catRecord.HitListIndex, Utility.ActionsStatus.eFailed, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.DeleteHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.UpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Validate, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                                 }
                                 else
                                 {
                                     string strVELTARIXNo = catRecord.GetControlNumber();
                                     m_App.m_ListManager.UpdateCellText(catRecord.HitListType, "ListHeadingVELTARIXControl", catRecord.HitListIndex, strVELTARIXNo, false);
                                     m_App.m_ListManager.SetHeldStatus(catRecord.HitListType, catRecord.HitListIndex, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eProduce, catRecord.HitListIndex, Utility.ActionsStatus.Success, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateDCB, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
-                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eUpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.Unknown, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Produce, catRecord.HitListIndex, Utility.ActionsStatus.eComplete, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.DeleteHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                    m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.UpdateHoldings, catRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                                 }
                             }
 						}
@@ -400,12 +400,12 @@ namespace Connex
 						// record.
 						m_App.m_LocalDbUI.SetBatchAltProduceInfo(catRecord, batchAltProduce);
 						ClearAllBatchReadyStatuses(catRecord, false);
-						catRecord.ProduceStatus = Utility.ActionsStatus.Batch;
+						catRecord.ProduceStatus = Utility.ActionsStatus.eBatchReady;
 						// update record in local db
 						m_App.m_LocalDbUI.SaveRecord(catRecord, bDisplayMessages); 
 
-						m_App.AppStatusBar.Produce = Utility.ActionsStatus.Batch;
-						m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.eProduce, catRecord.HitListIndex, Utility.ActionsStatus.Batch, true);
+						m_App.AppStatusBar.Produce = Utility.ActionsStatus.eBatchReady;
+						m_App.m_ListManager.UpdateActionStatus((int)catRecord.HitListType, Utility.FinalActions.Produce, catRecord.HitListIndex, Utility.ActionsStatus.eBatchReady, true);
 					}
 				}
 				else if(m_App.m_ListManager != null)
@@ -433,9 +433,9 @@ namespace Connex
 									bGo = true;
 									bool bOnline = hitList.IsOnlineList();
 									if(bOnline)
-										m_App.m_RecordManager.CloseRecordWindows(Db.Type.eOnline);
+										m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineBibOluc);
 									else
-										m_App.m_RecordManager.CloseRecordWindows(Db.Type.eLocal);
+										m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBib);
 
 									m_App.Refresh();
 
@@ -486,10 +486,10 @@ namespace Connex
 
 													if(!bRetVal)
 													{
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eProduce, nListIndices[j], Utility.ActionsStatus.Failure, false);
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateDCB, nListIndices[j], Utility.ActionsStatus.Unknown, false);
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateHoldings, nListIndices[j], Utility.ActionsStatus.Unknown, false);
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eValidate, nListIndices[j], Utility.ActionsStatus.Unknown, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Produce, nListIndices[j], Utility.ActionsStatus.eFailed, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.DeleteHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.UpdateHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Validate, nListIndices[j], Utility.ActionsStatus.eBlank, false);
 													}
 													else
 													{
@@ -498,9 +498,9 @@ namespace Connex
 
 														m_App.m_ListManager.SetHeldStatus((int)hitList.Type, nListIndices[j], true);
 
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eProduce, nListIndices[j], Utility.ActionsStatus.Success, false);
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateDCB, nListIndices[j], Utility.ActionsStatus.Unknown, false);
-														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eUpdateHoldings, nListIndices[j], Utility.ActionsStatus.Unknown, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Produce, nListIndices[j], Utility.ActionsStatus.eComplete, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.DeleteHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
+														m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.UpdateHoldings, nListIndices[j], Utility.ActionsStatus.eBlank, false);
 														if(bOnline)
 														{
 															m_App.m_ListManager.DeleteListEntry(nListIndices[j], hitList.Type);
@@ -526,8 +526,8 @@ namespace Connex
 													m_App.m_LocalDbUI.SetBatchAltProduceInfo(catRecord, batchAltProduce);
 
 													ClearAllBatchReadyStatuses(catRecord, true);
-													catRecord.ProduceStatus = Utility.ActionsStatus.Batch;
-													m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.eProduce, nListIndices[j], Utility.ActionsStatus.Batch, false);
+													catRecord.ProduceStatus = Utility.ActionsStatus.eBatchReady;
+													m_App.m_ListManager.UpdateActionStatus((int)hitList.Type, Utility.FinalActions.Produce, nListIndices[j], Utility.ActionsStatus.eBatchReady, false);
 													// update record in local db
 													m_App.m_LocalDbUI.SaveAllStatuses(catRecord, bDisplayMessages); 
 												}
@@ -556,15 +556,15 @@ namespace Connex
 
 					HostUI.ListMode = false;
 				}	// m_ActiveListWindow
-                if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                 {
                     m_App.m_RecordManager.MacroRecordingPaused = false;
                     MacroCookie cookie = new MacroCookie("AltProduceAndUpdateHoldings", null);
                     // Parameters are added in the same order as the method arguments (ad flag, all
                     // flag, extra cards), so replay can rebuild the call.
-                    cookie.AddParameter(bAdFlag.ToString(), MacroCookie.Type.eBool);
-                    cookie.AddParameter(bAllFlag.ToString(), MacroCookie.Type.eBool);
-                    cookie.AddParameter(nExtraCards.ToString(), MacroCookie.Type.eInt);
+                    cookie.AddParameter(bAdFlag.ToString(), MacroCookie.Type.Bool);
+                    cookie.AddParameter(bAllFlag.ToString(), MacroCookie.Type.Bool);
+                    cookie.AddParameter(nExtraCards.ToString(), MacroCookie.Type.Number);
                     MacroEventArgs mea = new MacroEventArgs(cookie);
                     m_App.m_MacroEvent(this, mea);
                 }
@@ -591,7 +591,7 @@ namespace Connex
 
 				if(m_App.LoggedOn && m_App.m_HostSession != null && m_App.m_RecordManager != null)
 				{
-                    if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                    if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 						m_App.m_RecordManager.MacroRecordingPaused = true;
 					// check for record in editor window
 					CatRecord catRecord = m_App.m_RecordManager.GetActiveRecordFromEditor();
@@ -599,7 +599,7 @@ namespace Connex
 						bRetVal = m_App.m_HostSession.LockMaster(ref catRecord, bDisplayMessages);
 
                     // The macro step is recorded even when no record was open in the editor.
-                    if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                    if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 					{
 						m_App.m_RecordManager.MacroRecordingPaused = false;
                         MacroCookie cookie = new MacroCookie("Lock", null);
@@ -625,7 +625,7 @@ namespace Connex
 
 				if(m_App.LoggedOn && m_App.m_HostSession != null && m_App.m_RecordManager != null)
 				{
-                    if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+                    if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 						m_App.m_RecordManager.MacroRecordingPaused = true;
 					// check for record in editor window
 					CatRecord catRecord = m_App.m_RecordManager.GetActiveRecordFromEditor();
@@ -650,7 +650,7 @@ namespace Connex
 						}
 					}
 
-					if(m_App.m_Oml != null && m_App.m_Oml.Recording == MacroRecordingStates.eRecording)
+					if(m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 					{
 						m_App.m_RecordManager.MacroRecordingPaused = false;
                         MacroCookie cookie = new MacroCookie("ReleaseRecordLock", null);

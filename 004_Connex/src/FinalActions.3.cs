@@ -57,7 +57,7 @@ namespace Connex
             // state is read from the returned record.
             if (activeRecord.IsOnline())
             {
-              if (activeRecord.HitListType == (int)DataLib.HitList.ListType.SavedOnlineSearch || activeRecord.HitListType == (int)DataLib.HitList.ListType.TargetViewResult)
+              if (activeRecord.HitListType == (int)DataLib.HitList.ListType.onlineBibOlucBrief || activeRecord.HitListType == (int)DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief)
               {
                 // Cached entries in online search and target view lists are invalidated so they
                 // show the replaced record.
@@ -73,26 +73,26 @@ namespace Connex
                 // marked Failed.
                 if (bRetVal == false)
                 {
-                  this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Update, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Failed, true);
-                  this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Completed, true);
+                  this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eFailed, true);
+                  this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eComplete, true);
                 }
                 else
                 {
-                  this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Update, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Waiting, true);
+                  this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eComplete, true);
                 }
               }
             }
             if (bRetVal)
             {
-              this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.Waiting;
+              this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.eComplete;
               if (activeRecord.IsBibRecord())
               {
-                this.m_App.AppStatusBar.UpdateHoldings = UtilityLib.Utility.ActionsStatus.Completed;
+                this.m_App.AppStatusBar.UpdateHoldings = UtilityLib.Utility.ActionsStatus.eComplete;
               }
             }
             else
             {
-              this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.Failed;
+              this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.eFailed;
             }
           }
         }
@@ -101,9 +101,9 @@ namespace Connex
           // Offline, the replace is queued: statuses are reset, Replace is Queued and the record
           // is saved locally for later sending.
           this.ClearAllBatchReadyStatuses(activeRecord, false);
-          activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.Queued;
-          this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Update, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Queued, true);
-          this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.Queued;
+          activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.eBatchReady;
+          this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eBatchReady, true);
+          this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.eBatchReady;
           this.m_App.m_LocalDbUI.SaveRecord(activeRecord, bDisplayMessages);
         }
       }
@@ -139,19 +139,19 @@ namespace Connex
             isOnlineList = objList.IsOnlineList();
             switch (objList.Type)
             {
-              case DataLib.HitList.ListType.LocalFile:
+              case DataLib.HitList.ListType.localBib:
                 // Open editor windows for this list's database are closed before records are
                 // fetched, so no editor holds a copy being changed.
-                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eSavefileBib);
+                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.localBib);
                 break;
-              case DataLib.HitList.ListType.LocalAuthFile:
-                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eSavefileAuth);
+              case DataLib.HitList.ListType.localAuth:
+                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.localAuth);
                 break;
-              case DataLib.HitList.ListType.OnlineSaveFile:
-                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eCatalogRecords);
+              case DataLib.HitList.ListType.onlineBibCatSave:
+                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineBibSave);
                 break;
-              case DataLib.HitList.ListType.TargetDocumentList:
-                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eTargetDocumentList);
+              case DataLib.HitList.ListType.onlineAuthSave:
+                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineAuthSave);
                 break;
             }
 
@@ -194,7 +194,7 @@ namespace Connex
                 {
                   // List holding records are never replaced; they fall through to the failure
                   // prompt.
-                  if (validAction && activeRecord.GetRecordType() != UtilityLib.Utility.RecordMediaType.ListHolding)
+                  if (validAction && activeRecord.GetRecordType() != UtilityLib.Utility.RecordMediaType.Unknown)
                   {
                     bRetVal = this.m_App.m_HostSession.ReplaceAndUpdateHoldings(ref activeRecord, false, false, false, out errorLog);
                     // The edit session is cleared per record so the next GetItem does not reuse
@@ -202,12 +202,12 @@ namespace Connex
                     this.m_App.m_HostSession.ClearEditSessionID(false, activeRecord);
                     if (bRetVal == false)
                     {
-                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Update, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Failed, false);
-                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Completed, false);
+                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eFailed, false);
+                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eComplete, false);
                     }
                     else
                     {
-                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Update, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Waiting, false);
+                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eComplete, false);
 
                       // A successfully replaced record is removed from an online list, which
                       // shifts later entries; indexes were taken before the loop.
@@ -241,13 +241,13 @@ namespace Connex
                 }
                 else
                 {
-                  if (validAction && activeRecord.GetRecordType() != UtilityLib.Utility.RecordMediaType.ListHolding)
+                  if (validAction && activeRecord.GetRecordType() != UtilityLib.Utility.RecordMediaType.Unknown)
                   {
                     // Offline batch: true here differs from the single-record path, which passes
                     // false.
                     this.ClearAllBatchReadyStatuses(activeRecord, true);
-                    activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.Queued;
-                    this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Update, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Queued, false);
+                    activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.eBatchReady;
+                    this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eBatchReady, false);
                     // Only statuses are written; the record content is not saved again.
                     this.m_App.m_LocalDbUI.SaveAllStatuses(activeRecord, bDisplayMessages);
                   }
@@ -279,7 +279,7 @@ namespace Connex
         if (this.m_App.m_Oml.Recording == 1)
         {
           this.m_App.m_RecordManager.MacroRecordingPaused = false;
-          MacroEventArgs macroEventArgs = new MacroEventArgs(new MacroCookie("ReplaceRecord"));
+          MacroEventArgs macroEventArgs = new MacroEventArgs(new MacroCookie("ReplaceRecord", null));
           this.m_App.m_MacroEvent(this, macroEventArgs);
         }
       }
@@ -349,7 +349,7 @@ namespace Connex
               bRetVal = this.m_App.m_HostSession.ReplaceAndUpdateHoldings(ref activeRecord, true, bDisplayMessages, bAddIR, out errorList);
               if (activeRecord.IsOnline())
               {
-                if (activeRecord.HitListType == (int)DataLib.HitList.ListType.SavedOnlineSearch || activeRecord.HitListType == (int)DataLib.HitList.ListType.TargetViewResult)
+                if (activeRecord.HitListType == (int)DataLib.HitList.ListType.onlineBibOlucBrief || activeRecord.HitListType == (int)DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief)
                 {
                   this.m_App.m_ListManager.InvalidateRecordInList(activeRecord.HitListIndex, (DataLib.HitList.ListType)activeRecord.HitListType, activeRecord);
                 }
@@ -361,16 +361,16 @@ namespace Connex
                   this.m_App.m_LocalDbUI.SaveRecord(activeRecord, bDisplayMessages);
                   if (bRetVal == false)
                   {
-                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.HoldingsUpdate, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Failed, true);
-                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Update, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Failed, true);
-                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Completed, true);
+                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.UpdateHoldings, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eFailed, true);
+                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eFailed, true);
+                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eComplete, true);
                   }
                   else
                   {
                     // A successful replace with holdings marks the list entry as held.
                     this.m_App.m_ListManager.SetHeldStatus(activeRecord.HitListType, activeRecord.HitListIndex, true);
-                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.HoldingsUpdate, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Waiting, true);
-                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Update, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Waiting, true);
+                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.UpdateHoldings, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eComplete, true);
+                    this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eComplete, true);
                   }
                 }
               }
@@ -383,17 +383,17 @@ namespace Connex
               }
               else
               {
-                this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.Waiting;
-                this.m_App.AppStatusBar.UpdateHoldings = UtilityLib.Utility.ActionsStatus.Waiting;
+                this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.eComplete;
+                this.m_App.AppStatusBar.UpdateHoldings = UtilityLib.Utility.ActionsStatus.eComplete;
               }
             }
           }
           else
           {
             this.ClearAllBatchReadyStatuses(activeRecord, false);
-            activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.Queued;
-            this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Update, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.Queued, true);
-            this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.Queued;
+            activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.eBatchReady;
+            this.m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, UtilityLib.Utility.FinalActions.Replace, activeRecord.HitListIndex, UtilityLib.Utility.ActionsStatus.eBatchReady, true);
+            this.m_App.AppStatusBar.Replace = UtilityLib.Utility.ActionsStatus.eBatchReady;
             this.m_App.m_LocalDbUI.SaveRecord(activeRecord, bDisplayMessages);
           }
         }
@@ -431,11 +431,11 @@ namespace Connex
               // open.
               if (isOnlineList)
               {
-                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eCatalogRecords);
+                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineBibSave);
               }
               else
               {
-                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eSavefileBib);
+                this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.localBib);
               }
               this.m_App.Refresh();
               //  Give allapp messages a place to tab where they want (leave a blank column).
@@ -478,13 +478,13 @@ namespace Connex
                       this.m_App.m_HostSession.ClearEditSessionID(false, activeRecord);
                       if (bRetVal == false)
                       {
-                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.HoldingsUpdate, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Failed, false);
-                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Update, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Failed, false);
+                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.UpdateHoldings, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eFailed, false);
+                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eFailed, false);
                       }
                       else
                       {
-                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.HoldingsUpdate, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Waiting, false);
-                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Update, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Waiting, false);
+                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.UpdateHoldings, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eComplete, false);
+                        this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eComplete, false);
                         if (isOnlineList)
                         {
                           this.m_App.m_ListManager.DeleteListEntry(uiaListSelectedIndexs[k], objList.Type);
@@ -498,8 +498,8 @@ namespace Connex
                     else
                     {
                       this.ClearAllBatchReadyStatuses(activeRecord, true);
-                      activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.Queued;
-                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Update, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.Queued, false);
+                      activeRecord.ReplaceStatus = UtilityLib.Utility.ActionsStatus.eBatchReady;
+                      this.m_App.m_ListManager.UpdateActionStatus((int)objList.Type, UtilityLib.Utility.FinalActions.Replace, uiaListSelectedIndexs[k], UtilityLib.Utility.ActionsStatus.eBatchReady, false);
                       this.m_App.m_LocalDbUI.SaveAllStatuses(activeRecord, bDisplayMessages);
                     }
                   }
@@ -538,7 +538,7 @@ namespace Connex
           if (this.m_App.m_Oml.Recording == 1)
           {
             this.m_App.m_RecordManager.MacroRecordingPaused = false;
-            MacroEventArgs macroEventArgs = new MacroEventArgs(new MacroCookie("ReplaceAndUpdateHoldings"));
+            MacroEventArgs macroEventArgs = new MacroEventArgs(new MacroCookie("ReplaceAndUpdateHoldings", null));
             this.m_App.m_MacroEvent(this, macroEventArgs);
           }
         }
@@ -896,11 +896,11 @@ namespace Connex
           isOnlineList = objList.IsOnlineList();
           if (isOnlineList)
           {
-            this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eCatalogRecords);
+            this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineBibSave);
           }
           else
           {
-            this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.eSavefileBib);
+            this.m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.localBib);
           }
           this.m_App.Refresh();
           
@@ -950,14 +950,14 @@ namespace Connex
         {
           this.m_App.m_RecordManager.MacroRecordingPaused = false;
           MacroCookie macroCookie = new MacroCookie("SaveToLocalFile", "nSaveRetValue");
-          macroCookie.AddParameter(bAuthUnlock.ToString(), MacroCookie.Type.Boolean);
+          macroCookie.AddParameter(bAuthUnlock.ToString(), MacroCookie.Type.Bool);
           // A Delete choice made in the prompt is recorded as bDelete = true, so playback repeats
           // the delete without asking.
-          if (messageBoxResults == FinalActions.SaveActionPromptResult.Delete)
+          if (messageBoxResults == FinalActions.SaveActionPromptResult.DeleteOnline)
           {
             bDelete = true;
           }
-          macroCookie.AddParameter(bDelete.ToString(), MacroCookie.Type.Boolean);
+          macroCookie.AddParameter(bDelete.ToString(), MacroCookie.Type.Bool);
           MacroEventArgs macroEventArgs = new MacroEventArgs(macroCookie);
           this.m_App.m_MacroEvent(this, macroEventArgs);
         }

@@ -172,7 +172,7 @@ namespace Connex
 							bool bDeleteOnline = false;
 							// Savefile records skip the menu check, so bDeleteOnline stays false
 							// and they are never deleted online on this path.
-							if (catRecord.DatabaseID != Db.Type.Savefile)
+							if (catRecord.DatabaseID != Db.Type.onlineBibSave)
 							{
 								// Menu enable states are recomputed first so that
 								// IsMenuItemEnabled reflects the record being handled now.
@@ -237,7 +237,7 @@ namespace Connex
 								{
                                     if (catRecord.IsConstantDataRecord())
                                     {
-                                        m_App.m_HostSession.SaveOnlineBibCDRecord(false, Utility.ApplyConstantDataFields.ClientWhenNoDefault, false, false, catRecord);
+                                        m_App.m_HostSession.SaveOnlineBibCDRecord(false, Utility.ApplyConstantDataFields.All, false, false, catRecord);
 									}
 									else
 									{
@@ -316,7 +316,7 @@ namespace Connex
 							bool bDeleteOnline = false;
 							// Records whose database is Authority skip the menu check, so they are
 							// never deleted online here.
-							if (catRecord.DatabaseID != Db.Type.Authority)
+							if (catRecord.DatabaseID != Db.Type.onlineAuthSave)
 							{
 								m_App.SetMenuEnableStates(null);
 								bDeleteOnline = m_App.IsMenuItemEnabled("ActionDeleteRecordMenu");
@@ -372,7 +372,7 @@ namespace Connex
 								{
                                     if (catRecord.IsConstantDataRecord())
                                     {
-                                        m_App.m_HostSession.SaveOnlineAuthCDRecord(false, Utility.ApplyConstantDataFields.ClientWhenNoDefault, false, false, catRecord);
+                                        m_App.m_HostSession.SaveOnlineAuthCDRecord(false, Utility.ApplyConstantDataFields.All, false, false, catRecord);
 									}
 									else
 									{
@@ -415,7 +415,7 @@ namespace Connex
 
 				// Recording is paused while the delete runs, so the steps inside it are not
 				// captured. One DeleteRecord macro event is sent at the end instead.
-				if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventManager.RecorderState.Recording)
+				if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = true;
 				}
@@ -593,7 +593,7 @@ namespace Connex
 					}
 				}
 
-				if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventManager.RecorderState.Recording)
+				if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = false;
 					MacroEventArgs e = new MacroEventArgs(new MacroCookie("DeleteRecord", null));
@@ -637,7 +637,7 @@ namespace Connex
 
 			if (m_App.IsMenuItemEnabled("ActionExportMenu"))
 			{
-				InputData inputData = new ReportDriver.InputData();
+				ReportDriver.InputData inputData = new ReportDriver.InputData();
 				inputData.type = ReportDriver.Type.Export;	
 
 				// set options from current session
@@ -650,7 +650,7 @@ namespace Connex
 				Utility.StartLogEvent("Local Export");
 				Cursor.Current = Cursors.WaitCursor;
 
-				if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventManager.RecorderState.Recording)
+				if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = true;
 				}
@@ -698,9 +698,9 @@ namespace Connex
 							// Batch records are only marked Sent and saved locally, and
 							// bSentToVELTARIX suppresses the results report at the end.
 							bSentToVELTARIX = true;
-							catRecordWin.ExportStatus = Utility.ActionsStatus.Sent;
-							m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.Sent, true);
-							m_App.AppStatusBar.Export = Utility.ActionsStatus.Sent;
+							catRecordWin.ExportStatus = Utility.ActionsStatus.eComplete;
+							m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eComplete, true);
+							m_App.AppStatusBar.Export = Utility.ActionsStatus.eComplete;
 
 							int nIndex = 0;
 							if (catRecordWin.IsOnline())
@@ -736,13 +736,13 @@ namespace Connex
 							bSuccessReturn = ExportRecord(catRecordWin, false, bDisplayMessages, inputData);
 							if(bSuccessReturn)
 							{
-								m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.Success, true);
-								m_App.AppStatusBar.Export = Utility.ActionsStatus.Success;
+								m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eComplete, true);
+								m_App.AppStatusBar.Export = Utility.ActionsStatus.eComplete;
 							}
 							else
 							{
-								m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.Fail, true );
-								m_App.AppStatusBar.Export = Utility.ActionsStatus.Fail;
+								m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eFailed, true );
+								m_App.AppStatusBar.Export = Utility.ActionsStatus.eFailed;
 							}
 						}
 					}
@@ -840,7 +840,7 @@ namespace Connex
 
 											if (bZENDATRAInBatch)
 											{
-												catRecordWin.ExportStatus = Utility.ActionsStatus.Sent;
+												catRecordWin.ExportStatus = Utility.ActionsStatus.eComplete;
 												bSentToVELTARIX = true;									
 												if (bOnlineList)
 												{
@@ -856,10 +856,10 @@ namespace Connex
 
 												if (bContinue)
 												{
-													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.Sent, false );
+													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eComplete, false );
 													// The Sent status is written both to the list row
 													// and to the local store.
-													m_App.m_LocalDbUI.SaveActionStatus(catRecordWin, Utility.FinalActions.Export, Utility.ActionsStatus.Sent, bDisplayMessages);
+													m_App.m_LocalDbUI.SaveActionStatus(catRecordWin, Utility.FinalActions.Export, Utility.ActionsStatus.eComplete, bDisplayMessages);
 												}
 											}
 											else
@@ -885,11 +885,11 @@ namespace Connex
 													// File exports update status by the selected row
 													// index, while the batch path uses the record's
 													// HitListIndex.
-													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, pnSelectedIndexs[ii], Utility.ActionsStatus.Success, false);
+													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, pnSelectedIndexs[ii], Utility.ActionsStatus.eComplete, false);
 												}
 												else
 												{
-													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, pnSelectedIndexs[ii], Utility.ActionsStatus.Fail, false);
+													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, pnSelectedIndexs[ii], Utility.ActionsStatus.eFailed, false);
 												}
 											}
 										}
@@ -935,7 +935,7 @@ namespace Connex
 				// remove any lists that were deleted
 				m_App.m_RecordManager.DeleteExportExcludeLists();
 				// ...and we're done
-				if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventManager.RecorderState.Recording)
+				if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = false;
 					MacroEventArgs e = new MacroEventArgs(new MacroCookie("Export", null));

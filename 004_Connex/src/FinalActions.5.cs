@@ -17,15 +17,15 @@ namespace Connex
             bool bExported = false;
             if (m_App != null && m_App.m_Options != null && reportData != null && m_App.m_HostSession != null && exportRec != null)
             {
-                ConnexionUISchema.validationLevel eValidationLevel = ConnexionUISchema.validationLevel.FULL;
+                ConnexionUISchema.validationLevel eValidationLevel = ConnexionUISchema.validationLevel.full;
                 if (exportRec.IsBibRecord())
                 {
                     DataLib.Db.Type eDbID = exportRec.DatabaseID;
                     switch (eDbID)
                     {
-                        case DataLib.Db.Type.HOME:
-                        case DataLib.Db.Type.HOMELOCAL:
-                        case DataLib.Db.Type.HOMELOCAL_STANDALONE:
+                        case DataLib.Db.Type.onlineBibZENDATRA:
+                        case DataLib.Db.Type.onlineBibZENDATRASave:
+                        case DataLib.Db.Type.localBibZENDATRA:
 
                             eValidationLevel = m_App.m_Options.ZENDATRAValLevelExport;
                             break;
@@ -54,7 +54,7 @@ namespace Connex
                 // then marked as a failed export and no data is produced.
                 if (nVal != 0)
                 {
-                    exportRec.ExportStatus = Utility.ActionsStatus.FAILURE;
+                    exportRec.ExportStatus = Utility.ActionsStatus.eFailed;
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace Connex
                         {
                             // Set state and make menu calls.
                             exportRec.Modified = false;
-                            exportRec.ExportStatus = Utility.ActionsStatus.SUCCESS;
+                            exportRec.ExportStatus = Utility.ActionsStatus.eComplete;
 
                             // Billing is reported only for single-record exports made while logged
                             // on. List exports, and exports made while logged off, instead save
@@ -146,7 +146,7 @@ namespace Connex
                         }
                         else
                         {
-                            exportRec.ExportStatus = Utility.ActionsStatus.FAILURE;
+                            exportRec.ExportStatus = Utility.ActionsStatus.eFailed;
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace Connex
                 {
                     // Offline records keep their export status in the local database, whether the
                     // export succeeded or failed.
-                    m_App.m_LocalDbUI.SaveActionStatus(exportRec, Utility.FinalActions.EXPORT, exportRec.ExportStatus, bDisplayMessages);
+                    m_App.m_LocalDbUI.SaveActionStatus(exportRec, Utility.FinalActions.Export, exportRec.ExportStatus, bDisplayMessages);
                 }
             }
             return bExported;
@@ -203,7 +203,7 @@ namespace Connex
                         request.catLang = activeRecord.GetCatL();
                         request.origHeadingText = editorLine.Substring(6);
                     request.subfieldDelimiter = TemplateEditor.RecordEditor.g_ucSubfieldDelimiter.ToString();
-                        request.AuthControlType = ConnexionUISchema.AuthControlType.VALBIB;
+                        request.AuthControlType = ConnexionUISchema.AuthControlType.INITIAL;
                         request.enableHTMLResponse = true;
                         request.enableHTMLResponseSpecified = true;
                         System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -219,31 +219,31 @@ namespace Connex
                             if (arrAuthResponse.Length == 1)
                             {
                                 sb.Append(arrAuthResponse[0].tag);
-                                sb.Append(arrAuthResponse[0].AuthControlRowField.Item.i1);
-                                sb.Append(arrAuthResponse[0].AuthControlRowField.Item.i2);
-                                for (int j = 0; j < arrAuthResponse[0].AuthControlRowField.Item.Items.Length; j++)
+                                sb.Append(arrAuthResponse[0].AuthControlRowField.i1);
+                                sb.Append(arrAuthResponse[0].AuthControlRowField.i2);
+                                for (int j = 0; j < arrAuthResponse[0].AuthControlRowField.Items.Length; j++)
                                 {
                                     // Element names carry the subfield code as their second
                                     // character, so "sa" gives "a". A leading subfield a gets no
                                     // delimiter. Every later subfield gets the delimiter plus its
                                     // code.
-                                    if (arrAuthResponse[0].AuthControlRowField.Item.ItemsElementName[j].ToString() != "sa" || j > 0)
+                                    if (arrAuthResponse[0].AuthControlRowField.ItemsElementName[j].ToString() != "sa" || j > 0)
                                     {
                                         // Insert configurable subfield delimiter char
                                     sb.Append(TemplateEditor.RecordEditor.g_ucSubfieldDelimiter);
-                                        string stemp = arrAuthResponse[0].AuthControlRowField.Item.ItemsElementName[j].ToString();
+                                        string stemp = arrAuthResponse[0].AuthControlRowField.ItemsElementName[j].ToString();
                                         sb.Append(stemp.Substring(1, 1));
                                         sb.Append(" ");
                                     }
                                     // A linked subfield has its authority link value written
                                     // between two tabs, ahead of the subfield data.
-                                    if (arrAuthResponse[0].AuthControlRowField.Item.Items[j] != null && arrAuthResponse[0].AuthControlRowField.Item.Items[j].Authority != null)
+                                    if (arrAuthResponse[0].AuthControlRowField.Items[j] != null && arrAuthResponse[0].AuthControlRowField.Items[j].Authority != null)
                                     {
                                         sb.Append("\t");
-                                        sb.Append(arrAuthResponse[0].AuthControlRowField.Item.Items[j].Authority.Link.Value);
+                                        sb.Append(arrAuthResponse[0].AuthControlRowField.Items[j].Authority.Link.Value);
                                         sb.Append("\t");
                                     }
-                                    sb.Append(arrAuthResponse[0].AuthControlRowField.Item.Items[j].d);
+                                    sb.Append(arrAuthResponse[0].AuthControlRowField.Items[j].d);
                             }
                             activeRecord.EditorControlActiveField(sb.ToString());
                                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -273,7 +273,7 @@ namespace Connex
                                     // unicode -  these strings contain the unicode marc delimiters, now in escaped form, we are replacing the escaped form 
                                     // with the marc delimiters, which are entered in the system as escaped
                                     sModifiedHeadingEntryData = sModifiedHeadingEntryData.Replace(((char)0x1F).ToString(), "|1F|");
-                                    request.AuthControlType = ConnexionUISchema.AuthControlType.CONFIRM_SELECTED_HEADING;
+                                    request.AuthControlType = ConnexionUISchema.AuthControlType.FINALIZE;
                                     ConnexionUISchema.AuthControlFinalizeType fResponse = new ConnexionUISchema.AuthControlFinalizeType();
                                     fResponse.HeadingEntryData = sModifiedHeadingEntryData;
                                     fResponse.HeadingTextBibTagInd = sModifiedHeadingTextBibTagInd;
@@ -389,7 +389,7 @@ namespace Connex
             {
                 Utility.StartLogEvent("Control All");
                 // Pause the macro recording of the ControlAll as we only want the initial UI request.
-                if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                 {
                     m_App.m_RecordManager.MacroRecordingPaused = true;
                 }
@@ -397,7 +397,7 @@ namespace Connex
                 bControlled = m_App.m_HostSession.ControlAllHeadings(bDisplayMessages);
 
                 // Recording is resumed and a single macro event is raised for the whole action.
-                if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                 {
                     m_App.m_RecordManager.MacroRecordingPaused = false;
 
@@ -428,7 +428,7 @@ namespace Connex
                 Utility.StartLogEvent("UncontrolAll");
                 if (m_App.m_RecordManager != null)
                 {
-                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     {
                         m_App.m_RecordManager.MacroRecordingPaused = true;
                     }
@@ -440,7 +440,7 @@ namespace Connex
 
                         // The macro event is raised only when there was an active record to act
                         // on.
-                        if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                        if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                         {
                             m_App.m_RecordManager.MacroRecordingPaused = false;
 
@@ -472,7 +472,7 @@ namespace Connex
                 Utility.StartLogEvent("Uncontrol");
                 if (m_App.m_RecordManager != null)
                 {
-                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     {
                         m_App.m_RecordManager.MacroRecordingPaused = true;
                     }
@@ -482,7 +482,7 @@ namespace Connex
                     {
                         bControlled = activeRecord.UncontrolActiveField();
 
-                        if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                        if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                         {
                             m_App.m_RecordManager.MacroRecordingPaused = false;
 
@@ -556,7 +556,7 @@ namespace Connex
                 Utility.StartLogEvent("Report Error");
                 if (m_App.LoggedOn && m_App.m_HostSession != null)
                 {
-                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     {
                         m_App.m_RecordManager.MacroRecordingPaused = true;
                     }
@@ -564,14 +564,14 @@ namespace Connex
                     bErrorOccured = m_App.m_HostSession.ReportError(ReportDlg, bDisplayMessages);
                     if (bErrorOccured)
                     {
-                        m_App.AppStatusBar.ReportError = Utility.ActionsStatus.SUCCESS;
+                        m_App.AppStatusBar.ReportError = Utility.ActionsStatus.eComplete;
                     }
                     else
                     {
-                        m_App.AppStatusBar.ReportError = Utility.ActionsStatus.FAILURE;
+                        m_App.AppStatusBar.ReportError = Utility.ActionsStatus.eFailed;
                     }
 
-                    if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                    if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     {
                         m_App.m_RecordManager.MacroRecordingPaused = false;
 
@@ -607,7 +607,7 @@ namespace Connex
 
                 if (m_App.m_RecordManager != null && m_App.m_HostSession != null)
                 {
-                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                    if (m_App.m_RecordManager != null && m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     {
                         m_App.m_RecordManager.MacroRecordingPaused = true;
                     }
@@ -643,25 +643,25 @@ namespace Connex
 
                                 if (!bAdded)
                                 {
-                                    m_App.AppStatusBar.AddToAF = Utility.ActionsStatus.FAILURE;
-                                    m_App.AppStatusBar.Submit = Utility.ActionsStatus.NONE;
-                                    m_App.AppStatusBar.Validate = Utility.ActionsStatus.NONE;
+                                    m_App.AppStatusBar.AddToAF = Utility.ActionsStatus.eFailed;
+                                    m_App.AppStatusBar.Submit = Utility.ActionsStatus.eBlank;
+                                    m_App.AppStatusBar.Validate = Utility.ActionsStatus.eBlank;
                                     // This is required for saved file records otherwise they do not get a "failure" icon.
                                     if (!activeRecord.IsOnline())
                                     {
-                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.ADD_TO_AF, activeRecord.HitListIndex, Utility.ActionsStatus.FAILURE, true);
-                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.SUBMIT, activeRecord.HitListIndex, Utility.ActionsStatus.NONE, true);
-                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.VALIDATE, activeRecord.HitListIndex, Utility.ActionsStatus.NONE, true);
+                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.AddToAF, activeRecord.HitListIndex, Utility.ActionsStatus.eFailed, true);
+                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.Submit, activeRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
+                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.Validate, activeRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                                     }
                                 }
                                 else
                                 {
-                                    m_App.AppStatusBar.AddToAF = Utility.ActionsStatus.SUCCESS;
-                                    m_App.AppStatusBar.Submit = Utility.ActionsStatus.NONE;
+                                    m_App.AppStatusBar.AddToAF = Utility.ActionsStatus.eComplete;
+                                    m_App.AppStatusBar.Submit = Utility.ActionsStatus.eBlank;
                                     if (!activeRecord.IsOnline())
                                     {
-                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.ADD_TO_AF, activeRecord.HitListIndex, Utility.ActionsStatus.SUCCESS, true);
-                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.SUBMIT, activeRecord.HitListIndex, Utility.ActionsStatus.NONE, true);
+                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.AddToAF, activeRecord.HitListIndex, Utility.ActionsStatus.eComplete, true);
+                                        m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.Submit, activeRecord.HitListIndex, Utility.ActionsStatus.eBlank, true);
                                         // If the record was added to the Authority File update the Local VELTARIX Field
                                         m_App.m_ListManager.UpdateCellText(activeRecord.HitListType, "ListHeadingVELTARIXControl", activeRecord.HitListIndex, activeRecord.GetControlNumber(), true);
                                     }
@@ -673,11 +673,11 @@ namespace Connex
                             // While logged off the record is queued: other batch-ready statuses
                             // are cleared and only Add to Authority File is marked READY.
                             ClearAllBatchReadyStatuses(activeRecord, false);
-                            activeRecord.AddToAFStatus = Utility.ActionsStatus.READY;
+                            activeRecord.AddToAFStatus = Utility.ActionsStatus.eReady;
                             m_App.m_LocalDbUI.SaveRecord(activeRecord, bDisplayMessages);
-                            m_App.AppStatusBar.AddToAF = Utility.ActionsStatus.READY;
+                            m_App.AppStatusBar.AddToAF = Utility.ActionsStatus.eReady;
                             // Update the column as well as the status bar
-                            m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.ADD_TO_AF, activeRecord.HitListIndex, Utility.ActionsStatus.READY, true);
+                            m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.AddToAF, activeRecord.HitListIndex, Utility.ActionsStatus.eReady, true);
                         }
 
                         // scErrors is filled only by the logged-on add above, so this dialog never
@@ -720,13 +720,13 @@ namespace Connex
                             {
                                 // Record windows on the affected database are closed first, so
                                 // records are not changed or removed underneath an open window.
-                                case DataLib.HitList.ListType.TAG_DEFINITION:
-                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.AUTH);
+                                case DataLib.HitList.ListType.localAuth:
+                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.localAuth);
                                     break;
 
-                                case DataLib.HitList.ListType.SAVEFILE:
+                                case DataLib.HitList.ListType.onlineAuthSave:
                                     // Close all records using this db to prevent the record being removed from under an open window.
-                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.AUTH_SAVEFILE);
+                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineAuthSave);
                                     break;
 
                                 default:
@@ -797,14 +797,14 @@ namespace Connex
                                                 // Update the Authority File status in the UI
                                                 if (addSucceeded == true)
                                                 {
-                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.ADD_TO_AF, indexes[i], Utility.ActionsStatus.SUCCESS, false);
-                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.SUBMIT, indexes[i], Utility.ActionsStatus.NONE, false);
+                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.AddToAF, indexes[i], Utility.ActionsStatus.eComplete, false);
+                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.Submit, indexes[i], Utility.ActionsStatus.eBlank, false);
                                                     m_App.m_ListManager.UpdateCellText((int)list.Type, "ListHeadingVELTARIXControl", indexes[i], activeRecord.GetControlNumber(), true);
                                                 }
                                                 else
                                                 {
-                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.ADD_TO_AF, indexes[i], Utility.ActionsStatus.FAILURE, false);
-                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.SUBMIT, indexes[i], Utility.ActionsStatus.NONE, false);
+                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.AddToAF, indexes[i], Utility.ActionsStatus.eFailed, false);
+                                                    m_App.m_ListManager.UpdateActionStatus((int)list.Type, Utility.FinalActions.Submit, indexes[i], Utility.ActionsStatus.eBlank, false);
                                                 }
 
                                                 // Save the record in the SPECIAL Container.
@@ -831,9 +831,9 @@ namespace Connex
                                                 // case, but their statuses are saved with
                                                 // SaveAllStatuses.
                                                 ClearAllBatchReadyStatuses(activeRecord, true);
-                                                activeRecord.AddToAFStatus = Utility.ActionsStatus.READY;
+                                                activeRecord.AddToAFStatus = Utility.ActionsStatus.eReady;
                                                 m_App.m_LocalDbUI.SaveAllStatuses(activeRecord, bDisplayMessages);
-                                                m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.ADD_TO_AF, activeRecord.HitListIndex, Utility.ActionsStatus.READY, false);
+                                                m_App.m_ListManager.UpdateActionStatus(activeRecord.HitListType, Utility.FinalActions.AddToAF, activeRecord.HitListIndex, Utility.ActionsStatus.eReady, false);
                                             }
                                         }
                                         else
@@ -861,7 +861,7 @@ namespace Connex
 
                     // Recording resumes, and one AddToAuthorityFile macro step is recorded for
                     // both the single-record and list paths.
-                    if (m_App.m_Oml != null && m_App.m_Oml.Recording == MacroEventLib.MacroRecordingState.RECORDING)
+                    if (m_App.m_Oml != null && m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
                     {
                         m_App.m_RecordManager.MacroRecordingPaused = false;
 

@@ -155,7 +155,7 @@ namespace Connex
 											bDisplayMessages);
 									}
 									
-									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.eSubmit,
+									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.Submit,
 										rec.HitListIndex, 
 										Utility.ActionsStatus.eComplete,
 										true);
@@ -173,7 +173,7 @@ namespace Connex
 								if(rec.IsOnline() == false && rec.IsSavedLocally() == true)
 								{
 									m_App.m_LocalDbUI.SaveRecord(rec, bDisplayMessages);
-									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.eSubmit,
+									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.Submit,
 										rec.HitListIndex, 
 										Utility.ActionsStatus.eFailed,
 										true);
@@ -193,7 +193,7 @@ namespace Connex
 						{
 							bRc=true;
 						}
-						m_App.m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.eSubmit,
+						m_App.m_ListManager.UpdateActionStatus(rec.HitListType, Utility.FinalActions.Submit,
 							rec.HitListIndex, 
 							Utility.ActionsStatus.eBatchReady,
 							true);
@@ -234,17 +234,17 @@ namespace Connex
                         HitList.ListType hitlistType = hitlist.Type;
                         switch (hitlistType)
 						{
-							case HitList.ListType.eBibSave:
-								m_App.m_RecordManager.CloseRecordWindows(Db.Type.eLocBib);
+							case HitList.ListType.onlineBibCatSave:
+								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBib);
 								break;
-							case HitList.ListType.eAuthSave:
-								m_App.m_RecordManager.CloseRecordWindows(Db.Type.eLocAuth);
+							case HitList.ListType.onlineAuthSave:
+								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localAuth);
 								break;
-							case HitList.ListType.eCDGroup:
-								m_App.m_RecordManager.CloseRecordWindows(Db.Type.eCDRecords);
+							case HitList.ListType.onlineBibConstantData:
+								m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineBibCD);
 								break;
-							case HitList.ListType.eCDAuthGroup:
-								m_App.m_RecordManager.CloseRecordWindows(Db.Type.eCDAuthRecords);
+							case HitList.ListType.onlineAuthConstantData:
+								m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineAuthCD);
 								break;
 							default:
 								break;
@@ -289,7 +289,7 @@ namespace Connex
 									// Stub holdings records are never submitted and are handled
 									// the same way as records the states table refuses, through
 									// the failed-record prompt.
-									if(bCan==true && rec.GetRecordType() != Utility.RecordMediaType.eSTUBHOLDINGS)
+									if(bCan==true && rec.GetRecordType() != Utility.RecordMediaType.Unknown)
 									{
 										if(m_App.LoggedOn==true)
 										{
@@ -306,7 +306,7 @@ namespace Connex
 												{
 													m_App.m_ListManager.UpdateActionStatus(
 													                                       rec.HitListType,
-													                                       Utility.FinalActions.eSubmit,
+													                                       Utility.FinalActions.Submit,
 													                                       iaEntries[i], 
 													                                       Utility.ActionsStatus.eFailed,
 													                                       false);
@@ -325,7 +325,7 @@ namespace Connex
 												{
 													m_App.m_ListManager.UpdateActionStatus(
 														rec.HitListType,
-														Utility.FinalActions.eSubmit,
+														Utility.FinalActions.Submit,
 														iaEntries[i], 
 														Utility.ActionsStatus.eComplete,
 														false);
@@ -366,7 +366,7 @@ namespace Connex
 											m_App.m_LocalDbUI.SaveAllStatuses(rec, bDisplayMessages);
 											m_App.m_ListManager.UpdateActionStatus(
 												rec.HitListType,
-												Utility.FinalActions.eSubmit,
+												Utility.FinalActions.Submit,
 												iaEntries[i], 
 												Utility.ActionsStatus.eBatchReady,
 												false);
@@ -413,7 +413,7 @@ namespace Connex
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = false;
 					MacroCookie ck = new MacroCookie("SubmitForReview", null);
-					ck.AddParameter(sInstCodes, MacroCookie.Type.STRING);
+					ck.AddParameter(sInstCodes, MacroCookie.Type.String);
 					MacroEventArgs one = new MacroEventArgs(ck);
 					m_App.m_MacroEvent(this, one);
 				}
@@ -496,7 +496,7 @@ namespace Connex
 						rec.ReplaceStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eReplace,
+							Utility.FinalActions.Replace,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -511,7 +511,7 @@ namespace Connex
 						rec.SubmitStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eSubmit,
+							Utility.FinalActions.Submit,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -526,7 +526,7 @@ namespace Connex
 						rec.AddToAFStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eAddToFile,
+							Utility.FinalActions.AddToAF,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -536,14 +536,14 @@ namespace Connex
 						}
 					}
 				}
-				else if (rec.DatabaseID == Db.Type.eLocHoldings )  //must be a holdings
+				else if (rec.DatabaseID == Db.Type.localBibZENDATRA )  //must be a holdings
 				{
 					if (rec.AddToZENDATRAStatus  == Utility.ActionsStatus.eBatchReady)
 					{
 						rec.AddToZENDATRAStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eAddToZENDATRA,
+							Utility.FinalActions.AddToZENDATRA,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -558,7 +558,7 @@ namespace Connex
 						rec.ReplaceStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eReplace,
+							Utility.FinalActions.Replace,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -575,7 +575,7 @@ namespace Connex
 						rec.ReplaceStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eReplace,
+							Utility.FinalActions.Replace,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -589,7 +589,7 @@ namespace Connex
 						rec.UpdateHoldingsStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eUpdateHoldings,
+							Utility.FinalActions.UpdateHoldings,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -603,7 +603,7 @@ namespace Connex
 						rec.DeleteHoldingsStatus   = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eDeleteHoldings,
+							Utility.FinalActions.DeleteHoldings,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -618,7 +618,7 @@ namespace Connex
 						rec.ProduceStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eProduceDoc,
+							Utility.FinalActions.Produce,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -632,7 +632,7 @@ namespace Connex
 						rec.SubmitStatus = Utility.ActionsStatus.eReady;
 						m_App.m_ListManager.UpdateActionStatus(
 							rec.HitListType,
-							Utility.FinalActions.eSubmit,
+							Utility.FinalActions.Submit,
 							rec.HitListIndex,
 							Utility.ActionsStatus.eReady,
 							false);
@@ -808,7 +808,7 @@ namespace Connex
 										eBatchLmb = Utility.ActionsStatus.eBatchReady;
 										m_App.AppStatusBar.Label = Utility.ActionsStatus.eBatchReady;
 										m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
-											Utility.FinalActions.eLabelPrint,
+											Utility.FinalActions.Label,
 											rec.HitListIndex, eBatchLmb ,true);
 										m_App.m_LocalDbUI.SaveAllStatuses(rec, true);
 										m_App.m_LocalDbUI.UnlockRecord(rec);
@@ -829,7 +829,7 @@ namespace Connex
 									eBatchLmb = Utility.ActionsStatus.eBatchReady;
 									m_App.AppStatusBar.Label = Utility.ActionsStatus.eBatchReady;
 									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
-										Utility.FinalActions.eLabelPrint,
+										Utility.FinalActions.Label,
 										rec.HitListIndex, eBatchLmb ,true);
 									m_App.m_LocalDbUI.SaveRecord(rec,true);
 									m_App.m_LocalDbUI.UnlockRecord(rec);
@@ -871,7 +871,7 @@ namespace Connex
 								if(rec.IsSavedLocally() == true)
 								{
 									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
-										Utility.FinalActions.eLabelPrint,
+										Utility.FinalActions.Label,
 										rec.HitListIndex, eBatchLmb, true);
 									m_App.m_LocalDbUI.SaveRecord(rec,true);
 									m_App.m_LocalDbUI.UnlockRecord(rec);
@@ -963,7 +963,7 @@ namespace Connex
 												}
 												m_App.m_ListManager.UpdateActionStatus(
 													rec.HitListType,
-													Utility.FinalActions.eLabelPrint,
+													Utility.FinalActions.Label,
 													iaEntries[i], 
 													Utility.ActionsStatus.eBatchReady,
 													false);
@@ -981,7 +981,7 @@ namespace Connex
 
 												m_App.m_ListManager.UpdateActionStatus(
 													rec.HitListType,
-													Utility.FinalActions.eLabelPrint,
+													Utility.FinalActions.Label,
 													rec.HitListIndex, 
 													Utility.ActionsStatus.eBatchReady,
 													false);
@@ -1004,7 +1004,7 @@ namespace Connex
 											if (bLabelIt==true )
 											{
 												m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
-													Utility.FinalActions.eLabelPrint,
+													Utility.FinalActions.Label,
 													rec.HitListIndex, 
 													Utility.ActionsStatus.eComplete,
 													false);
@@ -1013,7 +1013,7 @@ namespace Connex
 											else
 											{
 												m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
-													Utility.FinalActions.eLabelPrint,
+													Utility.FinalActions.Label,
 													rec.HitListIndex, 
 													Utility.ActionsStatus.eFailed,
 													false);
@@ -1022,7 +1022,7 @@ namespace Connex
 									}
 									if(bOnlineHitlist == false)
 									{
-										m_App.m_LocalDbUI.SaveActionStatus(rec, Utility.FinalActions.eLabelPrint,
+										m_App.m_LocalDbUI.SaveActionStatus(rec, Utility.FinalActions.Label,
 											rec.LabelStatus, false);
 										m_App.m_LocalDbUI.UnlockRecord(rec);
 									}

@@ -243,17 +243,17 @@ namespace Connex
                         // The search uses the heading's control number link under the "ar" index,
                         // so it should match at most the single linked authority record.
                         string[,] queryStringTriple = { { "ar", sAuthLink, null } };
-                        hostQuery.Initialize(queryStringTriple, HostQuery.IndexType.Authority, false);
+                        hostQuery.Initialize(queryStringTriple, HostQuery.IndexType.eAuth, false);
                         hostQuery.ShowSeeRef = false;
                         hostQuery.ShowSeeAlsoRef = false;
 
                         CatRecordLib.CatRecord recFromAC = null;
-                        // databaseId.DBID_Authority == 1;
-                        if (m_App.m_HostSession.Search(ConnexionUISchema.databaseId.DBID_Authority, hostQuery, true, bDisplayMessages, true, true, out recFromAC) == 1)
+                        // databaseId.CorcAuthDB == 1;
+                        if (m_App.m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDB, hostQuery, true, bDisplayMessages, true, true, out recFromAC) == 1)
                         {
                             // Records already locked and document-type results are skipped, so the
                             // lock is never requested twice.
-                            if (recFromAC != null && recFromAC.Locked == false && recFromAC.GetRecordType() != Utility.RecordMediaType.DOCUMENT)                                // UtilityLib.Utility.RecordMediaType.DOCUMENT == 9
+                            if (recFromAC != null && recFromAC.Locked == false && recFromAC.GetRecordType() != Utility.RecordMediaType.DDCClassification)                                // UtilityLib.Utility.RecordMediaType.DDCClassification == 9
                             {
                                 // since this is only going to be an Action and a user can change the state of this record manually, it should be okay.
                                 // the user could click Edit or even save from here, and causing the state of the record and thus the automatic state of the Macro to be confused
@@ -327,9 +327,9 @@ namespace Connex
                 CatRecordLib.CatRecord catRec = m_App.m_RecordManager.GetActiveRecordFromEditor();
                 if (catRec != null && catRec.Locked == true)
                 {
-                    if (catRec.DatabaseID == DataLib.Db.Type.Bib ||
-                        catRec.DatabaseID == DataLib.Db.Type.Serial ||
-                        catRec.DatabaseID == DataLib.Db.Type.Authority)
+                    if (catRec.DatabaseID == DataLib.Db.Type.onlineBibOluc ||
+                        catRec.DatabaseID == DataLib.Db.Type.onlineCorc ||
+                        catRec.DatabaseID == DataLib.Db.Type.onlineAuth)
                     {
                         // The database type and control number are read before the delete, because
                         // the record is removed from the manager once the delete succeeds.
@@ -340,7 +340,7 @@ namespace Connex
                         if (bRet == true)
                         {
                             m_App.m_RecordManager.RemoveRecord(catRec);
-                            if (orgDbType == DataLib.Db.Type.Authority)
+                            if (orgDbType == DataLib.Db.Type.onlineAuth)
                             {
                                 // After an authority record is deleted, its history is searched by
                                 // the control number saved before the delete.
@@ -444,9 +444,9 @@ namespace Connex
                     m_App.m_RecordManager.MacroRecordingPaused = true;
                 }
 
-                HitList hitList = m_App.m_ListManager.GetHitList(HitList.ListType.Merge);
+                HitList hitList = m_App.m_ListManager.GetHitList(HitList.ListType.onlineLinkedBibs);
                 // The list type is checked again so the online call only ever gets the merge list.
-                if (hitList != null && hitList.Type == HitList.ListType.Merge)
+                if (hitList != null && hitList.Type == HitList.ListType.onlineLinkedBibs)
                 {
                     bRet = m_App.m_HostSession.VELTARIXCancelMerge(hitList, bDisplayMessages);
                 }
@@ -489,8 +489,8 @@ namespace Connex
                     m_App.m_RecordManager.MacroRecordingPaused = true;
                 }
 
-                HitList hitList = m_App.m_ListManager.GetHitList(HitList.ListType.Merge);
-                if (hitList != null && hitList.Type == HitList.ListType.Merge)
+                HitList hitList = m_App.m_ListManager.GetHitList(HitList.ListType.onlineLinkedBibs);
+                if (hitList != null && hitList.Type == HitList.ListType.onlineLinkedBibs)
                 {
                     CatRecord retCatRec = null;
 
@@ -575,45 +575,45 @@ namespace Connex
                                 }
                                 if (bRet == false)
                                 {
-                                    m_App.AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.Failed;
+                                    m_App.AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.eFailed;
                                     // The validate status counts as successful in both branches,
                                     // because the add ran, which includes validation.
-                                    m_App.AppStatusBar.Validate = Utility.ActionsStatus.ActionSuccessfull;
+                                    m_App.AppStatusBar.Validate = Utility.ActionsStatus.eComplete;
                                     // save that the action failed in the list, if not online.
                                     if (catRec.IsOnline() == false)
                                     {
                                         m_App.m_ListManager.UpdateActionStatus(catRec.HitListType,
-                                                                               Utility.FinalActions.AddToOnlineDatabase,
+                                                                               Utility.FinalActions.AddToZENDATRA,
                                                                                catRec.HitListIndex,
-                                                                               Utility.ActionsStatus.Failed,
+                                                                               Utility.ActionsStatus.eFailed,
                                                                                true);
 
 
                                         m_App.m_ListManager.UpdateActionStatus(catRec.HitListType,
                                                                                Utility.FinalActions.Validate,
                                                                                catRec.HitListIndex,
-                                                                               Utility.ActionsStatus.ActionSuccessfull,
+                                                                               Utility.ActionsStatus.eComplete,
                                                                                true);
                                     }
                                 }
                                 else
                                 {
-                                    m_App.AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.Successful;
-                                    m_App.AppStatusBar.Validate = Utility.ActionsStatus.ActionSuccessfull;
+                                    m_App.AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.eComplete;
+                                    m_App.AppStatusBar.Validate = Utility.ActionsStatus.eComplete;
                                     // save that the action succeeded in the list, if not online.
                                     if (catRec.IsOnline() == false)
                                     {
                                         m_App.m_ListManager.UpdateActionStatus(catRec.HitListType,
-                                                                               Utility.FinalActions.AddToOnlineDatabase,
+                                                                               Utility.FinalActions.AddToZENDATRA,
                                                                                catRec.HitListIndex,
-                                                                               Utility.ActionsStatus.Successful,
+                                                                               Utility.ActionsStatus.eComplete,
                                                                                true);
 
 
                                         m_App.m_ListManager.UpdateActionStatus(catRec.HitListType,
                                                                                Utility.FinalActions.Validate,
                                                                                catRec.HitListIndex,
-                                                                               Utility.ActionsStatus.ActionSuccessfull,
+                                                                               Utility.ActionsStatus.eComplete,
                                                                                true);
 
                                         // update the list control data, to update the authority control # after the Add To ZENDATRA online action was successful
@@ -632,14 +632,14 @@ namespace Connex
                             ClearAllBatchReadyStatuses(catRec, false);
                             // Offline, the add status is marked not applicable and saved, so the
                             // record is not left showing batch ready.
-                            catRec.AddToZENDATRAStatus = Utility.ActionsStatus.NA;
+                            catRec.AddToZENDATRAStatus = Utility.ActionsStatus.eBlank;
                             m_App.m_LocalDbUI.SaveRecord(catRec, bDisplayMessages);
 
-                            m_App.AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.NA;
+                            m_App.AppStatusBar.AddToZENDATRA = Utility.ActionsStatus.eBlank;
                             m_App.m_ListManager.UpdateActionStatus(catRec.HitListType,
-                                                                   Utility.FinalActions.AddToOnlineDatabase,
+                                                                   Utility.FinalActions.AddToZENDATRA,
                                                                    catRec.HitListIndex,
-                                                                   Utility.ActionsStatus.NA,
+                                                                   Utility.ActionsStatus.eBlank,
                                                                    true);
                         }
 
@@ -682,10 +682,10 @@ namespace Connex
                             bEditor = m_App.m_ListManager.GetListSelectedIndexs(out iaIndexes, out hitList);
                             if (iaIndexes != null && iaIndexes.Length > 0 && hitList != null)
                             {
-                                if (hitList.Type == HitList.ListType.ValidationErrorsBib)
+                                if (hitList.Type == HitList.ListType.onlineBibZENDATRASaveList)
                                 {
                                     // close the browse records
-                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.ValidationErrorsBib);
+                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineBibZENDATRA);
                                 }
 
                                 // The window is refreshed after closing the browse windows and
@@ -754,7 +754,7 @@ namespace Connex
                                         {
 
                                             // determines if the record is a valid record, checks for errors
-                                            if (m_App.IsActionAllowed(Utility.FinalActions.AddToOnlineDatabase, catRec) == true)
+                                            if (m_App.IsActionAllowed(Utility.FinalActions.AddToZENDATRA, catRec) == true)
                                             {
                                                 if (m_App.LoggedOn == true)
                                                 {
@@ -778,16 +778,16 @@ namespace Connex
 
                                                         // update the result status column to indicate the succses of the online action.
                                                         m_App.m_ListManager.UpdateActionStatus((int)hitList.Type,
-                                                                                               Utility.FinalActions.AddToOnlineDatabase,
+                                                                                               Utility.FinalActions.AddToZENDATRA,
                                                                                                iaIndexes[iIdx],
-                                                                                               Utility.ActionsStatus.Successful,
+                                                                                               Utility.ActionsStatus.eComplete,
                                                                                                false);
 
                                                         // update the result status column to indicate the validate strike is up to date, after actions is run
                                                         m_App.m_ListManager.UpdateActionStatus((int)hitList.Type,
                                                                                                Utility.FinalActions.Validate,
                                                                                                iaIndexes[iIdx],
-                                                                                               Utility.ActionsStatus.ActionSuccessfull,
+                                                                                               Utility.ActionsStatus.eComplete,
                                                                                                false);
 
                                                         // update the list control data, to update the authority control # after the Add To ZENDATRA online action was successful
@@ -801,16 +801,16 @@ namespace Connex
                                                     {
                                                         // update the result status column to indicate that the online action failed
                                                         m_App.m_ListManager.UpdateActionStatus((int)hitList.Type,
-                                                                                               Utility.FinalActions.AddToOnlineDatabase,
+                                                                                               Utility.FinalActions.AddToZENDATRA,
                                                                                                iaIndexes[iIdx],
-                                                                                               Utility.ActionsStatus.Failed,
+                                                                                               Utility.ActionsStatus.eFailed,
                                                                                                false);
 
                                                         // update the result status column to indicate the validate strike is up to date, after actions is run
                                                         m_App.m_ListManager.UpdateActionStatus((int)hitList.Type,
                                                                                                Utility.FinalActions.Validate,
                                                                                                iaIndexes[iIdx],
-                                                                                               Utility.ActionsStatus.ActionSuccessfull,
+                                                                                               Utility.ActionsStatus.eComplete,
                                                                                                false);
                                                     }
 
@@ -842,13 +842,13 @@ namespace Connex
                                                 {
                                                     // offline, so mark the status as such
                                                     ClearAllBatchReadyStatuses(catRec, true);
-                                                    catRec.AddToZENDATRAStatus = Utility.ActionsStatus.NA;
+                                                    catRec.AddToZENDATRAStatus = Utility.ActionsStatus.eBlank;
                                                     m_App.m_LocalDbUI.SaveAllStatuses(catRec, bDisplayMessages);
 
                                                     m_App.m_ListManager.UpdateActionStatus(catRec.HitListType,
-                                                                                           Utility.FinalActions.AddToOnlineDatabase,
+                                                                                           Utility.FinalActions.AddToZENDATRA,
                                                                                            catRec.HitListIndex,
-                                                                                           Utility.ActionsStatus.NA,
+                                                                                           Utility.ActionsStatus.eBlank,
                                                                                            false);
                                                 }
                                             }

@@ -64,7 +64,7 @@ namespace Connex
 			if (m_App.m_HostSession != null)
 			{
 				if (m_App.m_Oml != null && 
-					m_App.m_Oml.Recording == (int)STATE.STATE_RECORDING)
+					m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					// we do NOT want macros to record events that happen in OCN-produce:
 					m_App.m_RecordManager.MacroRecordingPaused = true;
@@ -90,16 +90,16 @@ namespace Connex
 					if (nValidateStatus != 0)
 					{
 						m_App.AppStatusBar.Validate = 
-							Utility.ActionsStatus.ACTION_NOT_COMPLETED;
+							Utility.ActionsStatus.eFailed;
 					}
 					else
 					{
 						m_App.AppStatusBar.Validate = 
-							Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY;
+							Utility.ActionsStatus.eComplete;
 					}
 
 					// update LISTS if this record came from there:
-					if (pRecord.IsOnline() && pRecord.HitListType == (int)HitList.ListType.LIST_CAT_SEARCH)
+					if (pRecord.IsOnline() && pRecord.HitListType == (int)HitList.ListType.onlineBibOlucBrief)
 					{
 						m_App.m_ListManager.InvalidateRecordInList(
 							pRecord.HitListIndex, 
@@ -120,18 +120,18 @@ namespace Connex
 						{
 							m_App.m_ListManager.UpdateActionStatus(
 								pRecord.HitListType, 
-								Utility.FinalActions.eValidate, 
+								Utility.FinalActions.Validate, 
 								pRecord.HitListIndex,
-								Utility.ActionsStatus.ACTION_NOT_COMPLETED, 
+								Utility.ActionsStatus.eFailed, 
 								true);
 						}
 						else
 						{
 							m_App.m_ListManager.UpdateActionStatus(
 								pRecord.HitListType, 
-								Utility.FinalActions.eValidate, 
+								Utility.FinalActions.Validate, 
 								pRecord.HitListIndex,
-								Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY, 
+								Utility.ActionsStatus.eComplete, 
 								true);
 						}
 					}
@@ -215,7 +215,7 @@ namespace Connex
 								if (bOnline)
 								{
 									nOneItemRet = 
-										m_App.m_HostSession.GetItem(pList, 
+										(int)m_App.m_HostSession.GetItem(pList, 
 										iItemIndexs[i], 
 										nStartIndex, nNumRecs, 
 										false, false, out pRecord);
@@ -311,17 +311,17 @@ namespace Connex
 										// RefreshActiveList redraws them once after the loop.
 										m_App.m_ListManager.UpdateActionStatus(
 											(int)pList.Type, 
-											Utility.FinalActions.eValidate,
+											Utility.FinalActions.Validate,
 											iItemIndexs[i], 
-											Utility.ActionsStatus.ACTION_NOT_COMPLETED, false);
+											Utility.ActionsStatus.eFailed, false);
 									}
 									else
 									{
 										m_App.m_ListManager.UpdateActionStatus(
 											(int)pList.Type, 
-											Utility.FinalActions.eValidate, 
+											Utility.FinalActions.Validate, 
 											iItemIndexs[i], 
-											Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY, 
+											Utility.ActionsStatus.eComplete, 
 											false);
 									}
 									// Local records fetched by GetItem are unlocked once
@@ -359,14 +359,14 @@ namespace Connex
 				// Recording resumes only after the whole action has finished. The action is then
 				// reported as one macro event, with the error count and list as its parameters.
 				if (m_App.m_Oml != null && 
-					m_App.m_Oml.Recording == (int)STATE.STATE_RECORDING)
+					m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = false;
 
 					MacroCookie macroCookie =
 						new MacroCookie("Validate", "errorsNum");
 					macroCookie.AddParameter("errorsList",
-						MacroCookie.Type.STRINGCOLLECTION);
+						MacroCookie.Type.String);
 					MacroEventArgs macroEventArgs =
 						new MacroEventArgs(macroCookie);
 					m_App.m_MacroEvent(this, macroEventArgs);
@@ -413,7 +413,7 @@ namespace Connex
 			{
 				if (m_App.m_RecordManager != null 
 					&& m_App.m_Oml != null 
-					&& m_App.m_Oml.Recording == (int)STATE.STATE_RECORDING)
+					&& m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					// we do NOT want macros to record events that happen in OCN-produce:
 					m_App.m_RecordManager.MacroRecordingPaused = true;
@@ -456,16 +456,16 @@ namespace Connex
 								// label for THIS action, but this is
 								// what the RecordMgr expects
 								m_App.AppStatusBar.UpdateHoldings = 
-									Utility.ActionsStatus.ACTION_NOT_COMPLETED;
+									Utility.ActionsStatus.eFailed;
 								m_App.AppStatusBar.DeleteHoldings = 
-									Utility.ActionsStatus.ACTION_NEEDED;
+									Utility.ActionsStatus.eBlank;
 								// can't Produce cause we're not validated
 								m_App.AppStatusBar.Produce = 
-									Utility.ActionsStatus.ACTION_NEEDED;
+									Utility.ActionsStatus.eBlank;
 								// can't Validate cause they either
 								// Update or Delete
 								m_App.AppStatusBar.Validate = 
-									Utility.ActionsStatus.ACTION_NEEDED;
+									Utility.ActionsStatus.eBlank;
 							}
 							else
 							{
@@ -473,12 +473,12 @@ namespace Connex
 								// label for THIS action, but this is
 								// what the RecordMgr expects
 								m_App.AppStatusBar.UpdateHoldings = 
-									Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY; 
+									Utility.ActionsStatus.eComplete; 
 								m_App.AppStatusBar.DeleteHoldings = 
-									Utility.ActionsStatus.ACTION_NEEDED;
+									Utility.ActionsStatus.eBlank;
 								// cant Produce cause we're not validated
 								m_App.AppStatusBar.Produce = 
-									Utility.ActionsStatus.ACTION_NEEDED;
+									Utility.ActionsStatus.eBlank;
 							}
 
 							// update LISTS if this record came from there:
@@ -488,8 +488,8 @@ namespace Connex
 								// if it's edited in holdings-list
 								// won't remove from list unless 'move' was
 								// enabled
-								if (pRecord.HitListType == (int)HitList.ListType.LIST_CAT_SEARCH ||
-									pRecord.HitListType == (int)HitList.ListType.LIST_HOLDINGS)
+								if (pRecord.HitListType == (int)HitList.ListType.onlineBibOlucBrief ||
+									pRecord.HitListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
 								{
 									m_App.m_ListManager.InvalidateRecordInList(
 										pRecord.HitListIndex, 
@@ -511,32 +511,32 @@ namespace Connex
 									// update the status
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eUpdateHoldings, 
+										Utility.FinalActions.UpdateHoldings, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_NOT_COMPLETED, 
+										Utility.ActionsStatus.eFailed, 
 										true);
 
 									// can't Delete cause we failed 'Update'
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eDeleteHoldings, 
+										Utility.FinalActions.DeleteHoldings, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_NEEDED, 
+										Utility.ActionsStatus.eBlank, 
 										true);
 									// cant Produce cause we're not validated
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eProduce, 
+										Utility.FinalActions.Produce, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_NEEDED, 
+										Utility.ActionsStatus.eBlank, 
 										true);
 									// can't Validate cause they either
 									// Update or Delete
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eValidate, 
+										Utility.FinalActions.Validate, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_NEEDED, 
+										Utility.ActionsStatus.eBlank, 
 										true);
 								}
 								else
@@ -558,22 +558,22 @@ namespace Connex
 									// update the status icon
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eUpdateHoldings, 
+										Utility.FinalActions.UpdateHoldings, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY, 
+										Utility.ActionsStatus.eComplete, 
 										true);
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eDeleteHoldings, 
+										Utility.FinalActions.DeleteHoldings, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_NEEDED, 
+										Utility.ActionsStatus.eBlank, 
 										true);
 									// cant Produce cause we're not validated
 									m_App.m_ListManager.UpdateActionStatus(
 										pRecord.HitListType, 
-										Utility.FinalActions.eProduce, 
+										Utility.FinalActions.Produce, 
 										pRecord.HitListIndex,
-										Utility.ActionsStatus.ACTION_NEEDED, 
+										Utility.ActionsStatus.eBlank, 
 										true);
 								}
 							}
@@ -588,7 +588,7 @@ namespace Connex
 						ClearAllBatchReadyStatuses(pRecord, false);
 
 						pRecord.UpdateHoldingsStatus = 
-							Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED;
+							Utility.ActionsStatus.eBlank;
 
 						m_App.m_LocalDbUI.SaveRecord(pRecord, 
 							bDisplayMessages);
@@ -596,12 +596,12 @@ namespace Connex
 						// update the status Icon
 						m_App.m_ListManager.UpdateActionStatus(
 							pRecord.HitListType, 
-							Utility.FinalActions.eUpdateHoldings, 
+							Utility.FinalActions.UpdateHoldings, 
 							pRecord.HitListIndex,
-							Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED, 
+							Utility.ActionsStatus.eBlank, 
 							true);
 						m_App.AppStatusBar.UpdateHoldings = 
-							Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED;
+							Utility.ActionsStatus.eBlank;
 					}
 				}
 				else
@@ -659,12 +659,12 @@ namespace Connex
 								if (bOnline)
 								{
 									m_App.m_RecordManager.CloseRecordWindows(
-										Db.Type.OnlineBib);
+										Db.Type.onlineBibOluc);
 								}
 								else
 								{
 									m_App.m_RecordManager.CloseRecordWindows(
-										Db.Type.LocalBib);
+										Db.Type.localBib);
 								}
 								m_App.Refresh();
 
@@ -710,7 +710,7 @@ namespace Connex
 									if (bOnline)
 									{
 										nOneItemRet = 
-											m_App.m_HostSession.GetItem(pList, 
+											(int)m_App.m_HostSession.GetItem(pList, 
 											iItemIndexs[i], 
 											nStartIndex, 
 											nNumRecs, false, false, out pRecord);
@@ -764,29 +764,29 @@ namespace Connex
 												{
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eUpdateHoldings, 
+														Utility.FinalActions.UpdateHoldings, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_NOT_COMPLETED, false);
+														Utility.ActionsStatus.eFailed, false);
 
 													// can't Delete cause we failed 'Update'
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eDeleteHoldings, 
+														Utility.FinalActions.DeleteHoldings, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_NEEDED, false);
+														Utility.ActionsStatus.eBlank, false);
 													// can't Produce cause we're not validated
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eProduce, 
+														Utility.FinalActions.Produce, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_NEEDED, false);
+														Utility.ActionsStatus.eBlank, false);
 													// can't Validate cause they either
 													// Update or Delete
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eValidate, 
+														Utility.FinalActions.Validate, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_NEEDED, false);
+														Utility.ActionsStatus.eBlank, false);
 												}
 												else
 												{
@@ -806,20 +806,20 @@ namespace Connex
 													// update the status icon
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eUpdateHoldings, 
+														Utility.FinalActions.UpdateHoldings, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY, false);
+														Utility.ActionsStatus.eComplete, false);
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eDeleteHoldings, 
+														Utility.FinalActions.DeleteHoldings, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_NEEDED, false);
+														Utility.ActionsStatus.eBlank, false);
 													// can't Produce cause we're not validated
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eProduce, 
+														Utility.FinalActions.Produce, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_NEEDED, false);
+														Utility.ActionsStatus.eBlank, false);
 
 													// A successful update of an online list item removes
 													// that entry from the list. Local entries stay and
@@ -854,7 +854,7 @@ namespace Connex
 												ClearAllBatchReadyStatuses(pRecord, true);
 												
 												pRecord.UpdateHoldingsStatus = 
-													Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED;
+													Utility.ActionsStatus.eBlank;
 
 												// Only the status fields are saved for list records
 												// offline, not the whole record.
@@ -863,9 +863,9 @@ namespace Connex
 
 												m_App.m_ListManager.UpdateActionStatus(
 													(int)pList.Type, 
-													Utility.FinalActions.eUpdateHoldings, 
+													Utility.FinalActions.UpdateHoldings, 
 													iItemIndexs[i],
-													Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED, false);
+													Utility.ActionsStatus.eBlank, false);
 											}
 											else
 											{
@@ -897,7 +897,7 @@ namespace Connex
 				// Recording resumes and a single UpdateHoldings event with no parameters is
 				// reported.
 				if (m_App.m_Oml != null && 
-					m_App.m_Oml.Recording == (int)STATE.STATE_RECORDING)
+					m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = false;
 					MacroCookie macroCookie =
@@ -941,7 +941,7 @@ namespace Connex
 				{
 					if (m_App.m_RecordManager != null 
 						&& m_App.m_Oml != null 
-						&& m_App.m_Oml.Recording == (int)STATE.STATE_RECORDING)
+						&& m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 					{
 						// we do NOT want macros to record events that happen in OCN-produce:
 						m_App.m_RecordManager.MacroRecordingPaused = true;
@@ -980,19 +980,19 @@ namespace Connex
 									// label for THIS action, but this is
 									// what the RecordMgr expects
 									m_App.AppStatusBar.DeleteHoldings = 
-										Utility.ActionsStatus.ACTION_NOT_COMPLETED;
+										Utility.ActionsStatus.eFailed;
 									// can't Validate cause they either
 									// Update or Delete
 									m_App.AppStatusBar.Validate = 
-										Utility.ActionsStatus.ACTION_NEEDED;
+										Utility.ActionsStatus.eBlank;
 									// can't Update cause we attempted to delete
 									// we're assuming it was a failed attemp, and
 									// costed the user a record retrieval zroo-p
 									m_App.AppStatusBar.UpdateHoldings = 
-										Utility.ActionsStatus.ACTION_NEEDED;
+										Utility.ActionsStatus.eBlank;
 									// can't Produce cause we're not validated
 									m_App.AppStatusBar.Produce = 
-										Utility.ActionsStatus.ACTION_NEEDED;									
+										Utility.ActionsStatus.eBlank;									
 								}
 								else
 								{
@@ -1000,19 +1000,19 @@ namespace Connex
 									// label for THIS action, but this is
 									// what the RecordMgr expects
 									m_App.AppStatusBar.DeleteHoldings = 
-										Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY;
+										Utility.ActionsStatus.eComplete;
 									// can't Update cause we attempted to delete
 									// we're assuming it was a failed attemp, and
 									// costed the user a record retrieval zroo-p
 									m_App.AppStatusBar.UpdateHoldings = 
-										Utility.ActionsStatus.ACTION_NEEDED;
+										Utility.ActionsStatus.eBlank;
 									// can't Produce cause we're not validated
 									m_App.AppStatusBar.Produce = 
-										Utility.ActionsStatus.ACTION_NEEDED;					
+										Utility.ActionsStatus.eBlank;					
 									// On success the record itself is flagged as
 									// deleted-satisfactory, not only the status bar.
 									pRecord.DeleteHoldingsStatus = 
-										Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY;
+										Utility.ActionsStatus.eComplete;
 								}
 
 								// update LISTS if this record came from there:
@@ -1022,8 +1022,8 @@ namespace Connex
 									// if it's deleted in holdings-list
 									// won't remove from list unless 'move' was
 									// enabled (delete from holdings)
-									if (pRecord.HitListType == (int)HitList.ListType.LIST_CAT_SEARCH 
-										|| pRecord.HitListType == (int)HitList.ListType.LIST_HOLDINGS)
+									if (pRecord.HitListType == (int)HitList.ListType.onlineBibOlucBrief 
+										|| pRecord.HitListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
 									{
 										m_App.m_ListManager.InvalidateRecordInList(
 											pRecord.HitListIndex, 
@@ -1046,33 +1046,33 @@ namespace Connex
 										// update the status icon
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eDeleteHoldings, 
+											Utility.FinalActions.DeleteHoldings, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_NOT_COMPLETED, 
+											Utility.ActionsStatus.eFailed, 
 											true);
 										// can't Validate cause they either
 										// Update or Delete
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eValidate, 
+											Utility.FinalActions.Validate, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_NEEDED, 
+											Utility.ActionsStatus.eBlank, 
 											true);
 										// can't Update cause we attempted to delete
 										// we're assuming it was a failed attemp, and
 										// costed the user a record retrieval zroo-p
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eUpdateHoldings, 
+											Utility.FinalActions.UpdateHoldings, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_NEEDED, 
+											Utility.ActionsStatus.eBlank, 
 											true);
 										// can't Produce cause we're not validated
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eProduce, 
+											Utility.FinalActions.Produce, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_NEEDED, 
+											Utility.ActionsStatus.eBlank, 
 											true);
 									}
 									else
@@ -1084,9 +1084,9 @@ namespace Connex
 
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eDeleteHoldings, 
+											Utility.FinalActions.DeleteHoldings, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY, 
+											Utility.ActionsStatus.eComplete, 
 											true);
 
 										// can't Update cause we attempted to delete
@@ -1094,16 +1094,16 @@ namespace Connex
 										// costed the user a record retrieval zroo-p
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eUpdateHoldings, 
+											Utility.FinalActions.UpdateHoldings, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_NEEDED, 
+											Utility.ActionsStatus.eBlank, 
 											true);
 										// can't Produce cause we're not validated
 										m_App.m_ListManager.UpdateActionStatus(
 											pRecord.HitListType, 
-											Utility.FinalActions.eProduce, 
+											Utility.FinalActions.Produce, 
 											pRecord.HitListIndex,
-											Utility.ActionsStatus.ACTION_NEEDED, 
+											Utility.ActionsStatus.eBlank, 
 											true);
 									}
 								}
@@ -1117,19 +1117,19 @@ namespace Connex
 							ClearAllBatchReadyStatuses(pRecord, false);
 
 							pRecord.DeleteHoldingsStatus =
-								Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED;
+								Utility.ActionsStatus.eBlank;
 
 							m_App.m_LocalDbUI.SaveRecord(pRecord, 
 								bDisplayMessages);
 
 							m_App.AppStatusBar.DeleteHoldings = 
-								Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED;
+								Utility.ActionsStatus.eBlank;
 							// update the status icon
 							m_App.m_ListManager.UpdateActionStatus(
 								pRecord.HitListType, 
-								Utility.FinalActions.eDeleteHoldings, 
+								Utility.FinalActions.DeleteHoldings, 
 								pRecord.HitListIndex,
-								Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED, 
+								Utility.ActionsStatus.eBlank, 
 								true);
 						}
 					}
@@ -1184,12 +1184,12 @@ namespace Connex
 									if (bOnline)
 									{
 										m_App.m_RecordManager.CloseRecordWindows(
-											Db.Type.OnlineBib);
+											Db.Type.onlineBibOluc);
 									}
 									else
 									{
 										m_App.m_RecordManager.CloseRecordWindows(
-											Db.Type.LocalBib);
+											Db.Type.localBib);
 									}
 									m_App.Refresh();
 
@@ -1231,7 +1231,7 @@ namespace Connex
 										if (bOnline)
 										{
 											nOneItemRet = 
-												m_App.m_HostSession.GetItem(pList, 
+												(int)m_App.m_HostSession.GetItem(pList, 
 												iItemIndexs[i], 
 												nStartIndex, 
 												nNumRecs, false, false, out pRecord);
@@ -1273,30 +1273,30 @@ namespace Connex
 														// update the status icon
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eDeleteHoldings, 
+															Utility.FinalActions.DeleteHoldings, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_NOT_COMPLETED, false);
+															Utility.ActionsStatus.eFailed, false);
 														// can't Update cause we attempted to delete
 														// we're assuming it was a failed attemp, and
 														// costed the user a record retrieval zroo-p
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eUpdateHoldings, 
+															Utility.FinalActions.UpdateHoldings, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_NEEDED, false);
+															Utility.ActionsStatus.eBlank, false);
 														// can't Produce cause we're not validated
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eProduce, 
+															Utility.FinalActions.Produce, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_NEEDED, false);
+															Utility.ActionsStatus.eBlank, false);
 														// can't Validate cause they either
 														// Update or Delete
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eValidate, 
+															Utility.FinalActions.Validate, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_NEEDED, false);
+															Utility.ActionsStatus.eBlank, false);
 													}
 													else
 													{
@@ -1307,23 +1307,23 @@ namespace Connex
 
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eDeleteHoldings, 
+															Utility.FinalActions.DeleteHoldings, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_RESULTS_SATISFACTORY, false);
+															Utility.ActionsStatus.eComplete, false);
 														// can't Update cause we attempted to delete
 														// we're assuming it was a failed attemp, and
 														// costed the user a record retrieval zroo-p
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eUpdateHoldings, 
+															Utility.FinalActions.UpdateHoldings, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_NEEDED, false);
+															Utility.ActionsStatus.eBlank, false);
 														// can't Produce cause we're not validated
 														m_App.m_ListManager.UpdateActionStatus(
 															(int)pList.Type, 
-															Utility.FinalActions.eProduce, 
+															Utility.FinalActions.Produce, 
 															iItemIndexs[i],
-															Utility.ActionsStatus.ACTION_NEEDED, false);
+															Utility.ActionsStatus.eBlank, false);
 													}
 													if (bDisplayMessages 
 														&& scTempErrors != null)
@@ -1359,12 +1359,12 @@ namespace Connex
 													ClearAllBatchReadyStatuses(pRecord, true);
 
 													pRecord.DeleteHoldingsStatus = 
-														Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED;
+														Utility.ActionsStatus.eBlank;
 													m_App.m_ListManager.UpdateActionStatus(
 														(int)pList.Type, 
-														Utility.FinalActions.eDeleteHoldings, 
+														Utility.FinalActions.DeleteHoldings, 
 														iItemIndexs[i],
-														Utility.ActionsStatus.ACTION_RESULTS_NOT_CHECKED, false);
+														Utility.ActionsStatus.eBlank, false);
 
 													// In the offline list path, only the statuses are
 													// persisted for the record.
@@ -1397,7 +1397,7 @@ namespace Connex
 					}
 
 					if (m_App.m_Oml != null && 
-						m_App.m_Oml.Recording == (int)STATE.STATE_RECORDING)
+						m_App.m_Oml.Recording == (int)UtilityLib.Utility.MacroKeyMapState.RECORDING)
 					{
 						// Recording resumes only after the delete has finished over every record,
 						// so the macro gets one DeleteHoldings event.

@@ -120,6 +120,7 @@ namespace Connex
             this.IDCANCEL.BackgroundImage = null;
             this.IDCANCEL.Cursor = System.Windows.Forms.Cursors.Default;
             this.IDCANCEL.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.IDCANCEL.Click += new System.EventHandler(this.IDCANCEL_Click);
             this.IDCANCEL.Font = null;
             this.IDCANCEL.Name = "IDCANCEL";
             // 

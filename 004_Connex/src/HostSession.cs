@@ -132,10 +132,10 @@ namespace Connex
 
 			Hashtable ahAuthoLevels = null;
 			string sLogonGreeting = "";
-			ConnexionUISchema.CDRule eDefaultBibRule = ConnexionUISchema.CDRule.All;
+			ConnexionUISchema.CDRule eDefaultBibRule = ConnexionUISchema.CDRule.wholeRecord;
 			int nTimeoutMinutes = -1;
 			string sSessionID = "";
-			ConnexionUISchema.AuthCDRule eDefaultAuthRule = ConnexionUISchema.AuthCDRule.All;
+			ConnexionUISchema.AuthCDRule eDefaultAuthRule = ConnexionUISchema.AuthCDRule.wholeRecord;
 			bool bOverflowSession = false;
 			bool bHasDigArchAccess = false;
 			int nMaxCCPUploadSize = -1;
@@ -187,9 +187,9 @@ namespace Connex
 					// While a macro is recording, the logon is written to it with the password as
 					// a plain Regular parameter.
 					MacroCookie cookie = new MacroCookie("Logon", null);
-					cookie.AddParameter( sAutho, MacroCookie.Type.Regular );
-					cookie.AddParameter( sPassword, MacroCookie.Type.Regular );
-					cookie.AddParameter( sAuthoLevel, MacroCookie.Type.Regular );
+					cookie.AddParameter( sAutho, MacroCookie.Type.String );
+					cookie.AddParameter( sPassword, MacroCookie.Type.String );
+					cookie.AddParameter( sAuthoLevel, MacroCookie.Type.String );
 					MacroEventArgs mea = new MacroEventArgs(cookie);
 					m_parentForm.m_MacroEvent(this, mea);
 				}
@@ -211,7 +211,7 @@ namespace Connex
 							  out sHostValidationMode, out bIsZENDATRAProfiled, out bCanReport );
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 
 						// UserInfo is created lazily on the first successful logon and then reused
 						// across later sessions.
@@ -243,28 +243,28 @@ namespace Connex
 						// adds later falls into default and is treated as All.
 						switch ( eDefaultBibRule )
 						{
-							case ConnexionUISchema.CDRule.ActiveOnly:
+							case ConnexionUISchema.CDRule.fixedFieldsOnly:
 								m_parentForm.m_UserInfo.ApplyBibConstantDataRule = UtilityLib.Utility.ApplyConstantDataFields.Active;
 								break;
-							case ConnexionUISchema.CDRule.All:
+							case ConnexionUISchema.CDRule.wholeRecord:
 							default:
 								m_parentForm.m_UserInfo.ApplyBibConstantDataRule = UtilityLib.Utility.ApplyConstantDataFields.All;
 								break;
-							case ConnexionUISchema.CDRule.DormantOnly:
+							case ConnexionUISchema.CDRule.variableFieldsOnly:
 								m_parentForm.m_UserInfo.ApplyBibConstantDataRule = UtilityLib.Utility.ApplyConstantDataFields.Dormant;
 								break;
 						}
 						// Same mapping for authority constant data, with the same All fallback.
 						switch ( eDefaultAuthRule )
 						{
-							case ConnexionUISchema.AuthCDRule.ActiveOnly:
+							case ConnexionUISchema.AuthCDRule.fixedFieldsOnly:
 								m_parentForm.m_UserInfo.ApplyAuthConstantDataRule = UtilityLib.Utility.ApplyConstantDataFields.Active;
 								break;
-							case ConnexionUISchema.AuthCDRule.All:
+							case ConnexionUISchema.AuthCDRule.wholeRecord:
 							default:
 								m_parentForm.m_UserInfo.ApplyAuthConstantDataRule = UtilityLib.Utility.ApplyConstantDataFields.All;
 								break;
-							case ConnexionUISchema.AuthCDRule.DormantOnly:
+							case ConnexionUISchema.AuthCDRule.variableFieldsOnly:
 								m_parentForm.m_UserInfo.ApplyAuthConstantDataRule = UtilityLib.Utility.ApplyConstantDataFields.Dormant;
 								break;
 						}
@@ -349,7 +349,7 @@ namespace Connex
 							HostUI.ReportLocalExports( m_parentForm.m_UserInfo.SessionID, asBibData, asAuthData, asZENDATRAData, out scErrList );
 							// On failure the counters keep the 0 set above, so UserInfo shows
 							// nothing reported.
-							if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+							if ( result == ConnexionUISchema.statusCode.SUCCESS )
 							{
 								if ( asBibData != null )
 									m_parentForm.m_UserInfo.BibExportsReported = asBibData.GetLength(0);
@@ -366,7 +366,7 @@ namespace Connex
 						break;
 					// A bad authorization only shows a message. UserInfo is not touched and the
 					// result is false.
-					case ConnexionUISchema.statusCode.smINVALIDAUTHO:
+					case ConnexionUISchema.statusCode.INVALIDAUTHORIZATIONLEVEL:
 					{
 						if ( bDisplayMessages )
 						{
@@ -378,7 +378,7 @@ namespace Connex
 					}
 					// Web-level failures go through ProcessWebErrors. For some HTTP codes that
 					// method shows messages even when bDisplayMessages is false.
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -456,7 +456,7 @@ namespace Connex
 					this.m_parentForm.m_UserInfo.NUCSymbol = this.m_parentForm.m_Options.OfflineNUCSymbol;
 					this.m_parentForm.m_UserInfo.SaveSettings();
 				}
-				if ( result != ConnexionUISchema.statusCode.smSUCCESS )
+				if ( result != ConnexionUISchema.statusCode.SUCCESS )
 				{
 					if ( bDisplayMessages )
 					{
@@ -561,7 +561,7 @@ namespace Connex
 			bool bTruncatedList = false;
 			// Truncated-list queries must not close existing WorldCat lists when a single record
 			// comes back.
-			if ( hostQuery.Type == ConnexionUISchema.queryType.smCCL_TRUNCLIST )
+			if ( hostQuery.Type == ConnexionUISchema.queryType.commandLine )
 				bTruncatedList = true;
 
 			try
@@ -588,22 +588,22 @@ namespace Connex
 				}
 
 				bool bSortSpecified = false;
-				ConnexionUISchema.OLUCSortKey eOLUCSortKey = ConnexionUISchema.OLUCSortKey.AutoLatinToDisplay;
-				ConnexionUISchema.ZENDATRASortKey eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.AutoLatinToDisplay;
+				ConnexionUISchema.OLUCSortKey eOLUCSortKey = ConnexionUISchema.OLUCSortKey.VernacularBriefOrTruncListsKey;
+				ConnexionUISchema.ZENDATRASortKey eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.VernacularBriefOrTruncListsKey;
 				// A sort key goes to the host only when bSortSpecified is true. With the
 				// Latin-sort option on, the AutoLatinToDisplay default is not sent.
-				if ( nDatabaseId == ConnexionUISchema.databaseId.smBIB )
+				if ( nDatabaseId == ConnexionUISchema.databaseId.oluc )
 				{
 					// The SCIPIO-only setting takes priority over both the Latin-sort option and
 					// the list-type choice.
 					if ( m_parentForm.m_bWCSearchSCIPIOOnly )
 					{
 						bSortSpecified = true;
-						eOLUCSortKey = ConnexionUISchema.OLUCSortKey.SCIPIODefault;
+						eOLUCSortKey = ConnexionUISchema.OLUCSortKey.DateOfSaleKey;
 					}
 					else if( m_parentForm.m_Options.PrimarySortLatin )
 					{
-						eOLUCSortKey = ConnexionUISchema.OLUCSortKey.AutoLatinToDisplay;
+						eOLUCSortKey = ConnexionUISchema.OLUCSortKey.VernacularBriefOrTruncListsKey;
 					}
 					else
 					{
@@ -613,19 +613,19 @@ namespace Connex
 						switch ( m_parentForm.m_eWCSearchResultsListChoice )
 						{
 							case AppDesktop.WCSearchResultListType.eBriefList:
-								eOLUCSortKey = ConnexionUISchema.OLUCSortKey.BriefDefault;
+								eOLUCSortKey = ConnexionUISchema.OLUCSortKey.BriefListsKey;
 								break;
 							case AppDesktop.WCSearchResultListType.eTruncatedList:
-								eOLUCSortKey = ConnexionUISchema.OLUCSortKey.TruncatedDefault;
+								eOLUCSortKey = ConnexionUISchema.OLUCSortKey.TruncListsKey;
 								break;
-							case AppDesktop.WCSearchResultListType.eFullList:
+							case AppDesktop.WCSearchResultListType.eFullRecord:
 							default:
-								eOLUCSortKey = ConnexionUISchema.OLUCSortKey.FullDefault;
+								eOLUCSortKey = ConnexionUISchema.OLUCSortKey.Score;
 								break;
 						}
 					}
 				}
-				else if ( nDatabaseId == ConnexionUISchema.databaseId.smZENDATRA )
+				else if ( nDatabaseId == ConnexionUISchema.databaseId.zendatra )
 				{
 					// ZENDATRA uses its own list-type choice but follows the same Latin-sort rule.
 					// Other databases never send a sort.
@@ -635,14 +635,14 @@ namespace Connex
 						switch ( m_parentForm.m_eZENDATRASearchResultsListChoice )
 						{
 							case AppDesktop.WCSearchResultListType.eBriefList:
-								eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.BriefDefault;
+								eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.BriefListsKey;
 								break;
 							case AppDesktop.WCSearchResultListType.eTruncatedList:
-								eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.TruncatedDefault;
+								eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.TruncListsKey;
 								break;
-							case AppDesktop.WCSearchResultListType.eFullList:
+							case AppDesktop.WCSearchResultListType.eFullRecord:
 							default:
-								eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.FullDefault;
+								eZENDATRASortKey = ConnexionUISchema.ZENDATRASortKey.Score;
 								break;
 						}
 					}
@@ -664,7 +664,7 @@ namespace Connex
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 
 						// A single hit opens the record. A hit count above 1, or a multi-record
 						// selection, opens the list instead. Success with no hits returns 0 and
@@ -689,7 +689,7 @@ namespace Connex
 									// delete calls send them back.
 									catRecord.EditSessionId = sEditSessionID;
 									// Holdings counts are not applied to save-file or ZENDATRA records.
-									if (catRecord.DatabaseID != Db.Type.VELTARIXSavefile && !catRecord.IsZENDATRARecord())
+									if (catRecord.DatabaseID != Db.Type.onlineBibSave && !catRecord.IsZENDATRARecord())
 									{
 										catRecord.HoldingsCount = nHoldings;
 										catRecord.Held = bHeld;
@@ -697,8 +697,8 @@ namespace Connex
 									catRecord.CheckSum = sCheckSum;
 									// A locked record from an online save file is treated as a
 									// long-term lock.
-									if ( nDatabaseId == ConnexionUISchema.databaseId.smSAVE_OLUC ||
-										 nDatabaseId == ConnexionUISchema.databaseId.smSAVE_ZENDATRA )
+									if ( nDatabaseId == ConnexionUISchema.databaseId.corc3Save ||
+										 nDatabaseId == ConnexionUISchema.databaseId.zendatraSave )
 									{
 										catRecord.Locked = bLocked;
 										if ( catRecord.Locked )
@@ -706,7 +706,7 @@ namespace Connex
 									}
 									// Name-authority records also get the master lock expiry, but
 									// only when the host sent a real date (not MinValue).
-									if ( nDatabaseId == ConnexionUISchema.databaseId.smNAME_GEN )
+									if ( nDatabaseId == ConnexionUISchema.databaseId.CorcAuthDBSave )
 									{
 										catRecord.Locked = bLocked;
 										if ( catRecord.Locked )
@@ -717,13 +717,13 @@ namespace Connex
 									// The default My Status from options is applied only when its
 									// checkbox is set, so an unchecked option keeps the host
 									// value.
-									if ( nDatabaseId == ConnexionUISchema.databaseId.smBIB ||
-										 nDatabaseId == ConnexionUISchema.databaseId.smZENDATRA )
+									if ( nDatabaseId == ConnexionUISchema.databaseId.oluc ||
+										 nDatabaseId == ConnexionUISchema.databaseId.zendatra )
 									{
 										if ( m_parentForm.m_Options.DefaultBibMyStatusChecked == true )
 											catRecord.MyStatus = m_parentForm.m_Options.DefaultBibMyStatus;
 									}
-									if ( nDatabaseId == ConnexionUISchema.databaseId.smAUTH )
+									if ( nDatabaseId == ConnexionUISchema.databaseId.CorcAuthDB )
 									{
 										if ( m_parentForm.m_Options.DefaultAuthMyStatusChecked == true )
 											catRecord.MyStatus = m_parentForm.m_Options.DefaultAuthMyStatus;
@@ -731,14 +731,14 @@ namespace Connex
 									// IR and MCS searches convert through their base database
 									// type. DatabaseID is then set to the search type so later
 									// actions know where the record came from.
-									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.smBIR )
-										catRecord.DatabaseID = DataLib.Db.Type.BibSearchIR;
-									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.smAIR )
-										catRecord.DatabaseID = DataLib.Db.Type.AuthSearchIR;
-									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.smMCS )
-										catRecord.DatabaseID = DataLib.Db.Type.MCSSearch;
-									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.smHIR )
-										catRecord.DatabaseID = DataLib.Db.Type.ZENDATRASearchIR;
+									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.BibReview )
+										catRecord.DatabaseID = DataLib.Db.Type.onlineBibOluc;
+									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.AuthReview )
+										catRecord.DatabaseID = DataLib.Db.Type.onlineAuth;
+									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.MCSCat )
+										catRecord.DatabaseID = DataLib.Db.Type.onlineMCSCat;
+									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.AuthHistory )
+										catRecord.DatabaseID = DataLib.Db.Type.onlineBibZENDATRA;
 
 									if ( bOpenItem )
 										DisplayRecord( catRecord, bDisplayMessages );
@@ -747,7 +747,7 @@ namespace Connex
 								{
 									// Changing the status to BADPARSE does not change the return
 									// value, which is already the hit count.
-									result = ConnexionUISchema.statusCode.smBADPARSE;
+									result = ConnexionUISchema.statusCode.UNKNOWNRESPONSESTATUS;
 									if ( bDisplayMessages )
 									{
 										string sMsg = AppDesktop.m_MessageResourceMgr.GetString ("SystemErrorMsgNoRecord", AppDesktop.m_ci);
@@ -772,8 +772,8 @@ namespace Connex
 						break;
 					// A timeout is treated like a bad web response. The resulting message is added
 					// to scErrList for callers that run without dialogs.
-					case ConnexionUISchema.statusCode.smTIMEOUT:
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMUNAVAILABLE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 					{
 						string sMsg = ProcessWebErrors(bDisplayMessages);
 						if ( scErrList == null ) scErrList = new StringCollection();
@@ -834,37 +834,37 @@ namespace Connex
 			{
 				switch ( nDatabaseId )
 				{
-					case ConnexionUISchema.databaseId.smBIB:
+					case ConnexionUISchema.databaseId.oluc:
 						sCookieType = "WC";
 						break;
-					case ConnexionUISchema.databaseId.smSAVE_OLUC:
+					case ConnexionUISchema.databaseId.corc3Save:
 						sCookieType = "BS";
 						break;
-					case ConnexionUISchema.databaseId.smSAVE_OCLCDB:
+					case ConnexionUISchema.databaseId.corc3constantData:
 						sCookieType = "BD";
 						break;
-					case ConnexionUISchema.databaseId.smAUTH:
+					case ConnexionUISchema.databaseId.CorcAuthDB:
 						sCookieType = "AF";
 						break;
-					case ConnexionUISchema.databaseId.smNAME_GEN:
+					case ConnexionUISchema.databaseId.CorcAuthDBSave:
 						sCookieType = "AS";
 						break;
-					case ConnexionUISchema.databaseId.smOAF:
+					case ConnexionUISchema.databaseId.corcauthconstantData:
 						sCookieType = "AD";
 						break;
-					case ConnexionUISchema.databaseId.smBIR:
+					case ConnexionUISchema.databaseId.BibReview:
 						sCookieType = "BR";
 						break;
-					case ConnexionUISchema.databaseId.smAIR:
+					case ConnexionUISchema.databaseId.AuthReview:
 						sCookieType = "AR";
 						break;
-					case ConnexionUISchema.databaseId.smMCS:
+					case ConnexionUISchema.databaseId.MCSCat:
 						sCookieType = "MC";
 						break;
-					case ConnexionUISchema.databaseId.smZENDATRA:
+					case ConnexionUISchema.databaseId.zendatra:
 						sCookieType = "HP";
 						break;
-					case ConnexionUISchema.databaseId.smSAVE_ZENDATRA:
+					case ConnexionUISchema.databaseId.zendatraSave:
 						sCookieType = "HO";
 						break;
 				}
@@ -872,8 +872,8 @@ namespace Connex
 			// Now add params
 			if ( sCookieType != null && cookie != null && hostQuery != null )
 			{
-				cookie.AddParameter( sCookieType, MacroCookie.Type.Regular );
-				cookie.AddParameter( hostQuery.CommandLine, MacroCookie.Type.Regular );
+				cookie.AddParameter( sCookieType, MacroCookie.Type.String );
+				cookie.AddParameter( hostQuery.CommandLine, MacroCookie.Type.String );
 			}
 		}
 
@@ -920,10 +920,10 @@ namespace Connex
 
 				// Make sure they are not trying to fetch more than 1500 items
 				// from a single list entry
-				ConnexionUISchema.statusCode result = ConnexionUISchema.statusCode.smSUCCESS;
+				ConnexionUISchema.statusCode result = ConnexionUISchema.statusCode.SUCCESS;
 				// Draft-list rows carry a record count in column 2 of the row. More than 1500 is
 				// refused before any host call.
-				if ( list.Type == HitList.ListType.smONL_DRAFT )
+				if ( list.Type == HitList.ListType.onlineBibOlucGroup )
 				{
 					string sCount = ((StringCollection)list.Data[nRecOffset - 1])[2];
 					try
@@ -931,13 +931,13 @@ namespace Connex
 						// A count that does not parse is ignored and the fetch goes ahead. The
 						// result stays SUCCESS.
 						if ( Int32.Parse(sCount) > 1500 )
-							result = ConnexionUISchema.statusCode.smBADFETCH;
+							result = ConnexionUISchema.statusCode.NOTFOUND;
 					}
 					catch
 					{
 					}
 				}
-				if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+				if ( result == ConnexionUISchema.statusCode.SUCCESS )
 				{
 					// Fetch record from host
 					bool bCallGLIMIRQueries = true;
@@ -955,7 +955,7 @@ namespace Connex
 			
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 					
 						// A child list takes precedence over a record. The return value is then
 						// the child list's count, not 1.
@@ -990,13 +990,13 @@ namespace Connex
 									catRecord.EditSessionId = sEditSessionID;
 									// For save-file lists, the long-term lock simply mirrors
 									// bLocked. For name authorities it is set only when locked.
-									if ( list.DatabaseType == Db.Type.VELTARIXSavefile ||
-										 list.DatabaseType == Db.Type.ZENDATRASavefile )
+									if ( list.DatabaseType == Db.Type.onlineBibSave ||
+										 list.DatabaseType == Db.Type.onlineBibZENDATRASave )
 									{
 										catRecord.Locked = bLocked;
 										catRecord.LongTermLock = bLocked;
 									}
-									if ( list.DatabaseType == Db.Type.NameGeneralAuth )
+									if ( list.DatabaseType == Db.Type.onlineAuth )
 									{
 										if ( bLocked )
 										{
@@ -1006,14 +1006,14 @@ namespace Connex
 												catRecord.MasterLockExpirationDate = dtLockExpire;
 										}
 									}
-									if ( (Db.Type)list.DatabaseType == Db.Type.BibSearchIR )
-										catRecord.DatabaseID = Db.Type.BibSearchIR;
-									if ( (Db.Type)list.DatabaseType == Db.Type.AuthSearchIR )
-										catRecord.DatabaseID = Db.Type.AuthSearchIR;
-									if ( (Db.Type)list.DatabaseType == Db.Type.MCSSearch )
-										catRecord.DatabaseID = Db.Type.MCSSearch;
-									if ( (Db.Type)list.DatabaseType == Db.Type.ZENDATRASearchIR )
-										catRecord.DatabaseID = Db.Type.ZENDATRASearchIR;
+									if ( (Db.Type)list.DatabaseType == Db.Type.onlineBibOluc )
+										catRecord.DatabaseID = Db.Type.onlineBibOluc;
+									if ( (Db.Type)list.DatabaseType == Db.Type.onlineAuth )
+										catRecord.DatabaseID = Db.Type.onlineAuth;
+									if ( (Db.Type)list.DatabaseType == Db.Type.onlineMCSCat )
+										catRecord.DatabaseID = Db.Type.onlineMCSCat;
+									if ( (Db.Type)list.DatabaseType == Db.Type.onlineBibZENDATRA )
+										catRecord.DatabaseID = Db.Type.onlineBibZENDATRA;
 
 									// Child lists of this list type are closed before the record
 									// opens, so stale child lists do not stay beside it.
@@ -1038,20 +1038,20 @@ namespace Connex
 									// becomes the display number.
 									if ( catRecord.ListIndex > catRecord.ListTotal)
 										catRecord.ListIndex = nStatusDisplayRecNumber;
-									if ( catRecord.DatabaseID == Db.Type.BibSearch ||
-										 catRecord.DatabaseID == Db.Type.ZENDATRASearch )
+									if ( catRecord.DatabaseID == Db.Type.onlineBibOluc ||
+										 catRecord.DatabaseID == Db.Type.onlineBibZENDATRA )
 									{
 										if ( m_parentForm.m_Options.DefaultBibMyStatusChecked == true )
 											catRecord.MyStatus = m_parentForm.m_Options.DefaultBibMyStatus;
 									}
-									if ( catRecord.DatabaseID == Db.Type.AuthSearch )
+									if ( catRecord.DatabaseID == Db.Type.onlineAuth )
 									{
 										if ( m_parentForm.m_Options.DefaultAuthMyStatusChecked == true )
 											catRecord.MyStatus = m_parentForm.m_Options.DefaultAuthMyStatus;
 									}
 									// Records opened from a linked-bibs list are pinned and marked
 									// locked in the record editor.
-									if ( catRecord.HitListType == (int)HitList.ListType.smONL_LINKEDBIBS )
+									if ( catRecord.HitListType == (int)HitList.ListType.onlineLinkedBibs )
 									{
 										catRecord.Pinned = true;
 										catRecord.Locked = true;
@@ -1062,7 +1062,7 @@ namespace Connex
 								}
 								else
 								{
-									result = ConnexionUISchema.statusCode.smBADPARSE;
+									result = ConnexionUISchema.statusCode.UNKNOWNRESPONSESTATUS;
 									sErrorDescription = AppDesktop.m_MessageResourceMgr.GetString ("SystemErrorMsgNoRecord", AppDesktop.m_ci);
 									scErrList = new StringCollection();
 									scErrList.Add ( sErrorDescription );
@@ -1074,7 +1074,7 @@ namespace Connex
 						break;
 					// Reached only through the 1500-row guard above. The fixed message replaces
 					// any host errors.
-					case ConnexionUISchema.statusCode.smBADFETCH:
+					case ConnexionUISchema.statusCode.NOTFOUND:
 						sErrorDescription = AppDesktop.m_MessageResourceMgr.GetString ("BrowseFetchTooManyHits", AppDesktop.m_ci);
 						scErrList = new StringCollection();
 						scErrList.Add ( sErrorDescription );
@@ -1083,7 +1083,7 @@ namespace Connex
 						break;
 					// A parse failure from the list keeps the host's own errors when there are
 					// any. Otherwise the generic no-record message is used.
-					case ConnexionUISchema.statusCode.smBADPARSE:
+					case ConnexionUISchema.statusCode.UNKNOWNRESPONSESTATUS:
 						if ( scErrList == null || scErrList.Count == 0 )
 						{
 							scErrList = new StringCollection();
@@ -1093,7 +1093,7 @@ namespace Connex
 						if ( bDisplayMessages )
 							DisplayErrorMessage( scErrList );
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -1154,7 +1154,7 @@ namespace Connex
 			
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 					
 						if ( listNew != null )
 						{
@@ -1196,8 +1196,8 @@ namespace Connex
 										catRecord.ListTotal = nListCount;
 									if ( catRecord.ListIndex > catRecord.ListTotal)
 										catRecord.ListIndex = nStatusDisplayRecNumber;
-									if ( catRecord.DatabaseID == Db.Type.BibSearch ||
-										 catRecord.DatabaseID == Db.Type.ZENDATRASearch )
+									if ( catRecord.DatabaseID == Db.Type.onlineBibOluc ||
+										 catRecord.DatabaseID == Db.Type.onlineBibZENDATRA )
 									{
 										if ( m_parentForm.m_Options.DefaultBibMyStatusChecked == true )
 											catRecord.MyStatus = m_parentForm.m_Options.DefaultBibMyStatus;
@@ -1208,14 +1208,14 @@ namespace Connex
 							}
 						}
 						break;
-					case ConnexionUISchema.statusCode.smBADFETCH:
+					case ConnexionUISchema.statusCode.NOTFOUND:
 						sErrorDescription = AppDesktop.m_MessageResourceMgr.GetString ("BrowseFetchTooManyHits", AppDesktop.m_ci);
 						scErrList = new StringCollection();
 						scErrList.Add ( sErrorDescription );
 						if ( bDisplayMessages )
 							DisplayErrorMessage( scErrList );
 						break;
-					case ConnexionUISchema.statusCode.smBADPARSE:
+					case ConnexionUISchema.statusCode.UNKNOWNRESPONSESTATUS:
 						if ( scErrList == null || scErrList.Count == 0 )
 						{
 							scErrList = new StringCollection();
@@ -1225,7 +1225,7 @@ namespace Connex
 						if ( bDisplayMessages )
 							DisplayErrorMessage( scErrList );
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -1277,32 +1277,32 @@ namespace Connex
 				// flag.
 				ConnexionUISchema.statusCode result =
 					HostUI.Browse(m_parentForm.m_UserInfo.SessionID, nDatabaseId,
-					sQuery, sIndex, false, ConnexionUISchema.direction.smDOWN,
+					sQuery, sIndex, false, ConnexionUISchema.direction.next,
 					out nOutHitNum, out hitList, out scErrList);
 				// Reset Inactivity timer
 				AppDesktop.m_nInactivityTimerTicks = 0;
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						if ( hitList != null && hitList.Count > 0 )
 						{
-							if ( hitList.Type == HitList.ListType.smONL_BROWSE ||
-								 hitList.Type == HitList.ListType.smONL_AUTHORITY ||
-								 hitList.Type == HitList.ListType.smONL_WCGLIMIR ||
-								 hitList.Type == HitList.ListType.smONL_ZENDATRA_BROWSE )
+							if ( hitList.Type == HitList.ListType.onlineBibOlucScanTitle ||
+								 hitList.Type == HitList.ListType.onlineAuthRootScan ||
+								 hitList.Type == HitList.ListType.onlineAuthHistoryRootScan ||
+								 hitList.Type == HitList.ListType.onlineBibZENDATRAScanList )
 							{
 								m_parentForm.m_ListManager.OpenList(hitList, this, bDisplayMessages);
 								bReturn = true;
 							}
 						}
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					// Barcode input is reported with a fixed scan-label message added to the host
 					// errors.
-					case ConnexionUISchema.statusCode.smBARCODEINPUT:
+					case ConnexionUISchema.statusCode.BADSCANLABEL:
 						string sMsg = AppDesktop.m_MessageResourceMgr.GetString ("BADSCANLABEL_Msg", AppDesktop.m_ci);
 						if ( scErrList == null ) scErrList = new StringCollection();
 						scErrList.Add( sMsg );
@@ -1332,7 +1332,7 @@ namespace Connex
 			bool bReturn = false;
 
 			if ( !this.LoggedOn || m_parentForm == null
-				 || nDatabaseId != ConnexionUISchema.databaseId.smAUTH )
+				 || nDatabaseId != ConnexionUISchema.databaseId.CorcAuthDB )
 				return false;
 
 			try
@@ -1376,25 +1376,25 @@ namespace Connex
 				ConnexionUISchema.statusCode result =
 					HostUI.Browse(m_parentForm.m_UserInfo.SessionID, nDatabaseId,
 					  sRootTerm, sRootIndex, sExpandedTerm, sExpandedIndex,
-					  false, ConnexionUISchema.direction.smDOWN,
+					  false, ConnexionUISchema.direction.next,
 					out nOutHitNum, out hitList, out scErrList);
 				// Reset Inactivity timer
 				AppDesktop.m_nInactivityTimerTicks = 0;
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						if ( hitList != null && hitList.Count > 0 )
 						{
-							if ( hitList.Type == HitList.ListType.smONL_AUTHORITY ||
-								 hitList.Type == HitList.ListType.smONL_CONTROLBRWS )
+							if ( hitList.Type == HitList.ListType.onlineAuthRootScan ||
+								 hitList.Type == HitList.ListType.onlineAuthExpandedScan )
 							{
 								m_parentForm.m_ListManager.OpenList(hitList, this, bDisplayMessages);
 								bReturn = true;
 							}
 						}
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -1454,17 +1454,17 @@ namespace Connex
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						if ( hitList != null && hitList.Count > 0 )
 						{
-							if ( hitList.Type == HitList.ListType.smONL_CONTROLBRWS )
+							if ( hitList.Type == HitList.ListType.onlineAuthExpandedScan )
 							{
 								m_parentForm.m_ListManager.OpenList(hitList, this, bDisplayMessages);
 								bReturn = true;
 							}
 						}
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -1493,17 +1493,17 @@ namespace Connex
 			{
 				switch ( nDatabaseId )
 				{
-					case ConnexionUISchema.databaseId.smBIB:
-						cookie.AddParameter("WC", MacroCookie.Type.Regular );
+					case ConnexionUISchema.databaseId.oluc:
+						cookie.AddParameter("WC", MacroCookie.Type.String );
 						break;
-					case ConnexionUISchema.databaseId.smAUTH:
-						cookie.AddParameter("AF", MacroCookie.Type.Regular );
+					case ConnexionUISchema.databaseId.CorcAuthDB:
+						cookie.AddParameter("AF", MacroCookie.Type.String );
 						// Authority indexes are converted to their command-line form before
 						// recording. Other databases record the index as given.
 						sIndex = CommandLineParser.ConvertBrowseIndex(sIndex, false);
 						break;
-					case ConnexionUISchema.databaseId.smZENDATRA:
-						cookie.AddParameter("HP", MacroCookie.Type.Regular );
+					case ConnexionUISchema.databaseId.zendatra:
+						cookie.AddParameter("HP", MacroCookie.Type.String );
 						break;
 					default:
 						cookie = null;
@@ -1514,10 +1514,10 @@ namespace Connex
 			if ( cookie != null && sQuery != null && sQuery != "")
 			{
 				if ( sIndex != null && sIndex != "" )
-					cookie.AddParameter( sIndex, MacroCookie.Type.Regular );
+					cookie.AddParameter( sIndex, MacroCookie.Type.String );
 				else
-					cookie.AddParameter( "ti", MacroCookie.Type.Regular );
-				cookie.AddParameter( sQuery, MacroCookie.Type.Regular );
+					cookie.AddParameter( "ti", MacroCookie.Type.String );
+				cookie.AddParameter( sQuery, MacroCookie.Type.String );
 			}
 		}
 		private void AssembleBrowseAuthMacroCookie (ref MacroCookie cookie,
@@ -1533,18 +1533,18 @@ namespace Connex
 				if ( sRootIndex != null && sRootIndex != "")
 					sRootIndex = CommandLineParser.ConvertBrowseIndex(sRootIndex, false);
 				nRecOffset += 1;
-				cookie.AddParameter( nRecOffset.ToString(), MacroCookie.Type.Numeric );
-				cookie.AddParameter( sRootIndex, MacroCookie.Type.Regular );
-				cookie.AddParameter( sRootTerm, MacroCookie.Type.Regular );
-				cookie.AddParameter( sExpandedTerm, MacroCookie.Type.Regular );
+				cookie.AddParameter( nRecOffset.ToString(), MacroCookie.Type.Number );
+				cookie.AddParameter( sRootIndex, MacroCookie.Type.String );
+				cookie.AddParameter( sRootTerm, MacroCookie.Type.String );
+				cookie.AddParameter( sExpandedTerm, MacroCookie.Type.String );
 			}
 			else if (sRootTerm != null && sRootTerm != "")
 			{
 				cookie = new MacroCookie("Browse", null);
 				sRootIndex = CommandLineParser.ConvertBrowseIndex(sRootIndex, false);
-				cookie.AddParameter( "AF", MacroCookie.Type.Regular );
-				cookie.AddParameter( sRootIndex, MacroCookie.Type.Regular );
-				cookie.AddParameter( sRootTerm, MacroCookie.Type.Regular );
+				cookie.AddParameter( "AF", MacroCookie.Type.String );
+				cookie.AddParameter( sRootIndex, MacroCookie.Type.String );
+				cookie.AddParameter( sRootTerm, MacroCookie.Type.String );
 			}
 		}
 
@@ -1580,35 +1580,35 @@ namespace Connex
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						if ( newHitList != null && newHitList.Count > 0 && bOpenItem )
 						{
 							// Only these list types are redrawn in place. For others the new page
 							// is returned through newHitList but not shown.
-							if (newHitList.Type == HitList.ListType.smONL_DRAFT ||
-								newHitList.Type == HitList.ListType.smCDB ||
-								newHitList.Type == HitList.ListType.smONL_WCSEARCH ||
-								newHitList.Type == HitList.ListType.smONL_BROWSE ||
-								newHitList.Type == HitList.ListType.smONL_AUTHORITY ||
-								newHitList.Type == HitList.ListType.smONL_CONTROLBRWS ||
-								newHitList.Type == HitList.ListType.smONL_PURGELIST ||
-								newHitList.Type == HitList.ListType.smONL_WCGLIMIR ||
-								newHitList.Type == HitList.ListType.smONL_ZENDATRA_SEARCH ||
-								newHitList.Type == HitList.ListType.smAUTHCD ||
-								newHitList.Type == HitList.ListType.smMYOCLC ||
-								newHitList.Type == HitList.ListType.smONL_IR_SEARCH ||
-								newHitList.Type == HitList.ListType.smONL_CACHE ||
-								newHitList.Type == HitList.ListType.smWEBSERV_BROWSE ||
-								newHitList.Type == HitList.ListType.smWEBSERV_CONTROL ||
-								newHitList.Type == HitList.ListType.smMRCLIST ||
-								newHitList.Type == HitList.ListType.smLISTCONTAINER)
+							if (newHitList.Type == HitList.ListType.onlineBibOlucGroup ||
+								newHitList.Type == HitList.ListType.onlineBibConstantData ||
+								newHitList.Type == HitList.ListType.onlineBibOlucBrief ||
+								newHitList.Type == HitList.ListType.onlineBibOlucScanTitle ||
+								newHitList.Type == HitList.ListType.onlineAuthRootScan ||
+								newHitList.Type == HitList.ListType.onlineAuthExpandedScan ||
+								newHitList.Type == HitList.ListType.onlineBibCatSave ||
+								newHitList.Type == HitList.ListType.onlineAuthHistoryRootScan ||
+								newHitList.Type == HitList.ListType.onlineBibZENDATRABriefList ||
+								newHitList.Type == HitList.ListType.onlineAuthConstantData ||
+								newHitList.Type == HitList.ListType.onlineAuthSave ||
+								newHitList.Type == HitList.ListType.onlineBibOlucGLIMIRBrief ||
+								newHitList.Type == HitList.ListType.onlineAuthBrief ||
+								newHitList.Type == HitList.ListType.onlineAuthHistoryBrief ||
+								newHitList.Type == HitList.ListType.onlineNews ||
+								newHitList.Type == HitList.ListType.onlineFENNEBEXBrief ||
+								newHitList.Type == HitList.ListType.onlineBibMCSTrunc)
 							{
 								m_parentForm.m_ListManager.ReopenList( newHitList, bPageUp );
 							}
 						}
 						bReturn = true;
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -1629,7 +1629,7 @@ namespace Connex
 		public short Validate(ref CatRecord catRecord, bool bDisplayMessages, 
 			                  out StringCollection scValidationErrList)
 		{
-			return Validate( ConnexionUISchema.validationLevel.smFULLVALIDATION, ref catRecord, 
+			return Validate( ConnexionUISchema.validationLevel.full, ref catRecord, 
 				             bDisplayMessages, out scValidationErrList);
 		}
         /// <summary>
@@ -1658,7 +1658,7 @@ namespace Connex
 
 			// Skipping validation counts as success with no warnings, and it is allowed without a
 			// form check on the record.
-			if ( m_parentForm == null || valLevel == ConnexionUISchema.validationLevel.smNOVALIDATION )
+			if ( m_parentForm == null || valLevel == ConnexionUISchema.validationLevel.none )
 				return 0;
 
 			try
@@ -1701,7 +1701,7 @@ namespace Connex
 
                         switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								nReturn = 0;
 								// The host may return a changed record, so the editor copy is
 								// replaced. ReplaceActiveRecord may return null, and then the
@@ -1709,7 +1709,7 @@ namespace Connex
 								catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
 								if ( catRecord != null )
 								{
-									catRecord.ValidateStatus = Utility.ActionsStatus.Performed;
+									catRecord.ValidateStatus = Utility.ActionsStatus.eComplete;
 									catRecord.EditSessionId = data.sEditSessionID;
 									catRecord.HoldingsCount = data.nHoldings;
 									catRecord.Held = data.bHeld;
@@ -1722,7 +1722,7 @@ namespace Connex
 								break;
 							// A web failure leaves nReturn at -1, but the web message is added to
 							// the validation list for the caller.
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 							{
 								string sMsg = ProcessWebErrors(bDisplayMessages);
 								if ( sMsg != null )
@@ -1733,7 +1733,7 @@ namespace Connex
 								break;
 							}
 							default:
-								catRecord.ValidateStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+								catRecord.ValidateStatus = Utility.ActionsStatus.eFailed;
 								// Warnings count equals the number of host messages. An empty list
 								// gets one generic message so the result is 1, not 0.
 								if ( scValidationErrList != null )
@@ -1886,7 +1886,7 @@ namespace Connex
 	
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								if ( data.record != null )
 								{
 									if ( bRemoveSaveFile )
@@ -1905,9 +1905,9 @@ namespace Connex
 	
 								// A successful update clears the delete and produce statuses, so
 								// only one holdings action shows as done.
-								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.Performed;
-								catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-								catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed;
+								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eComplete;
+								catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank;
+								catRecord.ProduceStatus = Utility.ActionsStatus.eBlank;
 								catRecord.HoldingsCount = data.nHoldings;
 								catRecord.Held = data.bHeld;
 								catRecord.LocalHoldingsIndicator = data.bHasLocalHoldings;
@@ -1921,19 +1921,19 @@ namespace Connex
 								if ( bDisplayMessages && bMultiRecSelection )
 									DisplayErrorMessage( scErrList );
 								break;
-							case ConnexionUISchema.statusCode.smTIMEOUT:
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
-								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.FailedOrNotPerformed;
-								catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-								catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed;
-								catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed;
+							case ConnexionUISchema.statusCode.SYSTEMUNAVAILABLE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
+								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eFailed;
+								catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank;
+								catRecord.ProduceStatus = Utility.ActionsStatus.eBlank;
+								catRecord.ValidateStatus = Utility.ActionsStatus.eBlank;
 								catRecord.FinalActionPerformed = false;
 								sMessage = ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
 								// A master record is built only for this one status and only when
 								// the host actually sent one.
-								if ( result == ConnexionUISchema.statusCode.smLOCALHOLDFOREIGN && data.bMasterRecReturned && data.masterRecord != null )
+								if ( result == ConnexionUISchema.statusCode.MASTERRECORDNOTMODIFIED && data.bMasterRecReturned && data.masterRecord != null )
 								{
 									masterRecordReturned = m_parentForm.m_RecordManager.CreateRecord( data.masterRecord, (int)catRecord.DatabaseID );
 									masterRecordReturned.HoldingsCount = data.nHoldings;
@@ -1946,10 +1946,10 @@ namespace Connex
 								{
 									// Replace record because host modified it and/or returned it on the error
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
-									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.FailedOrNotPerformed;
-									catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-									catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed;
-									catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed;
+									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eFailed;
+									catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank;
+									catRecord.ProduceStatus = Utility.ActionsStatus.eBlank;
+									catRecord.ValidateStatus = Utility.ActionsStatus.eBlank;
 									catRecord.HoldingsCount = data.nHoldings;
 									catRecord.Held = data.bHeld;
 									catRecord.LocalHoldingsIndicator = data.bHasLocalHoldings;
@@ -2090,7 +2090,7 @@ namespace Connex
 	
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								if ( data.record != null )
 								{
 									if ( bRemoveSaveFile )
@@ -2100,7 +2100,7 @@ namespace Connex
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
 								}
 								
-								catRecord.ProduceStatus = Utility.ActionsStatus.Performed;
+								catRecord.ProduceStatus = Utility.ActionsStatus.eComplete;
 								catRecord.EditSessionId = data.sEditSessionID;
 								catRecord.HoldingsCount = data.nHoldings;
 								catRecord.CheckSum = data.sCheckSum;
@@ -2114,13 +2114,13 @@ namespace Connex
 								if ( bDisplayMessages && bMultiRecSelection )
 									DisplayErrorMessage( scErrList );
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								sMessage = ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 									catRecord.FinalActionPerformed = false;
 								break;
 							default:
-								if ( result == ConnexionUISchema.statusCode.smLOCALHOLDFOREIGN && data.bMasterRecReturned && data.masterRecord != null )
+								if ( result == ConnexionUISchema.statusCode.MASTERRECORDNOTMODIFIED && data.bMasterRecReturned && data.masterRecord != null )
 								{
 									masterRecordReturned = m_parentForm.m_RecordManager.CreateRecord( data.masterRecord, (int)catRecord.DatabaseID );
 									masterRecordReturned.HoldingsCount = data.nHoldings;
@@ -2146,10 +2146,10 @@ namespace Connex
 
 								// These statuses are set after the optional replace, so they apply
 								// to the replaced record.
-								catRecord.ProduceStatus = Utility.ActionsStatus.FailedOrNotPerformed;
-								catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-								catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed;
+								catRecord.ProduceStatus = Utility.ActionsStatus.eFailed;
+								catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank;
+								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank;
+								catRecord.ValidateStatus = Utility.ActionsStatus.eBlank;
 
 								if ( data.sEditSessionID != null )
 									catRecord.EditSessionId = data.sEditSessionID;
@@ -2262,16 +2262,16 @@ namespace Connex
 	
 					switch ( result )
 					{
-						case ConnexionUISchema.statusCode.smSUCCESS:
+						case ConnexionUISchema.statusCode.SUCCESS:
                             if ( data.record != null )
 							{
 								// Replace record because host modified it on return
 								catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
 							}
 							
-							catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.Performed;
-							catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-							catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed;
+							catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eComplete;
+							catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank;
+							catRecord.ProduceStatus = Utility.ActionsStatus.eBlank;
 							catRecord.HoldingsCount = data.nHoldings;
 							catRecord.Held = data.bHeld;
 							catRecord.LocalHoldingsIndicator = data.bHasLocalHoldings;
@@ -2290,14 +2290,14 @@ namespace Connex
 						// These statuses mean dependent LDR, LHR or LBD data blocks the delete.
 						// The user is asked, and on Yes the call is retried with all deletions
 						// allowed.
-						case ConnexionUISchema.statusCode.smCANNOTDELLDR:
-						case ConnexionUISchema.statusCode.smDELETELDRLBD:
-						case ConnexionUISchema.statusCode.smDELETELDR:
-						case ConnexionUISchema.statusCode.smDELETELBDONLY:
-						case ConnexionUISchema.statusCode.smDELETELDRLHRLBD:
-						case ConnexionUISchema.statusCode.smDELETELHRLBD:
-						case ConnexionUISchema.statusCode.smDELETELHRLBDOrDELETELHRLDRLBD:
-							catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+						case ConnexionUISchema.statusCode.LDRSEXIST:
+						case ConnexionUISchema.statusCode.LHRSANDIRSEXIST:
+						case ConnexionUISchema.statusCode.IRSEXIST:
+						case ConnexionUISchema.statusCode.LBDSEXIST:
+						case ConnexionUISchema.statusCode.IRSANDLBDSEXIST:
+						case ConnexionUISchema.statusCode.LHRSANDLBDSEXIST:
+						case ConnexionUISchema.statusCode.IRSANDLHRSANDLBDSEXIST:
+							catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eFailed;
 							if ( data.sEditSessionID != null )
 								catRecord.EditSessionId = data.sEditSessionID;
 							sMessage = GetDelHoldsConfirmMsg( result, bBatchProcessing );
@@ -2325,12 +2325,12 @@ namespace Connex
 								}
 							}
 							break;
-						case ConnexionUISchema.statusCode.smTIMEOUT:
-						case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+						case ConnexionUISchema.statusCode.SYSTEMUNAVAILABLE:
+						case ConnexionUISchema.statusCode.SYSTEMERROR:
 							sMessage = ProcessWebErrors(bDisplayMessages);
 							break;
 						default:
-							if ( result == ConnexionUISchema.statusCode.smLOCALHOLDFOREIGN && data.bMasterRecReturned && data.masterRecord != null )
+							if ( result == ConnexionUISchema.statusCode.MASTERRECORDNOTMODIFIED && data.bMasterRecReturned && data.masterRecord != null )
 							{
 								masterRecordReturned = m_parentForm.m_RecordManager.CreateRecord( data.masterRecord, (int)catRecord.DatabaseID );
 								masterRecordReturned.HoldingsCount = data.nHoldings;
@@ -2349,10 +2349,10 @@ namespace Connex
                                 SetGlimirHoldingsInfo(catRecord, data);
                             }
 
-							catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.FailedOrNotPerformed;
-							catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.NotPerformed;
-							catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed;
-							catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed;
+							catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eFailed;
+							catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank;
+							catRecord.ProduceStatus = Utility.ActionsStatus.eBlank;
+							catRecord.ValidateStatus = Utility.ActionsStatus.eBlank;
 
 							if ( data.sEditSessionID != null )
 								catRecord.EditSessionId = data.sEditSessionID;
@@ -2400,23 +2400,23 @@ namespace Connex
 
 			switch ( eStatus )
 			{
-				case ConnexionUISchema.statusCode.smCANNOTDELLDR:
-				case ConnexionUISchema.statusCode.smDELETELDR:
+				case ConnexionUISchema.statusCode.LDRSEXIST:
+				case ConnexionUISchema.statusCode.IRSEXIST:
 				default:
 					if ( bBatchProcessing )
 						sMsg = AppDesktop.m_MessageResourceMgr.GetString ("DeleteLDRsBatch", AppDesktop.m_ci);
 					else
 						sMsg = AppDesktop.m_MessageResourceMgr.GetString ("DeleteLDRs", AppDesktop.m_ci);
 					break;
-				case ConnexionUISchema.statusCode.smDELETELBDONLY:
-				case ConnexionUISchema.statusCode.smDELETELDRLHRLBD:
+				case ConnexionUISchema.statusCode.LBDSEXIST:
+				case ConnexionUISchema.statusCode.IRSANDLBDSEXIST:
 					if ( bBatchProcessing )
 						sMsg = AppDesktop.m_MessageResourceMgr.GetString ("DeleteLBDsBatch", AppDesktop.m_ci);
 					else
 						sMsg = AppDesktop.m_MessageResourceMgr.GetString ("DeleteLBDs", AppDesktop.m_ci);
 					break;
-				case ConnexionUISchema.statusCode.smDELETELHRLBD:
-				case ConnexionUISchema.statusCode.smDELETELHRLBDOrDELETELHRLDRLBD:
+				case ConnexionUISchema.statusCode.LHRSANDLBDSEXIST:
+				case ConnexionUISchema.statusCode.IRSANDLHRSANDLBDSEXIST:
 					if ( bBatchProcessing )
 						sMsg = AppDesktop.m_MessageResourceMgr.GetString ("DeleteLHRsAndLBDsBatch", AppDesktop.m_ci);
 					else
@@ -2473,9 +2473,9 @@ namespace Connex
 								bDoLock = false;
 						}
 						else if ( bDisplayMessages && 
-							 ( catRecord.DatabaseID == Db.Type.VELTARIXSavefile ||
-							   catRecord.DatabaseID == Db.Type.BibSearchIR ||
-							   catRecord.DatabaseID == Db.Type.ZENDATRASavefile ) )
+							 ( catRecord.DatabaseID == Db.Type.onlineBibSave ||
+							   catRecord.DatabaseID == Db.Type.onlineBibOluc ||
+							   catRecord.DatabaseID == Db.Type.onlineBibZENDATRASave ) )
 						{
 							string sMsg = AppDesktop.m_MessageResourceMgr.GetString ("LockMessageForOnlineSavefile", AppDesktop.m_ci);
 							DialogResult decision =
@@ -2505,11 +2505,11 @@ namespace Connex
 	
 							switch ( result )
 							{
-								case ConnexionUISchema.statusCode.smSUCCESS:
+								case ConnexionUISchema.statusCode.SUCCESS:
 									// A locked ZENDATRA save-file record becomes an ZENDATRA search record,
 									// so later actions go to the database itself.
-									if ( catRecord.DatabaseID == Db.Type.ZENDATRASavefile )
-										catRecord.DatabaseID = Db.Type.ZENDATRASearch;
+									if ( catRecord.DatabaseID == Db.Type.onlineBibZENDATRASave )
+										catRecord.DatabaseID = Db.Type.onlineBibZENDATRA;
 									if ( oRecord != null )
 										catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( oRecord, catRecord, (int)catRecord.DatabaseID );
 
@@ -2532,7 +2532,7 @@ namespace Connex
 										catRecord.Modified = true;
 									bReturn = true;
 									break;
-								case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+								case ConnexionUISchema.statusCode.SYSTEMERROR:
 									ProcessWebErrors(bDisplayMessages);
 									break;
 								default:
@@ -2606,7 +2606,7 @@ namespace Connex
 
 					switch ( result )
 					{
-						case ConnexionUISchema.statusCode.smSUCCESS:
+						case ConnexionUISchema.statusCode.SUCCESS:
 							// After release, the record is no longer treated as edited, and its
 							// long-term lock is always cleared.
 							catRecord.SetEditorModifiedIndicatorsOff();
@@ -2620,7 +2620,7 @@ namespace Connex
 							catRecord.FinalActionPerformed = true;
 							bReturn = true;
 							break;
-						case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+						case ConnexionUISchema.statusCode.SYSTEMERROR:
 							ProcessWebErrors(bDisplayMessages);
 							break;
 						default:
@@ -2709,9 +2709,9 @@ namespace Connex
 						if( !bUpl || sCompositeKey == null || !m_parentForm.m_UserInfo.HasDigitalArchiveAccess)
 						{
 							data = null;
-							catRecord.ReplaceStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+							catRecord.ReplaceStatus = Utility.ActionsStatus.eFailed;
 							if ( bUpdateHoldings )
-								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+								catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eFailed;
 							scErrList = new StringCollection();
 							if( !m_parentForm.m_UserInfo.HasDigitalArchiveAccess)
 							{
@@ -2770,11 +2770,11 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 							// WILLBECHANGED is handled as success.
-							case ConnexionUISchema.statusCode.smWILLBECHANGED:
-								if ( catRecord.DatabaseID == Db.Type.ZENDATRASavefile )
-									catRecord.DatabaseID = Db.Type.ZENDATRASearch;
+							case ConnexionUISchema.statusCode.REPLACEADDED:
+								if ( catRecord.DatabaseID == Db.Type.onlineBibZENDATRASave )
+									catRecord.DatabaseID = Db.Type.onlineBibZENDATRA;
 								if ( data.record != null )
 								{
 									// Upload info is cleared before the replace so the refreshed
@@ -2785,11 +2785,11 @@ namespace Connex
 								}
 
 								catRecord.SetEditorModifiedIndicatorsOff();
-								catRecord.ReplaceStatus = Utility.ActionsStatus.Performed;
+								catRecord.ReplaceStatus = Utility.ActionsStatus.eComplete;
 								if ( bUpdateHoldings )
-									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.Performed;
+									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eComplete;
 								else if ( catRecord.IsBibRecord() )
-									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.NotPerformed;
+									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank;
 								catRecord.EditSessionId = data.sEditSessionID;
 								catRecord.HoldingsCount = data.nHoldings;
 								catRecord.Held = data.bHeld;
@@ -2806,13 +2806,13 @@ namespace Connex
 								if ( bDisplayMessages && bMultiRecSelection )
 									DisplayErrorMessage( scErrList );
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								sMessage = ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 									catRecord.FinalActionPerformed = false;
 								break;
 							default:
-								if ( result == ConnexionUISchema.statusCode.smLOCALHOLDFOREIGN && data.bMasterRecReturned && data.masterRecord != null )
+								if ( result == ConnexionUISchema.statusCode.MASTERRECORDNOTMODIFIED && data.bMasterRecReturned && data.masterRecord != null )
 								{
 									masterRecordReturned = m_parentForm.m_RecordManager.CreateRecord( data.masterRecord, (int)catRecord.DatabaseID );
 									masterRecordReturned.HoldingsCount = data.nHoldings;
@@ -2825,7 +2825,7 @@ namespace Connex
 								{
 									// For this status, upload info is dropped from the returned
 									// record before it replaces the editor copy.
-									if ( result == ConnexionUISchema.statusCode.smALREADYATADIFFERENTLEVELOF5 )
+									if ( result == ConnexionUISchema.statusCode.ORIGINALRECORDMERGED )
 										data.uploadInfo = null;
 									// Replace record because host modified it on return
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
@@ -2840,26 +2840,26 @@ namespace Connex
                                     SetGlimirHoldingsInfo(catRecord, data);
                                 }
 
-								catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed;
+								catRecord.ValidateStatus = Utility.ActionsStatus.eBlank;
 								// Partial success and component-without-master still count as
 								// replaced. Component-without-master also counts as holdings
 								// updated.
-								if ( result == ConnexionUISchema.statusCode.smPARTIALSUCCESS ||
-									 result == ConnexionUISchema.statusCode.smCOMPONENTWITHOUTMASTER )
+								if ( result == ConnexionUISchema.statusCode.ORIGINALRECORDREPLACED ||
+									 result == ConnexionUISchema.statusCode.LINKFAILED )
 								{
-									catRecord.ReplaceStatus = Utility.ActionsStatus.Performed;
+									catRecord.ReplaceStatus = Utility.ActionsStatus.eComplete;
 								}
 								else
-									catRecord.ReplaceStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+									catRecord.ReplaceStatus = Utility.ActionsStatus.eFailed;
 
 								if ( bUpdateHoldings )
 								{
-									if ( result == ConnexionUISchema.statusCode.smCOMPONENTWITHOUTMASTER )
+									if ( result == ConnexionUISchema.statusCode.LINKFAILED )
 									{
-										catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.Performed;
+										catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eComplete;
 									}
 									else
-										catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+										catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eFailed;
 								}
 
 								if ( data.sEditSessionID != null )
@@ -2955,14 +2955,14 @@ namespace Connex
 											  ref bHeld, ref bLocalHoldings, ref bLocked, bIsWorkform,
 											  catRecord.SourceStatus, catRecord.WorkflowStatus,
 											  catRecord.MyStatus, catRecord.ImportValue, false,
-											  ConnexionUISchema.CDRule.All,
+											  ConnexionUISchema.CDRule.wholeRecord,
 											  out lReturn, out scErrList);
 						// Reset Inactivity timer
 						AppDesktop.m_nInactivityTimerTicks = 0;
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								catRecord.EditSessionId = sEditSessionID;
 								catRecord.HoldingsCount = nHoldings;
 								catRecord.Held = bHeld;
@@ -2981,15 +2981,15 @@ namespace Connex
 										string sMsg = null;
 										switch ( Db.GetHostDbType(catRecord.DatabaseID) )
 										{
-											case ConnexionUISchema.databaseId.smBIB:
+											case ConnexionUISchema.databaseId.oluc:
 												sMsg = AppDesktop.m_MessageResourceMgr.GetString ("SaveFileMessage", AppDesktop.m_ci);
 												sMsg =  sMsg + lReturn.ToString();
 												break;
-											case ConnexionUISchema.databaseId.smAUTH:
+											case ConnexionUISchema.databaseId.CorcAuthDB:
 												sMsg = AppDesktop.m_MessageResourceMgr.GetString ("SaveFileAuthMessage", AppDesktop.m_ci);
 												sMsg =  sMsg + lReturn.ToString();
 												break;
-											case ConnexionUISchema.databaseId.smZENDATRA:
+											case ConnexionUISchema.databaseId.zendatra:
 												sMsg = AppDesktop.m_MessageResourceMgr.GetString ("SaveFileZENDATRAMessage", AppDesktop.m_ci);
 												sMsg =  sMsg + lReturn.ToString();
 												break;
@@ -3000,7 +3000,7 @@ namespace Connex
 									catRecord.DatabaseID = DataLib.Db.GetDbType(nDbType);
 								}
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 									catRecord.FinalActionPerformed = false;
@@ -3044,7 +3044,7 @@ namespace Connex
 			bool bLocalHoldings = false;
 			bool bHeld = false;
 			bool bCatLiteRecord = false;
-			ConnexionUISchema.CDRule eMakeDefault = ConnexionUISchema.CDRule.All;
+			ConnexionUISchema.CDRule eMakeDefault = ConnexionUISchema.CDRule.wholeRecord;
 
 			if ( m_parentForm == null || !this.LoggedOn || !catRecord.IsConstantDataRecord() ) 
 				return false;
@@ -3079,14 +3079,14 @@ namespace Connex
 									switch ( eFieldsToApply )
 									{
 										case Utility.ApplyConstantDataFields.Active :
-											eMakeDefault = ConnexionUISchema.CDRule.ActiveOnly;
+											eMakeDefault = ConnexionUISchema.CDRule.fixedFieldsOnly;
 											break;
 										case Utility.ApplyConstantDataFields.All :
 										default: 
-											eMakeDefault = ConnexionUISchema.CDRule.All;
+											eMakeDefault = ConnexionUISchema.CDRule.wholeRecord;
 											break;
 										case Utility.ApplyConstantDataFields.Dormant :
-											eMakeDefault = ConnexionUISchema.CDRule.DormantOnly;
+											eMakeDefault = ConnexionUISchema.CDRule.variableFieldsOnly;
 											break;
 									}
 								}
@@ -3127,7 +3127,7 @@ namespace Connex
 
 							switch ( result )
 							{
-								case ConnexionUISchema.statusCode.smSUCCESS:
+								case ConnexionUISchema.statusCode.SUCCESS:
 									bReturn = true;
 									catRecord.EditSessionId = sEditSessionID;
 									catRecord.HoldingsCount = nHoldings;
@@ -3144,7 +3144,7 @@ namespace Connex
 											((BibCDRecord)catRecord).CDName;
 										m_parentForm.m_UserInfo.ApplyBibConstantDataRule = eFieldsToApply;
 										CatListCD listCD = 
-											(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.smCDB);
+											(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.onlineBibConstantData);
 										if ( listCD != null )
 											listCD.DefaultCDName = ((BibCDRecord)catRecord).CDName;
 									}
@@ -3152,13 +3152,13 @@ namespace Connex
 									if ( bCloseRecord )
 										m_parentForm.m_RecordManager.RemoveRecord(catRecord);
 									break;
-								case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+								case ConnexionUISchema.statusCode.SYSTEMERROR:
 									ProcessWebErrors(bDisplayMessages);
 									break;
 								default:
 									// A duplicate name clears the CD name, so the next save
 									// prompts again.
-									if ( result == ConnexionUISchema.statusCode.smDUPLICATECONSTANTDATA )
+									if ( result == ConnexionUISchema.statusCode.ALREADYEXISTS )
 									{
 										((BibCDRecord)catRecord).CDName = "";
 										if ( sEditSessionID != null )
@@ -3205,7 +3205,7 @@ namespace Connex
 			int nHoldings = 0;
 			bool bHeld = false;
 			bool bCatLiteRecord = false;
-			ConnexionUISchema.AuthCDRule eMakeDefault = ConnexionUISchema.AuthCDRule.All;
+			ConnexionUISchema.AuthCDRule eMakeDefault = ConnexionUISchema.AuthCDRule.wholeRecord;
 
 			if ( m_parentForm == null || !this.LoggedOn 
 				|| !catRecord.IsConstantDataRecord() || !catRecord.IsAuthRecord() ) 
@@ -3236,14 +3236,14 @@ namespace Connex
 									switch ( eFieldsToApply )
 									{
 										case Utility.ApplyConstantDataFields.Active :
-											eMakeDefault = ConnexionUISchema.AuthCDRule.ActiveOnly;
+											eMakeDefault = ConnexionUISchema.AuthCDRule.fixedFieldsOnly;
 											break;
 										case Utility.ApplyConstantDataFields.All :
 										default: 
-											eMakeDefault = ConnexionUISchema.AuthCDRule.All;
+											eMakeDefault = ConnexionUISchema.AuthCDRule.wholeRecord;
 											break;
 										case Utility.ApplyConstantDataFields.Dormant :
-											eMakeDefault = ConnexionUISchema.AuthCDRule.DormantOnly;
+											eMakeDefault = ConnexionUISchema.AuthCDRule.variableFieldsOnly;
 											break;
 									}
 								}
@@ -3281,7 +3281,7 @@ namespace Connex
 
 							switch ( result )
 							{
-								case ConnexionUISchema.statusCode.smSUCCESS:
+								case ConnexionUISchema.statusCode.SUCCESS:
 									bReturn = true;
 									catRecord.EditSessionId = sEditSessionID;
 									catRecord.Locked = bLocked;
@@ -3293,7 +3293,7 @@ namespace Connex
 											((AuthCDRecord)catRecord).CDName;
 										m_parentForm.m_UserInfo.ApplyAuthConstantDataRule = eFieldsToApply;
 										CatListCD listCD = 
-											(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.smAUTHCD);
+											(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.onlineAuthConstantData);
 										if ( listCD != null )
 											listCD.DefaultCDName = ((AuthCDRecord)catRecord).CDName;
 									}
@@ -3301,11 +3301,11 @@ namespace Connex
 									if ( bCloseRecord )
 										m_parentForm.m_RecordManager.RemoveRecord(catRecord);
 									break;
-								case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+								case ConnexionUISchema.statusCode.SYSTEMERROR:
 									ProcessWebErrors(bDisplayMessages);
 									break;
 								default:
-									if ( result == ConnexionUISchema.statusCode.smDUPLICATECONSTANTDATA )
+									if ( result == ConnexionUISchema.statusCode.ALREADYEXISTS )
 									{
 										((AuthCDRecord)catRecord).CDName = "";
 										if ( sEditSessionID != null )
@@ -3389,7 +3389,7 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								catRecord.HoldingsCount = nHoldings;
 								catRecord.Held = bHeld;
 								catRecord.LocalHoldingsIndicator = bLocalHoldings;
@@ -3402,7 +3402,7 @@ namespace Connex
 							// Deleting the last IR counts as success. The user may then delete
 							// holdings on the master record, with LBDs added and deleted and LDRs
 							// left alone.
-							case ConnexionUISchema.statusCode.smDELETEDLASTIR:
+							case ConnexionUISchema.statusCode.LASTIRDELETED:
 								catRecord.HoldingsCount = nHoldings;
 								catRecord.Held = bHeld;
 								catRecord.LocalHoldingsIndicator = bLocalHoldings;
@@ -3422,19 +3422,19 @@ namespace Connex
                                         string[] asMasterRecs = { catRecord.MasterVELTARIXNumber };
 										ConnexionUISchema.batchHoldings[] batchHoldingsResults = null;
 										result = HostUI.BatchHoldings(m_parentForm.m_UserInfo.SessionID, 
-											asMasterRecs, Utility.FinalActions.DeleteHoldingsAndKeepIfLocalRecord,
+											asMasterRecs, Utility.FinalActions.DeleteHoldings,
 											true, true,		// bAddLBD, bDeleteLBDs
 											false, false,	// bAddLDR, bDeleteLDRs
 											out batchHoldingsResults, out scErrList);
 										// Batch holdings errors are shown even when
 										// bDisplayMessages is false, but only if the batch call
 										// fails.
-										if ( result != ConnexionUISchema.statusCode.smSUCCESS && scErrList != null && scErrList.Count > 0 )
+										if ( result != ConnexionUISchema.statusCode.SUCCESS && scErrList != null && scErrList.Count > 0 )
 											DisplayErrorMessage( scErrList );
 									}
 								}
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
@@ -3481,10 +3481,10 @@ namespace Connex
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						bReturn = true;
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -3541,8 +3541,8 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
-								catRecord.ExportStatus = Utility.ActionsStatus.Performed;
+							case ConnexionUISchema.statusCode.SUCCESS:
+								catRecord.ExportStatus = Utility.ActionsStatus.eComplete;
 								catRecord.SetEditorModifiedIndicatorsOff();
 								catRecord.CheckSum = data.sCheckSum;
 								catRecord.EditSessionId = data.sEditSessionID;
@@ -3555,11 +3555,11 @@ namespace Connex
 								if ( MarcRecord != null )
 									bReturn = true;
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
-								catRecord.ExportStatus = Utility.ActionsStatus.FailedOrNotPerformed ;
+								catRecord.ExportStatus = Utility.ActionsStatus.eFailed ;
 								if ( data.sEditSessionID != null )
 									catRecord.EditSessionId = data.sEditSessionID;
 								if ( bDisplayMessages )
@@ -3716,7 +3716,7 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								if ( oRecord != null )
 								{
 									// This overload does not take the old record. The new object
@@ -3737,7 +3737,7 @@ namespace Connex
 								if ( bDisplayMessages && bMultiRecSelection )
 									DisplayErrorMessage( scErrList );
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
@@ -3794,11 +3794,11 @@ namespace Connex
 						// Reset Inactivity timer
 						AppDesktop.m_nInactivityTimerTicks = 0;
 
-						if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+						if ( result == ConnexionUISchema.statusCode.SUCCESS )
 						{
 							// Don't display URL's
 						}
-						else if ( result == ConnexionUISchema.statusCode.smBADWEBRESPONSE )
+						else if ( result == ConnexionUISchema.statusCode.SYSTEMERROR )
 							ProcessWebErrors(bDisplayMessages);
 						else if ( bDisplayMessages )
 							DisplayErrorMessage( scErrList );
@@ -3841,10 +3841,10 @@ namespace Connex
 						// Reset Inactivity timer
 						AppDesktop.m_nInactivityTimerTicks = 0;
 
-						if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+						if ( result == ConnexionUISchema.statusCode.SUCCESS )
 						{
 						}
-						else if ( result == ConnexionUISchema.statusCode.smBADWEBRESPONSE )
+						else if ( result == ConnexionUISchema.statusCode.SYSTEMERROR )
 							ProcessWebErrors(bDisplayMessages);
 						else if ( bDisplayMessages )
 							DisplayErrorMessage( scErrList );
@@ -3928,14 +3928,14 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								string sBriefInfo = "";
 								((BibRecord)catRecord).GetBriefListTitle( ref sBriefInfo );
 								if ( sBriefInfo != "" )
 									sBibText = sBriefInfo + "<br>" + sBibText;
 								bReturn = true;
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
@@ -3966,7 +3966,7 @@ namespace Connex
 			string sEditSessionID = null;
 			StringCollection scErrList = null;
 			object oBibCDRecord = null;
-			ConnexionUISchema.CDRule eMakeDefault = ConnexionUISchema.CDRule.All;
+			ConnexionUISchema.CDRule eMakeDefault = ConnexionUISchema.CDRule.wholeRecord;
 
 			if ( !this.LoggedOn ) 
 				return false;
@@ -3982,14 +3982,14 @@ namespace Connex
 					switch ( eFieldsToApply )
 					{
 						case Utility.ApplyConstantDataFields.Active :
-							eMakeDefault = ConnexionUISchema.CDRule.ActiveOnly;
+							eMakeDefault = ConnexionUISchema.CDRule.fixedFieldsOnly;
 							break;
 						case Utility.ApplyConstantDataFields.All :
 						default: 
-							eMakeDefault = ConnexionUISchema.CDRule.All;
+							eMakeDefault = ConnexionUISchema.CDRule.wholeRecord;
 							break;
 						case Utility.ApplyConstantDataFields.Dormant :
-							eMakeDefault = ConnexionUISchema.CDRule.DormantOnly;
+							eMakeDefault = ConnexionUISchema.CDRule.variableFieldsOnly;
 							break;
 					}
 
@@ -4011,7 +4011,7 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								catBibCDRecord.HoldingsCount = 0;
 								catBibCDRecord.Held = false;
 								catBibCDRecord.EditSessionId = sEditSessionID;
@@ -4021,11 +4021,11 @@ namespace Connex
 									catBibCDRecord.CDName;
 								m_parentForm.m_UserInfo.ApplyBibConstantDataRule = eFieldsToApply;
 								CatListCD listCD =
-									(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.smCDB);
+									(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.onlineBibConstantData);
 								if ( listCD != null )
 									listCD.DefaultCDName = catBibCDRecord.CDName;
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
@@ -4056,7 +4056,7 @@ namespace Connex
 			string sEditSessionID = null;
 			StringCollection scErrList = null;
 			object oAuthCDRecord = null;
-			ConnexionUISchema.AuthCDRule eMakeDefault = ConnexionUISchema.AuthCDRule.All;
+			ConnexionUISchema.AuthCDRule eMakeDefault = ConnexionUISchema.AuthCDRule.wholeRecord;
 
 			if ( !this.LoggedOn ) 
 				return false;
@@ -4072,14 +4072,14 @@ namespace Connex
 					switch ( eFieldsToApply )
 					{
 						case Utility.ApplyConstantDataFields.Active :
-							eMakeDefault = ConnexionUISchema.AuthCDRule.ActiveOnly;
+							eMakeDefault = ConnexionUISchema.AuthCDRule.fixedFieldsOnly;
 							break;
 						case Utility.ApplyConstantDataFields.All :
 						default: 
-							eMakeDefault = ConnexionUISchema.AuthCDRule.All;
+							eMakeDefault = ConnexionUISchema.AuthCDRule.wholeRecord;
 							break;
 						case Utility.ApplyConstantDataFields.Dormant :
-							eMakeDefault = ConnexionUISchema.AuthCDRule.DormantOnly;
+							eMakeDefault = ConnexionUISchema.AuthCDRule.variableFieldsOnly;
 							break;
 					}
 
@@ -4101,18 +4101,18 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								catAuthCDRecord.EditSessionId = sEditSessionID;
 								bReturn = true;
 								m_parentForm.m_UserInfo.DefaultAuthConstantDataName = 
 									catAuthCDRecord.CDName;
 								m_parentForm.m_UserInfo.ApplyAuthConstantDataRule = eFieldsToApply;
 								CatListCD listCD = 
-									(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.smAUTHCD);
+									(CatListCD)m_parentForm.m_ListManager.GetList(HitList.ListType.onlineAuthConstantData);
 								if ( listCD != null )
 									listCD.DefaultCDName = catAuthCDRecord.CDName;
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								break;
 							default:
@@ -4167,7 +4167,7 @@ namespace Connex
 						DataLib.HostUI.ReportExportBilling( m_parentForm.m_UserInfo.SessionID,
 						DataLib.Db.GetHostDbType(rec.DatabaseID),
 						rec.GetVELTARIXNumber().ToString(), rec.ImportValue, rec.InstSymbol, out scErrList);
-					if ( result != ConnexionUISchema.statusCode.smSUCCESS )
+					if ( result != ConnexionUISchema.statusCode.SUCCESS )
 					{
 						if ( bDisplayMessages )
 							DisplayErrorMessage ( scErrList );
@@ -4208,7 +4208,7 @@ namespace Connex
 					ConnexionUISchema.statusCode result =
 						DataLib.HostUI.ReportLocalExports( m_parentForm.m_UserInfo.SessionID,
 						asBibData, asAuthData, asZENDATRAData, out scErrList);
-					if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+					if ( result == ConnexionUISchema.statusCode.SUCCESS )
 					{
 						if ( bDisplayMessages )
 							DisplayExportReport( asBibData, asAuthData, asZENDATRAData );
@@ -4276,10 +4276,10 @@ namespace Connex
 
 			switch ( result )
 			{
-				case ConnexionUISchema.statusCode.smSUCCESS:
+				case ConnexionUISchema.statusCode.SUCCESS:
 					bReset = true;
 					break;
-				case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+				case ConnexionUISchema.statusCode.SYSTEMERROR:
 					ProcessWebErrors(true);
 					break;
 				default:
@@ -4316,7 +4316,7 @@ namespace Connex
 				// Reset Inactivity timer
 				AppDesktop.m_nInactivityTimerTicks = 0;
 
-				if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+				if ( result == ConnexionUISchema.statusCode.SUCCESS )
 				{
 					if ( bDisplayMessages )
 					{
@@ -4364,7 +4364,7 @@ namespace Connex
 				// Reset Inactivity timer
 				AppDesktop.m_nInactivityTimerTicks = 0;
 
-				if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+				if ( result == ConnexionUISchema.statusCode.SUCCESS )
 				{
 					bReturn = true;
 				}
@@ -4432,11 +4432,11 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								nErrors = 0;
 								if ( data.record != null )
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data.record, (int)catRecord.DatabaseID );
-								catRecord.ReportErrorStatus = Utility.ActionsStatus.Performed;
+								catRecord.ReportErrorStatus = Utility.ActionsStatus.eComplete;
 								catRecord.EditSessionId = data.sEditSessionID;
 								catRecord.HoldingsCount = data.nHoldings;
 								catRecord.Held = data.bHeld;
@@ -4448,13 +4448,13 @@ namespace Connex
                                 SetGlimirHoldingsInfo(catRecord, data);
                                 bReturn = true;
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 									catRecord.FinalActionPerformed = false;
 								break;
 							default:
-								catRecord.ReportErrorStatus = Utility.ActionsStatus.FailedOrNotPerformed;
+								catRecord.ReportErrorStatus = Utility.ActionsStatus.eFailed;
 								if ( scValidationErrList != null )
 									nErrors = (short)scValidationErrList.Count;
 								if ( data.sEditSessionID != null )
@@ -4547,11 +4547,11 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								if ( data.record != null )
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
-								catRecord.AddToAFStatus = Utility.ActionsStatus.Performed;
-								catRecord.SubmitStatus = Utility.ActionsStatus.NotPerformed;
+								catRecord.AddToAFStatus = Utility.ActionsStatus.eComplete;
+								catRecord.SubmitStatus = Utility.ActionsStatus.eBlank;
 								catRecord.EditSessionId = data.sEditSessionID;
 								catRecord.CheckSum = data.sCheckSum;
 								catRecord.Locked = data.bLocked;
@@ -4561,7 +4561,7 @@ namespace Connex
 								if ( bDisplayMessages && bMultiRecSelection )
 									DisplayErrorMessage( scErrList );
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								sMessage = ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 									catRecord.FinalActionPerformed = false;
@@ -4576,9 +4576,9 @@ namespace Connex
 									catRecord.Modified = data.bModified;
 									catRecord.FinalActionPerformed = false;
 
-									catRecord.AddToAFStatus = Utility.ActionsStatus.FailedOrNotPerformed ;
-									catRecord.SubmitStatus = Utility.ActionsStatus.NotPerformed ;
-									catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed ;
+									catRecord.AddToAFStatus = Utility.ActionsStatus.eFailed ;
+									catRecord.SubmitStatus = Utility.ActionsStatus.eBlank ;
+									catRecord.ValidateStatus = Utility.ActionsStatus.eBlank ;
 								}
 
 								if ( data.sEditSessionID != null )
@@ -4690,7 +4690,7 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								if ( bDisplayMessages )
 								{
 									// Display MultiRecSelection error if there is one
@@ -4712,11 +4712,11 @@ namespace Connex
 										sMessage = null;
 										switch ( Db.GetHostDbType(catRecord.DatabaseID) )
 										{
-											case ConnexionUISchema.databaseId.smBIB:
+											case ConnexionUISchema.databaseId.oluc:
 												sMessage = AppDesktop.m_MessageResourceMgr.GetString ("SaveFileMessage", AppDesktop.m_ci);
 												sMessage =  sMessage + lReturn.ToString();
 												break;
-											case ConnexionUISchema.databaseId.smAUTH:
+											case ConnexionUISchema.databaseId.CorcAuthDB:
 												sMessage = AppDesktop.m_MessageResourceMgr.GetString ("SaveFileAuthMessage", AppDesktop.m_ci);
 												sMessage =  sMessage + lReturn.ToString();
 												break;
@@ -4727,29 +4727,29 @@ namespace Connex
 											MessageBox.Show( (IWin32Window)this.m_parentForm, sMessage, Client.app.AppName);
 									}
 								}
-								catRecord.SubmitStatus = Utility.ActionsStatus.Performed ;
+								catRecord.SubmitStatus = Utility.ActionsStatus.eComplete ;
 								// Authority records reset the add-to-file status. Bib records
 								// reset the holdings statuses and refresh their holdings.
 								if ( catRecord.IsAuthRecord() )
-									catRecord.AddToAFStatus = Utility.ActionsStatus.NotPerformed ;
+									catRecord.AddToAFStatus = Utility.ActionsStatus.eBlank ;
 								else
 								{
-									catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed ;
-									catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.NotPerformed ;
-									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.NotPerformed ;
+									catRecord.ProduceStatus = Utility.ActionsStatus.eBlank ;
+									catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank ;
+									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank ;
 									catRecord.HoldingsCount = data.nHoldings;
 									catRecord.Held = data.bHeld;
 									catRecord.LocalHoldingsIndicator = data.bHasLocalHoldings;
                                     SetGlimirHoldingsInfo(catRecord, data);
                                 }
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								sMessage = ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 									catRecord.FinalActionPerformed = false;
 								break;
 							default:
-								if ( result == ConnexionUISchema.statusCode.smLOCALHOLDFOREIGN && data.bMasterRecReturned && data.masterRecord != null )
+								if ( result == ConnexionUISchema.statusCode.MASTERRECORDNOTMODIFIED && data.bMasterRecReturned && data.masterRecord != null )
 								{
 									masterRecordReturned = m_parentForm.m_RecordManager.CreateRecord( data.masterRecord, (int)catRecord.DatabaseID );
 									masterRecordReturned.HoldingsCount = data.nHoldings;
@@ -4768,15 +4768,15 @@ namespace Connex
 									catRecord.FinalActionPerformed = false;
 								}
 
-								catRecord.SubmitStatus = Utility.ActionsStatus.FailedOrNotPerformed ;
-								catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed ;
+								catRecord.SubmitStatus = Utility.ActionsStatus.eFailed ;
+								catRecord.ValidateStatus = Utility.ActionsStatus.eBlank ;
 								if ( catRecord.IsAuthRecord() )
-									catRecord.AddToAFStatus = Utility.ActionsStatus.NotPerformed ;
+									catRecord.AddToAFStatus = Utility.ActionsStatus.eBlank ;
 								else
 								{
-									catRecord.ProduceStatus = Utility.ActionsStatus.NotPerformed ;
-									catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.NotPerformed ;
-									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.NotPerformed ;
+									catRecord.ProduceStatus = Utility.ActionsStatus.eBlank ;
+									catRecord.DeleteHoldingsStatus = Utility.ActionsStatus.eBlank ;
+									catRecord.UpdateHoldingsStatus = Utility.ActionsStatus.eBlank ;
 								}
 
 								if ( data.sEditSessionID != null )
@@ -4849,7 +4849,7 @@ namespace Connex
 
 					switch ( result )
 					{
-						case ConnexionUISchema.statusCode.smSUCCESS:
+						case ConnexionUISchema.statusCode.SUCCESS:
 							bReturn = true;
 							if ( bDisplayMessages )
 							{
@@ -4870,7 +4870,7 @@ namespace Connex
 							catRecord.ReviewStatus = 0;
 							catRecord.SubmittedInsts = "";
 							break;
-						case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+						case ConnexionUISchema.statusCode.SYSTEMERROR:
 							ProcessWebErrors(bDisplayMessages);
 							if ( catRecord != null )
 								catRecord.FinalActionPerformed = false;
@@ -4939,14 +4939,14 @@ namespace Connex
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						catRecord.EditSessionId = sEditSessionID;
 						catRecord.Locked = bLocked;
 						catRecord.MasterLockExpirationDate = oExpirationDate;
 						catRecord.LongTermLock = true;
 						bReturn = true;
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -5061,21 +5061,21 @@ namespace Connex
 
 				ConnexionUISchema.statusCode result =
 					DataLib.HostUI.VELTARIXLinkBibs( m_parentForm.m_UserInfo.SessionID,
-						ConnexionUISchema.databaseId.smBIB, saVELTARIXNums, out listNew,
+						ConnexionUISchema.databaseId.oluc, saVELTARIXNums, out listNew,
 						out scErrList);
 				// Reset Inactivity timer
 				AppDesktop.m_nInactivityTimerTicks = 0;
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 							if ( listNew != null && listNew.Data != null )
 							{
 								m_parentForm.m_ListManager.OpenList(listNew, this, bDisplayMessages);
 								bReturn = true;
 							}
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -5119,13 +5119,13 @@ namespace Connex
 
 				switch ( result )
 				{
-					case ConnexionUISchema.statusCode.smSUCCESS:
+					case ConnexionUISchema.statusCode.SUCCESS:
 						((OnlineLinkedBibsList)hitList).MergeCanceled = true;
-						m_parentForm.m_ListManager.CloseLists(HitList.ListType.smONL_LINKEDBIBS);
+						m_parentForm.m_ListManager.CloseLists(HitList.ListType.onlineLinkedBibs);
 						m_parentForm.m_RecordManager.CloseLockedForMergeRecords(false);
 						bReturn = true;
 						break;
-					case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+					case ConnexionUISchema.statusCode.SYSTEMERROR:
 						ProcessWebErrors(bDisplayMessages);
 						break;
 					default:
@@ -5159,7 +5159,7 @@ namespace Connex
             object oRecord = null;
 
             if ( !this.LoggedOn || m_parentForm == null || hitList == null ||
-				 hitList.Type != HitList.ListType.smONL_LINKEDBIBS)
+				 hitList.Type != HitList.ListType.onlineLinkedBibs)
 				return false;
 
 			try
@@ -5181,7 +5181,7 @@ namespace Connex
 
 					ConnexionUISchema.statusCode result =
 						DataLib.HostUI.MergeRecords( m_parentForm.m_UserInfo.SessionID,
-										ConnexionUISchema.databaseId.smBIB,
+										ConnexionUISchema.databaseId.oluc,
 										aoMergeRecords, out oRecord,
 										out nHoldings, out bHeld,
 										out sMasterVELTARIXNum, out sCheckSum, out bLocked, out sEditSessionID,
@@ -5191,9 +5191,9 @@ namespace Connex
 
 					switch ( result )
 					{
-						case ConnexionUISchema.statusCode.smSUCCESS:
+						case ConnexionUISchema.statusCode.SUCCESS:
 							((OnlineLinkedBibsList)hitList).MergeCompleted = true;
-							m_parentForm.m_ListManager.CloseLists(HitList.ListType.smONL_LINKEDBIBS);
+							m_parentForm.m_ListManager.CloseLists(HitList.ListType.onlineLinkedBibs);
 							m_parentForm.m_RecordManager.CloseLockedForMergeRecords(false);
 							bReturn = true;
 							m_parentForm.InitRecordManager();
@@ -5214,7 +5214,7 @@ namespace Connex
 								}
 							}
 							break;
-						case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+						case ConnexionUISchema.statusCode.SYSTEMERROR:
 							ProcessWebErrors(bDisplayMessages);
 							break;
 						default:
@@ -5252,7 +5252,7 @@ namespace Connex
 		{
 			object oRecord = null;
 			aMergeRecords = null;
-			if ( hitList != null && ((HitList)hitList).Type == HitList.ListType.smONL_LINKEDBIBS &&
+			if ( hitList != null && ((HitList)hitList).Type == HitList.ListType.onlineLinkedBibs &&
 				 hitList.VELTARIXNums.GetLength(0) == ((HitList)hitList).Count )
 			{
 				aMergeRecords = new object[hitList.VELTARIXNums.GetLength(0)];
@@ -5315,7 +5315,7 @@ namespace Connex
 			ConnexionUISchema.statusCode result =
 				HostUI.SearchActiveLockInfo(m_parentForm.m_UserInfo.SessionID,
 					dbID, sQuery, eIndex, out lReturn, out activeLocksInfoList, out scErrList);
-			if ( result != ConnexionUISchema.statusCode.smSUCCESS )
+			if ( result != ConnexionUISchema.statusCode.SUCCESS )
 			{
 				if ( scErrList != null )
 					DisplayErrorMessage( scErrList );
@@ -5336,7 +5336,7 @@ namespace Connex
 			ConnexionUISchema.statusCode result =
 				HostUI.VELTARIXUnlockRecords( m_parentForm.m_UserInfo.SessionID, nDatabaseId,
 					activeLocksList, userList, eIndex, out scErrList );
-			if ( result != ConnexionUISchema.statusCode.smSUCCESS && scErrList != null )
+			if ( result != ConnexionUISchema.statusCode.SUCCESS && scErrList != null )
 			{
 				DisplayErrorMessage( scErrList );
 				bReturn = false;
@@ -5394,7 +5394,7 @@ namespace Connex
 						// Reset Inactivity timer
 						AppDesktop.m_nInactivityTimerTicks = 0;
 
-						if ( result == ConnexionUISchema.statusCode.smSUCCESS )
+						if ( result == ConnexionUISchema.statusCode.SUCCESS )
 						{
 							if ( sEditorAfterData != null && sEditorAfterData != "" )
 							{
@@ -5463,12 +5463,12 @@ namespace Connex
 
 						switch ( result )
 						{
-							case ConnexionUISchema.statusCode.smSUCCESS:
+							case ConnexionUISchema.statusCode.SUCCESS:
 								if ( catRecord.IsZENDATRARecord() && !catRecord.IsSavedLocally() )
-									catRecord.DatabaseID = Db.Type.ZENDATRASearch;
+									catRecord.DatabaseID = Db.Type.onlineBibZENDATRA;
 								if ( data.record != null )
 									catRecord = m_parentForm.m_RecordManager.ReplaceActiveRecord( data, catRecord, (int)catRecord.DatabaseID );
-								catRecord.AddToZENDATRAStatus = Utility.ActionsStatus.Performed;
+								catRecord.AddToZENDATRAStatus = Utility.ActionsStatus.eComplete;
 								catRecord.EditSessionId = data.sEditSessionID;
 								catRecord.CheckSum = data.sCheckSum;
 								catRecord.Locked = data.bLocked;
@@ -5478,12 +5478,12 @@ namespace Connex
 								if ( bDisplayMessages && bMultiRecSelection )
 									DisplayErrorMessage( scErrList );
 								break;
-							case ConnexionUISchema.statusCode.smBADWEBRESPONSE:
+							case ConnexionUISchema.statusCode.SYSTEMERROR:
 								sMessage = ProcessWebErrors(bDisplayMessages);
 								if ( catRecord != null )
 								{
 									catRecord.FinalActionPerformed = false;
-									catRecord.AddToZENDATRAStatus = Utility.ActionsStatus.FailedOrNotPerformed ;
+									catRecord.AddToZENDATRAStatus = Utility.ActionsStatus.eFailed ;
 								}
 								break;
 							default:
@@ -5496,8 +5496,8 @@ namespace Connex
 									catRecord.Modified = data.bModified;
 									catRecord.FinalActionPerformed = false;
 
-									catRecord.AddToZENDATRAStatus = Utility.ActionsStatus.FailedOrNotPerformed ;
-									catRecord.ValidateStatus = Utility.ActionsStatus.NotPerformed ;
+									catRecord.AddToZENDATRAStatus = Utility.ActionsStatus.eFailed ;
+									catRecord.ValidateStatus = Utility.ActionsStatus.eBlank ;
 								}
 
 								if ( data.sEditSessionID != null )
@@ -5585,14 +5585,14 @@ namespace Connex
                 {
                     DataLib.HostQuery hostQuery = new DataLib.HostQuery();
                     string sCommand = "gm:" + sManIdLocal;
-                    hostQuery.InitializeCommand(sCommand, Db.Type.BibSearch);
+                    hostQuery.InitializeCommand(sCommand, Db.Type.onlineBibOluc);
 
                     CatRecord newCatRecord = null;
                     HitList hitList = null;
                     StringCollection scErrList = null;
                     bool bIsMulti = false;
 
-                    Search(ConnexionUISchema.databaseId.smBIB, hostQuery,
+                    Search(ConnexionUISchema.databaseId.oluc, hostQuery,
                        true, true, true, false, out newCatRecord, ref hitList,
                        ref scErrList, bIsMulti);
                 }

@@ -32,8 +32,8 @@ namespace Connex
 		private	string				m_sAuthCDName		= "";
 		private string				m_sBibMyStatus		= "";
 
-		private Utility.ApplyConstantDataFields m_ApplyBibCDRule = Utility.ApplyConstantDataFields.OnlyIfPresent;
-		private Utility.ApplyConstantDataFields m_ApplyAuthCDRule = Utility.ApplyConstantDataFields.OnlyIfPresent;
+		private Utility.ApplyConstantDataFields m_ApplyBibCDRule = Utility.ApplyConstantDataFields.All;
+		private Utility.ApplyConstantDataFields m_ApplyAuthCDRule = Utility.ApplyConstantDataFields.All;
 
 		private ReportDriver.InputData	m_reportData;
 		private CatRecordLib.BibCDRecord	m_BibCDRecord;
@@ -119,7 +119,7 @@ namespace Connex
 							// display the report
 							m_reportData.nBibCount = m_nBibCount;
 							m_reportData.nAuthCount = m_nAuthCount;
-							ReportDriver report = new ReportDriver(m_App, m_reportData);
+							ReportDriver.ReportDriver report = new ReportDriver.ReportDriver(m_App, m_reportData);
 							report.Display();
 						}
 
@@ -522,7 +522,7 @@ namespace Connex
 			if(resp != null)
 			{
 				CrosswalkResponse crossRes = null;
-				if(resp.status == RemoteResponse.Status.NoError)
+				if(resp.status == RemoteResponse.Status.SUCCESS)
 				{
 					crossRes  = resp.crosswalkResponse;
 				}

@@ -424,16 +424,16 @@ namespace Connex {
 			// stored values fall back to Command.
 			switch( m_Options.KeymapRadioIndex ) 
 			{
-				case (int) Keymaps.Type.Macro :
+				case (int) Keymaps.Type.eMacro :
 					MacroRadioBtn.Checked = true;
 					break;
-				case (int) Keymaps.Type.Character :
+				case (int) Keymaps.Type.eCharacter :
 					CharacterRadioBtn.Checked = true;
 					break;
-				case (int) Keymaps.Type.String :
+				case (int) Keymaps.Type.eText :
 					TextRadioBtn.Checked = true;
 					break;				
-				case (int) Keymaps.Type.Command :
+				case (int) Keymaps.Type.eCommand :
 				default :
 					CommandRadioBtn.Checked = true;
 					break;
@@ -577,12 +577,12 @@ namespace Connex {
 						AssignedToLabel.Text = "";
 						// While a macro is being recorded, the assignment itself is recorded.
 						// Recording is unpaused before the event is raised.
-						if ( MacroRadioBtn.Checked && (Client.app.m_Oml != null) && (Client.app.m_Oml.Recording == MacroLibClass.RecordState.RecordingOn) ) {
+						if ( MacroRadioBtn.Checked && (Client.app.m_Oml != null) && (Client.app.m_Oml.Recording == (int)AppDesktop.Macro.MacroOn) ) {
 							Client.app.m_RecordManager.MacroRecordingPaused = false;
 							MacroCookie cookie1 = new MacroCookie("AssignMacroToKey", null);
-							cookie1.AddParameter(key, MacroCookie.Type.userdefine5);
-							cookie1.AddParameter(value, MacroCookie.Type.userdefine5);
-							cookie1.AddParameter("true", MacroCookie.Type.userdefine7);
+							cookie1.AddParameter(key, MacroCookie.Type.String);
+							cookie1.AddParameter(value, MacroCookie.Type.String);
+							cookie1.AddParameter("true", MacroCookie.Type.Bool);
 							MacroEventArgs e1 = new MacroEventArgs(cookie1);
 							Client.app.m_MacroEvent(this, e1);
 						}
@@ -1302,16 +1302,16 @@ namespace Connex {
 			m_Options.IgnoreAppDefaultKeymap = IgnoreAppDefaultCheckBox.Checked;
 
 			if (MacroRadioBtn.Checked) {
-				m_Options.KeymapRadioIndex = (int) Keymaps.Type.Macro;
+				m_Options.KeymapRadioIndex = (int) Keymaps.Type.eMacro;
 			}
 			else if (CharacterRadioBtn.Checked) {
-				m_Options.KeymapRadioIndex = (int) Keymaps.Type.Character;
+				m_Options.KeymapRadioIndex = (int) Keymaps.Type.eCharacter;
 			}
 			else if (TextRadioBtn.Checked) {
-				m_Options.KeymapRadioIndex = (int) Keymaps.Type.String;
+				m_Options.KeymapRadioIndex = (int) Keymaps.Type.eText;
 			}
 			else {
-				m_Options.KeymapRadioIndex = (int) Keymaps.Type.Command;
+				m_Options.KeymapRadioIndex = (int) Keymaps.Type.eCommand;
 			}
 		} // end method IDOK_Click
 

@@ -605,7 +605,7 @@ namespace Connex
 				foreach (ConnexionUISchema.byStatusSingle item in m_arrayByStatusSingle) {
 					// Only entries in the LacWFStatus category feed the workflow boxes. Entries in
 					// other categories are ignored.
-					if (item.byStatusCategoryEnum == ConnexionUISchema.byStatusCategoryEnum.LacWFStatus) {
+					if (item.byStatusCategoryEnum == ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus) {
 						foreach (ConnexionUISchema.byStatusSingleStatusListSingle stat in item.statusListSingle) {
 							LoadStatusCounts(stat);
 						}
@@ -669,31 +669,31 @@ namespace Connex
 			StringBuilder sNotSetCount = new StringBuilder(sOpenParens + item.notSetNum.ToString() + sCloseParens);
 
 			switch (item.action) {
-				case UtilityLib.Utility.FinalActions.Added:		// Action - Added
+				case UtilityLib.Utility.FinalActions.AddToAF:		// Action - Added
 					ActionAddCompleted.Text = sSuccessCount.ToString();
 					ActionAddFailed.Text = sFailedCount.ToString();
 					ActionAddReady.Text = sReadyCount.ToString();
 					ActionAddNotSet.Text = sNotSetCount.ToString();
 					break;
-				case UtilityLib.Utility.FinalActions.Exported:	// Action - Exported
+				case UtilityLib.Utility.FinalActions.Export:	// Action - Exported
 					ActionExportCompleted.Text = sSuccessCount.ToString();
 					ActionExportFailed.Text = sFailedCount.ToString();
 					ActionExportReady.Text = sReadyCount.ToString();
 					ActionExportNotSet.Text = sNotSetCount.ToString();
 					break;
-				case UtilityLib.Utility.FinalActions.Replaced:	// Action - Replaced
+				case UtilityLib.Utility.FinalActions.Replace:	// Action - Replaced
 					ActionReplaceCompleted.Text = sSuccessCount.ToString();
 					ActionReplaceFailed.Text = sFailedCount.ToString();
 					ActionReplaceReady.Text = sReadyCount.ToString();
 					ActionReplaceNotSet.Text = sNotSetCount.ToString();
 					break;
 				// The Validate row has no Ready box, so readyNum is not shown for this action.
-				case UtilityLib.Utility.FinalActions.Validated:	// Action - Validated
+				case UtilityLib.Utility.FinalActions.Validate:	// Action - Validated
 					ActionValidateCompleted.Text = sSuccessCount.ToString();
 					ActionValidateFailed.Text = sFailedCount.ToString();
 					ActionValidateNotSet.Text = sNotSetCount.ToString();
 					break;
-				case UtilityLib.Utility.FinalActions.Submitted:	// Action - Submitted
+				case UtilityLib.Utility.FinalActions.Submit:	// Action - Submitted
 					ActionSubmitCompleted.Text = sSuccessCount.ToString();
 					ActionSubmitFailed.Text = sFailedCount.ToString();
 					ActionSubmitReady.Text = sReadyCount.ToString();
@@ -876,7 +876,7 @@ namespace Connex
 					// ToString on the enum member gives its bare name, "ws" here. The @ on @as is
 					// only C# keyword escaping, so that member yields "as".
 					m_IndexList[nIndex] = SearchIndexList.ws.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.Complete.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.eCompleted.ToString();
 					// The first term written has no term before it, so it gets no operator. Every
 					// later term puts "OR" in the slot before its own index.
 					if (nIndex > 0) {
@@ -886,7 +886,7 @@ namespace Connex
 				}
 				if (WorkflowImported.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.ws.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.Imported.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.eImported.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -894,7 +894,7 @@ namespace Connex
 				}
 				if (WorkflowInProcess.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.ws.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.Inprocess.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.eInProcess.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -902,7 +902,7 @@ namespace Connex
 				}
 				if (WorkflowInReview.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.ws.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.Inreview.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.eInReview.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -910,7 +910,7 @@ namespace Connex
 				}
 				if (WorkflowNew.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.ws.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.New.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.WorkflowStatus.eNew.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -921,7 +921,7 @@ namespace Connex
 				// the term, for example EXP_FAILED versus REPL_FAILED.
 				if (ActionAddCompleted.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.COMPLETE.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.AddToAFCompleted.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -929,7 +929,7 @@ namespace Connex
 				}
 				if (ActionAddFailed.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.FAILED.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.AddToAFFailed.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -937,7 +937,7 @@ namespace Connex
 				}
 				if (ActionAddReady.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.READY.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.AddToAFReady.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -945,7 +945,7 @@ namespace Connex
 				}
 				if (ActionAddNotSet.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.NOTSET.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.AddToAFNotSet.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -953,7 +953,7 @@ namespace Connex
 				}
 				if (ActionExportCompleted.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.EXP_COMPLETE.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ExportCompleted.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -961,7 +961,7 @@ namespace Connex
 				}
 				if (ActionExportFailed.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.EXP_FAILED.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ExportFailed.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -969,7 +969,7 @@ namespace Connex
 				}
 				if (ActionExportReady.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.EXPORT_READY.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ExportReady.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -977,7 +977,7 @@ namespace Connex
 				}
 				if (ActionExportNotSet.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.EXP_NOTSET.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ExportNotSet.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -985,7 +985,7 @@ namespace Connex
 				}
 				if (ActionReplaceCompleted.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.REPL_COMPLETE.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ReplaceCompleted.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -993,7 +993,7 @@ namespace Connex
 				}
 				if (ActionReplaceFailed.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.REPL_FAILED.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ReplaceFailed.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1001,7 +1001,7 @@ namespace Connex
 				}
 				if (ActionReplaceReady.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.REPL_READY.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ReplaceReady.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1009,7 +1009,7 @@ namespace Connex
 				}
 				if (ActionReplaceNotSet.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.REPL_NOTSET.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ReplaceNotSet.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1017,7 +1017,7 @@ namespace Connex
 				}
 				if (ActionValidateCompleted.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.VALID_COMPLETE.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ValidateCompleted.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1025,7 +1025,7 @@ namespace Connex
 				}
 				if (ActionValidateFailed.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.VALID_FAILED.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ValidateFailed.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1033,7 +1033,7 @@ namespace Connex
 				}
 				if (ActionValidateNotSet.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.VALID_NOTSET.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.ValidateNotSet.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1041,7 +1041,7 @@ namespace Connex
 				}
 				if (ActionSubmitCompleted.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SUBMIT_COMPLETE.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SubmitCompleted.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1049,7 +1049,7 @@ namespace Connex
 				}
 				if (ActionSubmitFailed.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SUBMIT_FAILED.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SubmitFailed.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1057,7 +1057,7 @@ namespace Connex
 				}
 				if (ActionSubmitReady.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SUBMIT_READY.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SubmitReady.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}
@@ -1065,7 +1065,7 @@ namespace Connex
 				}
 				if (ActionSubmitNotSet.Checked == true) {
 					m_IndexList[nIndex] = SearchIndexList.@as.ToString();
-					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SUBMIT_NOTSET.ToString();
+					m_TermList[nIndex] = UtilityLib.Utility.actionStatusEnum.SubmitNotSet.ToString();
 					if (nIndex > 0) {
 						m_OperatorList[nIndex-1] = sOperator;
 					}

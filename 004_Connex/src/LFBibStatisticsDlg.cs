@@ -887,14 +887,14 @@ namespace Connex
 					//Workflow or Source
 					switch (item.byStatusCategoryEnum)
 					{
-						case ConnexionUISchema.byStatusCategoryEnum.Workflow:
+						case ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus:
 							foreach(ConnexionUISchema.byStatusSingleStatusListSingle status in item.statusListSingle)
 							{
 								LoadWorkflowCounts(status);
 							}
 							break;
 							
-						case ConnexionUISchema.byStatusCategoryEnum.Source:
+						case ConnexionUISchema.byStatusCategoryEnum.SourceStatus:
 							foreach(ConnexionUISchema.byStatusSingleStatusListSingle status in item.statusListSingle)
 							{
 								LoadSourceCounts(status);
@@ -1237,7 +1237,7 @@ namespace Connex
 				// writes past the end of the array.
 				if (ActionDeleteHoldingsCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.DeleteHoldingsCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1246,7 +1246,7 @@ namespace Connex
 				
 				if (ActionDeleteHoldingsFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.DeleteHoldingsFailed.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1255,7 +1255,7 @@ namespace Connex
 				
 				if (ActionDeleteHoldingsReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.DeleteHoldingsReady.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1264,7 +1264,7 @@ namespace Connex
 				
 				if (ActionDeleteHoldingsNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.DeleteHoldingsNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1273,7 +1273,7 @@ namespace Connex
 				
 				if (ActionExportCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ExportCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1282,7 +1282,7 @@ namespace Connex
 				
 				if (ActionExportFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ExportFailed.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1291,7 +1291,7 @@ namespace Connex
 				
 				if (ActionExportReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ExportReady.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1300,7 +1300,7 @@ namespace Connex
 				
 				if (ActionExportNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ExportNotSet.ToString();
 					if (nSearchTerms > 0)  
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1309,7 +1309,7 @@ namespace Connex
 				
 				if (ActionLabelCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.LabelCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1318,7 +1318,7 @@ namespace Connex
 				
 				if (ActionLabelFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.LabelFailed.ToString();
 					if (nSearchTerms > 0)
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1327,7 +1327,7 @@ namespace Connex
 				
 				if (ActionLabelReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.LabelReady.ToString();
 					if (nSearchTerms > 0)
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1336,7 +1336,7 @@ namespace Connex
 				
 				if (ActionLabelNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.LabelNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1345,7 +1345,7 @@ namespace Connex
 				
 				if (ActionProduceCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ProduceCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1354,7 +1354,7 @@ namespace Connex
 				
 				if (ActionProduceFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ProduceFailed.ToString();
 					if (nSearchTerms > 0)
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1363,7 +1363,7 @@ namespace Connex
 				
 				if (ActionProduceReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ProduceReady.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1372,7 +1372,7 @@ namespace Connex
 				
 				if (ActionProduceNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ProduceNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1381,7 +1381,7 @@ namespace Connex
 				
 				if (ActionReplaceCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ReplaceCompleted.ToString();
 					if (nSearchTerms > 0)
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1390,7 +1390,7 @@ namespace Connex
 				
 				if (ActionReplaceFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ReplaceFailed.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1399,7 +1399,7 @@ namespace Connex
 				
 				if (ActionReplaceReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ReplaceReady.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1408,7 +1408,7 @@ namespace Connex
 				
 				if (ActionReplaceNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ReplaceNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1417,7 +1417,7 @@ namespace Connex
 				
 				if (ActionUpdateHoldingsCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.UpdateHoldingsCompleted.ToString();
 					if (nSearchTerms > 0)
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1426,7 +1426,7 @@ namespace Connex
 				
 				if (ActionUpdateHoldingsFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.UpdateHoldingsFailed.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1435,7 +1435,7 @@ namespace Connex
 				
 				if (ActionUpdateHoldingsReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.UpdateHoldingsReady.ToString();
 					if (nSearchTerms > 0)
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1444,7 +1444,7 @@ namespace Connex
 				
 				if (ActionUpdateHoldingsNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.UpdateHoldingsNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1453,7 +1453,7 @@ namespace Connex
 				
 				if (ActionValidateCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ValidateCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1462,7 +1462,7 @@ namespace Connex
 				
 				if (ActionValidateFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ValidateFailed.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1471,7 +1471,7 @@ namespace Connex
 				
 				if (ActionValidateNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.ValidateNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1480,7 +1480,7 @@ namespace Connex
 				
 				if (ActionSubmitCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.SubmitCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1489,7 +1489,7 @@ namespace Connex
 				
 				if (ActionSubmitFailed.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.SubmitFailed.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1498,7 +1498,7 @@ namespace Connex
 				
 				if (ActionSubmitReady.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.SubmitReady.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1507,7 +1507,7 @@ namespace Connex
 				
 				if (ActionSubmitNotSet.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Action_Status.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.@as.ToString();
 					m_TermList[nSearchTerms] = Utility.actionStatusEnum.SubmitNotSet.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
@@ -1516,8 +1516,8 @@ namespace Connex
 
 				if (WorkflowNew.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Workflow_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.WorkflowStatus.New.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ws.ToString();
+					m_TermList[nSearchTerms] = Utility.WorkflowStatus.eNew.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1525,8 +1525,8 @@ namespace Connex
 				
 				if (WorkflowInReview.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Workflow_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.WorkflowStatus.Inreview.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ws.ToString();
+					m_TermList[nSearchTerms] = Utility.WorkflowStatus.eInReview.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1534,8 +1534,8 @@ namespace Connex
 				
 				if (WorkflowInProcess.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Workflow_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.WorkflowStatus.Inprocess.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ws.ToString();
+					m_TermList[nSearchTerms] = Utility.WorkflowStatus.eInProcess.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1543,8 +1543,8 @@ namespace Connex
 				
 				if (WorkflowCompleted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Workflow_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.WorkflowStatus.Completed.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ws.ToString();
+					m_TermList[nSearchTerms] = Utility.WorkflowStatus.eCompleted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1552,8 +1552,8 @@ namespace Connex
 
 				if (SourceVELTARIX.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Source_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.SourceStatus.VELTARIX.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ss.ToString();
+					m_TermList[nSearchTerms] = Utility.SourceStatus.eVELTARIX.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1561,8 +1561,8 @@ namespace Connex
 				
 				if (SourceImported.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Source_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.SourceStatus.Imported.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ss.ToString();
+					m_TermList[nSearchTerms] = Utility.SourceStatus.eImported.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1570,8 +1570,8 @@ namespace Connex
 				
 				if (SourceExtracted.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Source_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.SourceStatus.Extracted.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ss.ToString();
+					m_TermList[nSearchTerms] = Utility.SourceStatus.eExtracted.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1579,8 +1579,8 @@ namespace Connex
 				
 				if (SourceDerived.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Source_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.SourceStatus.Derived.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ss.ToString();
+					m_TermList[nSearchTerms] = Utility.SourceStatus.eDerived.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;
@@ -1588,8 +1588,8 @@ namespace Connex
 				
 				if (SourceWorkform.Checked == true)
 				{
-					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.Source_Status.ToString();
-					m_TermList[nSearchTerms] = Utility.SourceStatus.Workform.ToString();
+					m_IndexList[nSearchTerms] = BibLocalFile.m_SearchIndexList.ss.ToString();
+					m_TermList[nSearchTerms] = Utility.SourceStatus.eWorkform.ToString();
 					if (nSearchTerms > 0) 
 						m_OperatorList[nSearchTerms - 1] = sOrString;
 					nSearchTerms++;

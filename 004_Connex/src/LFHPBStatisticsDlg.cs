@@ -818,14 +818,14 @@ namespace Connex {
 				foreach (byStatusSingle x in m_arrayByStatusSingle) {
 					byStatusCategoryEnum cat = x.byStatusCategoryEnum;
 					switch (cat) {
-						case byStatusCategoryEnum.workflowstatus:
+						case byStatusCategoryEnum.WorkflowStatus:
 						{
 							foreach (byStatusSingleStatusListSingle item in x.statusListSingle) {
 								LoadWorkflowCounts(item);
 							}
 							break;
 						}
-						case byStatusCategoryEnum.sourcestatus:
+						case byStatusCategoryEnum.SourceStatus:
 						{
 							foreach (byStatusSingleStatusListSingle item in x.statusListSingle) {
 								LoadSourceCounts(item);
@@ -855,7 +855,7 @@ namespace Connex {
 			StringBuilder ready = new StringBuilder(l + item.readyNum.ToString() + r);
 			StringBuilder notset = new StringBuilder(l + item.notSetNum.ToString() + r);
 			switch (item.action) {
-				case UtilityLib.Utility.FinalActions.export:
+				case UtilityLib.Utility.FinalActions.Export:
 				{
 					ActionExportCompleted.Text = success.ToString();
 					ActionExportFailed.Text = failed.ToString();
@@ -863,7 +863,7 @@ namespace Connex {
 					ActionExportNotSet.Text = notset.ToString();
 					break;
 				}
-				case UtilityLib.Utility.FinalActions.label:
+				case UtilityLib.Utility.FinalActions.Label:
 				{
 					ActionLabelCompleted.Text = success.ToString();
 					ActionLabelFailed.Text = failed.ToString();
@@ -871,7 +871,7 @@ namespace Connex {
 					ActionLabelNotSet.Text = notset.ToString();
 					break;
 				}
-				case UtilityLib.Utility.FinalActions.replace:
+				case UtilityLib.Utility.FinalActions.Replace:
 				{
 					ActionReplaceCompleted.Text = success.ToString();
 					ActionReplaceFailed.Text = failed.ToString();
@@ -881,20 +881,14 @@ namespace Connex {
 				}
 				// Validate has no ready count and no ready checkbox, so readyNum is ignored for
 				// this action.
-				case UtilityLib.Utility.FinalActions.validate:
+				case UtilityLib.Utility.FinalActions.Validate:
 				{
 					ActionValidateCompleted.Text = success.ToString();
 					ActionValidateFailed.Text = failed.ToString();
 					ActionValidateNotSet.Text = notset.ToString();
 					break;
 				}
-				// These two actions have no checkboxes on the dialog, so their counts are dropped.
-				case UtilityLib.Utility.FinalActions.storelcriv:
-				case UtilityLib.Utility.FinalActions.storelcunlinked:
-				{
-					break;
-				}
-				case UtilityLib.Utility.FinalActions.add:
+				case UtilityLib.Utility.FinalActions.AddToAF:
 				{
 					ActionAddCompleted.Text = success.ToString();
 					ActionAddFailed.Text = failed.ToString();
@@ -1121,8 +1115,8 @@ namespace Connex {
 				// caller's query order depends on this sequence. Each block must have a matching
 				// count above, or i will overrun or underfill the arrays.
 				if (this.ActionExportCompleted.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.EXPORTCOMPLETED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ExportCompleted).ToString();
 					// An operator is written only before every term after the first, so
 					// m_OperatorList[i - 1] joins term i - 1 to term i.
 					if (i > 0) 
@@ -1130,127 +1124,127 @@ namespace Connex {
 					i++;
 				}
 				if (this.ActionExportFailed.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.EXPORTFAILED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ExportFailed).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionExportReady.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.EXPORTREADY).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ExportReady).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionExportNotSet.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.EXPORTNOTSET).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ExportNotSet).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionLabelCompleted.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.LABELCOMPLETED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.LabelCompleted).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionLabelFailed.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.LABELFAILED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.LabelFailed).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionLabelReady.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.LABELREADY).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.LabelReady).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionLabelNotSet.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.LABELNOTSET).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.LabelNotSet).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionReplaceCompleted.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.REPLACECOMPLETED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ReplaceCompleted).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionReplaceFailed.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.REPLACEFAILED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ReplaceFailed).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionReplaceReady.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.REPLACEREADY).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ReplaceReady).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionReplaceNotSet.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.REPLACENOTSET).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ReplaceNotSet).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionValidateCompleted.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.VALIDATECOMPLETED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ValidateCompleted).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionValidateFailed.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.VALIDATEFAILED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ValidateFailed).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionValidateNotSet.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.VALIDATENOTSET).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.ValidateNotSet).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionAddCompleted.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.ADDCOMPLETED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.AddToAFCompleted).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionAddFailed.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.ADDFAILED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.AddToAFFailed).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionAddReady.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.ADDREADY).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.AddToAFReady).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.ActionAddNotSet.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.actionStatus).ToString();
-					m_TermList [i] = (Utility.actionStatusEnum.ADDNOTSET).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.@as).ToString();
+					m_TermList [i] = (Utility.actionStatusEnum.AddToAFNotSet).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
@@ -1261,29 +1255,29 @@ namespace Connex {
                 // 3 = INREVIEW
                 // 4 = COMPLETED
 				if (this.WorkflowNew.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.workflowStatus).ToString();
-					m_TermList [i] = (Utility.WorkflowStatus.NEW).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ws).ToString();
+					m_TermList [i] = (Utility.WorkflowStatus.eNew).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.WorkflowInReview.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.workflowStatus).ToString();
-					m_TermList [i] = (Utility.WorkflowStatus.INREVIEW).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ws).ToString();
+					m_TermList [i] = (Utility.WorkflowStatus.eInReview).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.WorkflowInProcess.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.workflowStatus).ToString();
-					m_TermList [i] = (Utility.WorkflowStatus.INPROCESS).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ws).ToString();
+					m_TermList [i] = (Utility.WorkflowStatus.eInProcess).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.WorkflowCompleted.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.workflowStatus).ToString();
-					m_TermList [i] = (Utility.WorkflowStatus.COMPLETED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ws).ToString();
+					m_TermList [i] = (Utility.WorkflowStatus.eCompleted).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
@@ -1292,22 +1286,22 @@ namespace Connex {
 				// uses a different order, which is harmless because only the total count sizes the
 				// arrays.
 				if (this.SourceDerived.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.sourceStatus).ToString();
-					m_TermList [i] = (Utility.SourceStatus.DERIVED).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ss).ToString();
+					m_TermList [i] = (Utility.SourceStatus.eDerived).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.SourceVELTARIX.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.sourceStatus).ToString();
-					m_TermList [i] = (Utility.SourceStatus.VELTARIX).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ss).ToString();
+					m_TermList [i] = (Utility.SourceStatus.eVELTARIX).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;
 				}
 				if (this.SourceWorkform.Checked == true) {
-					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.sourceStatus).ToString();
-					m_TermList [i] = (Utility.SourceStatus.WORKFORM).ToString();
+					m_IndexList [i] = (BibLocalFile.m_SearchIndexList.ss).ToString();
+					m_TermList [i] = (Utility.SourceStatus.eWorkform).ToString();
 					if (i > 0) 
 						m_OperatorList [i - 1] = myOperator;
 					i++;

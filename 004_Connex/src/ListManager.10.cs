@@ -35,65 +35,64 @@ namespace Connex
 			// no saved order.
 			switch( eType )
 			{
-				case HitList.ListType.LocalBib:
+				case HitList.ListType.localBib:
 					sColumnOrderEntry = m_sCOL_OR_LFBIB_KEY;
 					break;
 
-				case HitList.ListType.LocalAuth:
+				case HitList.ListType.localAuth:
 					sColumnOrderEntry = m_sCOL_OR_LFATH_KEY;
 					break;
 
-				case HitList.ListType.Const:
+				case HitList.ListType.onlineBibConstantData:
 					sColumnOrderEntry = m_sCOL_OR_CONST_KEY;
 					break;
 
-				case HitList.ListType.OnlineAuth:
+				case HitList.ListType.onlineAuthConstantData:
 					sColumnOrderEntry = m_sCOL_OR_AUTCD_KEY;
 					break;
 
-				case HitList.ListType.LocalBibCopy:
+				case HitList.ListType.localBibConstantData:
 					sColumnOrderEntry = m_sCOL_OR_LFBCD_KEY;
 					break;
 
-				case HitList.ListType.LocalAuthCopy:
+				case HitList.ListType.localAuthConstantData:
 					sColumnOrderEntry = m_sCOL_OR_LFACD_KEY;
 					break;
 
-				case HitList.ListType.News:
 					break;
 
-				case HitList.ListType.Group:
+				case HitList.ListType.onlineBibOlucGroup:
 					sColumnOrderEntry = m_sCOL_OR_GROUP_KEY;
 					break;
 
 				// HitOnline and OnlineZENDATRAShortForm share one set of entries, split by the
 				// truncated-list kind. Any truncated kind not listed here falls back to the brief
 				// entry.
-				case HitList.ListType.HitOnline:
-				case HitList.ListType.OnlineZENDATRAShortForm:
+				case HitList.ListType.onlineBibOlucBrief:
+				case HitList.ListType.onlineLinkedBibs:
 					switch( eTruncListType )
 					{
-						case TruncListType.MainEntry:
+						case TruncListType.eTLMainEntry:
 							sColumnOrderEntry = m_sCOL_OR_TRMAI_KEY;
 							break;
 
-						case TruncListType.GovDoc:
+						case TruncListType.eTLGovDoc:
 							sColumnOrderEntry = m_sCOL_OR_TRGOV_KEY;
 							break;
 
-						case TruncListType.Subject:
+						case TruncListType.eTLPubNum:
 							sColumnOrderEntry = m_sCOL_OR_TRPUB_KEY;
 							break;
 
-						case TruncListType.Title:
+						case TruncListType.eTLTitle:
 							sColumnOrderEntry = m_sCOL_OR_TRTTL_KEY;
 							break;
 
-						case TruncListType.Author:
+						case TruncListType.eTLAuthor:
 							sColumnOrderEntry = m_sCOL_OR_TRAUT_KEY;
 							break;
 
-						case TruncListType.Series:
+						case TruncListType.eSCIPIO:
 							sColumnOrderEntry = m_sCOL_OR_TRSCI_KEY;
 							break;
 
@@ -103,162 +102,152 @@ namespace Connex
 					}
 					break;
 
-				case HitList.ListType.OnlineBrws:
+				case HitList.ListType.onlineBibOlucScanTitle:
 					sColumnOrderEntry = m_sCOL_OR_BROWS_KEY;
 					break;
 
-				case HitList.ListType.OnlineSF:
+				case HitList.ListType.onlineBibCatSave:
 					sColumnOrderEntry = m_sCOL_OR_SAVEF_KEY;
 					break;
 
-				case HitList.ListType.OnlineLCNUM:
 					break;
 
-				case HitList.ListType.OnlineISBN:
 					break;
 
-				case HitList.ListType.OnlineISSN:
 					break;
 
-				case HitList.ListType.OnlineMKID:
 					break;
 
-				case HitList.ListType.OnlineQV:
+				case HitList.ListType.onlineAuthQuickView:
 					sColumnOrderEntry = m_sCOL_OR_QUCKV_KEY;
 					break;
 
-				case HitList.ListType.OnlineAHRB:
+				case HitList.ListType.onlineAuthBrief:
 					sColumnOrderEntry = m_sCOL_OR_AUTHB_KEY;
 					break;
 
-				case HitList.ListType.OnlineAHB:
+				case HitList.ListType.onlineAuthRootScan:
 					sColumnOrderEntry = m_sCOL_OR_ABRWS_KEY;
 					break;
 
-				case HitList.ListType.OnlineAHX:
+				case HitList.ListType.onlineAuthExpandedScan:
 					sColumnOrderEntry = m_sCOL_OR_AXBRW_KEY;
 					break;
 
-				case HitList.ListType.OnlineNWS:
+				case HitList.ListType.onlineNews:
 					sColumnOrderEntry = m_sCOL_OR_ONEWS_KEY;
 					break;
 
-				case HitList.ListType.OnlineGRS:
 					break;
 
-				case HitList.ListType.OnlineRLIN:
 					break;
 
-				case HitList.ListType.OnlineDBIT:
 					break;
 
-				case HitList.ListType.OnlineAnswers:
 					break;
 
-				case HitList.ListType.OnlineASF:
+				case HitList.ListType.onlineAuthSave:
 					sColumnOrderEntry = m_sCOL_OR_ASAVE_KEY;
 					break;
 
-				case HitList.ListType.OnlineVELTARIX:
 					break;
 
-				case HitList.ListType.LocalBibReview:
+				case HitList.ListType.onlineBibReview:
 					sColumnOrderEntry = m_sCOL_OR_BREVW_KEY;
 					break;
 
-				case HitList.ListType.LocalAuthReview:
+				case HitList.ListType.onlineAuthReview:
 					sColumnOrderEntry = m_sCOL_OR_AREVW_KEY;
 					break;
 
-				case HitList.ListType.HoldingsKeyCANReview:
+				case HitList.ListType.onlineFENNEBEXBrief:
 					sColumnOrderEntry = m_sCOL_OR_FENNEBEX_KEY;
 					break;
 
-				case HitList.ListType.MCSTitles:
+				case HitList.ListType.onlineBibMCSTrunc:
 					sColumnOrderEntry = m_sCOL_OR_TRMCS_KEY;
 					break;
 
-				case HitList.ListType.LocalMCSTitles:
+				case HitList.ListType.localBibMCS:
 					sColumnOrderEntry = m_sCOL_OR_LFMCS_KEY;
 					break;
 
-				case HitList.ListType.AuthHistoryBeforeRef:
+				case HitList.ListType.onlineAuthHistoryBrief:
 					sColumnOrderEntry = m_sCOL_OR_AHBRF_KEY;
 					break;
 
-				case HitList.ListType.AuthHistoryReturnBeforeRef:
+				case HitList.ListType.onlineAuthHistoryRootScan:
 					sColumnOrderEntry = m_sCOL_OR_AHRBR_KEY;
 					break;
 
-				case HitList.ListType.OnlineGRHPB:
+				case HitList.ListType.onlineBibZENDATRAGroupList:
 					break;
 
-				case HitList.ListType.GenericRecordZENDATRA:
 					sColumnOrderEntry = m_sCOL_OR_GRHPB_KEY;
 					break;
 
 				// BrowseZENDATRA has no default branch. A truncated kind other than None, MainEntry,
 				// Title or Author leaves the entry null, unlike the HitOnline and
 				// GenericLocalBibReview groups.
-				case HitList.ListType.BrowseZENDATRA:
+				case HitList.ListType.onlineBibZENDATRABriefList:
 					switch( eTruncListType )
 					{
-						case TruncListType.None:
+						case TruncListType.eTLNotTrunc:
 							sColumnOrderEntry = m_sCOL_OR_BRHPB_KEY;
 							break;
 
-						case TruncListType.MainEntry:
+						case TruncListType.eTLMainEntry:
 							sColumnOrderEntry = m_sCOL_OR_TMHPB_KEY;
 							break;
 
-						case TruncListType.Title:
+						case TruncListType.eTLTitle:
 							sColumnOrderEntry = m_sCOL_OR_TTHPB_KEY;
 							break;
 
-						case TruncListType.Author:
+						case TruncListType.eTLAuthor:
 							sColumnOrderEntry = m_sCOL_OR_TAHPB_KEY;
 							break;
 					}
 					break;
 
-				case HitList.ListType.BibWorkblankZENDATRA:
+				case HitList.ListType.onlineBibZENDATRAScanList:
 					sColumnOrderEntry = m_sCOL_OR_BWHPB_KEY;
 					break;
 
-				case HitList.ListType.LastOpenedZENDATRA:
+				case HitList.ListType.localBibZENDATRA:
 					sColumnOrderEntry = m_sCOL_OR_LOHPB_KEY;
 					break;
 
-				case HitList.ListType.SavedZENDATRA:
+				case HitList.ListType.onlineBibZENDATRASaveList:
 					sColumnOrderEntry = m_sCOL_OR_HPBSV_KEY;
 					break;
 
 				// GenericLocalBibReview uses its own set of entries, parallel to the HitOnline
 				// set. Unlisted truncated kinds fall back to the GLBRF entry.
-				case HitList.ListType.GenericLocalBibReview:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
 					switch( eTruncListType )
 					{
-						case TruncListType.MainEntry:
+						case TruncListType.eTLMainEntry:
 							sColumnOrderEntry = m_sCOL_OR_TRGLM_KEY;
 							break;
 
-						case TruncListType.GovDoc:
+						case TruncListType.eTLGovDoc:
 							sColumnOrderEntry = m_sCOL_OR_TRGLG_KEY;
 							break;
 
-						case TruncListType.Subject:
+						case TruncListType.eTLPubNum:
 							sColumnOrderEntry = m_sCOL_OR_TRGLP_KEY;
 							break;
 
-						case TruncListType.Title:
+						case TruncListType.eTLTitle:
 							sColumnOrderEntry = m_sCOL_OR_TRGLT_KEY;
 							break;
 
-						case TruncListType.Author:
+						case TruncListType.eTLAuthor:
 							sColumnOrderEntry = m_sCOL_OR_TRGLA_KEY;
 							break;
 
-						case TruncListType.Series:
+						case TruncListType.eSCIPIO:
 							sColumnOrderEntry = m_sCOL_OR_TRGLS_KEY;
 							break;
 
@@ -334,60 +323,59 @@ namespace Connex
 			// entry here, so those lists always open at the default size.
 			switch( (HitList.ListType) eType )
 			{
-				case HitList.ListType.LocalBib:
+				case HitList.ListType.localBib:
 					// End case
 					break;
 
-				case HitList.ListType.LocalAuth:
+				case HitList.ListType.localAuth:
 					sSizeEntry = m_sFRM_SZ_LFATH_KEY;
 					break;
 
-				case HitList.ListType.Const:
+				case HitList.ListType.onlineBibConstantData:
 					sSizeEntry = m_sFRM_SZ_CONST_KEY;
 					break;
 
-				case HitList.ListType.OnlineAuth:
+				case HitList.ListType.onlineAuthConstantData:
 					sSizeEntry = m_sFRM_SZ_AUTCD_KEY;
 					break;
 
-				case HitList.ListType.LocalBibCopy:
+				case HitList.ListType.localBibConstantData:
 					break;
 
-				case HitList.ListType.LocalAuthCopy:
+				case HitList.ListType.localAuthConstantData:
 					break;
 
-				case HitList.ListType.News:
 					break;
 
-				case HitList.ListType.Group:
+				case HitList.ListType.onlineBibOlucGroup:
 					sSizeEntry = m_sFRM_SZ_GROUP_KEY;
 					break;
 	
-				case HitList.ListType.HitOnline:
-				case HitList.ListType.OnlineZENDATRAShortForm:
+				case HitList.ListType.onlineBibOlucBrief:
+				case HitList.ListType.onlineLinkedBibs:
 					switch( eTruncListType )
 					{
-						case TruncListType.MainEntry:
+						case TruncListType.eTLMainEntry:
 							sSizeEntry = m_sFRM_SZ_TRMAI_KEY;
 							break;
 
-						case TruncListType.GovDoc:
+						case TruncListType.eTLGovDoc:
 							sSizeEntry = m_sFRM_SZ_TRGOV_KEY;
 							break;
 
-						case TruncListType.Subject:
+						case TruncListType.eTLPubNum:
 							sSizeEntry = m_sFRM_SZ_TRPUB_KEY;
 							break;
 
-						case TruncListType.Title:
+						case TruncListType.eTLTitle:
 							sSizeEntry = m_sFRM_SZ_TRTTL_KEY;
 							break;
 
-						case TruncListType.Author:
+						case TruncListType.eTLAuthor:
 							sSizeEntry = m_sFRM_SZ_TRAUT_KEY;
 							break;
 
-						case TruncListType.Series:
+						case TruncListType.eSCIPIO:
 							sSizeEntry = m_sFRM_SZ_TRSCI_KEY;
 							break;
 
@@ -397,156 +385,146 @@ namespace Connex
 					}
 					break;
 
-				case HitList.ListType.OnlineBrws:
+				case HitList.ListType.onlineBibOlucScanTitle:
 					sSizeEntry = m_sFRM_SZ_BROWS_KEY;
 					break;
 
-				case HitList.ListType.OnlineSF:
+				case HitList.ListType.onlineBibCatSave:
 					sSizeEntry = m_sFRM_SZ_SAVEF_KEY;
 					break;
 
-				case HitList.ListType.OnlineLCNUM:
 					break;
 
-				case HitList.ListType.OnlineISBN:
 					break;
 
-				case HitList.ListType.OnlineISSN:
 					break;
 
-				case HitList.ListType.OnlineMKID:
 					break;
 
-				case HitList.ListType.OnlineQV:
+				case HitList.ListType.onlineAuthQuickView:
 					sSizeEntry = m_sFRM_SZ_QUCKV_KEY;
 					break;
 
-				case HitList.ListType.OnlineAHRB:
+				case HitList.ListType.onlineAuthBrief:
 					sSizeEntry = m_sFRM_SZ_AUTHB_KEY;
 					break;
 
-				case HitList.ListType.OnlineAHB:
+				case HitList.ListType.onlineAuthRootScan:
 					sSizeEntry = m_sFRM_SZ_ABRWS_KEY;
 					break;
 
-				case HitList.ListType.OnlineAHX:
+				case HitList.ListType.onlineAuthExpandedScan:
 					sSizeEntry = m_sFRM_SZ_AXBRW_KEY;
 					break;
 
-				case HitList.ListType.OnlineNWS:
+				case HitList.ListType.onlineNews:
 					break;
 
-				case HitList.ListType.OnlineGRS:
 					break;
 
-				case HitList.ListType.OnlineRLIN:
 					break;
 
-				case HitList.ListType.OnlineDBIT:
 					break;
 
-				case HitList.ListType.OnlineAnswers:
 					break;
 
-				case HitList.ListType.OnlineASF:
+				case HitList.ListType.onlineAuthSave:
 					sSizeEntry = m_sFRM_SZ_ASAVE_KEY;
 					break;
 
-				case HitList.ListType.OnlineVELTARIX:
 					break;
 
-				case HitList.ListType.LocalBibReview:
+				case HitList.ListType.onlineBibReview:
 					sSizeEntry = m_sFRM_SZ_BREVW_KEY;
 					break;
 
-				case HitList.ListType.LocalAuthReview:
+				case HitList.ListType.onlineAuthReview:
 					sSizeEntry = m_sFRM_SZ_AREVW_KEY;
 					break;
 
-				case HitList.ListType.HoldingsKeyCANReview:
+				case HitList.ListType.onlineFENNEBEXBrief:
 					sSizeEntry = m_sFRM_SZ_FENNEBEX_KEY;
 					break;
 
-				case HitList.ListType.MCSTitles:
+				case HitList.ListType.onlineBibMCSTrunc:
 					sSizeEntry = m_sFRM_SZ_TRMCS_KEY;
 					break;
 
-				case HitList.ListType.LocalMCSTitles:
+				case HitList.ListType.localBibMCS:
 					sSizeEntry = m_sFRM_SZ_LFMCS_KEY;
 					break;
 
-				case HitList.ListType.AuthHistoryBeforeRef:
+				case HitList.ListType.onlineAuthHistoryBrief:
 					sSizeEntry = m_sFRM_SZ_AHBRF_KEY;
 					break;
 
-				case HitList.ListType.AuthHistoryReturnBeforeRef:
+				case HitList.ListType.onlineAuthHistoryRootScan:
 					sSizeEntry = m_sFRM_SZ_AHRBR_KEY;
 					break;
 
-				case HitList.ListType.OnlineGRHPB:
+				case HitList.ListType.onlineBibZENDATRAGroupList:
 					break;
 
-				case HitList.ListType.GenericRecordZENDATRA:
 					sSizeEntry = m_sFRM_SZ_GRHPB_KEY;
 					break;
 
-				case HitList.ListType.BrowseZENDATRA:
+				case HitList.ListType.onlineBibZENDATRABriefList:
 					switch( eTruncListType )
 					{
-						case TruncListType.None:
+						case TruncListType.eTLNotTrunc:
 							sSizeEntry = m_sFRM_SZ_BRHPB_KEY;
 							break;
 
-						case TruncListType.MainEntry:
+						case TruncListType.eTLMainEntry:
 							sSizeEntry = m_sFRM_SZ_TMHPB_KEY;
 							break;
 
-						case TruncListType.Title:
+						case TruncListType.eTLTitle:
 							sSizeEntry = m_sFRM_SZ_TTHPB_KEY;
 							break;
 
-						case TruncListType.Author:
+						case TruncListType.eTLAuthor:
 							sSizeEntry = m_sFRM_SZ_TAHPB_KEY;
 							break;
 					}
 					break;
 
-				case HitList.ListType.BibWorkblankZENDATRA:
+				case HitList.ListType.onlineBibZENDATRAScanList:
 					sSizeEntry = m_sFRM_SZ_BWHPB_KEY;
 					break;
 
-				case HitList.ListType.LastOpenedZENDATRA:
+				case HitList.ListType.localBibZENDATRA:
 					sSizeEntry = m_sFRM_SZ_LOHPB_KEY;
 					break;
 
-				case HitList.ListType.SavedZENDATRA:
+				case HitList.ListType.onlineBibZENDATRASaveList:
 					sSizeEntry = m_sFRM_SZ_HPBSV_KEY;
 					break;
 
-				case HitList.ListType.GenericLocalBibReview:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
 					switch( eTruncListType )
 					{
-						case TruncListType.MainEntry:
+						case TruncListType.eTLMainEntry:
 							sSizeEntry = m_sFRM_SZ_TRGLM_KEY;
 							break;
 
-						case TruncListType.GovDoc:
+						case TruncListType.eTLGovDoc:
 							sSizeEntry = m_sFRM_SZ_TRGLG_KEY;
 							break;
 
-						case TruncListType.Subject:
+						case TruncListType.eTLPubNum:
 							sSizeEntry = m_sFRM_SZ_TRGLP_KEY;
 							break;
 
-						case TruncListType.Title:
+						case TruncListType.eTLTitle:
 							sSizeEntry = m_sFRM_SZ_TRGLT_KEY;
 							break;
 
-						case TruncListType.Author:
+						case TruncListType.eTLAuthor:
 							sSizeEntry = m_sFRM_SZ_TRGLA_KEY;
 							break;
 
-						case TruncListType.Series:
+						case TruncListType.eSCIPIO:
 							sSizeEntry = m_sFRM_SZ_TRGLS_KEY;
 							break;
 
@@ -1004,7 +982,7 @@ namespace Connex
 
 							// Closing an MDI child while walking the array is fine here, because
 							// MdiChildren returned a copy taken before the loop.
-							if( list.OnlineList && list.ListType != (int)HitList.ListType.OnlineZENDATRAShortForm)
+							if( list.OnlineList && list.ListType != (int)HitList.ListType.onlineLinkedBibs)
 							{
 								list.Close();
 							}
@@ -1036,18 +1014,18 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.OnlineBrws )
+							if( list.ListType == (int)HitList.ListType.onlineBibOlucScanTitle )
 							{
 								list.Close();
 							}
 
-							if( list.ListType == (int)HitList.ListType.Group )
+							if( list.ListType == (int)HitList.ListType.onlineBibOlucGroup )
 							{
 								list.Close();
 							}
 							
-							if( list.ListType == (int)HitList.ListType.HitOnline
-								|| list.ListType == (int)HitList.ListType.GenericLocalBibReview)
+							if( list.ListType == (int)HitList.ListType.onlineBibOlucBrief
+								|| list.ListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
 							{
 								list.Close();
 							}
@@ -1079,7 +1057,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.SavedZENDATRA)
+							if( list.ListType == (int)HitList.ListType.onlineBibZENDATRASaveList)
 							{
 								list.Close();
 							}
@@ -1111,7 +1089,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.OnlineSF)
+							if( list.ListType == (int)HitList.ListType.onlineBibCatSave)
 							{
 								list.Close();
 							}
@@ -1143,7 +1121,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.Const )
+							if( list.ListType == (int)HitList.ListType.onlineBibConstantData )
 							{
 								list.Close();
 							}
@@ -1174,7 +1152,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.HoldingsKeyCANReview )
+							if( list.ListType == (int)HitList.ListType.onlineFENNEBEXBrief )
 							{
 								list.Close();
 							}
@@ -1205,8 +1183,8 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.AuthHistoryBeforeRef ||
-								list.ListType == (int)HitList.ListType.AuthHistoryReturnBeforeRef )
+							if( list.ListType == (int)HitList.ListType.onlineAuthHistoryBrief ||
+								list.ListType == (int)HitList.ListType.onlineAuthHistoryRootScan )
 							{
 								list.Close();
 							}
@@ -1237,7 +1215,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.MCSTitles )
+							if( list.ListType == (int)HitList.ListType.onlineBibMCSTrunc )
 							{
 								list.Close();
 							}
@@ -1269,7 +1247,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.LocalMCSTitles)
+							if( list.ListType == (int)HitList.ListType.localBibMCS)
 							{
 								list.Close();
 							}
@@ -1300,11 +1278,11 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.OnlineAHB)
+							if( list.ListType == (int)HitList.ListType.onlineAuthRootScan)
 							{
 								list.Close();
 							}
-							if( list.ListType == (int)HitList.ListType.OnlineAHRB)
+							if( list.ListType == (int)HitList.ListType.onlineAuthBrief)
 							{
 								list.Close();
 							}
@@ -1335,11 +1313,11 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.OnlineASF)
+							if( list.ListType == (int)HitList.ListType.onlineAuthSave)
 							{
 								list.Close();
 							}
-							if( list.ListType == (int)HitList.ListType.LocalAuthReview)
+							if( list.ListType == (int)HitList.ListType.onlineAuthReview)
 							{
 								list.Close();
 							}
@@ -1371,7 +1349,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.OnlineAuth )
+							if( list.ListType == (int)HitList.ListType.onlineAuthConstantData )
 							{
 								list.Close();
 							}
@@ -1461,7 +1439,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.LocalBib )
+							if( list.ListType == (int)HitList.ListType.localBib )
 							{
 								list.Close();
 							}
@@ -1491,7 +1469,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.LastOpenedZENDATRA )
+							if( list.ListType == (int)HitList.ListType.localBibZENDATRA )
 							{
 								list.Close();
 							}
@@ -1522,7 +1500,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.LocalAuth )
+							if( list.ListType == (int)HitList.ListType.localAuth )
 							{
 								list.Close();
 							}
@@ -1552,7 +1530,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.LocalBibCopy )
+							if( list.ListType == (int)HitList.ListType.localBibConstantData )
 							{
 								list.Close();
 							}
@@ -1582,7 +1560,7 @@ namespace Connex
 						if( IsKnownListType( sTypeName ) )
 						{
 							ListLib.ListBase list = (ListLib.ListBase)aChildren[ i ];
-							if( list.ListType == (int)HitList.ListType.LocalAuthCopy )
+							if( list.ListType == (int)HitList.ListType.localAuthConstantData )
 							{
 								list.Close();
 							}
@@ -1600,9 +1578,9 @@ namespace Connex
 											ListBase list,
 											string sNewID )
 		{
-			if( eNewType == HitList.ListType.LocalBib )
+			if( eNewType == HitList.ListType.localBib )
 			{
-				if( list.ListType == (int)HitList.ListType.LocalBib )
+				if( list.ListType == (int)HitList.ListType.localBib )
 				{
 					list.Close();
 				}

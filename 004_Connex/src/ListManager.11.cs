@@ -26,9 +26,9 @@ namespace Connex
 		/// </summary>
 		private void CloseOldLocalAuthLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.LocalAuth )
+			if ( eNewType == HitList.ListType.localAuth )
 			{
-				if ( list.ListType == (int)HitList.ListType.LocalAuth )
+				if ( list.ListType == (int)HitList.ListType.localAuth )
 				{
 					list.Close();
 				}
@@ -37,9 +37,9 @@ namespace Connex
 
 		private void CloseOldLocalBibCDLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.OlucBibCD )
+			if ( eNewType == HitList.ListType.localBibConstantData )
 			{
-				if ( list.ListType == (int)HitList.ListType.OlucBibCD )
+				if ( list.ListType == (int)HitList.ListType.localBibConstantData )
 				{
 					list.Close();
 				}
@@ -48,9 +48,9 @@ namespace Connex
 
 		private void CloseOldLocalAuthCDLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.OlucAuthCD )
+			if ( eNewType == HitList.ListType.localAuthConstantData )
 			{
-				if ( list.ListType == (int)HitList.ListType.OlucAuthCD )
+				if ( list.ListType == (int)HitList.ListType.localAuthConstantData )
 				{
 					list.Close();
 				}
@@ -59,9 +59,9 @@ namespace Connex
 
 		private void CloseOldNewsLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.News )
+			if ( eNewType == HitList.ListType.onlineNews )
 			{
-				if ( list.ListType == (int)HitList.ListType.News )
+				if ( list.ListType == (int)HitList.ListType.onlineNews )
 				{
 					list.Close();
 				}
@@ -70,9 +70,9 @@ namespace Connex
 
 		private void CloseOldLinkBibLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.LinkBib )
+			if ( eNewType == HitList.ListType.onlineLinkedBibs )
 			{
-				if ( list.ListType == (int)HitList.ListType.LinkBib )
+				if ( list.ListType == (int)HitList.ListType.onlineLinkedBibs )
 				{
 					list.Close();
 				}
@@ -85,11 +85,11 @@ namespace Connex
 		/// </summary>
 		private void CloseOldSaveFileLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.SaveFile ||
-				 eNewType == HitList.ListType.LocalSaveBibCD )
+			if ( eNewType == HitList.ListType.onlineBibCatSave ||
+				 eNewType == HitList.ListType.onlineByStatus )
 			{
-				if ( list.ListType == (int)HitList.ListType.SaveFile ||
-					 list.ListType == (int)HitList.ListType.LocalSaveBibCD )
+				if ( list.ListType == (int)HitList.ListType.onlineBibCatSave ||
+					 list.ListType == (int)HitList.ListType.onlineByStatus )
 				{
 					list.Close();
 				}
@@ -98,9 +98,9 @@ namespace Connex
 
 		private void CloseOldConstantDataLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.ConstantData )
+			if ( eNewType == HitList.ListType.onlineBibConstantData )
 			{
-				if ( list.ListType == (int)HitList.ListType.ConstantData )
+				if ( list.ListType == (int)HitList.ListType.onlineBibConstantData )
 				{
 					list.Close();
 				}
@@ -113,11 +113,11 @@ namespace Connex
 		/// </summary>
 		private void CloseOldAuthSaveFileLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.AuthSaveFile ||
-				 eNewType == HitList.ListType.LocalSaveAuthCD )
+			if ( eNewType == HitList.ListType.onlineAuthSave ||
+				 eNewType == HitList.ListType.onlineAuthByStatus )
 			{
-				if ( list.ListType == (int)HitList.ListType.AuthSaveFile ||
-					 list.ListType == (int)HitList.ListType.LocalSaveAuthCD )
+				if ( list.ListType == (int)HitList.ListType.onlineAuthSave ||
+					 list.ListType == (int)HitList.ListType.onlineAuthByStatus )
 				{
 					list.Close();
 				}
@@ -126,9 +126,9 @@ namespace Connex
 
 		private void CloseOldAuthConstantDataLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.AuthConstantData )
+			if ( eNewType == HitList.ListType.onlineAuthConstantData )
 			{
-				if ( list.ListType == (int)HitList.ListType.AuthConstantData )
+				if ( list.ListType == (int)HitList.ListType.onlineAuthConstantData )
 				{
 					list.Close();
 				}
@@ -144,33 +144,33 @@ namespace Connex
 		{
 			switch(hitList.Type)
 			{
-				case HitList.ListType.OlucCallnum:
-					if ( HitList.ListType.OlucCallnum     == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCS       == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSBrief  == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSETAS   == (HitList.ListType)list.ListType )
+				case HitList.ListType.onlineBibOlucScanTitle:
+					if ( HitList.ListType.onlineBibOlucScanTitle     == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucGroup       == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucBrief  == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucGLIMIRBrief   == (HitList.ListType)list.ListType )
 					{
 						list.Close();
 					}
 					break;
 				
-				case HitList.ListType.OnlineMCS:
-					if ( HitList.ListType.OlucCallnum == (HitList.ListType)list.ListType &&
+				case HitList.ListType.onlineBibOlucGroup:
+					if ( HitList.ListType.onlineBibOlucScanTitle == (HitList.ListType)list.ListType &&
 						 m_bOlucSrcFromList == false                            &&
 						 sNewID != m_sFORCECLOSE)
 					{
 						list.Close();
 					}
-					if ( HitList.ListType.OnlineMCS      == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSBrief == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSETAS  == (HitList.ListType)list.ListType )
+					if ( HitList.ListType.onlineBibOlucGroup      == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucBrief == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucGLIMIRBrief  == (HitList.ListType)list.ListType )
 					{
 						list.Close();
 					}
 					break;
 
-				case HitList.ListType.OnlineMCSBrief:
-					if ( HitList.ListType.OlucCallnum == (HitList.ListType)list.ListType &&
+				case HitList.ListType.onlineBibOlucBrief:
+					if ( HitList.ListType.onlineBibOlucScanTitle == (HitList.ListType)list.ListType &&
 						 m_bOlucSrcFromList == false                            &&
 						 sNewID != m_sFORCECLOSE)
 					{
@@ -179,48 +179,48 @@ namespace Connex
 
 					// A brief list opened from a group list keeps its OnlineMCS parent open, so
 					// group stepping can still find it.
-					if ( HitList.ListType.OnlineMCS == (HitList.ListType)list.ListType &&
+					if ( HitList.ListType.onlineBibOlucGroup == (HitList.ListType)list.ListType &&
 						 hitList.IsFromGroupList == false)
 					{
 						list.Close();
 					}
-					if (HitList.ListType.OnlineMCSBrief == (HitList.ListType)list.ListType )
+					if (HitList.ListType.onlineBibOlucBrief == (HitList.ListType)list.ListType )
 					{
 						list.Close();
 					}
 					// An ETAS list survives a new brief list only when the search came from a
 					// list.
-					if ( HitList.ListType.OnlineMCSETAS == (HitList.ListType)list.ListType &&
+					if ( HitList.ListType.onlineBibOlucGLIMIRBrief == (HitList.ListType)list.ListType &&
 						 m_bOlucSrcFromList == false)
 					{
 						list.Close();
 					}
 					break;
 				
-				case HitList.ListType.LinkBib:
-					if ( HitList.ListType.OlucCallnum     == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCS       == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSBrief  == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSETAS   == (HitList.ListType)list.ListType )
+				case HitList.ListType.onlineLinkedBibs:
+					if ( HitList.ListType.onlineBibOlucScanTitle     == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucGroup       == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucBrief  == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucGLIMIRBrief   == (HitList.ListType)list.ListType )
 					{
 						list.Close();
 					}
 					break;
 				
-				case HitList.ListType.OnlineMCSETAS:
-					if ( HitList.ListType.OlucCallnum == (HitList.ListType)list.ListType &&
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
+					if ( HitList.ListType.onlineBibOlucScanTitle == (HitList.ListType)list.ListType &&
 						 m_bOlucSrcFromList == false                            &&
 						 sNewID != m_sFORCECLOSE)
 					{
 						list.Close();
 					}
-					if ( HitList.ListType.OnlineMCS == (HitList.ListType)list.ListType &&
+					if ( HitList.ListType.onlineBibOlucGroup == (HitList.ListType)list.ListType &&
 						 hitList.IsFromGroupList == false)
 					{
 						list.Close();
 					}
-					if ( HitList.ListType.OnlineMCSBrief == (HitList.ListType)list.ListType ||
-						 HitList.ListType.OnlineMCSETAS  == (HitList.ListType)list.ListType )
+					if ( HitList.ListType.onlineBibOlucBrief == (HitList.ListType)list.ListType ||
+						 HitList.ListType.onlineBibOlucGLIMIRBrief  == (HitList.ListType)list.ListType )
 					{
 						list.Close();
 					}
@@ -237,28 +237,28 @@ namespace Connex
 		/// </summary>
 		private void CloseOldAuthLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.AuthXrefs )
+			if ( eNewType == HitList.ListType.onlineAuthExpandedScan )
 			{
-				if ( list.ListType == (int)HitList.ListType.AuthBibLinkedRecord ||
-					 list.ListType == (int)HitList.ListType.AuthXrefs )
+				if ( list.ListType == (int)HitList.ListType.onlineAuthBrief ||
+					 list.ListType == (int)HitList.ListType.onlineAuthExpandedScan )
 				{
 					list.Close();
 				}
 			}
-			if ( eNewType == HitList.ListType.Auth )
+			if ( eNewType == HitList.ListType.onlineAuthRootScan )
 			{
-				if ( list.ListType == (int)HitList.ListType.Auth ||
-					 list.ListType == (int)HitList.ListType.AuthBibLinkedRecord ||
-					 list.ListType == (int)HitList.ListType.AuthXrefs )
+				if ( list.ListType == (int)HitList.ListType.onlineAuthRootScan ||
+					 list.ListType == (int)HitList.ListType.onlineAuthBrief ||
+					 list.ListType == (int)HitList.ListType.onlineAuthExpandedScan )
 				{
 					list.Close();
 				}
 			}
-			if ( eNewType == HitList.ListType.AuthBibLinkedRecord )
+			if ( eNewType == HitList.ListType.onlineAuthBrief )
 			{
 				bool bViewChanged = false;
-				if ( list.ListType == (int)HitList.ListType.Auth ||
-					 list.ListType == (int)HitList.ListType.AuthXrefs )
+				if ( list.ListType == (int)HitList.ListType.onlineAuthRootScan ||
+					 list.ListType == (int)HitList.ListType.onlineAuthExpandedScan )
 				{
 					bViewChanged = true;
 				}
@@ -273,7 +273,7 @@ namespace Connex
 					}
 				}
 
-				if ( list.ListType == (int)HitList.ListType.AuthBibLinkedRecord)
+				if ( list.ListType == (int)HitList.ListType.onlineAuthBrief)
 				{
 					list.Close();
 				}
@@ -282,9 +282,9 @@ namespace Connex
 		
 		private void CloseOldFENNEBEXLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.FENNEBEX)
+			if ( eNewType == HitList.ListType.onlineFENNEBEXBrief)
 			{
-				if ( list.ListType == (int)HitList.ListType.FENNEBEX)
+				if ( list.ListType == (int)HitList.ListType.onlineFENNEBEXBrief)
 				{
 					list.Close();
 				}
@@ -293,20 +293,20 @@ namespace Connex
 
 		private void CloseOldAuthHistoryLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.AuthHistory)
+			if ( eNewType == HitList.ListType.onlineAuthHistoryRootScan)
 			{
-				if ( list.ListType == (int)HitList.ListType.AuthHistory ||
-					 list.ListType == (int)HitList.ListType.AuthHistoryBibLinked)
+				if ( list.ListType == (int)HitList.ListType.onlineAuthHistoryRootScan ||
+					 list.ListType == (int)HitList.ListType.onlineAuthHistoryBrief)
 				{
 					list.Close();
 				}
 			}
 			// Mirrors the auth rule. The AuthHistory parent is closed only when the search did not
 			// come from a list and sNewID is not m_sFORCECLOSE.
-			if ( eNewType == HitList.ListType.AuthHistoryBibLinked )
+			if ( eNewType == HitList.ListType.onlineAuthHistoryBrief )
 			{
 				bool bViewChanged = false;
-				if ( list.ListType == (int)HitList.ListType.AuthHistory )
+				if ( list.ListType == (int)HitList.ListType.onlineAuthHistoryRootScan )
 				{
 					bViewChanged = true;
 				}
@@ -319,7 +319,7 @@ namespace Connex
 					}
 				}
 
-				if ( list.ListType == (int)HitList.ListType.AuthHistoryBibLinked)
+				if ( list.ListType == (int)HitList.ListType.onlineAuthHistoryBrief)
 				{
 					list.Close();
 				}
@@ -328,9 +328,9 @@ namespace Connex
 
 		private void CloseOldOnlineMCSCatLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.OnlineMCSCatTrunc )
+			if ( eNewType == HitList.ListType.onlineBibMCSTrunc )
 			{
-				if ( list.ListType == (int)HitList.ListType.OnlineMCSCatTrunc )
+				if ( list.ListType == (int)HitList.ListType.onlineBibMCSTrunc )
 				{
 					list.Close();
 				}
@@ -339,9 +339,9 @@ namespace Connex
 
 		private void CloseOldLocalMCSCatLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.LocalMCSCatSummary )
+			if ( eNewType == HitList.ListType.localBibMCS )
 			{
-				if ( list.ListType == (int)HitList.ListType.LocalMCSCatSummary )
+				if ( list.ListType == (int)HitList.ListType.localBibMCS )
 				{
 					list.Close();
 				}
@@ -350,9 +350,9 @@ namespace Connex
 
 		private void CloseOldLocalZENDATRALists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.Zendatra )
+			if ( eNewType == HitList.ListType.localBibZENDATRA )
 			{
-				if ( list.ListType == (int)HitList.ListType.Zendatra )
+				if ( list.ListType == (int)HitList.ListType.localBibZENDATRA )
 				{
 					list.Close();
 				}
@@ -361,9 +361,9 @@ namespace Connex
 
 		private void CloseOldOnlineZENDATRASaveLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.OnlineSaveFileZendatra )
+			if ( eNewType == HitList.ListType.onlineBibZENDATRASaveList )
 			{
-				if ( list.ListType == (int)HitList.ListType.OnlineSaveFileZendatra )
+				if ( list.ListType == (int)HitList.ListType.onlineBibZENDATRASaveList )
 				{
 					list.Close();
 				}
@@ -372,9 +372,9 @@ namespace Connex
 
 		private void CloseOldZENDATRASaveFileLists(DataLib.HitList.ListType eNewType, ListBase list, string sNewID)
 		{
-			if ( eNewType == HitList.ListType.OnlineSaveFileZendatra )
+			if ( eNewType == HitList.ListType.onlineBibZENDATRASaveList )
 			{
-				if ( list.ListType == (int)HitList.ListType.OnlineSaveFileZendatra )
+				if ( list.ListType == (int)HitList.ListType.onlineBibZENDATRASaveList )
 				{
 					list.Close();
 				}
@@ -416,13 +416,13 @@ namespace Connex
 									{
 										// Only these list types are valid targets. Other types are
 										// not assigned to retList.
-										case HitList.ListType.LocalBib:
-										case HitList.ListType.LocalAuth:
-										case HitList.ListType.SaveFile:
-										case HitList.ListType.AuthSaveFile:
-										case HitList.ListType.LocalMCSCatSummary:
-										case HitList.ListType.OnlineSaveFileZendatra:
-										case HitList.ListType.Zendatra:
+										case HitList.ListType.localBib:
+										case HitList.ListType.localAuth:
+										case HitList.ListType.onlineBibCatSave:
+										case HitList.ListType.onlineAuthSave:
+										case HitList.ListType.localBibMCS:
+										case HitList.ListType.onlineBibZENDATRASaveList:
+										case HitList.ListType.localBibZENDATRA:
 											retList = list;
 											break;
 										default:
@@ -582,19 +582,19 @@ namespace Connex
 		public bool IsPagingType(DataLib.HitList.ListType eType)
 		{
 			bool bIsPageable = false;
-			if( eType == HitList.ListType.AuthBibLinkedRecord ||
-				eType == HitList.ListType.ConstantData    ||
-				eType == HitList.ListType.News            ||
-				eType == HitList.ListType.SaveFile        ||
-				eType == HitList.ListType.AuthConstantData||
-				eType == HitList.ListType.AuthSaveFile    ||
-				eType == HitList.ListType.LocalSaveAuthCD ||
-				eType == HitList.ListType.LocalSaveBibCD  ||
-				eType == HitList.ListType.OnlineMCSBrief  ||
-				eType == HitList.ListType.OnlineMCSETAS   ||
-				eType == HitList.ListType.FENNEBEX           ||
-				eType == HitList.ListType.OnlineMCSCatTrunc ||
-				eType == HitList.ListType.AuthHistoryBibLinked)
+			if( eType == HitList.ListType.onlineAuthBrief ||
+				eType == HitList.ListType.onlineBibConstantData    ||
+				eType == HitList.ListType.onlineNews            ||
+				eType == HitList.ListType.onlineBibCatSave        ||
+				eType == HitList.ListType.onlineAuthConstantData||
+				eType == HitList.ListType.onlineAuthSave    ||
+				eType == HitList.ListType.onlineAuthByStatus ||
+				eType == HitList.ListType.onlineByStatus  ||
+				eType == HitList.ListType.onlineBibOlucBrief  ||
+				eType == HitList.ListType.onlineBibOlucGLIMIRBrief   ||
+				eType == HitList.ListType.onlineFENNEBEXBrief           ||
+				eType == HitList.ListType.onlineBibMCSTrunc ||
+				eType == HitList.ListType.onlineAuthHistoryBrief)
 			{
 				bIsPageable = true;
 			}
@@ -761,34 +761,34 @@ namespace Connex
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineMCSBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
 				{
 					OnlineWCMiniRecList hitList = (OnlineWCMiniRecList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Truncated)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eTruncated)
 						{
 							bCanSwitch = true;
 						}
 					}
 				}
-				else if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				else if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
 					OnlineZENDATRABriefList hitList = (OnlineZENDATRABriefList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Truncated)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eTruncated)
 						{
 							bCanSwitch = true;
 						}
 					}
 				}
-                else if (list.ListType == (int)HitList.ListType.OnlineMCSETAS)
+                else if (list.ListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
                 {
                     OnlineWCGlimirRecList hitList = (OnlineWCGlimirRecList)m_HitLists.Get((HitList.ListType)list.ListType);
                     if (hitList != null)
                     {
-                        if (hitList.CurrentView == HitList.WCMiniRecListView.Truncated)
+                        if (hitList.CurrentView == HitList.WCMiniRecListView.eTruncated)
                         {
                             bCanSwitch = true;
                         }
@@ -807,34 +807,34 @@ namespace Connex
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineMCSBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
 				{
 					OnlineWCMiniRecList hitList = (OnlineWCMiniRecList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-                        if (hitList.CurrentView == HitList.WCMiniRecListView.Brief)
+                        if (hitList.CurrentView == HitList.WCMiniRecListView.eBrief)
                         {
                             bCanSwitch = true;
                         }
                     }
 				}
-				else if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				else if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
 					OnlineZENDATRABriefList hitList = (OnlineZENDATRABriefList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Brief)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eBrief)
 						{
 							bCanSwitch = true;
 						}
 					}
 				}
-                else if (list.ListType == (int)HitList.ListType.OnlineMCSETAS)
+                else if (list.ListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
                 {
                     OnlineWCGlimirRecList hitList = (OnlineWCGlimirRecList)m_HitLists.Get((HitList.ListType)list.ListType);
                     if (hitList != null)
                     {
-                        if (hitList.CurrentView == HitList.WCMiniRecListView.Brief)
+                        if (hitList.CurrentView == HitList.WCMiniRecListView.eBrief)
                         {
                             bCanSwitch = true;
                         }
@@ -854,12 +854,12 @@ namespace Connex
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineMCSBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
 				{
 					OnlineWCMiniRecList hitList = (OnlineWCMiniRecList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Truncated)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eTruncated)
 						{
 							bool resetFormWindowState = true;
 							Form activeChildForm = m_ParentWnd.ActiveMdiChild;
@@ -877,12 +877,12 @@ namespace Connex
 						}
 					}
 				}
-				else if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				else if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
 					OnlineZENDATRABriefList hitList = (OnlineZENDATRABriefList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Truncated)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eTruncated)
 						{
 							bool resetFormWindowState = true;
 							Form activeChildForm = m_ParentWnd.ActiveMdiChild;
@@ -898,12 +898,12 @@ namespace Connex
 						}
 					}
 				}
-                else if (list.ListType == (int)HitList.ListType.OnlineMCSETAS)
+                else if (list.ListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
                 {
                     OnlineWCGlimirRecList hitList = (OnlineWCGlimirRecList)m_HitLists.Get((HitList.ListType)list.ListType);
                     if (hitList != null)
                     {
-                        if (hitList.CurrentView == HitList.WCMiniRecListView.Truncated)
+                        if (hitList.CurrentView == HitList.WCMiniRecListView.eTruncated)
                         {
                             bool resetFormWindowState = true;
                             Form activeChildForm = m_ParentWnd.ActiveMdiChild;
@@ -930,12 +930,12 @@ namespace Connex
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineMCSBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
 				{
 					OnlineWCMiniRecList hitList = (OnlineWCMiniRecList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Brief)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eBrief)
 						{
 							bool resetFormWindowState = true;
 							Form activeChildForm = m_ParentWnd.ActiveMdiChild;
@@ -951,12 +951,12 @@ namespace Connex
 						}
 					}
 				}
-				else if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				else if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
 					OnlineZENDATRABriefList hitList = (OnlineZENDATRABriefList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
-						if(hitList.CurrentView == HitList.WCMiniRecListView.Brief)
+						if(hitList.CurrentView == HitList.WCMiniRecListView.eBrief)
 						{
 							bool resetFormWindowState = true;
 							Form activeChildForm = m_ParentWnd.ActiveMdiChild;
@@ -972,12 +972,12 @@ namespace Connex
 						}
 					}
 				}
-                else if (list.ListType == (int)HitList.ListType.OnlineMCSETAS)
+                else if (list.ListType == (int)HitList.ListType.onlineBibOlucGLIMIRBrief)
                 {
                     OnlineWCGlimirRecList hitList = (OnlineWCGlimirRecList)m_HitLists.Get((HitList.ListType)list.ListType);
                     if (hitList != null)
                     {
-                        if (hitList.CurrentView == HitList.WCMiniRecListView.Brief)
+                        if (hitList.CurrentView == HitList.WCMiniRecListView.eBrief)
                         {
                             bool resetFormWindowState = true;
                             Form activeChildForm = m_ParentWnd.ActiveMdiChild;
@@ -1006,14 +1006,14 @@ namespace Connex
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineMCSBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
 				{
 					OnlineWCMiniRecList hitList = (OnlineWCMiniRecList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
 						if(hitList.IsFromGroupList)
 						{
-							list = GetList(HitList.ListType.OnlineMCS);
+							list = GetList(HitList.ListType.onlineBibOlucGroup);
 							if(list != null)
 							{
 								if(list.CurrentRow < (list.RowCount - 1))
@@ -1024,14 +1024,14 @@ namespace Connex
 						}
 					}
 				}
-				else if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				else if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
 					OnlineZENDATRABriefList hitList = (OnlineZENDATRABriefList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
 						if(hitList.IsFromGroupList)
 						{
-							list = GetList(HitList.ListType.OnlineZendatra);
+							list = GetList(HitList.ListType.onlineBibZENDATRAGroupList);
 							if(list != null)
 							{
 								if(list.CurrentRow < (list.RowCount - 1))
@@ -1056,14 +1056,14 @@ namespace Connex
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineMCSBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
 				{
 					OnlineWCMiniRecList hitList = (OnlineWCMiniRecList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
 						if(hitList.IsFromGroupList)
 						{
-							list = GetList(HitList.ListType.OnlineMCS);
+							list = GetList(HitList.ListType.onlineBibOlucGroup);
 							if(list != null)
 							{
 								if(list.CurrentRow > 0)
@@ -1074,14 +1074,14 @@ namespace Connex
 						}
 					}
 				}
-				else if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				else if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
 					OnlineZENDATRABriefList hitList = (OnlineZENDATRABriefList)m_HitLists.Get((HitList.ListType)list.ListType);
 					if(hitList != null)
 					{
 						if(hitList.IsFromGroupList)
 						{
-							list = GetList(HitList.ListType.OnlineZendatra);
+							list = GetList(HitList.ListType.onlineBibZENDATRAGroupList);
 							if(list != null)
 							{
 								if(list.CurrentRow > 0)
@@ -1102,13 +1102,13 @@ namespace Connex
 		/// </summary>
 		private HitList.ListType GetGroupType()
 		{
-			HitList.ListType eListType = HitList.ListType.OnlineMCS;
+			HitList.ListType eListType = HitList.ListType.onlineBibOlucGroup;
 			ListBase list = GetActiveList();
 			if(list != null)
 			{
-				if(list.ListType == (int)HitList.ListType.OnlineZendatraBrief)
+				if(list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 				{
-					eListType = HitList.ListType.OnlineZendatra;
+					eListType = HitList.ListType.onlineBibZENDATRAGroupList;
 					list = null;
 				}
 			}
@@ -1119,7 +1119,7 @@ namespace Connex
 				{
 					if(rec.IsZENDATRARecord())
 					{
-						eListType = HitList.ListType.OnlineZendatra;
+						eListType = HitList.ListType.onlineBibZENDATRAGroupList;
 						rec = null;
 					}
 				}
@@ -1156,13 +1156,13 @@ namespace Connex
 					if(bMoved)
 					{
 						HitList hitList = m_HitLists.Get(eListType);
-						if(eListType == HitList.ListType.OnlineMCS)
+						if(eListType == HitList.ListType.onlineBibOlucGroup)
 						{
 							// Flags the selection as coming from the group list before fetching
 							// the item.
 							m_bOlucListSelection = true;
 						}
-						else if(eListType == HitList.ListType.OnlineZendatra)
+						else if(eListType == HitList.ListType.onlineBibZENDATRAGroupList)
 						{
 							m_bZENDATRAListSelection = true;
 						}
@@ -1200,11 +1200,11 @@ namespace Connex
 					if(bMoved)
 					{
 						HitList hitList = m_HitLists.Get(eListType);
-						if(eListType == HitList.ListType.OnlineMCS)
+						if(eListType == HitList.ListType.onlineBibOlucGroup)
 						{
 							m_bOlucListSelection = true;
 						}
-						else if(eListType == HitList.ListType.OnlineZendatra)
+						else if(eListType == HitList.ListType.onlineBibZENDATRAGroupList)
 						{
 							m_bZENDATRAListSelection = true;
 						}
@@ -1249,38 +1249,38 @@ namespace Connex
 		{
 			switch(eParentType)
 			{
-				case HitList.ListType.OnlineMCS:
-					CloseLists(HitList.ListType.OnlineMCSBrief);
+				case HitList.ListType.onlineBibOlucGroup:
+					CloseLists(HitList.ListType.onlineBibOlucBrief);
 					break;
 				
-				case HitList.ListType.OlucCallnum:
-					CloseLists(HitList.ListType.OnlineMCSBrief);
-					CloseLists(HitList.ListType.OnlineMCSETAS);
+				case HitList.ListType.onlineBibOlucScanTitle:
+					CloseLists(HitList.ListType.onlineBibOlucBrief);
+					CloseLists(HitList.ListType.onlineBibOlucGLIMIRBrief);
 					break;
 				
-				case HitList.ListType.Auth:
-					CloseLists(HitList.ListType.AuthXrefs);
-					CloseLists(HitList.ListType.AuthBibLinkedRecord);
+				case HitList.ListType.onlineAuthRootScan:
+					CloseLists(HitList.ListType.onlineAuthExpandedScan);
+					CloseLists(HitList.ListType.onlineAuthBrief);
 					break;
 				
-				case HitList.ListType.AuthXrefs:
-					CloseLists(HitList.ListType.AuthBibLinkedRecord);
+				case HitList.ListType.onlineAuthExpandedScan:
+					CloseLists(HitList.ListType.onlineAuthBrief);
 					break;
 
-				case HitList.ListType.AuthHistory:
-					CloseLists(HitList.ListType.AuthHistoryBibLinked);
+				case HitList.ListType.onlineAuthHistoryRootScan:
+					CloseLists(HitList.ListType.onlineAuthHistoryBrief);
 					break;
 
-				case HitList.ListType.OnlineZendatra:
-					CloseLists(HitList.ListType.OnlineZendatraBrief);
+				case HitList.ListType.onlineBibZENDATRAGroupList:
+					CloseLists(HitList.ListType.onlineBibZENDATRABriefList);
 					break;
 				
-				case HitList.ListType.OnlineZendatraCallnum:
-					CloseLists(HitList.ListType.OnlineZendatraBrief);
+				case HitList.ListType.onlineBibZENDATRAScanList:
+					CloseLists(HitList.ListType.onlineBibZENDATRABriefList);
 					break;
 				
-				case HitList.ListType.OnlineMCSETAS:
-					CloseLists(HitList.ListType.OnlineMCSBrief);
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
+					CloseLists(HitList.ListType.onlineBibOlucBrief);
 					break;
 				
 				default:
@@ -1297,7 +1297,7 @@ namespace Connex
 			HitList hitList = null;
 			switch(listType)
 			{
-				case HitList.ListType.OnlineMCSBrief:
+				case HitList.ListType.onlineBibOlucBrief:
 					hitList = (OnlineWCMiniRecList)m_HitLists.Get(listType);
 					// Brief and ETAS lists are only invalidated when they hold full records rather
 					// than mini records.
@@ -1307,7 +1307,7 @@ namespace Connex
 					}
 					break;
 				
-				case HitList.ListType.OnlineMCSETAS:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
                     hitList = (OnlineWCGlimirRecList)m_HitLists.Get(listType);
                     if (hitList != null && ((OnlineWCGlimirRecList)hitList).IsMiniRecords == false)
                     {
@@ -1315,7 +1315,7 @@ namespace Connex
                     }
                     break;
 				
-				case HitList.ListType.OnlineMCSCatTrunc:
+				case HitList.ListType.onlineBibMCSTrunc:
 					hitList = (OnlineMCSCatTruncList)m_HitLists.Get(listType);
 					if(hitList != null)
 					{

@@ -470,10 +470,10 @@ namespace Connex
 			try
 			{
 				string sDefault = m_ParentWnd.m_LocalDbUI.m_LocalDBBibZENDATRA.CurrentDefault;	
-				// Only the part after the last backslash of the current default file path is added
-				// to the title. If the path has no backslash or cannot be read, the title stays
+				// Only the part after the last directory separator of the current default file path is added
+				// to the title. If the path has no separator or cannot be read, the title stays
 				// unchanged.
-				int index = sDefault.LastIndexOf('\\');
+				int index = sDefault.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				if (index != -1)
 				{
 					fileName = sDefault.Substring(index + 1);
@@ -569,7 +569,7 @@ namespace Connex
 				{
 					// The textual format code has its own message key. Every other format code is
 					// itself used as the message key.
-					if(rec[0] == ConnexionUISchema.bibFormat.TextualINT.ToString())
+					if(rec[0] == ConnexionUISchema.bibFormat.@int.ToString())
 						sType = GetMsg("TextualINT");
 					else
 						sType = GetMsg(rec[0]);
@@ -632,7 +632,7 @@ namespace Connex
 		/// <param name="bMaximized">Whether the window is maximized or not</param>
 		internal void OpenZENDATRABriefList(HitList hitList, bool bMaximized, bool bDisplayMessages)
 		{		
-			((OnlineZENDATRABriefList)hitList).CurrentView = HitList.WCMiniRecListView.BRIEF_VIEW;
+			((OnlineZENDATRABriefList)hitList).CurrentView = HitList.WCMiniRecListView.eBrief;
 
 			m_ParentWnd.Cursor = Cursors.WaitCursor;
 
@@ -764,7 +764,7 @@ namespace Connex
 		/// <param name="bMaximized">Whether the window is maximized or not</param>
 		internal void OpenZENDATRATruncatedList(HitList hitList, bool bMaximized, bool bDisplayMessages)
 		{		
-			((OnlineZENDATRABriefList)hitList).CurrentView = HitList.WCMiniRecListView.TRUNCATED_VIEW;
+			((OnlineZENDATRABriefList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncated;
 
 			m_ParentWnd.Cursor = Cursors.WaitCursor;
 
@@ -776,18 +776,17 @@ namespace Connex
 
 			switch(hitList.m_eTruncListType)
 			{
-				case TruncListType.eMainEntry:
-				case TruncListType.eTitle:
+				case TruncListType.eTLMainEntry:
 				{
 					listBase = BuildZENDATRATruncMainEntryList(hitList);
 					break;
 				}
-				case TruncListType.eSubject:
+				case TruncListType.eTLTitle:
 				{
 					listBase = BuildZENDATRATruncTitleList(hitList);
 					break;
 				}
-				case TruncListType.eRootBrowse:
+				case TruncListType.eTLAuthor:
 				{
 					listBase = BuildZENDATRATruncAuthorList(hitList);
 					break;

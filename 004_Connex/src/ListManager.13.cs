@@ -36,7 +36,7 @@ namespace Connex
 
             // get the brief record record
             CatRecordLib.BibRecord refBibRecord = (CatRecordLib.BibRecord) m_ParentWnd.m_RecordManager.ConvertRecord(
-                listEntry.CDFRecord, RecordManager.SubType.BIB) ;            
+                listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.zendatra) ;            
 
             if( refBibRecord != null )
             {
@@ -333,17 +333,17 @@ namespace Connex
 
             int nCurrentRow = 1;
             int nPageLength = 0;
-            if (((HitList)hitList).DataSetSize > ((Collection)hitList).Count)
+            if (((HitList)hitList).DataSetSize > ((HitList)hitList).Count)
                 nPageLength = (int)((HitList)hitList).DataSetSize;
             else
-                nPageLength = ((Collection)hitList).Count;
+                nPageLength = ((HitList)hitList).Count;
             
             if (bPageUp == true)
             {
                 // On page up the count starts from the page's first relative record number, taken
                 // from the first entry.
                 nCurrentRow = list.StartSearchIndex;
-                nPageLength = ((Collection)hitList).Count;
+                nPageLength = ((HitList)hitList).Count;
                 list.ScrollToBottom(); // If not, the current row isn't where it should be
                 //And the columns aren't formatted correctly.
             }
@@ -397,16 +397,15 @@ namespace Connex
                     {
                         // For NoTrunc, TruncLC and TruncUPC the row stays empty, but it is still
                         // added so row positions keep matching entry indexes.
-                        case TruncListType.NoTrunc:                            
+                        case TruncListType.eTLNotTrunc:                            
                             break;
-                        case TruncListType.TruncLC:                            
+                        case TruncListType.eTLPubNum:                            
                             break;
-                        case TruncListType.TruncUPC:                            
                             break;
-                        case TruncListType.SerialTitles:
+                        case TruncListType.eTLTitle:
                             sRow.Append(BuildZENDATRATruncTitleEntry(lo));                            
                             break;
-                        case TruncListType.SerialAuthors:
+                        case TruncListType.eTLAuthor:
                             sRow.Append(BuildZENDATRATruncAuthorEntry(lo, sOriginalQuery));                            
                             break;
                         default:
@@ -426,15 +425,15 @@ namespace Connex
 
             int nCurrentRow = 1;
             int nPageLength = 0;
-            if (((HitList)hitList).DataSetSize > ((Collection)hitList).Count)
+            if (((HitList)hitList).DataSetSize > ((HitList)hitList).Count)
                 nPageLength = (int)((HitList)hitList).DataSetSize;
             else
-                nPageLength = ((Collection)hitList).Count;
+                nPageLength = ((HitList)hitList).Count;
 
             if (bPageUp == true)
             {
                 nCurrentRow = list.StartSearchIndex;
-                nPageLength = ((Collection)hitList).Count;
+                nPageLength = ((HitList)hitList).Count;
                 list.ScrollToBottom(); // If not, the current row isn't where it should be
                 //And the columns aren't formatted correctly.
             }
@@ -521,7 +520,7 @@ namespace Connex
         }
         internal UtilityLib.TruncListType GetZENDATRATruncListType(string sOriginalQuery)
         {
-            UtilityLib.TruncListType truncType = UtilityLib.TruncListType.NoTrunc;
+            UtilityLib.TruncListType truncType = UtilityLib.TruncListType.eTLNotTrunc;
             // The query is lowered so the prefix match ignores case. Leading parentheses and
             // spaces are trimmed so a grouped query still exposes its index prefix.
             sOriginalQuery = sOriginalQuery.ToLower();
@@ -537,16 +536,16 @@ namespace Connex
                 case "se":
                 case "ti":
                 case "ut":
-                    truncType = UtilityLib.TruncListType.SerialTitles;
+                    truncType = UtilityLib.TruncListType.eTLTitle;
                     break;
 
                 case "cn":
                 case "au":
                 case "pn":
-                    truncType = UtilityLib.TruncListType.SerialAuthors;
+                    truncType = UtilityLib.TruncListType.eTLAuthor;
                     break;
                 default:
-                    truncType = UtilityLib.TruncListType.NoTrunc;
+                    truncType = UtilityLib.TruncListType.eTLNotTrunc;
                     break;
             }
             return truncType;
@@ -574,17 +573,17 @@ namespace Connex
 
             int nCurrentRow = 1;
             int nPageLength = 0;
-            if (((HitList)hitList).DataSetSize > ((Collection)hitList).Count)
+            if (((HitList)hitList).DataSetSize > ((HitList)hitList).Count)
                 nPageLength = (int)((HitList)hitList).DataSetSize;
             else
-                nPageLength = ((Collection)hitList).Count;
+                nPageLength = ((HitList)hitList).Count;
             
             nCurrentRow = 1;
             if (bPageUp == true)
             {
                 // On page up the current row is the last entry of the page. For example, start
                 // index 21 with 20 entries gives row 40.
-                nCurrentRow = list.StartSearchIndex + ((Collection)hitList).Count - 1;
+                nCurrentRow = list.StartSearchIndex + ((HitList)hitList).Count - 1;
                 list.ScrollToBottom(); // If not, the current row isn't where it should be
                 //And the columns aren't formatted correctly.
             }

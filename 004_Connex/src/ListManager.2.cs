@@ -43,7 +43,7 @@ namespace Connex
 		/// </summary>
 		internal void OpenGlimirTruncatedList (HitList hitList, bool bMaximized, bool bDisplayMessages)
 		{
-			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eGlimirTruncListViewTruncated;
+			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncated;
 			m_ParentWnd.Cursor = Cursors.WaitCursor;
 			ListBase list = null;
 			// The type is kept on the hit list and copied to the list below. The two must agree,
@@ -51,23 +51,23 @@ namespace Connex
 			hitList.m_eTruncListType = GetGlimirTruncListType (hitList.OriginalQuery);
 			switch (hitList.m_eTruncListType)
 			{
-				case UtilityLib.TruncListType.eTruncTypeGovDoc:
+				case UtilityLib.TruncListType.eTLGovDoc:
 					list = BuildGlimirTruncGovDocList (hitList);
 					break;
 
-				case UtilityLib.TruncListType.eTruncTypePubLikeNum:
+				case UtilityLib.TruncListType.eTLPubNum:
 					list = BuildGlimirTruncPubNumList (hitList);
 					break;
 
-				case UtilityLib.TruncListType.eTruncTypeTitle:
+				case UtilityLib.TruncListType.eTLTitle:
 					list = BuildGlimirTruncTitleList (hitList);
 					break;
 
-				case UtilityLib.TruncListType.eTruncTypeAuthor:
+				case UtilityLib.TruncListType.eTLAuthor:
 					list = BuildGlimirTruncAuthorList (hitList);
 					break;
 
-				case UtilityLib.TruncListType.eTruncTypeSCIPIO:
+				case UtilityLib.TruncListType.eSCIPIO:
 					list = BuildGlimirTruncScipioList (hitList);
 					break;
 
@@ -396,7 +396,7 @@ namespace Connex
 			sb.Append (listEntry.RelativeRecNumber+"\t");
 
 			// CD
-			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, CatRecordLib.RecordType.eBib);
+			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
 			if (rec != null)
 			{
 				// CreateXMLNodes runs before any GetTruncList* call. The getters read the record
@@ -443,7 +443,7 @@ namespace Connex
 			sb.Append (listEntry.RelativeRecNumber+"\t");
 
 			// CD
-			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, CatRecordLib.RecordType.eBib);
+			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
 			if (rec != null)
 			{
 				rec.CreateXMLNodes ();
@@ -494,7 +494,7 @@ namespace Connex
 			sb.Append (listEntry.RelativeRecNumber+"\t");
 
 			// CD
-			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, CatRecordLib.RecordType.eBib);
+			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
 			if (rec != null)
 			{
 				rec.CreateXMLNodes ();
@@ -536,7 +536,7 @@ namespace Connex
 			sb.Append (listEntry.RelativeRecNumber+"\t");
 
 			// CD
-			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, CatRecordLib.RecordType.eBib);
+			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
 			if (rec != null)
 			{
 				rec.CreateXMLNodes ();
@@ -585,7 +585,7 @@ namespace Connex
 			sb.Append (listEntry.RelativeRecNumber+"\t");
 
 			// CD
-			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, CatRecordLib.RecordType.eBib);
+			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
 			if (rec != null)
 			{
 				rec.CreateXMLNodes ();
@@ -634,7 +634,7 @@ namespace Connex
 			sb.Append (listEntry.RelativeRecNumber+"\t");
 
 			// CD
-			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, CatRecordLib.RecordType.eBib);
+			CatRecordLib.BibRecord rec = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord (listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
 			if (rec != null)
 			{
 				rec.CreateXMLNodes ();
@@ -754,7 +754,7 @@ namespace Connex
 			oldList.StartSearchIndex = ParseNumber (entry.RelativeRecNumber);
 			// build the list
 			oldList.MaxLineHeight = 4;
-			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eGlimirTruncListViewBrief;
+			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eBrief;
 			for (int i = 0; i < alListEntries.Count; ++i)
 			{
 				entry = (UtilityLib.OLUCGlimirBriefTruncListEntry)alListEntries[i];
@@ -844,7 +844,7 @@ namespace Connex
 			// rows.
 			hitList.m_eTruncListType = GetGlimirTruncListType (hitList.OriginalQuery);
 			oldList.TruncListType = (int)hitList.m_eTruncListType;
-			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eGlimirTruncListViewTruncated;
+			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncated;
 			for (int i = 0; i < alListEntries.Count; ++i)
 			{
 				entry = (UtilityLib.OLUCGlimirBriefTruncListEntry)alListEntries[i];
@@ -855,23 +855,23 @@ namespace Connex
 					// mismatch would put rows of one layout under the headings of another.
 					switch (hitList.m_eTruncListType)
 					{
-						case UtilityLib.TruncListType.eTruncTypeGovDoc:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							sbRow.Append (BuildGlimirTruncGovDocEntry (entry, sOriginalQuery));
 							break;
 
-						case UtilityLib.TruncListType.eTruncTypePubLikeNum:
+						case UtilityLib.TruncListType.eTLPubNum:
 							sbRow.Append (BuildGlimirTruncPubNumEntry (entry, sOriginalQuery));
 							break;
 
-						case UtilityLib.TruncListType.eTruncTypeTitle:
+						case UtilityLib.TruncListType.eTLTitle:
 							sbRow.Append (BuildGlimirTruncTitleEntry (entry));
 							break;
 
-						case UtilityLib.TruncListType.eTruncTypeAuthor:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sbRow.Append (BuildGlimirTruncAuthorEntry (entry, sOriginalQuery));
 							break;
 
-						case UtilityLib.TruncListType.eTruncTypeSCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							sbRow.Append (BuildGlimirTruncScipioEntry (entry, sOriginalQuery));
 							break;
 
@@ -926,7 +926,7 @@ namespace Connex
 		{
 			// The main entry layout is the result whenever neither the auction-catalogue branch
 			// nor any listed prefix applies.
-			UtilityLib.TruncListType eType = UtilityLib.TruncListType.eTruncTypeMainEntry;
+			UtilityLib.TruncListType eType = UtilityLib.TruncListType.eTLMainEntry;
 			// The list type comes from the first two characters of the query's first
 			// space-separated word, after lowering the case and stripping leading parentheses and
 			// spaces. For example, "(TI=war and peace)" becomes "ti=war and peace)", and its
@@ -940,7 +940,7 @@ namespace Connex
 			// that option is not disabled. In that case the query text is never examined.
 			if(m_ParentWnd.m_bWCSearchSCIPIOOnly && !m_ParentWnd.m_Options.DisableSCIPIO)
 			{
-				eType = UtilityLib.TruncListType.eTruncTypeSCIPIO;
+				eType = UtilityLib.TruncListType.eSCIPIO;
 			}
 			else
 			{
@@ -950,18 +950,18 @@ namespace Connex
 				switch(saQuery [0].Substring (0,2))
 				{
 					case "gn":
-						eType = UtilityLib.TruncListType.eTruncTypeGovDoc;
+						eType = UtilityLib.TruncListType.eTLGovDoc;
 						break;
 
 					case "mn":
-						eType = UtilityLib.TruncListType.eTruncTypePubLikeNum;
+						eType = UtilityLib.TruncListType.eTLPubNum;
 						break;
 
 					case "se":
 					case "ti":
 					case "td":
 					case "ut":
-						eType = UtilityLib.TruncListType.eTruncTypeTitle;
+						eType = UtilityLib.TruncListType.eTLTitle;
 						break;
 
 					case "cn":
@@ -970,12 +970,12 @@ namespace Connex
 					case "pd":
 					case "au":
 					case "pn":
-						eType = UtilityLib.TruncListType.eTruncTypeAuthor;
+						eType = UtilityLib.TruncListType.eTLAuthor;
 						break;
 
 						
 					default:
-						eType = UtilityLib.TruncListType.eTruncTypeMainEntry;
+						eType = UtilityLib.TruncListType.eTLMainEntry;
 						break;
 				}// switch
 			}// else not SCIPIO only

@@ -207,35 +207,35 @@ namespace Connex
 			string sName = "";
 			switch (eFinalAction)
 			{
-				case UtilityLib.Utility.FinalActions.VALIDATE:
+				case UtilityLib.Utility.FinalActions.Validate:
 					sName = GetMsg("ListHeadingValidate");
 					break;
-				case UtilityLib.Utility.FinalActions.UPDATEITEM:
+				case UtilityLib.Utility.FinalActions.UpdateHoldings:
 					sName = GetMsg("ListHeadingUpdateHoldings");
 					break;
-				case UtilityLib.Utility.FinalActions.LABEL:
+				case UtilityLib.Utility.FinalActions.Produce:
 					sName = GetMsg("ListHeadingProduce");
 					break;
-				case UtilityLib.Utility.FinalActions.LABELEX:
+				case UtilityLib.Utility.FinalActions.Label:
 					sName = GetMsg("ListHeadingLabel");
 					break;
-				case UtilityLib.Utility.FinalActions.EXPORTED:
+				case UtilityLib.Utility.FinalActions.Export:
 					sName = GetMsg("ListHeadingExport");
 					break;
-				case UtilityLib.Utility.FinalActions.ITEMDELETE:
+				case UtilityLib.Utility.FinalActions.DeleteHoldings:
 					sName = GetMsg("ListHeadingDelHoldings");
 					break;
-				case UtilityLib.Utility.FinalActions.UPDATE:
+				case UtilityLib.Utility.FinalActions.Replace:
 					sName = GetMsg("ListHeadingReplace");
 					break;
-				case UtilityLib.Utility.FinalActions.ADD:
+				case UtilityLib.Utility.FinalActions.AddToAF:
 					sName = GetMsg("ListHeadingAdd");
 					break;
-				case UtilityLib.Utility.FinalActions.SUBMIT:
+				case UtilityLib.Utility.FinalActions.Submit:
 					sName = GetMsg("ListHeadingSubmit");
 					break;
 				// REMOVE writes to the same column as ADD.
-				case UtilityLib.Utility.FinalActions.REMOVE:
+				case UtilityLib.Utility.FinalActions.AddToZENDATRA:
 					sName = GetMsg("ListHeadingAdd");
 					break;
 			}
@@ -260,7 +260,7 @@ namespace Connex
 			{
 				int nVisual = lst.GetVisualIndex(nSearchIndex);
 				string sStatus = "";
-				if (eReviewStatus == UtilityLib.Utility.ReviewStatus.SUBMITTED)
+				if (eReviewStatus == UtilityLib.Utility.ReviewStatus.eSubmitted)
 				{
 					sStatus = GetMsg("Submitted");
 				}
@@ -339,12 +339,12 @@ namespace Connex
 				// For a WC list that is not holding mini records, the caller passes an offset
 				// within the current group. OffsetWithinGroups appears to be 1-based, so with
 				// OffsetWithinGroups 21 and nSearchOffset 4 the lookup uses 4 + 20 = 24.
-				if ((hitList.Type == DataLib.HitList.ListType.WC) && (!((DataLib.OnlineWCMiniRecList) hitList).IsMiniRecords))
+				if ((hitList.Type == DataLib.HitList.ListType.onlineBibOlucBrief) && (!((DataLib.OnlineWCMiniRecList) hitList).IsMiniRecords))
 				{
 					nSearchOffset = nSearchOffset + (((DataLib.OnlineWCMiniRecList) hitList).OffsetWithinGroups-1);
 				}
 
-				if (nListType == (int) DataLib.HitList.ListType.LOCAL_BOOKPLATE)
+				if (nListType == (int) DataLib.HitList.ListType.onlineLinkedBibs)
 				{
 					nItem = lst.GetVisualIndex(nSearchOffset);
 
@@ -414,32 +414,32 @@ namespace Connex
 				// run.
 				switch((DataLib.HitList.ListType) m_nRecordActivationType)
 				{
-					case DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS);
+					case DataLib.HitList.ListType.onlineByStatus:
+						lst = GetList(DataLib.HitList.ListType.onlineByStatus);
 						break;
-					case DataLib.HitList.ListType.LOCAL_SAVEDFRAGMENTRECORDS:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_SAVEDFRAGMENTRECORDS);
+					case DataLib.HitList.ListType.onlineAuthSave:
+						lst = GetList(DataLib.HitList.ListType.onlineAuthSave);
 						break;
-					case DataLib.HitList.ListType.LOCAL_SAVEDRECORDS:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_SAVEDRECORDS);
+					case DataLib.HitList.ListType.localBib:
+						lst = GetList(DataLib.HitList.ListType.localBib);
 						break;
-					case DataLib.HitList.ListType.ILL:
-						lst = GetList(DataLib.HitList.ListType.ILL);
+					case DataLib.HitList.ListType.localAuth:
+						lst = GetList(DataLib.HitList.ListType.localAuth);
 						break;
-					case DataLib.HitList.ListType.LOCAL_ITEM_CONTENT:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_ITEM_CONTENT);
+					case DataLib.HitList.ListType.localBibConstantData:
+						lst = GetList(DataLib.HitList.ListType.localBibConstantData);
 						break;
-					case DataLib.HitList.ListType.LOCAL_LOCATIONS:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_LOCATIONS);
+					case DataLib.HitList.ListType.localAuthConstantData:
+						lst = GetList(DataLib.HitList.ListType.localAuthConstantData);
 						break;
-					case DataLib.HitList.ListType.LOCAL_ILL:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_ILL);
+					case DataLib.HitList.ListType.localBibMCS:
+						lst = GetList(DataLib.HitList.ListType.localBibMCS);
 						break;
-					case DataLib.HitList.ListType.LOCAL_ACQ:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_ACQ);
+					case DataLib.HitList.ListType.localBibZENDATRA:
+						lst = GetList(DataLib.HitList.ListType.localBibZENDATRA);
 						break;
-					case DataLib.HitList.ListType.LOCAL_PREDEFINEDCALLNUMBER:
-						lst = GetList(DataLib.HitList.ListType.LOCAL_PREDEFINEDCALLNUMBER);
+					case DataLib.HitList.ListType.onlineAuthByStatus:
+						lst = GetList(DataLib.HitList.ListType.onlineAuthByStatus);
 						break;
 				}
 
@@ -462,12 +462,12 @@ namespace Connex
 					// Without a pending activation entry, only these list types allow their
 					// selected rows to be deleted. For any other active list the call does
 					// nothing.
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ITEM_CONTENT) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_LOCATIONS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ACQ))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.localBib) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuth) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibZENDATRA))
 					{
 						lst.DeleteSelected();
 						lst.Refresh();
@@ -492,7 +492,7 @@ namespace Connex
 
 					if (lst != null)
 					{
-						if (eType == DataLib.HitList.ListType.WC)
+						if (eType == DataLib.HitList.ListType.onlineBibOlucBrief)
 						{
 							nRtn = nVis;
 						}
@@ -522,27 +522,27 @@ namespace Connex
 
 			switch (eType)
 			{
-				case DataLib.HitList.ListType.ILL:
-				case DataLib.HitList.ListType.WC:
-				case DataLib.HitList.ListType.LOCAL_SAVEDRECORDS:
-				case DataLib.HitList.ListType.LOCAL_SAVEDFRAGMENTRECORDS:
-				case DataLib.HitList.ListType.BROWSE:
-				case DataLib.HitList.ListType.SERSPEC_FORMATSORTED:
-				case DataLib.HitList.ListType.SERSPEC_INSTSORTED:
-				case DataLib.HitList.ListType.SERSPEC_ONEINST:
-				case DataLib.HitList.ListType.SERSPEC_TITLEHISTORY:
-				case DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS:
-				case DataLib.HitList.ListType.LOCAL_BOOKPLATE:
-				case DataLib.HitList.ListType.LOCAL_LOCATIONS:
-				case DataLib.HitList.ListType.LOCAL_ITEM_CONTENT:
-				case DataLib.HitList.ListType.ADVFIND:
-				case DataLib.HitList.ListType.LOCAL_OEC:
-				case DataLib.HitList.ListType.LOCAL_PRINTERS:
-				case DataLib.HitList.ListType.AUTH:
-				case DataLib.HitList.ListType.LOCAL_NODES:
-				case DataLib.HitList.ListType.CATEGORY:
-				case DataLib.HitList.ListType.LOCAL_GATHERED:
-				case DataLib.HitList.ListType.LOCAL_ILL:
+				case DataLib.HitList.ListType.localAuth:
+				case DataLib.HitList.ListType.onlineBibOlucBrief:
+				case DataLib.HitList.ListType.localBib:
+				case DataLib.HitList.ListType.onlineAuthSave:
+				case DataLib.HitList.ListType.onlineBibOlucScanTitle:
+				case DataLib.HitList.ListType.onlineBibReview:
+				case DataLib.HitList.ListType.onlineAuthReview:
+				case DataLib.HitList.ListType.onlineAuthHistoryBrief:
+				case DataLib.HitList.ListType.onlineBibZENDATRABriefList:
+				case DataLib.HitList.ListType.onlineByStatus:
+				case DataLib.HitList.ListType.onlineLinkedBibs:
+				case DataLib.HitList.ListType.localAuthConstantData:
+				case DataLib.HitList.ListType.localBibConstantData:
+				case DataLib.HitList.ListType.onlineFENNEBEXBrief:
+				case DataLib.HitList.ListType.onlineBibConstantData:
+				case DataLib.HitList.ListType.onlineAuthConstantData:
+				case DataLib.HitList.ListType.onlineAuthBrief:
+				case DataLib.HitList.ListType.onlineNews:
+				case DataLib.HitList.ListType.onlineBibMCSTrunc:
+				case DataLib.HitList.ListType.onlineBibCatSave:
+				case DataLib.HitList.ListType.localBibMCS:
 					bRtn = true;
 					break;
 			}
@@ -604,8 +604,8 @@ namespace Connex
 				if (lst != null)
 				{
 					// The fallback path is limited to item-content and location lists.
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ITEM_CONTENT) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_LOCATIONS))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData))
 					{
 						lst.DeleteSelected();
 						lst.Refresh();
@@ -680,20 +680,20 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_GATHERED))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineByStatus) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBib) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave))
 					{
 						// LOCAL_GATHERED can be sorted by author here, but SortByAuthor handles it
 						// separately using the name-or-245 column.
 						bRtn = true;
 					}
-					else if ((lst.ListType == (int) DataLib.HitList.ListType.WC) ||
-								(lst.ListType == (int) DataLib.HitList.ListType.REFERENCE))
+					else if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucBrief) ||
+								(lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief))
 					{
-						if ((lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_RECORD) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_DATE))
+						if ((lst.TruncListType == (int) UtilityLib.TruncListType.eTLTitle) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLAuthor))
 						{
 							bRtn = true;
 						}
@@ -712,7 +712,7 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if (lst.ListType == (int) DataLib.HitList.ListType.LOCAL_NODES)
+					if (lst.ListType == (int) DataLib.HitList.ListType.onlineNews)
 					{
 						bRtn = true;
 					}
@@ -730,10 +730,10 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_OEC) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_PRINTERS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ITEM_CONTENT) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_LOCATIONS))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineAuthConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData))
 					{
 						bRtn = true;
 					}
@@ -753,24 +753,24 @@ namespace Connex
 				{
 					// LOCAL_PREDEFINEDICONSEARCH is sortable by date and uses the plural "Dates"
 					// heading in SortByDate.
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS) || 
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_PREDEFINEDICONSEARCH) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_NODES) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_GATHERED))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineByStatus) || 
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibZENDATRASaveList) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBib) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuth) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineNews) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave))
 					{
 						bRtn = true;
 					}
-					else if ((lst.ListType == (int) DataLib.HitList.ListType.WC) || 
-						(lst.ListType == (int) DataLib.HitList.ListType.REFERENCE))
+					else if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucBrief) || 
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief))
 					{
-						if ((lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_ALPHA) || 
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_3LETTER) || 
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_5LETTER) || 
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_RECORD) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_DATE))
+						if ((lst.TruncListType == (int) UtilityLib.TruncListType.eTLMainEntry) || 
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLPubNum) || 
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLGovDoc) || 
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLTitle) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLAuthor))
 						{
 							bRtn = true;
 						}
@@ -788,19 +788,19 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_BOOKPLATE) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDFRAGMENTRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.SERSPEC_TITLEHISTORY))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineLinkedBibs) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuth) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineAuthSave) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibZENDATRABriefList))
 					{
 						bRtn = true;
 					}
-					else if ((lst.ListType == (int) DataLib.HitList.ListType.WC) ||
-								(lst.ListType == (int) DataLib.HitList.ListType.REFERENCE))
+					else if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucBrief) ||
+								(lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief))
 					{
-						if ((lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_ALPHA) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_5LETTER) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_NONE))
+						if ((lst.TruncListType == (int) UtilityLib.TruncListType.eTLMainEntry) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLGovDoc) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLNotTrunc))
 						{
 							bRtn = true;
 						}
@@ -819,25 +819,25 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.BROWSE) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS) || 
-						(lst.ListType == (int) DataLib.HitList.ListType.ADVFIND) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.CATEGORY) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_NODES) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_GATHERED))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucScanTitle) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineByStatus) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBib) || 
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineFENNEBEXBrief) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibMCSTrunc) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineNews) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave))
 					{
 						bRtn = true;
 					}
-					else if ((lst.ListType == (int) DataLib.HitList.ListType.WC) ||
-						    (lst.ListType == (int) DataLib.HitList.ListType.REFERENCE))
+					else if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucBrief) ||
+						    (lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief))
 					{
-						if ((lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_ALPHA) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_3LETTER) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_5LETTER) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_RECORD) ||
-							(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_DATE))
+						if ((lst.TruncListType == (int) UtilityLib.TruncListType.eTLMainEntry) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLPubNum) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLGovDoc) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLTitle) ||
+							(lst.TruncListType == (int) UtilityLib.TruncListType.eTLAuthor))
 						{
 							bRtn = true;
 						}
@@ -855,24 +855,24 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS) || 
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ILL))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineByStatus) || 
+						(lst.ListType == (int) DataLib.HitList.ListType.localBib) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS))
 					{
 						lst.Sort(GetMsg("ListHeadingContributorSlashCreator"));
 					}
-					else if (lst.ListType == (int) DataLib.HitList.ListType.LOCAL_GATHERED)
+					else if (lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave)
 					{
 						lst.Sort(GetMsg("ListHeadingNameOr245"));
 					}
-					else if ((lst.ListType == (int) DataLib.HitList.ListType.WC) ||
-								(lst.ListType == (int) DataLib.HitList.ListType.REFERENCE))
+					else if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucBrief) ||
+								(lst.ListType == (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief))
 					{
-						if (lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_DATE)
+						if (lst.TruncListType == (int) UtilityLib.TruncListType.eTLAuthor)
 						{
 							lst.Sort(GetMsg("ListHeadingName"));
 						}
-						else if (lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_RECORD)
+						else if (lst.TruncListType == (int) UtilityLib.TruncListType.eTLTitle)
 						{
 							lst.Sort(GetMsg("ListHeadingNameOr245"));
 						}
@@ -891,7 +891,7 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if (lst.ListType == (int) DataLib.HitList.ListType.LOCAL_NODES)
+					if (lst.ListType == (int) DataLib.HitList.ListType.onlineNews)
 					{
 						lst.Sort(GetMsg("ListHeadingDate"));
 					}
@@ -906,10 +906,10 @@ namespace Connex
 
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_OEC) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_PRINTERS) || 
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ITEM_CONTENT) || 
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_LOCATIONS))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.onlineBibConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineAuthConstantData) || 
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) || 
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData))
 					{
 						lst.Sort(GetMsg("ListHeadingName"));
 					}
@@ -926,47 +926,47 @@ namespace Connex
 				{
 					switch (lst.ListType)
 					{
-						case (int) DataLib.HitList.ListType.LOCAL_PREDEFINEDICONSEARCH:
+						case (int) DataLib.HitList.ListType.onlineBibZENDATRASaveList:
 						{
 							lst.Sort(GetMsg("ListHeadingDates"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS:
+						case (int) DataLib.HitList.ListType.onlineByStatus:
 						{
 							lst.Sort(GetMsg("ListHeadingModified"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS:
+						case (int) DataLib.HitList.ListType.localBib:
 						{
 							lst.Sort(GetMsg("ListHeadingDate"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.ILL:
+						case (int) DataLib.HitList.ListType.localAuth:
 						{
 							lst.Sort(GetMsg("ListHeadingDateTimeAdded"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_NODES:
+						case (int) DataLib.HitList.ListType.onlineNews:
 						{
 							lst.Sort(GetMsg("ListHeadingDate"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_GATHERED:
+						case (int) DataLib.HitList.ListType.onlineBibCatSave:
 						{
 							lst.Sort(GetMsg("ListHeadingDate"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_ILL:
+						case (int) DataLib.HitList.ListType.localBibMCS:
 						{
 							lst.Sort(GetMsg("ListHeadingDate"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.WC:
-						case (int) DataLib.HitList.ListType.REFERENCE:
+						case (int) DataLib.HitList.ListType.onlineBibOlucBrief:
+						case (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief:
 						{
 							// For WC and REFERENCE lists, any truncation other than NONE sorts by
 							// date. This is broader than the five types CanSortByDate accepts.
-							if (lst.TruncListType != (int) UtilityLib.TruncListType.LIST_TRUNCATE_NONE)
+							if (lst.TruncListType != (int) UtilityLib.TruncListType.eTLNotTrunc)
 							{
 								lst.Sort(GetMsg("ListHeadingDate"));
 							}
@@ -986,38 +986,38 @@ namespace Connex
 				{
 					switch (lst.ListType)
 					{
-						case (int) DataLib.HitList.ListType.ILL:
+						case (int) DataLib.HitList.ListType.localAuth:
 						{
 							lst.Sort(GetMsg("ListHeadingMainEntry"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_BOOKPLATE:
+						case (int) DataLib.HitList.ListType.onlineLinkedBibs:
 						{
 							lst.Sort(GetMsg("ListHeadingDescription"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.LOCAL_SAVEDFRAGMENTRECORDS:
+						case (int) DataLib.HitList.ListType.onlineAuthSave:
 						{
 							lst.Sort(GetMsg("ASFListMainEntry"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.SERSPEC_TITLEHISTORY:
+						case (int) DataLib.HitList.ListType.onlineBibZENDATRABriefList:
 						{
 							lst.Sort(GetMsg("ListHeadingMainEntry"));
 							break;
 						}
-						case (int) DataLib.HitList.ListType.WC:
-						case (int) DataLib.HitList.ListType.REFERENCE:
+						case (int) DataLib.HitList.ListType.onlineBibOlucBrief:
+						case (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief:
 						{
 							// ALPHA and 5LETTER sort WC and REFERENCE lists by main entry. NONE
 							// sorts them by description. CanSortByMainEntry accepts the same three
 							// types.
-							if ((lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_ALPHA) ||
-									(lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_5LETTER))
+							if ((lst.TruncListType == (int) UtilityLib.TruncListType.eTLMainEntry) ||
+									(lst.TruncListType == (int) UtilityLib.TruncListType.eTLGovDoc))
 							{
 								lst.Sort(GetMsg("ListHeadingMainEntry"));
 							}
-							else if (lst.TruncListType == (int) UtilityLib.TruncListType.LIST_TRUNCATE_NONE)
+							else if (lst.TruncListType == (int) UtilityLib.TruncListType.eTLNotTrunc)
 							{
 								lst.Sort(GetMsg("ListHeadingDescription"));
 							}
@@ -1038,54 +1038,54 @@ namespace Connex
 					switch (lst.ListType)
 					{
 						//Visual list
-						case (int) DataLib.HitList.ListType.BROWSE:
+						case (int) DataLib.HitList.ListType.onlineBibOlucScanTitle:
 						{
 							lst.Sort(GetMsg("ListHeadingResults"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.ADVFIND: 
+						case (int) DataLib.HitList.ListType.onlineFENNEBEXBrief: 
 						{
 							lst.Sort(GetMsg("ListHeadingResults"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.LOCAL_NODES:
+						case (int) DataLib.HitList.ListType.onlineNews:
 						{
 							lst.Sort(GetMsg("ListHeadingTitle"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.LOCAL_MINISAVEDRECORDS:
-						case (int) DataLib.HitList.ListType.CATEGORY:
+						case (int) DataLib.HitList.ListType.onlineByStatus:
+						case (int) DataLib.HitList.ListType.onlineBibMCSTrunc:
 						{
 							lst.Sort(GetMsg("ListHeadingTitle"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS:
+						case (int) DataLib.HitList.ListType.localBib:
 						{
 							lst.Sort(GetMsg("ListHeadingTitle"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.LOCAL_GATHERED:
+						case (int) DataLib.HitList.ListType.onlineBibCatSave:
 						{
 							lst.Sort(GetMsg("ListHeadingTitle"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.LOCAL_ILL:
+						case (int) DataLib.HitList.ListType.localBibMCS:
 						{
 							lst.Sort(GetMsg("ListHeadingTitle"));
 							break;
 						}
 						//Visual list
-						case (int) DataLib.HitList.ListType.WC:
-						case (int) DataLib.HitList.ListType.REFERENCE:
+						case (int) DataLib.HitList.ListType.onlineBibOlucBrief:
+						case (int) DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief:
 						{
 							//Visual list
-							if (lst.TruncListType != (int) UtilityLib.TruncListType.LIST_TRUNCATE_NONE)
+							if (lst.TruncListType != (int) UtilityLib.TruncListType.eTLNotTrunc)
 							{
 								lst.Sort(GetMsg("ListHeadingTitle"));
 							}
@@ -1121,22 +1121,22 @@ namespace Connex
 					//Set appropriate flag
 					switch (type)
 					{
-						case DataLib.HitList.ListType.BROWSE:
-						case DataLib.HitList.ListType.AUTH:
-						case DataLib.HitList.ListType.TRACINGS:
+						case DataLib.HitList.ListType.onlineBibOlucScanTitle:
+						case DataLib.HitList.ListType.onlineAuthBrief:
+						case DataLib.HitList.ListType.onlineAuthRootScan:
 						{
 							m_bAuthListSelection = true;
 							break;
 						}
-						case DataLib.HitList.ListType.LOCAL_PREDEFINEDICONSEARCH:
-						case DataLib.HitList.ListType.ADVFIND:
-						case DataLib.HitList.ListType.REFERENCE:
+						case DataLib.HitList.ListType.onlineBibZENDATRASaveList:
+						case DataLib.HitList.ListType.onlineFENNEBEXBrief:
+						case DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief:
 						{
 							m_bOlucListSelection = true;
 							break;
 						}
-						case DataLib.HitList.ListType.HOLDINGS:
-						case DataLib.HitList.ListType.COPY_CATALOG:
+						case DataLib.HitList.ListType.onlineBibZENDATRAGroupList:
+						case DataLib.HitList.ListType.onlineBibOlucGroup:
 						{
 							m_bZENDATRAListSelection = true;
 							break;
@@ -1197,22 +1197,22 @@ namespace Connex
 						//Set appropriate flag
 						switch (listType)
 						{
-							case DataLib.HitList.ListType.BROWSE:
-							case DataLib.HitList.ListType.AUTH:
-							case DataLib.HitList.ListType.TRACINGS:
+							case DataLib.HitList.ListType.onlineBibOlucScanTitle:
+							case DataLib.HitList.ListType.onlineAuthBrief:
+							case DataLib.HitList.ListType.onlineAuthRootScan:
 							{
 								m_bAuthListSelection = true;
 								break;
 							}
-							case DataLib.HitList.ListType.LOCAL_PREDEFINEDICONSEARCH:
-							case DataLib.HitList.ListType.ADVFIND:
-							case DataLib.HitList.ListType.REFERENCE:
+							case DataLib.HitList.ListType.onlineBibZENDATRASaveList:
+							case DataLib.HitList.ListType.onlineFENNEBEXBrief:
+							case DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief:
 							{
 								m_bOlucListSelection = true;
 								break;
 							}
-							case DataLib.HitList.ListType.HOLDINGS:
-							case DataLib.HitList.ListType.COPY_CATALOG:
+							case DataLib.HitList.ListType.onlineBibZENDATRAGroupList:
+							case DataLib.HitList.ListType.onlineBibOlucGroup:
 							{
 								m_bZENDATRAListSelection = true;
 								break;
@@ -1281,22 +1281,22 @@ namespace Connex
 						//Set appropriate flag
 						switch (listType)
 						{
-							case DataLib.HitList.ListType.BROWSE:
-							case DataLib.HitList.ListType.AUTH:
-							case DataLib.HitList.ListType.TRACINGS:
+							case DataLib.HitList.ListType.onlineBibOlucScanTitle:
+							case DataLib.HitList.ListType.onlineAuthBrief:
+							case DataLib.HitList.ListType.onlineAuthRootScan:
 							{
 								m_bAuthListSelection = true;
 								break;
 							}
-							case DataLib.HitList.ListType.LOCAL_PREDEFINEDICONSEARCH:
-							case DataLib.HitList.ListType.ADVFIND:
-							case DataLib.HitList.ListType.REFERENCE:
+							case DataLib.HitList.ListType.onlineBibZENDATRASaveList:
+							case DataLib.HitList.ListType.onlineFENNEBEXBrief:
+							case DataLib.HitList.ListType.onlineBibOlucGLIMIRBrief:
 							{
 								m_bOlucListSelection = true;
 								break;
 							}
-							case DataLib.HitList.ListType.HOLDINGS:
-							case DataLib.HitList.ListType.COPY_CATALOG:
+							case DataLib.HitList.ListType.onlineBibZENDATRAGroupList:
+							case DataLib.HitList.ListType.onlineBibOlucGroup:
 							{
 								m_bZENDATRAListSelection = true;
 								break;
@@ -1334,14 +1334,14 @@ namespace Connex
 				ListLib.ListBase lst = GetActiveList();
 				if (lst != null)
 				{
-					if ((lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ITEM_CONTENT) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_LOCATIONS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ILL) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_ACQ) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_SAVEDFRAGMENTRECORDS) ||
-						(lst.ListType == (int) DataLib.HitList.ListType.LOCAL_GATHERED))
+					if ((lst.ListType == (int) DataLib.HitList.ListType.localBib) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localAuth) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.localBibZENDATRA) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineAuthSave) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave))
 					{
 						// bRtn is already true once the list type matches. aSelected or hitList
 						// may still be null on a true return, so callers must check both.

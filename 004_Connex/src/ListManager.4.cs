@@ -2,8 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.Resources;
 using System.Windows.Forms;
-using Oml = MacroEventLib.MacroEvtLibConstants;
-using W32 = UtilityLib.Win32.User32;
 using DataLib;
 using ListLib;
 using CatRecordLib;
@@ -29,7 +27,7 @@ namespace Connex
 
       bool bResult = false;
 
-      if( eType != HitList.ListType.NONE && m_ParentWnd != null && !IsGroupListSelectionSingle( eType))
+      if( eType != HitList.ListType.undefined && m_ParentWnd != null && !IsGroupListSelectionSingle( eType))
       {
         Form[] formArray = m_ParentWnd.MdiChildren;
 
@@ -79,7 +77,7 @@ namespace Connex
       bool bResult = false;
 
 
-      if( eType != HitList.ListType.NONE && m_ParentWnd != null && !IsGroupListSelectionSingle( eType))
+      if( eType != HitList.ListType.undefined && m_ParentWnd != null && !IsGroupListSelectionSingle( eType))
       {
 
         Form[] formArray = m_ParentWnd.MdiChildren;
@@ -148,7 +146,7 @@ namespace Connex
           {
             switch( nDatabaseId)
             {
-              case ConnexionUISchema.databaseId.showOnlineMCSD:
+              case ConnexionUISchema.databaseId.MCSCat:
                 CloseAllOnlineMCSCatLists();
                 break;
               default:
@@ -160,7 +158,7 @@ namespace Connex
           {
             switch( nDatabaseId)
             {
-              case ConnexionUISchema.databaseId.showOnHotKeyZENDATRA_LG:
+              case ConnexionUISchema.databaseId.zendatraSave:
                 CloseAllOnlineHPBSFLists();
                 break;
               default:
@@ -181,13 +179,13 @@ namespace Connex
           {
             switch( nDatabaseId)
             {
-              case ConnexionUISchema.databaseId.showOnHotKeyCAN_LG:
+              case ConnexionUISchema.databaseId.fennebex:
                 CloseAllFenneBexLists();
                 break;
-              case ConnexionUISchema.databaseId.showAFHistoryD:
+              case ConnexionUISchema.databaseId.AuthHistory:
                 CloseAllAuthHistoryLists();
                 break;
-              case ConnexionUISchema.databaseId.showAFD:
+              case ConnexionUISchema.databaseId.CorcAuthDB:
                 CloseAllAuthLists();
                 break;
             }
@@ -278,7 +276,7 @@ namespace Connex
       bool bResult = false;  
 
       
-      if( ePrevType != HitList.ListType.NONE)
+      if( ePrevType != HitList.ListType.undefined)
         eType = ePrevType;
 
       ListBase list = GetList( eType);
@@ -310,7 +308,7 @@ namespace Connex
               // In these two browse lists, see-also rows are skipped by walking nIdx further in
               // the same direction. The loop has no lower bound, so it relies on IsSeeAlsoRef
               // returning false before nIdx leaves the data.
-              if( eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_REFERENCES || eType == HitList.ListType.OLUC_AUTO_AF_BROWSE)
+              if( eType == HitList.ListType.onlineAuthBrief || eType == HitList.ListType.onlineAuthHistoryBrief)
               {
                 // skip see also listing
                 for( HitList hitList = m_HitLists.Get( eType); hitList.IsSeeAlsoRef( nIdx); nIdx--)
@@ -348,7 +346,7 @@ namespace Connex
 
               // This is the same see-also skip walking upward. It is not checked against RowCount,
               // so a trailing see-also row depends on IsSeeAlsoRef stopping the loop.
-              if( eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_REFERENCES || eType == HitList.ListType.OLUC_AUTO_AF_BROWSE)
+              if( eType == HitList.ListType.onlineAuthBrief || eType == HitList.ListType.onlineAuthHistoryBrief)
               {
                 // skip see also listing
                 for( HitList hitList = m_HitLists.Get( eType); hitList.IsSeeAlsoRef( nIdx); nIdx++)
@@ -373,7 +371,7 @@ namespace Connex
 
         HitList hitList = m_HitLists.Get( eType);
 
-        if( eType == HitList.ListType.ONLINE_WC_MINI_RECLIST || eType == HitList.ListType.SEARCH_RESULTS)
+        if( eType == HitList.ListType.onlineBibOlucBrief || eType == HitList.ListType.onlineBibOlucGLIMIRBrief)
         {
           int nFullRecordIndex = list.GetFullRecordIndex( nIdx);
 
@@ -486,14 +484,14 @@ namespace Connex
               hostQuery.InitializeAFSeeAlso( strRef);
               ConnexionUISchema.databaseId eDBIdAuth = Db.GetHostDbType(hitList.DatabaseType);
 
-              if (hitList.DatabaseType == Db.Type.CAN_AUTHORITY_HOLD)
-                eDBIdAuth = ConnexionUISchema.databaseId.showAFD;
+              if (hitList.DatabaseType == Db.Type.onlineAuthHistory)
+                eDBIdAuth = ConnexionUISchema.databaseId.CorcAuthDB;
                   
               lResult = m_HostSession.Search(eDBIdAuth, hostQuery, bDisplayMessages);
             }
             else
             {
-              if( hitList.Type == HitList.ListType.SEARCH_RESULTS)
+              if( hitList.Type == HitList.ListType.onlineBibOlucGLIMIRBrief)
               {
                 lResult = GlimirListGetItem( hitList, nSearchIndex, nVisualIndex, nListTotal, bDisplayMessages);
               }
@@ -501,16 +499,16 @@ namespace Connex
               {
                 // you need to specify full index for mini-records because we are using
                 // number of full records within other groups to offset index
-                if( hitList.Type == HitList.ListType.ONLINE_WC_MINI_RECLIST && !((OLUCBriefTruncListEntry)hitList.Data[nVisualIndex]).FetchFromHost)
+                if( hitList.Type == HitList.ListType.onlineBibOlucBrief && !((OLUCBriefTruncListEntry)hitList.Data[nVisualIndex]).FetchFromHost)
                 {
                   //Invalid index value we need to ignore it - get the value of search index
                    nSearchIndex = nVisualIndex + 1;
                 }
-                else if (hitList.Type == HitList.ListType.FENNEBEX_LIST && ((FENNEBEXBriefListEntry)hitList.Data[nVisualIndex]).CDFRecord != null)
+                else if (hitList.Type == HitList.ListType.onlineFENNEBEXBrief && ((FENNEBEXBriefListEntry)hitList.Data[nVisualIndex]).CDFRecord != null)
                 {
                   nSearchIndex = nVisualIndex + 1;
                 }
-                else if (hitList.Type == HitList.ListType.MCS_FAKE_SEE && !((MCSCatTruncListEntry)hitList.Data[nVisualIndex]).FetchFromHost)
+                else if (hitList.Type == HitList.ListType.onlineBibMCSTrunc && !((MCSCatTruncListEntry)hitList.Data[nVisualIndex]).FetchFromHost)
                 {
                   nSearchIndex = nVisualIndex + 1;
                 }
@@ -574,7 +572,7 @@ namespace Connex
           // groups. Subtracting OffsetWithinGroups gives the position within this group. For
           // example, start 151, offset 150, 100 rows and 300 total gives 101 < 300, so a next page
           // exists.
-          if( list.ListType == (int) HitList.ListType.ONLINE_WC_MINI_RECLIST && hitList.IsFromGroupList)
+          if( list.ListType == (int) HitList.ListType.onlineBibOlucBrief && hitList.IsFromGroupList)
           {
             // because the display count starts with 1, we need to subtract 1 to get the zero based current offset
             // but we need to display the page size, so we use index formula + 1 as page size
@@ -659,10 +657,10 @@ namespace Connex
 
           // These four non-paging types can also be paged by the host here. PageDown and PageUp
           // ignore the browse result and never show messages from the host.
-          if( IsPagingType( eType) || eType == HitList.ListType.OLUC_AUTO_GLIMIR_RESULTS ||
-            eType == HitList.ListType.SF_AUTH_BROWSE ||
-            eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_RESULTS ||
-            eType == HitList.ListType.ONLINE_HOTKEY_BESTSELLER_DESCRIPTION)
+          if( IsPagingType( eType) || eType == HitList.ListType.onlineBibOlucScanTitle ||
+            eType == HitList.ListType.onlineAuthRootScan ||
+            eType == HitList.ListType.onlineAuthExpandedScan ||
+            eType == HitList.ListType.onlineBibZENDATRAScanList)
         {
           if( m_HostSession != null)
           {
@@ -696,10 +694,10 @@ namespace Connex
 
         HitList hitList = m_HitLists.Get( eType);
 
-        if( IsPagingType( eType) || eType == HitList.ListType.OLUC_AUTO_GLIMIR_RESULTS ||
-          eType == HitList.ListType.SF_AUTH_BROWSE ||
-          eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_RESULTS ||
-          eType == HitList.ListType.ONLINE_HOTKEY_BESTSELLER_DESCRIPTION)
+        if( IsPagingType( eType) || eType == HitList.ListType.onlineBibOlucScanTitle ||
+          eType == HitList.ListType.onlineAuthRootScan ||
+          eType == HitList.ListType.onlineAuthExpandedScan ||
+          eType == HitList.ListType.onlineBibZENDATRAScanList)
         {
           
           if( m_HostSession != null)
@@ -736,13 +734,13 @@ namespace Connex
 
         // Group lists are offset by their position within the groups, as in ListPageDown. Best
         // seller lists use their own OffsetWithinGroups field.
-        if( (list.ListType == (int) HitList.ListType.ONLINE_WC_MINI_RECLIST) && hitList.IsFromGroupList)
+        if( (list.ListType == (int) HitList.ListType.onlineBibOlucBrief) && hitList.IsFromGroupList)
         {
           // because the display count starts with 1, we need to subtract 1 to get the zero based current offset
           // but we need to display the page size, so we use index formula + 1 as page size
           bResult = ((list.StartSearchIndex - ((OnlineWCMiniRecList) hitList).OffsetWithinGroups + list.RowCount) < list.TotalDataSetCount);
         }
-        else if( (list.ListType == (int) HitList.ListType.ONLINE_HOTKEY_BESTSELLER_LIST) && hitList.IsFromGroupList)
+        else if( (list.ListType == (int) HitList.ListType.onlineBibZENDATRABriefList) && hitList.IsFromGroupList)
         {
           // because the display count starts with 1, we need to subtract 1 to get the zero based current offset
           // but we need to display the page size, so we use index formula + 1 as page size
@@ -767,13 +765,13 @@ namespace Connex
       {
         HitList hitList = m_HitLists.Get( (HitList.ListType) list.ListType);
 
-        if( (list.ListType == (int) HitList.ListType.ONLINE_WC_MINI_RECLIST) && hitList.IsFromGroupList)
+        if( (list.ListType == (int) HitList.ListType.onlineBibOlucBrief) && hitList.IsFromGroupList)
         {
           // because the display count starts with 1, the condition is greater than row
           // but we need to display the page size, so we use index formula + 1 as page size
           bResult = (( list.StartSearchIndex - ((OnlineWCMiniRecList)hitList).OffsetWithinGroups + 1) > list.RowCount);
         }
-        else if( (list.ListType == (int) HitList.ListType.ONLINE_HOTKEY_BESTSELLER_LIST) && hitList.IsFromGroupList)
+        else if( (list.ListType == (int) HitList.ListType.onlineBibZENDATRABriefList) && hitList.IsFromGroupList)
         {
           // because the display count starts with 1, the condition is greater than row
           // but we need to display the page size, so we use index formula + 1 as page size
@@ -814,7 +812,7 @@ namespace Connex
       HitList hitList = m_HitLists.Get( eType);
 
       // when a list is activated, we need to get the record from the target
-      if( e.Type == MacroEventLib.ListEventArgs.ListEventType.ACTIVATION )
+      if( e.Type == MacroEventLib.ListEventArgs.ListEventType.Activation )
       {
         if( e.Activated)
         {
@@ -848,40 +846,40 @@ namespace Connex
           FireWindowActivationEvent( false);
         }
       }
-      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.SEL_CHANGE)
+      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.Highlight)
       {
         // update X of X
         nVisual = GetXofXRecordNumber( list, nVisual);
         SetCountDisplay( nVisual, nTotal);
       }
 
-      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.DBL_CLICK)
+      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.Selection)
       {
         m_bOlucListSelection = false;
 
-        if( eType == HitList.ListType.SEARCH_RESULTS  || 
-          eType == HitList.ListType.ONLINE_WC_MINI_RECLIST || 
-          eType == HitList.ListType.OLUC_AUTO_CDM_GLIMIR_RESULTS || 
-          eType == HitList.ListType.OLUC_AUTO_GLIMIR_RESULTS)
+        if( eType == HitList.ListType.onlineBibOlucGLIMIRBrief  || 
+          eType == HitList.ListType.onlineBibOlucBrief || 
+          eType == HitList.ListType.onlineBibOlucGroup || 
+          eType == HitList.ListType.onlineBibOlucScanTitle)
         {
           m_bOlucSrcFromList = false;
           m_bOlucListSelection = true;
         }
 
-        if( eType == HitList.ListType.SF_AUTH_BROWSE  || 
-          eType == HitList.ListType.OLUC_AUTO_AF_SEE || 
-          eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_REFERENCES ||
-          eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_RESULTS   ||
-          eType == HitList.ListType.OLUC_AUTO_AF_BROWSE)
+        if( eType == HitList.ListType.onlineAuthRootScan  || 
+          eType == HitList.ListType.onlineAuthQuickView || 
+          eType == HitList.ListType.onlineAuthBrief ||
+          eType == HitList.ListType.onlineAuthExpandedScan   ||
+          eType == HitList.ListType.onlineAuthHistoryBrief)
         {
 
           m_bAuthSrcFromList = false;
           m_bAuthListSelection = true;
         }
 
-        if( eType == HitList.ListType.ONLINE_HOTKEY_BESTSELLER_DESCRIPTION || 
-          eType == HitList.ListType.ONLINE_HOTKEY_BESTSELLER_IDENTIFIER || 
-          eType == HitList.ListType.ONLINE_HOTKEY_BESTSELLER_LIST)
+        if( eType == HitList.ListType.onlineBibZENDATRAScanList || 
+          eType == HitList.ListType.onlineBibZENDATRAGroupList || 
+          eType == HitList.ListType.onlineBibZENDATRABriefList)
         {
 
           m_bZENDATRASrcFromList = false;
@@ -893,7 +891,7 @@ namespace Connex
         {
           int nSearchIndex = list.GetSearchIndex( list.CurrentRow);
 
-          if( eType == HitList.ListType.SF_AUTH_BROWSE)
+          if( eType == HitList.ListType.onlineAuthRootScan)
           {
             // Column 2 of a browse row holds a reference count, which must be numeric or
             // Int32.Parse throws. A count above 1 runs an expanded scan instead of fetching the
@@ -908,11 +906,11 @@ namespace Connex
               ListGetItem( hitList, nSearchIndex,  list.CurrentRow, list.RowCount, true);
             }
           }
-          else if( eType == HitList.ListType.ONLINE_WC_MINI_RECLIST || 
-            eType == HitList.ListType.SEARCH_RESULTS 	|| 
-            eType == HitList.ListType.FENNEBEX_LIST  || 
-            eType == HitList.ListType.MCS_FAKE_SEE || 
-            eType == HitList.ListType.ONLINE_HOTKEY_BESTSELLER_LIST)
+          else if( eType == HitList.ListType.onlineBibOlucBrief || 
+            eType == HitList.ListType.onlineBibOlucGLIMIRBrief 	|| 
+            eType == HitList.ListType.onlineFENNEBEXBrief  || 
+            eType == HitList.ListType.onlineBibMCSTrunc || 
+            eType == HitList.ListType.onlineBibZENDATRABriefList)
           {
             int nFullRecordIndex = list.GetFullRecordIndex( list.CurrentRow);
             ListGetItem( hitList, nSearchIndex, nFullRecordIndex, list.RowCount, true);
@@ -927,24 +925,24 @@ namespace Connex
 
 
 
-      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.PAGE_UP)
+      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.PageUp)
       {
           OnPageEvent( list, hitList, nVisual, nTotal,  false, e.ListCount);
       }
 
-      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.PAGE_DOWN)
+      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.PageDn)
       {
           OnPageEvent( list, hitList, nVisual, nTotal,  true,  e.ListCount);
       }
 
-      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.APPLYCD)
+      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.ApplyCD)
       {
         // The cast assumes APPLYCD only comes from a CatListCD window; any other sender throws
         // InvalidCastException.
         OnApplyCDEvent( (CatListCD) list, hitList, nVisual, (UtilityLib.Utility.ApplyConstantDataFields) e.CDFieldsToApply, true);
       }
 
-      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.AUTHEXPANDEDSCAN)
+      else if( e.Type == MacroEventLib.ListEventArgs.ListEventType.AuthExpandedScan)
       {
         if( !OnAuthExpandedScan( (AuthListRootBrowse) list, hitList, list.CurrentRow, e.AuthExpandedBrowseTerm, true))
         {
@@ -968,31 +966,31 @@ namespace Connex
         HitList.ListType eType = (HitList.ListType) list.ListType;
 
 
-        if( eType == HitList.ListType.OLUC_AUTO_CDM_HITLIST  || 
-          eType == HitList.ListType.LOCAL_BIB_SAVE_FILE ||
-          eType == HitList.ListType.LOCAL_AUTH_SAVE_FILE || 
-          eType == HitList.ListType.AF_SEE ||
-          eType == HitList.ListType.LOCAL_BIB_CD_LIST ||
-          eType == HitList.ListType.LOCAL_AUTH_CD_LIST )
+        if( eType == HitList.ListType.localBibMCS  || 
+          eType == HitList.ListType.localBib ||
+          eType == HitList.ListType.localAuth || 
+          eType == HitList.ListType.localBibZENDATRA ||
+          eType == HitList.ListType.localBibConstantData ||
+          eType == HitList.ListType.localAuthConstantData )
         {
           // X count  = current selection (+ scroll offset )
           nResult = nVisual + 1;
         }
-        else if( eType == HitList.ListType.OLUC_AUTO_AF_SEEALSO_REFERENCES || eType == HitList.ListType.OLUC_AUTO_AF_BROWSE)
+        else if( eType == HitList.ListType.onlineAuthBrief || eType == HitList.ListType.onlineAuthHistoryBrief)
         {
           // browse lists: display index = search index
           nResult = list.GetSearchIndex( nVisual);
         }
         else if( 
-          eType == HitList.ListType.SF_AUTH_REFERENCES ||
-          eType == HitList.ListType.AF_SEEALSO_RESULTS ||
-          eType == HitList.ListType.AF_SEEALSO_REFERENCES  ||
-          eType == HitList.ListType.SF_AUTH_REFERENCES_SEEALSO ||
-          eType == HitList.ListType.SF_AUTH_BROWSE_SEEALSO ||
-          eType == HitList.ListType.FENNEBEX_LIST ||
-          eType == HitList.ListType.MCS_FAKE_SEE ||
-          eType == HitList.ListType.MCS_CAT_LIST ||
-          eType == HitList.ListType.SEARCH_RESULTS)
+          eType == HitList.ListType.onlineAuthSave ||
+          eType == HitList.ListType.onlineBibCatSave ||
+          eType == HitList.ListType.onlineBibConstantData  ||
+          eType == HitList.ListType.onlineAuthConstantData ||
+          eType == HitList.ListType.onlineAuthReview ||
+          eType == HitList.ListType.onlineFENNEBEXBrief ||
+          eType == HitList.ListType.onlineBibMCSTrunc ||
+          eType == HitList.ListType.onlineNews ||
+          eType == HitList.ListType.onlineBibOlucGLIMIRBrief)
         {
           // use search index instead of visual row number
           nResult = list.StartSearchIndex + nVisual;
@@ -1032,7 +1030,7 @@ namespace Connex
     public  bool ApplyOnlineCDFromList( int nListIdx, int nOption, bool bDisplayMessages)
     {
       bool bResult = false;
-      UtilityLib.Utility.ApplyConstantDataFields eApplyFields = UtilityLib.Utility.ApplyConstantDataFields.CDM;
+      UtilityLib.Utility.ApplyConstantDataFields eApplyFields = UtilityLib.Utility.ApplyConstantDataFields.All;
       
       if( m_HitLists != null && m_currentList != null)
       {
@@ -1121,7 +1119,7 @@ namespace Connex
 
             if( m_ParentWnd != null && 
               m_ParentWnd.m_Oml != null && 
-              m_ParentWnd.m_Oml.Recording == (int) Oml.RecordingMode.RECORDING_ON &&
+              m_ParentWnd.m_Oml.Recording == (int) UtilityLib.Utility.MacroKeyMapState.RECORDING &&
               m_ParentWnd.m_RecordManager != null)
             {
               // Recording is paused only when macro recording is on. Nothing shown here resets it.

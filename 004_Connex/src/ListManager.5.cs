@@ -65,10 +65,10 @@ namespace Connex
 				
 				// Parameter order is the constant data index, then the fields-to-apply value;
 				// replay must read them in the same order.
-				cookie.AddParameter(nCDIdx.ToString(), MacroEventLib.MacroCookie.Type.INT);
+				cookie.AddParameter(nCDIdx.ToString(), MacroEventLib.MacroCookie.Type.Number);
 				// The enum is stored as its integer value, so the numbering of
 				// ApplyConstantDataFields must stay stable for recorded macros to replay.
-				cookie.AddParameter(Convert.ToInt32(eFieldsToApply).ToString(), MacroEventLib.MacroCookie.Type.INT);
+				cookie.AddParameter(Convert.ToInt32(eFieldsToApply).ToString(), MacroEventLib.MacroCookie.Type.Number);
 
 				MacroEventLib.MacroEventArgs e = new MacroEventLib.MacroEventArgs(cookie);
 				m_ParentWnd.m_MacroEvent(this, e);
@@ -125,8 +125,8 @@ namespace Connex
 				
 				// Same parameter order as the authority version: index first, then the
 				// fields-to-apply value as an integer.
-				cookie.AddParameter(nCDIdx.ToString(), MacroEventLib.MacroCookie.Type.INT);
-				cookie.AddParameter(Convert.ToInt32(eFieldsToApply).ToString(), MacroEventLib.MacroCookie.Type.INT);
+				cookie.AddParameter(nCDIdx.ToString(), MacroEventLib.MacroCookie.Type.Number);
+				cookie.AddParameter(Convert.ToInt32(eFieldsToApply).ToString(), MacroEventLib.MacroCookie.Type.Number);
 
 				MacroEventLib.MacroEventArgs e = new MacroEventLib.MacroEventArgs(cookie);
 				m_ParentWnd.m_MacroEvent(this, e);
@@ -168,25 +168,25 @@ namespace Connex
 			HitList.ListType eListType = hitList.Type;
             bool bMorePgsAvailable = false;
             m_sLastSortColumn = "";
-            m_eLastSortType = ListLib.ListSorts.ListSortDefault;
+            m_eLastSortType = ListLib.ListSorts.NotSorted;
 
             // Only paging lists and the browse lists can fetch another page; other list types are
             // ignored.
-            if ( IsPagingType( eListType) || (eListType == HitList.ListType.ListTypeOnlineBrowse) || 
-                 (eListType == HitList.ListType.ListTypeAuthRootBrowse) || (eListType == HitList.ListType.ListTypeAuthExpandedBrowse) ||
-                 (eListType == HitList.ListType.ListTypeOnlineAuthHistoryRootBroswe) ||
-                 (eListType == HitList.ListType.ListTypeOnlineZENDATRABrowse))
+            if ( IsPagingType( eListType) || (eListType == HitList.ListType.onlineBibOlucScanTitle) || 
+                 (eListType == HitList.ListType.onlineAuthRootScan) || (eListType == HitList.ListType.onlineAuthExpandedScan) ||
+                 (eListType == HitList.ListType.onlineAuthHistoryRootScan) ||
+                 (eListType == HitList.ListType.onlineBibZENDATRAScanList))
             {
                 bool bValidNextPage = false;
                 if( bPageUp == true)
                 {
                     // Browse lists may always page up; other paging lists only when the current
                     // page does not start at the first hit.
-                    bValidNextPage =    ( list.StartSearchIndex > 1) || (eListType == HitList.ListType.ListTypeOnlineBrowse) ||
-                                        (eListType == HitList.ListType.ListTypeAuthRootBrowse) ||
-                                        (eListType == HitList.ListType.ListTypeAuthExpandedBrowse) ||
-                                        (eListType == HitList.ListType.ListTypeOnlineAuthHistoryRootBroswe) ||
-                                        (eListType == HitList.ListType.ListTypeOnlineZENDATRABrowse);
+                    bValidNextPage =    ( list.StartSearchIndex > 1) || (eListType == HitList.ListType.onlineBibOlucScanTitle) ||
+                                        (eListType == HitList.ListType.onlineAuthRootScan) ||
+                                        (eListType == HitList.ListType.onlineAuthExpandedScan) ||
+                                        (eListType == HitList.ListType.onlineAuthHistoryRootScan) ||
+                                        (eListType == HitList.ListType.onlineBibZENDATRAScanList);
                     // Tracks whether a real earlier page exists, apart from the browse exception,
                     // and decides whether a macro step is recorded.
                     bMorePgsAvailable = (list.StartSearchIndex > 1);
@@ -197,11 +197,11 @@ namespace Connex
                     // example start 1, 100 shown, 250 total: 101 < 250, so it is valid; with start
                     // 201 and 50 shown, 251 < 250 is false.
                     bValidNextPage =    ( (list.StartSearchIndex + nListCount) < nCount) ||
-                                        (eListType == HitList.ListType.ListTypeOnlineBrowse) || 
-                                        (eListType == HitList.ListType.ListTypeAuthRootBrowse) ||
-                                        (eListType == HitList.ListType.ListTypeAuthExpandedBrowse) ||
-                                        (eListType == HitList.ListType.ListTypeOnlineAuthHistoryRootBroswe) ||
-                                        (eListType == HitList.ListType.ListTypeOnlineZENDATRABrowse);
+                                        (eListType == HitList.ListType.onlineBibOlucScanTitle) || 
+                                        (eListType == HitList.ListType.onlineAuthRootScan) ||
+                                        (eListType == HitList.ListType.onlineAuthExpandedScan) ||
+                                        (eListType == HitList.ListType.onlineAuthHistoryRootScan) ||
+                                        (eListType == HitList.ListType.onlineBibZENDATRAScanList);
                     // Browse lists skip this range check for validity, but macro recording still
                     // depends on it.
                     bMorePgsAvailable = ((list.StartSearchIndex + nListCount) < nCount);
@@ -260,10 +260,10 @@ namespace Connex
         {
             // Only the linked bibliographic list needs a prompt, because closing it can interrupt
             // a merge in progress.
-            if (e.ListType == (int)HitList.ListType.ListTypeOnlineLinkedBibs)
+            if (e.ListType == (int)HitList.ListType.onlineLinkedBibs)
             {
                 //Check if the list was closed prior to completing the merge
-                HitList linkedBibsHitList = GetHitList(HitList.ListType.ListTypeOnlineLinkedBibs);
+                HitList linkedBibsHitList = GetHitList(HitList.ListType.onlineLinkedBibs);
                 // The cast assumes the stored hit list for this type is always an
                 // OnlineLinkedBibsList.
                 OnlineLinkedBibsList linkedBibHitList = (OnlineLinkedBibsList)linkedBibsHitList;
@@ -336,7 +336,7 @@ namespace Connex
 			// Each list type has its own four keys; types with an empty case leave all keys null.
 			switch(eType)
 			{
-				case HitList.ListType.ListTypeLocalBib:
+				case HitList.ListType.localBib:
 				{	
 					sColKey = m_sCOL_SZ_LFBIB_KEY;
 					sFormKey = m_sFRM_SZ_LFBIB_KEY;
@@ -345,7 +345,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeLocalAuth:
+				case HitList.ListType.localAuth:
 				{
 					sColKey = m_sCOL_SZ_LFATH_KEY;
 					sFormKey = m_sFRM_SZ_LFATH_KEY;
@@ -354,7 +354,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineConstantData:
+				case HitList.ListType.onlineBibConstantData:
 				{
 					sColKey = m_sCOL_SZ_CONST_KEY;
 					sFormKey = m_sFRM_SZ_CONST_KEY;
@@ -363,7 +363,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineAuthConstantData:
+				case HitList.ListType.onlineAuthConstantData:
 				{
 					sColKey = m_sCOL_SZ_AUTCD_KEY;
 					sFormKey = m_sFRM_SZ_AUTCD_KEY;
@@ -372,7 +372,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeLocalBibConstantData:
+				case HitList.ListType.localBibConstantData:
 				{
 					sColKey = m_sCOL_SZ_LFBCD_KEY;
 					sFormKey = m_sFRM_SZ_LFBCD_KEY;
@@ -381,7 +381,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeLocalAuthConstantData:
+				case HitList.ListType.localAuthConstantData:
 				{
 					sColKey = m_sCOL_SZ_LFACD_KEY;
 					sFormKey = m_sFRM_SZ_LFACD_KEY;
@@ -391,12 +391,12 @@ namespace Connex
 				}
 				
 				// Brief lists get no stored settings; the keys stay null.
-				case HitList.ListType.ListTypeBrief:
+				case HitList.ListType.onlineKeyword:
 				{
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineGroup:
+				case HitList.ListType.onlineBibOlucGroup:
 				{
 					sColKey = m_sCOL_SZ_GROUP_KEY;
 					sFormKey = m_sFRM_SZ_GROUP_KEY;
@@ -407,11 +407,11 @@ namespace Connex
 				
 				// Truncated brief lists pick keys by truncation type; a truncation type not listed
 				// leaves keys null.
-				case HitList.ListType.ListTypeOnlineBriefTruncList:
+				case HitList.ListType.onlineBibOlucBrief:
 				{
 					switch(eTruncListType)
 					{	
-						case TruncListType.ListTypeTruncBrief:
+						case TruncListType.eTLNotTrunc:
 						{
 							sColKey = m_sCOL_SZ_BRIEF_KEY;
 							sFormKey = m_sFRM_SZ_BRIEF_KEY;
@@ -420,7 +420,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncMAI:
+						case TruncListType.eTLMainEntry:
 						{
 							sColKey = m_sCOL_SZ_TRMAI_KEY;
 							sFormKey = m_sFRM_SZ_TRMAI_KEY;
@@ -429,7 +429,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncGOV:
+						case TruncListType.eTLGovDoc:
 						{
 							sColKey = m_sCOL_SZ_TRGOV_KEY;
 							sFormKey = m_sFRM_SZ_TRGOV_KEY;
@@ -438,7 +438,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncPUB:
+						case TruncListType.eTLPubNum:
 						{
 							sColKey = m_sCOL_SZ_TRPUB_KEY;
 							sFormKey = m_sFRM_SZ_TRPUB_KEY;
@@ -447,7 +447,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncTTL:
+						case TruncListType.eTLTitle:
 						{
 							sColKey = m_sCOL_SZ_TRTTL_KEY;
 							sFormKey = m_sFRM_SZ_TRTTL_KEY;
@@ -456,7 +456,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncAUT:
+						case TruncListType.eTLAuthor:
 						{
 							sColKey = m_sCOL_SZ_TRAUT_KEY;
 							sFormKey = m_sFRM_SZ_TRAUT_KEY;
@@ -465,7 +465,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncSCI:
+						case TruncListType.eSCIPIO:
 						{
 							sColKey = m_sCOL_SZ_TRSCI_KEY;
 							sFormKey = m_sFRM_SZ_TRSCI_KEY;
@@ -477,7 +477,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineBrowse:
+				case HitList.ListType.onlineBibOlucScanTitle:
 				{
 					sColKey = m_sCOL_SZ_BROWS_KEY;
 					sFormKey = m_sFRM_SZ_BROWS_KEY;
@@ -486,7 +486,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeBibSave:
+				case HitList.ListType.onlineBibCatSave:
 				{
 					sColKey = m_sCOL_SZ_SAVEF_KEY;
 					sFormKey = m_sFRM_SZ_SAVEF_KEY;
@@ -496,27 +496,27 @@ namespace Connex
 				}
 				
 				// Update, history and maintenance lists have no stored settings.
-				case HitList.ListType.ListTypeUpdate:
+				case HitList.ListType.onlineBibPcat:
 				{	
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineBibHistory:
+				case HitList.ListType.onlineBibPcatScanTitle:
 				{	
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineBibHistoryBrief:
+				case HitList.ListType.onlineBibnote:
 				{
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineMaintBrief:
+				case HitList.ListType.onlineBibnoteScanTitle:
 				{	
 					break;
 				}
 				
-				case HitList.ListType.ListTypeQuickView:
+				case HitList.ListType.onlineAuthQuickView:
 				{
 					sColKey = m_sCOL_SZ_QUCKV_KEY;
 					sFormKey = m_sFRM_SZ_QUCKV_KEY;
@@ -525,7 +525,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineAuthorityBrief:
+				case HitList.ListType.onlineAuthBrief:
 				{
 					sColKey = m_sCOL_SZ_AUTHB_KEY;
 					sFormKey = m_sFRM_SZ_AUTHB_KEY;
@@ -534,7 +534,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthRootBrowse:
+				case HitList.ListType.onlineAuthRootScan:
 				{
 					sColKey = m_sCOL_SZ_ABRWS_KEY;
 					sFormKey = m_sFRM_SZ_ABRWS_KEY;
@@ -543,7 +543,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthExpandedBrowse:
+				case HitList.ListType.onlineAuthExpandedScan:
 				{
 					sColKey = m_sCOL_SZ_AXBRW_KEY;
 					sFormKey = m_sFRM_SZ_AXBRW_KEY;
@@ -552,7 +552,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineNews:
+				case HitList.ListType.onlineNews:
 				{
 					sColKey = m_sCOL_SZ_ONEWS_KEY;
 					sFormKey = m_sFRM_SZ_ONEWS_KEY;
@@ -561,22 +561,22 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthMaintSummary:
+				case HitList.ListType.onlineAuthResponded:
 				{	
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthHistory:
+				case HitList.ListType.collection:
 				{
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthHistoryBrief:
+				case HitList.ListType.onlineBibCatSaveError:
 				{	
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthSave:
+				case HitList.ListType.onlineAuthSave:
 				{
 					sColKey = m_sCOL_SZ_ASAVE_KEY;
 					sFormKey = m_sFRM_SZ_ASAVE_KEY;
@@ -585,12 +585,12 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeAuthUpdate:
+				case HitList.ListType.onlineAuthByStatus:
 				{	
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineBibReview:
+				case HitList.ListType.onlineBibReview:
 				{
 					sColKey = m_sCOL_SZ_BREVW_KEY;
 					sFormKey = m_sFRM_SZ_BREVW_KEY;
@@ -599,7 +599,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineAuthReview:
+				case HitList.ListType.onlineAuthReview:
 				{
 					sColKey = m_sCOL_SZ_AREVW_KEY;
 					sFormKey = m_sFRM_SZ_AREVW_KEY;
@@ -610,11 +610,11 @@ namespace Connex
 
 				// Linked bibliographic lists reuse the truncated brief list keys, so both list
 				// types share one set of saved widths, size and order.
-				case HitList.ListType.ListTypeOnlineLinkedBibs:
+				case HitList.ListType.onlineLinkedBibs:
 				{
 					switch(eTruncListType)
 					{	
-						case TruncListType.ListTypeTruncBrief:
+						case TruncListType.eTLNotTrunc:
 						{
 							sColKey = m_sCOL_SZ_BRIEF_KEY;
 							sFormKey = m_sFRM_SZ_BRIEF_KEY;
@@ -623,7 +623,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncMAI:
+						case TruncListType.eTLMainEntry:
 						{
 							sColKey = m_sCOL_SZ_TRMAI_KEY;
 							sFormKey = m_sFRM_SZ_TRMAI_KEY;
@@ -632,7 +632,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncGOV:
+						case TruncListType.eTLGovDoc:
 						{
 							sColKey = m_sCOL_SZ_TRGOV_KEY;
 							sFormKey = m_sFRM_SZ_TRGOV_KEY;
@@ -641,7 +641,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncPUB:
+						case TruncListType.eTLPubNum:
 						{
 							sColKey = m_sCOL_SZ_TRPUB_KEY;
 							sFormKey = m_sFRM_SZ_TRPUB_KEY;
@@ -650,7 +650,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncTTL:
+						case TruncListType.eTLTitle:
 						{
 							sColKey = m_sCOL_SZ_TRTTL_KEY;
 							sFormKey = m_sFRM_SZ_TRTTL_KEY;
@@ -658,7 +658,7 @@ namespace Connex
                             sColOrderKey = m_sCOL_OR_TRTTL_KEY;
 							break;
 						}
-						case TruncListType.ListTypeTruncAUT:
+						case TruncListType.eTLAuthor:
 						{
 							sColKey = m_sCOL_SZ_TRAUT_KEY;
 							sFormKey = m_sFRM_SZ_TRAUT_KEY;
@@ -666,7 +666,7 @@ namespace Connex
                             sColOrderKey = m_sCOL_OR_TRAUT_KEY;
 							break;
 						}
-						case TruncListType.ListTypeTruncSCI:
+						case TruncListType.eSCIPIO:
 						{
 							sColKey = m_sCOL_SZ_TRSCI_KEY;
 							sFormKey = m_sFRM_SZ_TRSCI_KEY;
@@ -678,7 +678,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineFenneBexBrief:
+				case HitList.ListType.onlineFENNEBEXBrief:
 				{
 					sColKey     = m_sCOL_SZ_FENNEBEX_KEY;
 					sFormKey    = m_sFRM_SZ_FENNEBEX_KEY;
@@ -687,7 +687,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineBriefTruncMCS:
+				case HitList.ListType.onlineBibMCSTrunc:
 				{
 					sColKey = m_sCOL_SZ_TRMCS_KEY;
 					sFormKey = m_sFRM_SZ_TRMCS_KEY;
@@ -696,7 +696,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeLocalDigitalMCS:
+				case HitList.ListType.localBibMCS:
 				{
 					sColKey = m_sCOL_SZ_LFMCS_KEY;
 					sFormKey = m_sFRM_SZ_LFMCS_KEY;
@@ -705,7 +705,7 @@ namespace Connex
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthHistoryRoot:
+				case HitList.ListType.onlineAuthHistoryBrief:
 				{
 					sColKey     = m_sCOL_SZ_AHBRF_KEY;
 					sFormKey    = m_sFRM_SZ_AHBRF_KEY;
@@ -713,7 +713,7 @@ namespace Connex
                     sColOrderKey = m_sCOL_OR_AHBRF_KEY;
 					break;
 				}
-				case HitList.ListType.ListTypeOnlineAuthHistoryRootBroswe:
+				case HitList.ListType.onlineAuthHistoryRootScan:
 				{
 					sColKey     = m_sCOL_SZ_AHRBR_KEY;
 					sFormKey    = m_sFRM_SZ_AHRBR_KEY;
@@ -721,11 +721,11 @@ namespace Connex
                     sColOrderKey = m_sCOL_OR_AHRBR_KEY;
 					break;
 				}
-                case HitList.ListType.ListTypeZENDATRAImport :
+                case HitList.ListType.onlineByStatus :
                 {
                     break;
                 }
-				case HitList.ListType.ListTypeOnlineZENDATRAGroup:
+				case HitList.ListType.onlineBibZENDATRAGroupList:
 				{
 					sColKey     = m_sCOL_SZ_GRHPB_KEY;
 					sFormKey    = m_sFRM_SZ_GRHPB_KEY;
@@ -735,11 +735,11 @@ namespace Connex
 				}
 				// ZENDATRA truncated lists: ISBN/ISSN and publication-date truncations have no stored
 				// settings.
-				case HitList.ListType.ListTypeOnlineZENDATRABriefTruncList:
+				case HitList.ListType.onlineBibZENDATRABriefList:
 				{
 					switch(eTruncListType)
 					{	
-						case TruncListType.ListTypeTruncZENDATRABrief:
+						case TruncListType.eTLNotTrunc:
 						{
 							sColKey = m_sCOL_SZ_BRHPB_KEY;
 							sFormKey = m_sFRM_SZ_BRHPB_KEY;
@@ -748,7 +748,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncZENDATRATitle:
+						case TruncListType.eTLMainEntry:
 						{
 							sColKey = m_sCOL_SZ_TMHPB_KEY;
 							sFormKey = m_sFRM_SZ_TMHPB_KEY;
@@ -757,19 +757,19 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncHPBISBNISSN:
+						case TruncListType.eTLPubNum:
 						{
 							
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncZENDATRAPubDate:
+						case TruncListType.eTLGovDoc:
 						{
 							
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncZENDATRATag:
+						case TruncListType.eTLTitle:
 						{
 							sColKey = m_sCOL_SZ_TTHPB_KEY;
 							sFormKey = m_sFRM_SZ_TTHPB_KEY;
@@ -778,7 +778,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncZENDATRAAuthor:
+						case TruncListType.eTLAuthor:
 						{
 							sColKey = m_sCOL_SZ_TAHPB_KEY;
 							sFormKey = m_sFRM_SZ_TAHPB_KEY;
@@ -790,7 +790,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineZENDATRABrowse:
+				case HitList.ListType.onlineBibZENDATRAScanList:
 				{
 					sColKey = m_sCOL_SZ_BWHPB_KEY;
 					sFormKey = m_sFRM_SZ_BWHPB_KEY;
@@ -799,7 +799,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeLocalZENDATRAConstantData:
+				case HitList.ListType.localBibZENDATRA:
 				{
 					sColKey = m_sCOL_SZ_LOHPB_KEY;
 					sFormKey = m_sFRM_SZ_LOHPB_KEY;
@@ -808,7 +808,7 @@ namespace Connex
 					break;
 				}
 				
-				case HitList.ListType.ListTypeZENDATRASave:
+				case HitList.ListType.onlineBibZENDATRASaveList:
 				{
 					sColKey = m_sCOL_SZ_HPBSV_KEY;
 					sFormKey = m_sFRM_SZ_HPBSV_KEY;
@@ -818,11 +818,11 @@ namespace Connex
 				}
 
 				// Glimir truncated lists have their own keys per truncation type.
-				case HitList.ListType.ListTypeOnlineGlimirBriefTruncList:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
 				{
 					switch( eTruncListType )
 					{	
-						case TruncListType.ListTypeTruncGlimirBrief:
+						case TruncListType.eTLNotTrunc:
 						{
 							sColKey = m_sCOL_SZ_GLBRF_KEY;
 							sFormKey = m_sFRM_SZ_GLBRF_KEY;
@@ -831,7 +831,7 @@ namespace Connex
 							break;
 						}
 
-						case TruncListType.ListTypeTruncGlimirMAI:
+						case TruncListType.eTLMainEntry:
 						{
 							sColKey = m_sCOL_SZ_TRGLM_KEY;
 							sFormKey = m_sFRM_SZ_TRGLM_KEY;
@@ -840,7 +840,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncGlimirGOV:
+						case TruncListType.eTLGovDoc:
 						{
 							sColKey = m_sCOL_SZ_TRGLG_KEY;
 							sFormKey = m_sFRM_SZ_TRGLG_KEY;
@@ -849,7 +849,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncGlimirPUB:
+						case TruncListType.eTLPubNum:
 						{
 							sColKey = m_sCOL_SZ_TRGLP_KEY;
 							sFormKey = m_sFRM_SZ_TRGLP_KEY;
@@ -858,7 +858,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncGlimirTTL:
+						case TruncListType.eTLTitle:
 						{
 							sColKey = m_sCOL_SZ_TRGLT_KEY;
 							sFormKey = m_sFRM_SZ_TRGLT_KEY;
@@ -867,7 +867,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncGlimirAUT:
+						case TruncListType.eTLAuthor:
 						{
 							sColKey = m_sCOL_SZ_TRGLA_KEY;
 							sFormKey = m_sFRM_SZ_TRGLA_KEY;
@@ -876,7 +876,7 @@ namespace Connex
 							break;
 						}
 						
-						case TruncListType.ListTypeTruncGlimirSCI:
+						case TruncListType.eSCIPIO:
 						{
 							sColKey = m_sCOL_SZ_TRGLS_KEY;
 							sFormKey = m_sFRM_SZ_TRGLS_KEY;
@@ -975,21 +975,21 @@ namespace Connex
 			// types are neither added nor opened.
 			switch(hitList.Type)
 			{
-				case HitList.ListType.ListTypeLocalBib:
+				case HitList.ListType.localBib:
 				{
 					m_HitLists.Add( hitList );
 					OpenLocalBibList( hitList, bMaximized);	
 					break;
 				}
 				
-				case HitList.ListType.ListTypeLocalAuth:
+				case HitList.ListType.localAuth:
 				{
 					m_HitLists.Add( hitList );
 					OpenLocalAuthList( hitList, bMaximized);
 					break;
 				}
 
-				case HitList.ListType.ListTypeLocalBibConstantData:
+				case HitList.ListType.localBibConstantData:
 				{
 					// The hit list is added even when no user info exists, in which case no form
 					// is opened.
@@ -1008,7 +1008,7 @@ namespace Connex
 				}
 				
 				
-				case HitList.ListType.ListTypeLocalAuthConstantData:
+				case HitList.ListType.localAuthConstantData:
 				{	
 					// Added before the user-info check, as for the local bibliographic constant
 					// data list.
@@ -1025,70 +1025,70 @@ namespace Connex
 				}
 
 				
-				case HitList.ListType.ListTypeOnlineGroup:
+				case HitList.ListType.onlineBibOlucGroup:
 				{
 					m_HitLists.Add( hitList );
 					OpenOlucGroupList( hitList, bMaximized);
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineBriefTruncList:
+				case HitList.ListType.onlineBibOlucBrief:
 				{
 					m_HitLists.Add( hitList );
 					OpenOlucBriefTruncList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineBrowse:
+				case HitList.ListType.onlineBibOlucScanTitle:
 				{
 					m_HitLists.Add( hitList );
 					OpenOlucBrowseList( hitList, bMaximized);
 					break;
 				}
 				
-				case HitList.ListType.ListTypeBibSave:
+				case HitList.ListType.onlineBibCatSave:
 				{
 					m_HitLists.Add( hitList );
 					OpenBibSaveList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineConstantData:
+				case HitList.ListType.onlineBibConstantData:
 				{
 					m_HitLists.Add( hitList );
 					OpenOnlineConstantDataList( hitList, bMaximized, bDisplayMessages);
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineAuthorityBrief:
+				case HitList.ListType.onlineAuthBrief:
 				{
 					m_HitLists.Add( hitList );
 					OpenAuthBriefList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthHistoryRoot:
+				case HitList.ListType.onlineAuthHistoryBrief:
 				{
 					m_HitLists.Add( hitList );
 					OpenAuthHistoryBriefList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
                 
-				case HitList.ListType.ListTypeOnlineFenneBexBrief:
+				case HitList.ListType.onlineFENNEBEXBrief:
 				{
 					m_HitLists.Add( hitList );
 					OpenFENNEBEXBriefList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 
-				case HitList.ListType.ListTypeAuthSave:
+				case HitList.ListType.onlineAuthSave:
 				{
 					m_HitLists.Add( hitList );
 					OpenAuthSaveList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineAuthConstantData:
+				case HitList.ListType.onlineAuthConstantData:
 				{	
 					m_HitLists.Add( hitList );
 					OpenOnlineAuthConstantDataList( hitList, bMaximized, bDisplayMessages);
@@ -1096,99 +1096,99 @@ namespace Connex
 				}
 
 
-				case HitList.ListType.ListTypeAuthRootBrowse:
+				case HitList.ListType.onlineAuthRootScan:
 				{
 					m_HitLists.Add( hitList );
 					OpenAuthRootBrowseList( hitList, bMaximized);
 					break;
 				}
 				
-				case HitList.ListType.ListTypeAuthExpandedBrowse:
+				case HitList.ListType.onlineAuthExpandedScan:
 				{
 					m_HitLists.Add( hitList );
 					OpenAuthExpandedBrowseList( hitList, bMaximized);
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineNews:
+				case HitList.ListType.onlineNews:
 				{
 					m_HitLists.Add( hitList );
 					OpenOnlineNewsList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 
-				case HitList.ListType.ListTypeOnlineAuthReview:
+				case HitList.ListType.onlineAuthReview:
 				{
 					m_HitLists.Add( hitList );
 					OpenOnlineAuthReviewList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 				
-				case HitList.ListType.ListTypeOnlineBibReview:
+				case HitList.ListType.onlineBibReview:
 				{
 					m_HitLists.Add( hitList );
 					OpenOnlineBibReviewList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
-                case HitList.ListType.ListTypeOnlineLinkedBibs:
+                case HitList.ListType.onlineLinkedBibs:
                 {
                     m_HitLists.Add(hitList);
                     OpenOnlineLinkedBibsList(hitList, bMaximized, bDisplayMessages);
                     break;
                 }
 
-				case HitList.ListType.ListTypeOnlineBriefTruncMCS:
+				case HitList.ListType.onlineBibMCSTrunc:
 				{	
 					m_HitLists.Add( hitList );
 					OpenMCSCatTruncList( hitList, bMaximized, bDisplayMessages );
 					break;
 				}
 				
-				case HitList.ListType.ListTypeLocalDigitalMCS:
+				case HitList.ListType.localBibMCS:
 				{
 					m_HitLists.Add( hitList );
 					OpenLocalMCSCatList( hitList, bMaximized);
 					break;
 				}
-                case HitList.ListType.ListTypeOnlineZENDATRABriefTruncList:
+                case HitList.ListType.onlineBibZENDATRABriefList:
                 {   
                     m_HitLists.Add( hitList );
                     OpenZENDATRABriefTruncList( hitList, bMaximized, bDisplayMessages );
                     break;
                 }
-                case HitList.ListType.ListTypeOnlineZENDATRAGroup:
+                case HitList.ListType.onlineBibZENDATRAGroupList:
                 {   
                     m_HitLists.Add( hitList );
                     OpenZENDATRAGroupList( hitList, bMaximized);
                     break;
                 }
-                case HitList.ListType.ListTypeOnlineZENDATRABrowse:
+                case HitList.ListType.onlineBibZENDATRAScanList:
                 {   
                     m_HitLists.Add( hitList );
                     OpenZENDATRABrowseList( hitList, bMaximized);
                     break;
                 }
 
-				case HitList.ListType.ListTypeLocalZENDATRAConstantData:
+				case HitList.ListType.localBibZENDATRA:
 				{
 					m_HitLists.Add( hitList );
 					OpenLocalZENDATRAList( hitList, bMaximized);
 					break;
 				}
-                case HitList.ListType.ListTypeZENDATRASave:
+                case HitList.ListType.onlineBibZENDATRASaveList:
                 {
                     m_HitLists.Add( hitList );
                     OpenOnlineZENDATRASaveList( hitList, bMaximized, bDisplayMessages );
 					break;
                 }
-                case HitList.ListType.ListTypeOnlineAuthHistoryRootBroswe:
+                case HitList.ListType.onlineAuthHistoryRootScan:
                 {
                     m_HitLists.Add( hitList );
                     OpenAuthHistoryRootBrowseList( hitList, bMaximized );
                     break;
                 }
                 
-				case HitList.ListType.ListTypeOnlineGlimirBriefTruncList:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
 				{
 					m_HitLists.Add( hitList );
 					OpenGlimirBriefTruncList( hitList, bMaximized, bDisplayMessages );

@@ -132,86 +132,86 @@ namespace Connex
         {
             switch (hitList.Type)
             {
-                case HitList.ListType.OpacBrief:
+                case HitList.ListType.onlineBibOlucBrief:
                     m_HitLists.Add(hitList);
                     ReopenOlucBriefTruncList(hitList, bPageUp);
                     break;
-                case HitList.ListType.GlimirBrief:
+                case HitList.ListType.onlineBibOlucGLIMIRBrief:
                     m_HitLists.Add(hitList);
                     ReopenGlimirBriefTruncList(hitList, bPageUp);
                     break;
-                case HitList.ListType.Z3950BriefList:
+                case HitList.ListType.onlineBibMCSTrunc:
                     m_HitLists.Add(hitList);
                     ReopenMCSCatTruncList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OpacBrowse:
+                case HitList.ListType.onlineBibOlucScanTitle:
                     m_HitLists.Add(hitList);
                     ReopenOlucBrowseList(hitList, bPageUp);
                     break;
-                case HitList.ListType.BibSaveFile:
+                case HitList.ListType.onlineBibCatSave:
                     m_HitLists.Add(hitList);
                     ReopenBibSaveList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OnlineConstantDataList:
+                case HitList.ListType.onlineBibConstantData:
                     m_HitLists.Add(hitList);
                     ReopenOnlineConstantDataList(hitList, bPageUp);
                     break;
-                case HitList.ListType.AuthBriefList:
+                case HitList.ListType.onlineAuthBrief:
                     m_HitLists.Add(hitList);
                     ReopenAuthBriefList(hitList, bPageUp);
                     break;
-                case HitList.ListType.AuthHistoryBriefList:
+                case HitList.ListType.onlineAuthHistoryBrief:
                     m_HitLists.Add(hitList);
                     ReopenAuthHistoryBriefList(hitList, bPageUp);
                     break;
-                case HitList.ListType.AuthHistoryRootBrowseList:
+                case HitList.ListType.onlineAuthHistoryRootScan:
                     m_HitLists.Add(hitList);
                     ReopenAuthHistoryRootBrowseList(hitList, bPageUp);
                     break;
-                case HitList.ListType.FENNEBEXBriefList:
+                case HitList.ListType.onlineFENNEBEXBrief:
                     m_HitLists.Add(hitList);
                     ReopenFENNEBEXBriefList(hitList, bPageUp);
                     break;
-                case HitList.ListType.AuthRootBrowseList:
+                case HitList.ListType.onlineAuthRootScan:
                     m_HitLists.Add(hitList);
                     ReopenAuthRootBrowseList(hitList, bPageUp);
                     break;
-                case HitList.ListType.AuthExpandedBrowseList:
+                case HitList.ListType.onlineAuthExpandedScan:
                     m_HitLists.Add(hitList);
                     ReopenAuthExpandedBrowseList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OnlineNewsList:
+                case HitList.ListType.onlineNews:
                     m_HitLists.Add(hitList);
                     ReopenOnlineNewsList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OnlineConstantDataAuthList:
+                case HitList.ListType.onlineAuthConstantData:
                     m_HitLists.Add(hitList);
                     ReopenOnlineAuthConstantDataList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OnlineAuthSaveFile:
+                case HitList.ListType.onlineAuthSave:
                     m_HitLists.Add(hitList);
                     ReopenOnlineAuthSaveList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OnlineAuthReviewFile:
+                case HitList.ListType.onlineAuthReview:
                     m_HitLists.Add(hitList);
                     ReopenOnlineAuthReviewList(hitList, bPageUp);
                     break;
-                case HitList.ListType.OnlineBibReviewFile:
+                case HitList.ListType.onlineBibReview:
                     m_HitLists.Add(hitList);
                     ReopenOnlineBibReviewList(hitList, bPageUp);
                     break;
-                case HitList.ListType.ZENDATRABrief:
+                case HitList.ListType.onlineBibZENDATRABriefList:
                     m_HitLists.Add(hitList);
                     ReopenZENDATRABriefTruncList(hitList, bPageUp);
                     break;
-                case HitList.ListType.ZENDATRABrowse:
+                case HitList.ListType.onlineBibZENDATRAScanList:
                     m_HitLists.Add(hitList);
                     ReopenZENDATRABrowseList(hitList, bPageUp);
                     break;
                 // BibIndex falls through without being added to m_HitLists.
-                case HitList.ListType.BibIndex:
+                case HitList.ListType.onlineKeyword:
                     break;
-                case HitList.ListType.OnlineZENDATRASaveFile:
+                case HitList.ListType.onlineBibZENDATRASaveList:
                     m_HitLists.Add(hitList);
                     ReopenOnlineZENDATRASaveList(hitList, bPageUp);
                     break;
@@ -1190,24 +1190,24 @@ namespace Connex
                     // layout.
                     switch (hitList.m_eTruncListType)
                     {
-                        case TruncListType.ttlGovPub:
+                        case TruncListType.eTLGovDoc:
                             rowData.Append(BuildOLUCTruncGovDocEntry(totalDataSetNumber, strQueryUsed));
                             break;
-                        case TruncListType.ttlStandardNumber:
+                        case TruncListType.eTLPubNum:
                             rowData.Append(BuildOLUCTruncPubNumEntry(totalDataSetNumber, strQueryUsed));
                             break;
-                        case TruncListType.ttlTitle:
+                        case TruncListType.eTLTitle:
                             rowData.Append(BuildOLUCTruncTitleEntry(totalDataSetNumber));
                             break;
-                        case TruncListType.ttlAuthor:
+                        case TruncListType.eTLAuthor:
                             rowData.Append(BuildOLUCTruncAuthorEntry(totalDataSetNumber, strQueryUsed));
                             break;
-                        case TruncListType.ttlScipio:
+                        case TruncListType.eSCIPIO:
                             rowData.Append(BuildOLUCTruncScipioEntry(totalDataSetNumber, strQueryUsed));
                             break;
 
-                        case TruncListType.ttlMainEntry:
-                        case TruncListType.ttlAll:
+                        case TruncListType.eTLMainEntry:
+                        case TruncListType.eTLNotTrunc:
                         default:
                             rowData.Append(BuildOLUCTruncMainEntryEntry(totalDataSetNumber));
                             break;

@@ -50,7 +50,7 @@ namespace Connex
 					// gives the two list columns.
 					strItem = string.Format("{0}\t{1}", col[0], col[2]);
 
-					if (hitList.Type == HitList.ListType.LCCNType)
+					if (hitList.Type == HitList.ListType.onlineBibPcatScanTitle)
 						strItem = strItem.ToUpper();  // force upper case for LCCNs
 
 					wList.AddRow(strItem);
@@ -334,7 +334,7 @@ namespace Connex
 		{
 			// Make brief list be the current view 
 			Utility.StartLogEvent("OpenOlucBriefList");
-			((OnlineWCMiniRecList)hitList).CurrentView = HitList.WCMiniRecListView.eBriefListView;
+			((OnlineWCMiniRecList)hitList).CurrentView = HitList.WCMiniRecListView.eBrief;
 
 		
 			m_ParentWnd.Cursor = Cursors.WaitCursor;
@@ -480,7 +480,7 @@ namespace Connex
 		internal void OpenOlucTruncatedList(HitList hitList, bool bMaximized, bool bDisplayMessages)
 		{
 			Utility.StartLogEvent("OpenOlucTruncatedList");
-			((OnlineWCMiniRecList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncatedListView;
+			((OnlineWCMiniRecList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncated;
 
 			m_ParentWnd.Cursor = Cursors.WaitCursor;
 
@@ -491,27 +491,27 @@ namespace Connex
 
 			switch (hitList.m_eTruncListType)
 			{
-				case TruncListType.MainEntryTruncListType:
+				case TruncListType.eTLMainEntry:
 					wList = BuildTruncMainEntryList(hitList);
 					break;
 
-				case TruncListType.GovDocListType:
+				case TruncListType.eTLGovDoc:
 					wList = BuildTruncGovDocList(hitList);
 					break;
 
-				case TruncListType.PubNumTruncListType:
+				case TruncListType.eTLPubNum:
 					wList = BuildTruncPubNumList(hitList);
 					break;
 
-				case TruncListType.TitleTruncListType:
+				case TruncListType.eTLTitle:
 					wList = BuildTruncTitleList(hitList);
 					break;
 
-				case TruncListType.AuthorTruncListType:
+				case TruncListType.eTLAuthor:
 					wList = BuildTruncAuthorList(hitList);
 					break;
 
-				case TruncListType.ScipioTruncListType:
+				case TruncListType.eSCIPIO:
 					wList = BuildTruncScipioList(hitList);
 					break;
 
@@ -551,7 +551,7 @@ namespace Connex
 		internal void OpenMCSCatTruncList(HitList hitList, bool bMaximized, bool bDisplayMessages)
 		{
 			Utility.StartLogEvent("OpenMCSCatTruncList");
-			((OnlineMCSCatTruncList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncatedListView;
+			((OnlineMCSCatTruncList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncated;
 
 			m_ParentWnd.Cursor = Cursors.WaitCursor;
 

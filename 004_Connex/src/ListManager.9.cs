@@ -36,7 +36,7 @@ namespace Connex
 			// The SCIPIO-only flag wins over the query text, but only while SCIPIO is not disabled
 			// in the options. Otherwise the query prefix decides the type.
 			if (m_ParentWnd.m_bWCSearchSCIPIOOnly && !m_ParentWnd.m_Options.DisableSCIPIO)
-				eConvertedType = UtilityLib.TruncListType.SCIPIO;
+				eConvertedType = UtilityLib.TruncListType.eSCIPIO;
 			else
 			{
 				// Only the first two characters of the first space-separated token pick the list
@@ -47,16 +47,16 @@ namespace Connex
 				switch (sKeyIndex)
 				{
 					case "gn":
-						eConvertedType = UtilityLib.TruncListType.GOVDOC;
+						eConvertedType = UtilityLib.TruncListType.eTLGovDoc;
 						break;
 					case "mn":
-						eConvertedType = UtilityLib.TruncListType.PUBNUM;
+						eConvertedType = UtilityLib.TruncListType.eTLPubNum;
 						break;
 					case "se":
 					case "ti":
 					case "td":
 					case "ut":
-						eConvertedType = UtilityLib.TruncListType.TITLE;
+						eConvertedType = UtilityLib.TruncListType.eTLTitle;
 						break;
 					case "cn":
 					case "cd":
@@ -64,12 +64,12 @@ namespace Connex
 					case "pd":
 					case "au":
 					case "pn":
-						eConvertedType = UtilityLib.TruncListType.AUTHOR;
+						eConvertedType = UtilityLib.TruncListType.eTLAuthor;
 						break;
 					// Any prefix not listed here, including an unknown one, falls back to the
 					// main-entry layout rather than failing.
 					default:
-						eConvertedType = UtilityLib.TruncListType.MAINENTRY;
+						eConvertedType = UtilityLib.TruncListType.eTLMainEntry;
 						break;
 				}
 			};
@@ -358,7 +358,7 @@ namespace Connex
 				{
 					// The INT format gets its own message key, and every other format code is used
 					// directly as a message key.
-					if (dbRecord[0] == ConnexionUISchema.bibFormat.INT.ToString())
+					if (dbRecord[0] == ConnexionUISchema.bibFormat.@int.ToString())
 						sFormat = GetMsg("TextualINT");
 					else
 						sFormat = GetMsg(dbRecord[0]);
@@ -411,63 +411,62 @@ namespace Connex
 
 			switch (eType)
 			{
-				case HitList.ListType.BIB:
+				case HitList.ListType.localBib:
 					sSaveKey = m_sCOL_SZ_LFBIB_KEY;
 					// 22 widths, one per column of the full bib list. The same string is used for
 					// the ZENDATRA full-record list.
 					sDefaultSize = "44|187|313|76|36|141|141|47|50|84|58|90|55|105|50|50|63|64|111|65|50|350";
 					break;
-				case HitList.ListType.AU_SUBJECT:
+				case HitList.ListType.localAuth:
 					sSaveKey = m_sCOL_SZ_LFATH_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_LFATH;
 					break;
-				case HitList.ListType.AHCAT:
+				case HitList.ListType.onlineBibConstantData:
 					sSaveKey = m_sCOL_SZ_CONST_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_CONST;
 					break;
-				case HitList.ListType.SEARCH_RESULTS:
+				case HitList.ListType.onlineAuthConstantData:
 					sSaveKey = m_sCOL_SZ_AUTCD_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_AUTCD;
 					break;
-				case HitList.ListType.TAG:
+				case HitList.ListType.localBibConstantData:
 					sSaveKey = m_sCOL_SZ_LFBCD_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_LFCD;
 					break;
-				case HitList.ListType.VELTARIX_RECORDS:
+				case HitList.ListType.localAuthConstantData:
 					sSaveKey = m_sCOL_SZ_LFACD_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_LFCD;
 					break;
-				case HitList.ListType.AUTHOR:
 					break;
-				case HitList.ListType.OLUC_GROUP:
+				case HitList.ListType.onlineBibOlucGroup:
 					sSaveKey = m_sCOL_SZ_GROUP_KEY;
 					sDefaultSize = "195|105|72";
 					break;
-				case HitList.ListType.OLUC_BRIEF_TRUNC:
-				case HitList.ListType.OLUC_BRIEF_TRUNC_TEMP:
+				case HitList.ListType.onlineBibOlucBrief:
+				case HitList.ListType.onlineLinkedBibs:
 					switch (eTruncListType)
 					{
-						case UtilityLib.TruncListType.MAINENTRY:
+						case UtilityLib.TruncListType.eTLMainEntry:
 							sSaveKey = m_sCOL_SZ_TRMAI_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRMAI;
 							break;
-						case UtilityLib.TruncListType.GOVDOC:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							sSaveKey = m_sCOL_SZ_TRGOV_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGOV;
 							break;
-						case UtilityLib.TruncListType.PUBNUM:
+						case UtilityLib.TruncListType.eTLPubNum:
 							sSaveKey = m_sCOL_SZ_TRPUB_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRPUB;
 							break;
-						case UtilityLib.TruncListType.TITLE:
+						case UtilityLib.TruncListType.eTLTitle:
 							sSaveKey = m_sCOL_SZ_TRTTL_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRTTL;
 							break;
-						case UtilityLib.TruncListType.AUTHOR:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sSaveKey = m_sCOL_SZ_TRAUT_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRAUT;
 							break;
-						case UtilityLib.TruncListType.SCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							sSaveKey = m_sCOL_SZ_TRSCI_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRSCI;
 							break;
@@ -479,109 +478,99 @@ namespace Connex
 							break;
 					}
 					break;
-				case HitList.ListType.BRIEF_LIST:
+				case HitList.ListType.onlineBibOlucScanTitle:
 					sSaveKey = m_sCOL_SZ_BROWS_KEY;
 					sDefaultSize = "479|63";
 					break;
-				case HitList.ListType.SAVED_FILES:
+				case HitList.ListType.onlineBibCatSave:
 					sSaveKey = m_sCOL_SZ_SAVEF_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_SAVEF;
 					break;
-				case HitList.ListType.DEFAULT:
 					break;
-				case HitList.ListType.BOTH:
 					break;
-				case HitList.ListType.HOLDINGS:
 					break;
-				case HitList.ListType.LOCAL_HOLDINGS:
 					break;
-				case HitList.ListType.QUICK:
+				case HitList.ListType.onlineAuthQuickView:
 					sSaveKey = m_sCOL_SZ_QUCKV_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_QUCKV;
 					break;
-				case HitList.ListType.AUTHORITY_BROWSE:
+				case HitList.ListType.onlineAuthBrief:
 					sSaveKey = m_sCOL_SZ_AUTHB_KEY;
 					sDefaultSize = "60|745";
 					break;
-				case HitList.ListType.AUTHORITY_BROWSE_RELATED:
+				case HitList.ListType.onlineAuthRootScan:
 					sSaveKey = m_sCOL_SZ_ABRWS_KEY;
 					sDefaultSize = "550|63";
 					break;
-				case HitList.ListType.AUTHORITY_XREF_BROWSE:
+				case HitList.ListType.onlineAuthExpandedScan:
 					sSaveKey = m_sCOL_SZ_AXBRW_KEY;
 					sDefaultSize = "550|63";
 					break;
-				case HitList.ListType.HEADING_BROWSE:
+				case HitList.ListType.onlineNews:
 					sSaveKey = m_sCOL_SZ_ONEWS_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_ONEWS;
 					break;
-				case HitList.ListType.OLUC_RECORD:
-				case HitList.ListType.HOLDINGS_RECORD:
-				case HitList.ListType.AUTHORITY_RECORD:
-				case HitList.ListType.AUTHORITY_RELATED_RECORD:
 					break;
-				case HitList.ListType.AUTHORITY_SAVE:
+				case HitList.ListType.onlineAuthSave:
 					sSaveKey = m_sCOL_SZ_ASAVE_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_ASAVE;
 					break;
-				case HitList.ListType.BIB_ORDER:
 					break;
-				case HitList.ListType.BIB_REVIEW:
+				case HitList.ListType.onlineBibReview:
 					sSaveKey = m_sCOL_SZ_BREVW_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_BREVW;
 					break;
-				case HitList.ListType.AUTH_REVIEW:
+				case HitList.ListType.onlineAuthReview:
 					sSaveKey = m_sCOL_SZ_AREVW_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_AREVW;
 					break;
-				case HitList.ListType.HYPERKEY_CANCEL:
+				case HitList.ListType.onlineFENNEBEXBrief:
 					sSaveKey = m_sCOL_SZ_FENNEBEX_KEY;
 					sDefaultSize = "60|745";
 					break;
-				case HitList.ListType.BIB_TRUNCATED_CANDIDATES_ENCODING:
+				case HitList.ListType.onlineBibMCSTrunc:
 					sSaveKey = m_sCOL_SZ_TRMCS_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_TRMCS;
 					break;
-				case HitList.ListType.BIB_CANDIDATES_ENCODING:
+				case HitList.ListType.localBibMCS:
 					sSaveKey = m_sCOL_SZ_LFMCS_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_LFMCS;
 					break;
 
-				case HitList.ListType.AUTHORITY_HEADING_BROWSE_FROM:
+				case HitList.ListType.onlineAuthHistoryBrief:
 					sSaveKey = m_sCOL_SZ_AHBRF_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_AHBRF;
 					break;
-				case HitList.ListType.AUTHORITY_HEADING_BROWSE_RELATED:
+				case HitList.ListType.onlineAuthHistoryRootScan:
 					sSaveKey = m_sCOL_SZ_AHRBR_KEY;
 					sDefaultSize = "479|63";
 					break;
 
-				case HitList.ListType.HISTORY:
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_GROUP:
+				case HitList.ListType.onlineBibZENDATRAGroupList:
 					sSaveKey = m_sCOL_SZ_GRHPB_KEY;
 					sDefaultSize = "195|105|72";
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_BRIEF_TRUNC:
+				case HitList.ListType.onlineBibZENDATRABriefList:
 					switch (eTruncListType)
 					{
-						case UtilityLib.TruncListType.MAINENTRY:
+						case UtilityLib.TruncListType.eTLMainEntry:
 							sSaveKey = m_sCOL_SZ_TMHPB_KEY;
 							sDefaultSize = "49|313|275|154|36|19|74|80";
 							break;
-						case UtilityLib.TruncListType.PUBNUM:
+						case UtilityLib.TruncListType.eTLPubNum:
 							break;
-						case UtilityLib.TruncListType.GOVDOC:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							break;
-						case UtilityLib.TruncListType.TITLE:
+						case UtilityLib.TruncListType.eTLTitle:
 							sSaveKey = m_sCOL_SZ_TTHPB_KEY;
 							sDefaultSize = "49|313|275|154|36|19|74|80";
 							break;
-						case UtilityLib.TruncListType.AUTHOR:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sSaveKey = m_sCOL_SZ_TAHPB_KEY;
 							sDefaultSize = "49|313|275|154|36|19|74|80";
 							break;
-						case UtilityLib.TruncListType.SCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							break;
 						default:
 							sSaveKey = m_sCOL_SZ_BRHPB_KEY;
@@ -589,42 +578,42 @@ namespace Connex
 							break;
 					}
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_BRIEF_LIST:
+				case HitList.ListType.onlineBibZENDATRAScanList:
 					sSaveKey = m_sCOL_SZ_BWHPB_KEY;
 					sDefaultSize = "479|63";
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_FULL_REC:
+				case HitList.ListType.localBibZENDATRA:
 					sSaveKey = m_sCOL_SZ_LOHPB_KEY;
 					sDefaultSize = "44|187|313|76|36|141|141|47|50|84|58|90|55|105|50|50|63|64|111|65|50|350";
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_SAVE:
+				case HitList.ListType.onlineBibZENDATRASaveList:
 					sSaveKey = m_sCOL_SZ_HPBSV_KEY;
 					sDefaultSize = m_sCOL_DEFAULT_SZ_HPBSV;
 					break;
-				case HitList.ListType.OLUC_GLOBAL_BRIEF_TRUNC:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
 					switch (eTruncListType)
 					{
-						case UtilityLib.TruncListType.MAINENTRY:
+						case UtilityLib.TruncListType.eTLMainEntry:
 							sSaveKey = m_sCOL_SZ_TRGLM_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGLM;
 							break;
-						case UtilityLib.TruncListType.GOVDOC:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							sSaveKey = m_sCOL_SZ_TRGLG_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGLG;
 							break;
-						case UtilityLib.TruncListType.PUBNUM:
+						case UtilityLib.TruncListType.eTLPubNum:
 							sSaveKey = m_sCOL_SZ_TRGLP_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGLP;
 							break;
-						case UtilityLib.TruncListType.TITLE:
+						case UtilityLib.TruncListType.eTLTitle:
 							sSaveKey = m_sCOL_SZ_TRGLT_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGLT;
 							break;
-						case UtilityLib.TruncListType.AUTHOR:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sSaveKey = m_sCOL_SZ_TRGLA_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGLA;
 							break;
-						case UtilityLib.TruncListType.SCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							sSaveKey = m_sCOL_SZ_TRGLS_KEY;
 							sDefaultSize = m_sCOL_DEFAULT_SZ_TRGLS;
 							break;
@@ -678,52 +667,51 @@ namespace Connex
 
 			switch (eType)
 			{
-				case HitList.ListType.BIB:
+				case HitList.ListType.localBib:
 					sSaveKey = m_sCOL_SW_LFBIB_KEY;
 					break;
-				case HitList.ListType.AU_SUBJECT:
+				case HitList.ListType.localAuth:
 					sSaveKey = m_sCOL_SW_LFATH_KEY;
 					break;
-				case HitList.ListType.AHCAT:
+				case HitList.ListType.onlineBibConstantData:
 					sSaveKey = m_sCOL_SW_CONST_KEY;
 					break;
-				case HitList.ListType.SEARCH_RESULTS:
+				case HitList.ListType.onlineAuthConstantData:
 					sSaveKey = m_sCOL_SW_AUTCD_KEY;
 					break;
-				case HitList.ListType.TAG:
+				case HitList.ListType.localBibConstantData:
 					break;
-				case HitList.ListType.VELTARIX_RECORDS:
+				case HitList.ListType.localAuthConstantData:
 					break;
-				case HitList.ListType.AUTHOR:
 					break;
-				case HitList.ListType.OLUC_GROUP:
+				case HitList.ListType.onlineBibOlucGroup:
 					sSaveKey = m_sCOL_SW_GROUP_KEY;
 					break;
-				case HitList.ListType.OLUC_BRIEF_TRUNC:
-				case HitList.ListType.OLUC_BRIEF_TRUNC_TEMP:
+				case HitList.ListType.onlineBibOlucBrief:
+				case HitList.ListType.onlineLinkedBibs:
 					switch (eTruncListType)
 					{
-						case UtilityLib.TruncListType.MAINENTRY:
+						case UtilityLib.TruncListType.eTLMainEntry:
 							sSaveKey = m_sCOL_SW_TRMAI_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|0|0|1";
 							break;
-						case UtilityLib.TruncListType.GOVDOC:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							sSaveKey = m_sCOL_SW_TRGOV_KEY;
 							sDefaultSettings = m_sCOL_DEFAULT_SH_TRGOV;
 							break;
-						case UtilityLib.TruncListType.PUBNUM:
+						case UtilityLib.TruncListType.eTLPubNum:
 							sSaveKey = m_sCOL_SW_TRPUB_KEY;
 							sDefaultSettings = m_sCOL_DEFAULT_SH_TRPUB;
 							break;
-						case UtilityLib.TruncListType.TITLE:
+						case UtilityLib.TruncListType.eTLTitle:
 							sSaveKey = m_sCOL_SW_TRTTL_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|0|0|1";
 							break;
-						case UtilityLib.TruncListType.AUTHOR:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sSaveKey = m_sCOL_SW_TRAUT_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|0|0|1";
 							break;
-						case UtilityLib.TruncListType.SCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							sSaveKey = m_sCOL_SW_TRSCI_KEY;
 							sDefaultSettings = m_sCOL_DEFAULT_SH_TRSCI;
 							break;
@@ -732,129 +720,119 @@ namespace Connex
 							break;
 					}
 					break;
-				case HitList.ListType.BRIEF_LIST:
+				case HitList.ListType.onlineBibOlucScanTitle:
 					sSaveKey = m_sCOL_SW_BROWS_KEY;
 					break;
-				case HitList.ListType.SAVED_FILES:
+				case HitList.ListType.onlineBibCatSave:
 					sSaveKey = m_sCOL_SW_SAVEF_KEY;
 					break;
-				case HitList.ListType.DEFAULT:
 					break;
-				case HitList.ListType.BOTH:
 					break;
-				case HitList.ListType.HOLDINGS:
 					break;
-				case HitList.ListType.LOCAL_HOLDINGS:
 					break;
-				case HitList.ListType.QUICK:
+				case HitList.ListType.onlineAuthQuickView:
 					sSaveKey = m_sCOL_SW_QUCKV_KEY;
 					break;
-				case HitList.ListType.AUTHORITY_BROWSE:
+				case HitList.ListType.onlineAuthBrief:
 					sSaveKey = m_sCOL_SW_AUTHB_KEY;
 					break;
-				case HitList.ListType.AUTHORITY_BROWSE_RELATED:
+				case HitList.ListType.onlineAuthRootScan:
 					sSaveKey = m_sCOL_SW_ABRWS_KEY;
 					break;
-				case HitList.ListType.AUTHORITY_XREF_BROWSE:
+				case HitList.ListType.onlineAuthExpandedScan:
 					sSaveKey = m_sCOL_SW_AXBRW_KEY;
 					break;
-				case HitList.ListType.HEADING_BROWSE:
+				case HitList.ListType.onlineNews:
 					sSaveKey = m_sCOL_SW_ONEWS_KEY;
 					break;
-				case HitList.ListType.OLUC_RECORD:
-				case HitList.ListType.HOLDINGS_RECORD:
-				case HitList.ListType.AUTHORITY_RECORD:
-				case HitList.ListType.AUTHORITY_RELATED_RECORD:
 					break;
-				case HitList.ListType.AUTHORITY_SAVE:
+				case HitList.ListType.onlineAuthSave:
 					sSaveKey = m_sCOL_SW_ASAVE_KEY;
 					break;
-				case HitList.ListType.BIB_ORDER:
 					break;
-				case HitList.ListType.BIB_REVIEW:
+				case HitList.ListType.onlineBibReview:
 					sSaveKey = m_sCOL_SW_BREVW_KEY;
 					break;
-				case HitList.ListType.AUTH_REVIEW:
+				case HitList.ListType.onlineAuthReview:
 					sSaveKey = m_sCOL_SW_AREVW_KEY;
 					break;
-				case HitList.ListType.HYPERKEY_CANCEL:
+				case HitList.ListType.onlineFENNEBEXBrief:
 					sSaveKey = m_sCOL_SW_FENNEBEX_KEY;
 					break;
-				case HitList.ListType.BIB_TRUNCATED_CANDIDATES_ENCODING:
+				case HitList.ListType.onlineBibMCSTrunc:
 					sSaveKey = m_sCOL_SW_TRMCS_KEY;
 					break;
-				case HitList.ListType.BIB_CANDIDATES_ENCODING:
+				case HitList.ListType.localBibMCS:
 					sSaveKey = m_sCOL_SW_LFMCS_KEY;
 					break;
 
-				case HitList.ListType.AUTHORITY_HEADING_BROWSE_FROM:
+				case HitList.ListType.onlineAuthHistoryBrief:
 					sSaveKey = m_sCOL_SW_AHBRF_KEY;
 					break;
-				case HitList.ListType.AUTHORITY_HEADING_BROWSE_RELATED:
+				case HitList.ListType.onlineAuthHistoryRootScan:
 					sSaveKey = m_sCOL_SW_AHRBR_KEY;
 					break;
 
-				case HitList.ListType.HISTORY:
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_GROUP:
+				case HitList.ListType.onlineBibZENDATRAGroupList:
 					sSaveKey = m_sCOL_SW_GRHPB_KEY;
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_BRIEF_TRUNC:
+				case HitList.ListType.onlineBibZENDATRABriefList:
 					switch (eTruncListType)
 					{
-						case UtilityLib.TruncListType.MAINENTRY:
+						case UtilityLib.TruncListType.eTLMainEntry:
 							sSaveKey = m_sCOL_SW_TMHPB_KEY;
 							break;
-						case UtilityLib.TruncListType.PUBNUM:
+						case UtilityLib.TruncListType.eTLPubNum:
 							break;
-						case UtilityLib.TruncListType.GOVDOC:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							break;
-						case UtilityLib.TruncListType.TITLE:
+						case UtilityLib.TruncListType.eTLTitle:
 							sSaveKey = m_sCOL_SW_TTHPB_KEY;
 							break;
-						case UtilityLib.TruncListType.AUTHOR:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sSaveKey = m_sCOL_SW_TAHPB_KEY;
 							break;
-						case UtilityLib.TruncListType.SCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							break;
 						default:
 							sSaveKey = m_sCOL_SW_BRHPB_KEY;
 							break;
 					}
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_BRIEF_LIST:
+				case HitList.ListType.onlineBibZENDATRAScanList:
 					sSaveKey = m_sCOL_SW_BWHPB_KEY;
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_FULL_REC:
+				case HitList.ListType.localBibZENDATRA:
 					sSaveKey = m_sCOL_SW_LOHPB_KEY;
 					break;
-				case HitList.ListType.OLUC_ZENDATRA_SAVE:
+				case HitList.ListType.onlineBibZENDATRASaveList:
 					sSaveKey = m_sCOL_SW_HPBSV_KEY;
 					break;
-				case HitList.ListType.OLUC_GLOBAL_BRIEF_TRUNC:
+				case HitList.ListType.onlineBibOlucGLIMIRBrief:
 					switch (eTruncListType)
 					{
-						case UtilityLib.TruncListType.MAINENTRY:
+						case UtilityLib.TruncListType.eTLMainEntry:
 							sSaveKey = m_sCOL_SW_TRGLM_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|1|1|1|1";
 							break;
-						case UtilityLib.TruncListType.GOVDOC:
+						case UtilityLib.TruncListType.eTLGovDoc:
 							sSaveKey = m_sCOL_SW_TRGLG_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|1|1|1";
 							break;
-						case UtilityLib.TruncListType.PUBNUM:
+						case UtilityLib.TruncListType.eTLPubNum:
 							sSaveKey = m_sCOL_SW_TRGLP_KEY;
 							sDefaultSettings = m_sCOL_DEFAULT_SH_TRGLP;
 							break;
-						case UtilityLib.TruncListType.TITLE:
+						case UtilityLib.TruncListType.eTLTitle:
 							sSaveKey = m_sCOL_SW_TRGLT_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|1|1|1|1";
 							break;
-						case UtilityLib.TruncListType.AUTHOR:
+						case UtilityLib.TruncListType.eTLAuthor:
 							sSaveKey = m_sCOL_SW_TRGLA_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|1|1|1|1";
 							break;
-						case UtilityLib.TruncListType.SCIPIO:
+						case UtilityLib.TruncListType.eSCIPIO:
 							sSaveKey = m_sCOL_SW_TRGLS_KEY;
 							sDefaultSettings = "1|1|1|1|1|1|1|1|1|1";
 							break;

@@ -377,7 +377,7 @@ namespace Connex
         /// </summary>
         internal void OpenGlimirBriefList(DataLib.HitList hitList, bool bMaximized, bool bDisplayMessages)
         {
-            ((OnlineWCGlimirRecList)hitList).CurrentView = DataLib.HitList.WCMiniRecListView.BRIEFLIST;
+            ((OnlineWCGlimirRecList)hitList).CurrentView = DataLib.HitList.WCMiniRecListView.eBrief;
             m_ParentWnd.Cursor = Cursors.WaitCursor;
 
             // Create list:
@@ -448,7 +448,7 @@ namespace Connex
 
             // If the record cannot be converted to a bib record, both field builders stay empty.
             // The row is then just the record number and a tab.
-            CatRecordLib.BibRecord bibRecord = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord(listEntry.CDFRecord, RecordType.RecordIsBib);
+            CatRecordLib.BibRecord bibRecord = (CatRecordLib.BibRecord)m_ParentWnd.m_RecordManager.ConvertRecord(listEntry.CDFRecord, (int)ConnexionUISchema.databaseId.oluc);
             if (bibRecord != null)
             {
                 // Called before any field getter, so the getters below work on the record's XML

@@ -44,7 +44,7 @@ namespace Connex
             // non-empty path is opened with creation allowed.
             if (m_LocalFile != null && m_sCurrentDefault != null && m_sCurrentDefault != "")
             {
-                Db.Status openstatus = m_LocalFile.Open(sDefaultFile, true);
+                Db.Status openstatus = m_LocalFile.Open(sDefaultFile, true, false);
                 if (openstatus != Db.Status.SUCCESS)
                 {
                     LocalDBUI.DisplayError(openstatus);
@@ -106,7 +106,7 @@ namespace Connex
         //Search with window opening
         public int Search(LocalQuery query, bool bDisplayMessages, bool bOpenItem)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             HitList hitList = null;
             object record = null;
             int nHits = 0;
@@ -120,7 +120,7 @@ namespace Connex
                 status = m_LocalFile.Search(query, out nHits, out hitList, out record);
 
                 // record macro event 
-                if ((m_App.m_Oml != null) && ((int)MacroRecordingState.Recording == m_App.m_Oml.Recording))
+                if ((m_App.m_Oml != null) && ((int)UtilityLib.Utility.MacroKeyMapState.RECORDING == m_App.m_Oml.Recording))
                 {
                     MacroCookie cookie = new MacroCookie("Search", null);
                     AssembleSearchMacroCookie(ref cookie, query);
@@ -135,14 +135,14 @@ namespace Connex
                 // only if the record manager already holds it. With several hits, the list opens
                 // only on SUCCESS, so a locked status with more than one hit shows nothing.
                 if ((status == Db.Status.SUCCESS ||
-                     status == Db.Status.LOCKED_RECORD))
+                     status == Db.Status.LOCKERROR))
                 {
                     if (nHits > 0)
                     {
                         if (nHits == 1)
                         {
                             bool bLocked = false;
-                            if (status == Db.Status.LOCKED_RECORD)
+                            if (status == Db.Status.LOCKERROR)
                             {
                                 bLocked = true;
                             }
@@ -171,7 +171,7 @@ namespace Connex
         public int Search(string[] IndexList, string[] TermList, string[] OperatorList,
                                     string sSortOrder, bool bDisplayMessages, out HitList hitList)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             object record;
             int nHits = 0;
             hitList = null;
@@ -193,7 +193,7 @@ namespace Connex
                 // SUCCESS and LOCKED_RECORD are both treated as a normal outcome, so only other
                 // statuses are reported.
                 if ((status == Db.Status.SUCCESS ||
-                     status == Db.Status.LOCKED_RECORD))
+                     status == Db.Status.LOCKERROR))
                 {
                 }
                 else if (bDisplayMessages)
@@ -254,7 +254,7 @@ namespace Connex
         //Display new default set in persitence but don't modify lists.xml
         virtual public bool DisplayCDRecord(string sName, bool bDisplayMessages)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
 
             object record = null;
             bool bDisplayed = false;
@@ -266,12 +266,12 @@ namespace Connex
                 status = m_LocalFile.GetCDRecord(sName, out record);
 
                 if ((status == Db.Status.SUCCESS ||
-                     status == Db.Status.LOCKED_RECORD))
+                     status == Db.Status.LOCKERROR))
                 {
                     if (record != null)
                     {
                         bool bLocked = false;
-                        if (status == Db.Status.LOCKED_RECORD)
+                        if (status == Db.Status.LOCKERROR)
                         {
                             bLocked = true;
                         }
@@ -311,7 +311,7 @@ namespace Connex
                     // leaves no file open until the old default is reopened below.
                     m_LocalFile.Close();
 
-                    Db.Status openstatus = m_LocalFile.Open(sNewPath, bCreate);
+                    Db.Status openstatus = m_LocalFile.Open(sNewPath, bCreate, false);
 
                     if (openstatus == Db.Status.SUCCESS)
                     {
@@ -329,17 +329,17 @@ namespace Connex
                         //for now maintaining only one CD name per file (but kind of file per session).
 
                         //Now see if we want to backup file
-                        if (m_App.m_Options.BackupChoice == BackupChoiceEnum.BackupInTheSameDir.ToString())
+                        if (m_App.m_Options.BackupChoice == BackupChoiceEnum.eBackupToSame.ToString())
                         {
                             BackupFile(sOldFile, Path.GetDirectoryName(sOldFile));
                         }
-                        else if (m_App.m_Options.BackupChoice == BackupChoiceEnum.BackupInThisDir.ToString())
+                        else if (m_App.m_Options.BackupChoice == BackupChoiceEnum.eBackupToOther.ToString())
                         {
                             BackupFile(sOldFile, m_App.m_Options.BackupPath);
                         }
 
                         //Record this action if necessary.
-                        if ((m_App.m_Oml != null) && ((int)MacroRecordingState.Recording == m_App.m_Oml.Recording))
+                        if ((m_App.m_Oml != null) && ((int)UtilityLib.Utility.MacroKeyMapState.RECORDING == m_App.m_Oml.Recording))
                         {
                             //create a local file so we can keep recording ... (don't put
                             //the paused icon corresponding to m_RecordManager.MacroRecordingPaused)
@@ -347,7 +347,7 @@ namespace Connex
 
                             //Now record new current file
                             MacroCookie cookie = new MacroCookie("CreateLocalFile", null);
-                            cookie.AddParameter(sNewPath, MacroCookie.Type.KeyWord);
+                            cookie.AddParameter(sNewPath, MacroCookie.Type.String);
                             MacroEventArgs args = new MacroEventArgs(cookie);
                             m_App.m_MacroEvent(this, args);
                         }
@@ -361,7 +361,7 @@ namespace Connex
                         }
 
                         //came back to old default file
-                        openstatus = m_LocalFile.Open(this.m_sCurrentDefault, false);
+                        openstatus = m_LocalFile.Open(this.m_sCurrentDefault, false, false);
                         if (openstatus != Db.Status.SUCCESS)
                         {
                             if (bDisplayMessages)
@@ -392,7 +392,7 @@ namespace Connex
             // For example "C:\bak" and "D:\data\auth.db" give "C:\bak\auth.db.bac". An existing
             // backup is overwritten, and copy failures are ignored.
             StringBuilder sDest = new StringBuilder(sToPath);
-            sDest.Append("\\");
+            sDest.Append(Path.DirectorySeparatorChar);
             sDest.Append(Path.GetFileName(sFile));
             sDest.Append(".bac");
 
@@ -411,7 +411,7 @@ namespace Connex
         /// </summary>
         internal Db.Status DeleteRecord(CatRecord record)
         {
-            Db.Status status = DataLib.Db.Status.UNKNOWN_ERROR;
+            Db.Status status = DataLib.Db.Status.UNDEFINED;
             if (record != null && m_LocalFile != null)
             {
                 status = m_LocalFile.Delete(record.SavefileNumber);
@@ -420,7 +420,7 @@ namespace Connex
         }
         internal Db.Status UnlockRecord(int nLocalFileID)
         {
-            Db.Status status = Db.Status.BAD_VALUE;
+            Db.Status status = Db.Status.INVALIDREQUEST;
             if (m_LocalFile != null)
             {
                 status = m_LocalFile.UnlockRecord(nLocalFileID);
@@ -443,7 +443,7 @@ namespace Connex
 
         internal virtual Db.Status SaveExportData(CatRecord record)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             if (record != null && m_LocalFile != null)
             {
                 // The export data is keyed by the record's number turned into a string.
@@ -455,7 +455,7 @@ namespace Connex
 
         internal Db.Status GetExportData(out string[,] asData)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             asData = null;
             if (m_LocalFile != null)
             {
@@ -471,7 +471,7 @@ namespace Connex
         /// </summary>
         internal Db.Status CopyRecord(CatRecord record, out int nSaveFileNum)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             nSaveFileNum = 0;
             if (record != null)
             {
@@ -513,7 +513,7 @@ namespace Connex
 
         internal override Db.Status SaveRecord(CatRecord catRecord, out CatRecord returnRec, out int nSaveFileNum)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             returnRec = null;
             nSaveFileNum = 0;
             if (catRecord != null && m_LocalFile != null)
@@ -574,7 +574,7 @@ namespace Connex
             CatRecord record = null;
             if (localRec != null)
             {
-                record = m_App.m_RecordManager.CreateAuthRecordFromXMLData(Db.Type.AuthID, localRec.RecordXML);
+                record = m_App.m_RecordManager.CreateAuthRecordFromXMLData(Db.Type.localAuth, localRec.RecordXML);
                 if (record != null)
                 {
                     AuthLocalRecord al = (AuthLocalRecord)localRec;
@@ -652,7 +652,7 @@ namespace Connex
             // Uses a separate file object so the currently open default file is left untouched.
             // The values are stored simply by setting them before Close.
             AuthLocalFile lfile = new AuthLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
-            Db.Status openstatus = lfile.Open(sFilePath, false);
+            Db.Status openstatus = lfile.Open(sFilePath, false, false);
             if (openstatus == Db.Status.SUCCESS)
             {
                 lfile.Autho = sAutho;
@@ -684,7 +684,7 @@ namespace Connex
             sPassword = null;
             // Opens its own file object without creating it, and shows the open error on failure.
             AuthLocalFile lfile = new AuthLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
-            Db.Status openstatus = lfile.Open(sFilePath, false);
+            Db.Status openstatus = lfile.Open(sFilePath, false, false);
             if (openstatus == Db.Status.SUCCESS)
             {
                 sAutho = lfile.Autho;
@@ -720,7 +720,7 @@ namespace Connex
             // switching files.
             AuthLocalFile lfile = new AuthLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
 
-            Db.Status openstatus = lfile.Open(sFilePath, false);
+            Db.Status openstatus = lfile.Open(sFilePath, false, false);
 
             if (openstatus == Db.Status.SUCCESS)
             {
@@ -744,7 +744,7 @@ namespace Connex
         {
             if (bCloseRecords)
             {
-                m_App.m_RecordManager.CloseLocalFileWindows(Db.Type.AuthID);
+                m_App.m_RecordManager.CloseLocalFileWindows(Db.Type.localAuth);
             }
             m_App.m_ListManager.CloseAllLocalAuthLists();
         }
@@ -758,8 +758,8 @@ namespace Connex
             if (cookie != null && query != null)
             {
                 //Now record the query itself
-                cookie.AddParameter("AL", MacroCookie.Type.KeyWord);
-                cookie.AddParameter(query.CommandLine, MacroCookie.Type.KeyWord);
+                cookie.AddParameter("AL", MacroCookie.Type.String);
+                cookie.AddParameter(query.CommandLine, MacroCookie.Type.String);
             }
         }
 
@@ -771,7 +771,7 @@ namespace Connex
 
             // The file is opened without creating it. An open failure and a write failure are
             // reported in the same way.
-            Db.Status openstatus = lfile.Open(sFilePath, false);
+            Db.Status openstatus = lfile.Open(sFilePath, false, false);
 
             if (openstatus == Db.Status.SUCCESS)
             {
@@ -796,7 +796,7 @@ namespace Connex
 
             AuthLocalFile lfile = new AuthLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
 
-            Db.Status openstatus = lfile.Open(sFilePath, false);
+            Db.Status openstatus = lfile.Open(sFilePath, false, false);
 
             if (openstatus == Db.Status.SUCCESS)
             {
@@ -859,7 +859,7 @@ namespace Connex
 
             //reset default ...
             m_App.m_UserInfo.DefaultLocalAuthConstantDataName = "";
-            m_App.m_UserInfo.ApplyLocalAuthConstantDataRule = Utility.ApplyConstantDataFields.AllFields;
+            m_App.m_UserInfo.ApplyLocalAuthConstantDataRule = Utility.ApplyConstantDataFields.All;
 
             //..unless.
             if (this.m_LocalFile.GetDefaultCDInfo(out sDefaultCDName, out nApplyConstantDataFields) == Db.Status.SUCCESS)
@@ -873,7 +873,7 @@ namespace Connex
 
         internal override Db.Status SaveRecord(CatRecord catRecord, out CatRecord returnRec, out int nSaveFileNum)
         {
-            Db.Status status = DataLib.Db.Status.BAD_VALUE;
+            Db.Status status = DataLib.Db.Status.INVALIDREQUEST;
             returnRec = null;
             nSaveFileNum = 0;
             if (catRecord != null && m_LocalFile != null)
@@ -901,7 +901,7 @@ namespace Connex
                     record.LocalFilePath = this.m_sCurrentDefault;
                     returnRec = record;
                 }
-                else if (status == Db.Status.NONUNIQUE_ID)
+                else if (status == Db.Status.DUPLICATEID)
                 {//Already have the constant data name in this db
                     catRecord.CDName = "";
                 }
@@ -914,7 +914,7 @@ namespace Connex
             CatRecord record = null;
             if (localRec != null)
             {
-                record = m_App.m_RecordManager.CreateAuthRecordFromXMLData(Db.Type.AuthCDID, localRec.RecordXML);
+                record = m_App.m_RecordManager.CreateAuthRecordFromXMLData(Db.Type.localAuthCD, localRec.RecordXML);
                 if (record != null)
                 {
                     LocalCDRecord al = (LocalCDRecord)localRec;
@@ -931,7 +931,7 @@ namespace Connex
         {
             if (bCloseRecords)
             {
-                m_App.m_RecordManager.CloseLocalFileWindows(Db.Type.AuthCDID);
+                m_App.m_RecordManager.CloseLocalFileWindows(Db.Type.localAuthCD);
             }
             m_App.m_ListManager.CloseAllLocalAuthCDLists();
         }
@@ -940,8 +940,8 @@ namespace Connex
             if (cookie != null && query != null)
             {
                 //Now record the query itself
-                cookie.AddParameter("AC", MacroCookie.Type.KeyWord);
-                cookie.AddParameter(query.CommandLine, MacroCookie.Type.KeyWord);
+                cookie.AddParameter("AC", MacroCookie.Type.String);
+                cookie.AddParameter(query.CommandLine, MacroCookie.Type.String);
             }
         }
     }

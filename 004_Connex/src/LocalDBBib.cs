@@ -38,7 +38,7 @@ namespace Connex
 		{
 			// Stays EXCEPTION when the record or local file is null, so callers can tell nothing
 			// was attempted.
-			DataLib.Db.Status status = DataLib.Db.Status.EXCEPTION;              // no recx
+			DataLib.Db.Status status = DataLib.Db.Status.INTERNALERROR;              // no recx
 			returnRec = null;
 			nSaveFileNum = 0;
 
@@ -77,7 +77,7 @@ namespace Connex
 				status = m_LocalFile.Save(savedLocalRec, out nSaveFileNum);
 
 				// if successfully saved, update record's savefile #
-				if (status == DataLib.Db.Status.OK)
+				if (status == DataLib.Db.Status.SUCCESS)
 				{
 					// Only the clone gets the new number and path; the caller's record keeps its
 					// old savefile number.
@@ -170,7 +170,7 @@ namespace Connex
 		//
 		internal override CatRecordLib.CatRecord CreateCatRecord(DataLib.LocalRecord localRec)
 		{
-			return this.CreateCatRecord(localRec, DataLib.Db.Type.BibSFLocal);
+			return this.CreateCatRecord(localRec, DataLib.Db.Type.localBib);
 		}
 
 		/// <summary>
@@ -338,7 +338,7 @@ namespace Connex
 				bibLocalFile.Close();
 			}
 
-			if (status != DataLib.Db.Status.OK)
+			if (status != DataLib.Db.Status.SUCCESS)
 			{
 				// A failed open reports its error inside CreateAndOpenLocalDB and is reported
 				// again here, so the user sees two messages.
@@ -355,7 +355,7 @@ namespace Connex
 		internal override void CloseListsAndRecords (bool bCloseRecords)
 		{
 			if (bCloseRecords)
-			  m_App.m_RecordManager.CloseLocalFileWindows (DataLib.Db.Type.BibSFLocal);
+			  m_App.m_RecordManager.CloseLocalFileWindows (DataLib.Db.Type.localBib);
 
 			m_App.m_ListManager.CloseAllLocalBibLists();
 		}
@@ -366,8 +366,8 @@ namespace Connex
 			{
 				// "BL" marks the macro as a bibliographic local-file search; the query text
 				// follows as the second parameter.
-				cookie.AddParameter("BL", MacroEventLib.MacroCookie.Type.STRING);
-				cookie.AddParameter(query.CommandLine, MacroEventLib.MacroCookie.Type.STRING);
+				cookie.AddParameter("BL", MacroEventLib.MacroCookie.Type.String);
+				cookie.AddParameter(query.CommandLine, MacroEventLib.MacroCookie.Type.String);
 			}
 		}
 
@@ -386,7 +386,7 @@ namespace Connex
 				bibLocalFile.Close();
 			}
 
-			if (status != DataLib.Db.Status.OK)
+			if (status != DataLib.Db.Status.SUCCESS)
 			{
 				LocalDBUI.DisplayError (status);
 				bRet = false;
@@ -409,7 +409,7 @@ namespace Connex
 				bibLocalFile.Close();
 			}
 
-			if (status != DataLib.Db.Status.OK)
+			if (status != DataLib.Db.Status.SUCCESS)
 			{
 				LocalDBUI.DisplayError (status);
 				bRet = false;
@@ -449,7 +449,7 @@ namespace Connex
 			DataLib.BibLocalFile bibLocalFile = new DataLib.BibLocalFile (m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
 			DataLib.Db.Status status = bibLocalFile.Open (sFilePath, false, false);
 
-			if (status != DataLib.Db.Status.OK)
+			if (status != DataLib.Db.Status.SUCCESS)
 			{
 				bibLocalFile = null;
 				LocalDBUI.DisplayError (status);
@@ -460,7 +460,7 @@ namespace Connex
 
 		internal override DataLib.Db.Status SaveExportData (CatRecordLib.CatRecord record)
 		{
-			DataLib.Db.Status status = DataLib.Db.Status.EXCEPTION;
+			DataLib.Db.Status status = DataLib.Db.Status.INTERNALERROR;
 
 			if (record != null && m_LocalFile != null)
 			{

@@ -34,7 +34,7 @@ namespace Connex
 				int nConstRule = 0;
 				// A file that cannot report its default constant-data settings makes Initialize
 				// fail even after the base initialization succeeded.
-				if (m_LocalFile.GetDefaultCDInfo (out sConstName, out nConstRule) == DataLib.Db.Status.OK)
+				if (m_LocalFile.GetDefaultCDInfo (out sConstName, out nConstRule) == DataLib.Db.Status.SUCCESS)
 				{
 					m_App.m_UserInfo.DefaultLocalBibConstantDataName = sConstName;
 					m_App.m_UserInfo.ApplyLocalBibConstantDataRule = (Utility.ApplyConstantDataFields) nConstRule;
@@ -57,9 +57,9 @@ namespace Connex
 			// Settings are reset first, so if the read fails the user is left with no default and
 			// doNotApply rather than the previous file's values.
 			m_App.m_UserInfo.DefaultLocalBibConstantDataName = "";
-			m_App.m_UserInfo.ApplyLocalBibConstantDataRule = Utility.ApplyConstantDataFields.doNotApply;
+			m_App.m_UserInfo.ApplyLocalBibConstantDataRule = Utility.ApplyConstantDataFields.All;
 			
-			if (m_LocalFile.GetDefaultCDInfo (out sConstName, out nConstRule) == DataLib.Db.Status.OK)
+			if (m_LocalFile.GetDefaultCDInfo (out sConstName, out nConstRule) == DataLib.Db.Status.SUCCESS)
 			{
 				m_App.m_UserInfo.DefaultLocalBibConstantDataName = sConstName;
 				m_App.m_UserInfo.ApplyLocalBibConstantDataRule = (Utility.ApplyConstantDataFields) nConstRule;
@@ -76,7 +76,7 @@ namespace Connex
 		/// </summary>
 		internal override DataLib.Db.Status SaveRecord (CatRecordLib.CatRecord record, out CatRecordLib.CatRecord returnRec, out int nSaveFileNum)
 		{
-			DataLib.Db.Status status = DataLib.Db.Status.EXCEPTION;              // no recx
+			DataLib.Db.Status status = DataLib.Db.Status.INTERNALERROR;              // no recx
 			returnRec = null;
 			nSaveFileNum = 0;
 
@@ -100,13 +100,13 @@ namespace Connex
 				// save to localfile				
 				status = m_LocalFile.Save (savedLocalRec, out nSaveFileNum);
 
-				if (status == DataLib.Db.Status.OK)
+				if (status == DataLib.Db.Status.SUCCESS)
 				{
 					clonedSFRecord.SavefileNumber = nSaveFileNum;
 					clonedSFRecord.LocalFilePath = m_sCurrentDefault;
 					returnRec = clonedSFRecord;
 				}
-				else if (status == DataLib.Db.Status.DUPLICATE)
+				else if (status == DataLib.Db.Status.DUPLICATEID)
 				{
 					// On a duplicate name the caller's record loses its CD name, forcing a new
 					// name before the next save attempt.
@@ -127,7 +127,7 @@ namespace Connex
 				// Assumes a LocalCDRecord; any other subtype throws on the cast.
 				DataLib.LocalCDRecord cdLocalRec = (DataLib.LocalCDRecord) localRec;
 
-				catRec = m_App.m_RecordManager.CreateBibRecordFromXMLData(DataLib.Db.Type.BibCDLocal, localRec.RecordXML, cdLocalRec.m_sFormat);			// create CD record from saved xml string
+				catRec = m_App.m_RecordManager.CreateBibRecordFromXMLData(DataLib.Db.Type.localBibCD, localRec.RecordXML, cdLocalRec.m_sFormat);			// create CD record from saved xml string
 				if (catRec != null)
 				{
 					// retrieve the cataloging-related fields
@@ -144,7 +144,7 @@ namespace Connex
 		internal override void CloseListsAndRecords (bool bCloseRecords)
 		{
 			if (bCloseRecords)
-			  m_App.m_RecordManager.CloseLocalFileWindows (DataLib.Db.Type.BibCDLocal);
+			  m_App.m_RecordManager.CloseLocalFileWindows (DataLib.Db.Type.localBibCD);
 
 			m_App.m_ListManager.CloseAllLocalBibCDLists();
 		}
@@ -155,8 +155,8 @@ namespace Connex
 			{
 				// "BC" marks a constant-data local search in the macro, in contrast to "BL" for
 				// bibliographic files.
-				cookie.AddParameter("BC", MacroEventLib.MacroCookie.Type.STRING);
-				cookie.AddParameter(query.CommandLine, MacroEventLib.MacroCookie.Type.STRING);
+				cookie.AddParameter("BC", MacroEventLib.MacroCookie.Type.String);
+				cookie.AddParameter(query.CommandLine, MacroEventLib.MacroCookie.Type.String);
 			}
 		}
 	}

@@ -25,7 +25,7 @@ namespace Connex
 		/// </summary>
 		internal override Db.Status SaveRecord(CatRecord record, out CatRecord returnRec, out Int32 nSaveFileNum)
 		{
-			Db.Status status = Db.Status.UNDEFINED_ERROR;
+			Db.Status status = Db.Status.UNDEFINED;
 			returnRec = null;
 			nSaveFileNum = 0;
 
@@ -49,7 +49,7 @@ namespace Connex
 				// save the record
 				status = m_LocalFile.Save(saveRec, out nSaveFileNum);
 				
-				if (status == Db.Status.OK)		// if save succeeded
+				if (status == Db.Status.SUCCESS)		// if save succeeded
 				{
 					newRec.SavefileNumber = nSaveFileNum;
 					newRec.LocalFilePath = m_sCurrentDefault;			// it is where the record is saved
@@ -61,7 +61,7 @@ namespace Connex
 
 		internal override CatRecord CreateCatRecord(LocalRecord localRecIn)
 		{
-			CatRecord record = CreateCatRecord(localRecIn, Db.Type.BIB_MCS);
+			CatRecord record = CreateCatRecord(localRecIn, Db.Type.localBibMCS);
 
 			if (record != null)
 			{
@@ -82,7 +82,7 @@ namespace Connex
 		{
 			// then close the windows opened by this database
 			if (bCloseRecords)
-				m_App.m_RecordManager.CloseLocalFileWindows(DataLib.Db.Type.BIB_MCS);
+				m_App.m_RecordManager.CloseLocalFileWindows(DataLib.Db.Type.localBibMCS);
 
 			// close open lists
 			m_App.m_ListManager.CloseAllLocalBibMCSLists();
@@ -96,15 +96,15 @@ namespace Connex
 			// Add search terms to the macro
 			if (cookie != null && query != null)
 			{
-				cookie.AddParameter("ML", MacroCookie.Type.TEXT);
-				cookie.AddParameter(query.CommandLine, MacroCookie.Type.TEXT);
+				cookie.AddParameter("ML", MacroCookie.Type.String);
+				cookie.AddParameter(query.CommandLine, MacroCookie.Type.String);
 			}
 		}
 
         protected override BibLocalFile CreateAndOpenLocalDB(string sFilePath)
         {
 			BibMCSLocalFile openedFile = new BibMCSLocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
-            if (openedFile.Open(sFilePath, false, false) != Db.Status.OK)	// if this fails, m_LocalFile is not changed
+            if (openedFile.Open(sFilePath, false, false) != Db.Status.SUCCESS)	// if this fails, m_LocalFile is not changed
 				openedFile = null;
 
 			return openedFile;
@@ -116,7 +116,7 @@ namespace Connex
 		/// </summary>
 		internal override Db.Status SaveExportData(CatRecord record)
 		{
-			Db.Status status = Db.Status.UNDEFINED_ERROR;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			if(record				!= null
 				&& m_LocalFile		!= null)

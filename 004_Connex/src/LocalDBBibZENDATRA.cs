@@ -28,7 +28,7 @@ namespace Connex
 		/// </summary>
 		internal override Db.Status SaveRecord(CatRecord record, out CatRecord returnRec, out Int32 nSaveFileNum)
 		{
-			Db.Status status = Db.Status.UNDEFINED_ERROR;
+			Db.Status status = Db.Status.UNDEFINED;
 			returnRec = null;
 			nSaveFileNum = 0;
 
@@ -55,7 +55,7 @@ namespace Connex
 				// save the record
 				status = m_LocalFile.Save(saveRec, out nSaveFileNum);
 				
-				if (status == Db.Status.OK)		// if save succeeded
+				if (status == Db.Status.SUCCESS)		// if save succeeded
 				{
 					// Only a successful save gives the copy the number assigned by the file and
 					// the path of the current default file.
@@ -129,7 +129,7 @@ namespace Connex
 
 		internal override CatRecord CreateCatRecord(LocalRecord localRecIn)
 		{
-			CatRecord record = CreateCatRecord(localRecIn, Db.Type.BIB_ZENDATRA);
+			CatRecord record = CreateCatRecord(localRecIn, Db.Type.localBibZENDATRA);
 
 			if (record != null)
 			{
@@ -210,7 +210,7 @@ namespace Connex
 		{
 			// then close the windows opened by this database
 			if (bCloseRecords)
-				m_App.m_RecordManager.CloseLocalFileWindows(DataLib.Db.Type.BIB_ZENDATRA);
+				m_App.m_RecordManager.CloseLocalFileWindows(DataLib.Db.Type.localBibZENDATRA);
 
 			// close open lists
 			m_App.m_ListManager.CloseAllLocalBibZENDATRALists();
@@ -224,8 +224,8 @@ namespace Connex
 		{
 			if (cookie != null && query != null)
 			{
-				cookie.AddParameter("HL", MacroCookie.Type.TEXT);
-				cookie.AddParameter(query.CommandLine, MacroCookie.Type.TEXT);
+				cookie.AddParameter("HL", MacroCookie.Type.String);
+				cookie.AddParameter(query.CommandLine, MacroCookie.Type.String);
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace Connex
         protected override BibLocalFile CreateAndOpenLocalDB(string sFilePath)
         {
 			BibZENDATRALocalFile openedFile = new BibZENDATRALocalFile(m_App.AppExePath, m_App.m_Options.LocalFileMaxRecordID);
-            if (openedFile.Open(sFilePath, false, false) != Db.Status.OK)	// if this fails, m_LocalFile is not changed
+            if (openedFile.Open(sFilePath, false, false) != Db.Status.SUCCESS)	// if this fails, m_LocalFile is not changed
 				openedFile = null;
 
 			return openedFile;

@@ -209,7 +209,7 @@ namespace Connex
 		/// <returns>The LocalFile Id of the saved record.</returns>
 		internal int SaveRecord(CatRecord rec, bool bDisplayMessages, out bool bFileFull)
 		{
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			int nIdOut = -1;
 			CatRecord recOut = null;
 
@@ -222,7 +222,7 @@ namespace Connex
 			{
 				status = db.SaveRecord(rec, out recOut, out nIdOut);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					// Only a record that has no savefile number yet takes the new id and the
 					// current default path. A record that already has a number keeps its id and
@@ -249,7 +249,7 @@ namespace Connex
 
 				// Set whether or not messages are shown, so a caller that suppresses messages can
 				// still react to a full file.
-				if (status == Db.Status.ERROR_FULL)
+				if (status == Db.Status.MAXRECORDS)
 				{
 					bFileFull = true;
 				}
@@ -267,7 +267,7 @@ namespace Connex
 		/// <returns>The LocalFile Id of the saved record.</returns>
 		internal int SaveRecord(LocalDB db, CatRecord rec, out string sMsg)
 		{
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			int nIdOut = -1;
 			CatRecord recOut = null;
 			// Left empty on success and when the preconditions fail, so an empty message does not
@@ -278,7 +278,7 @@ namespace Connex
 			{
 				status = db.SaveRecord(rec, out recOut, out nIdOut);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					m_App.m_RecordManager.ReplaceRecord(rec, recOut);
 				}
@@ -301,7 +301,7 @@ namespace Connex
 		internal bool DeleteRecord(CatRecord rec, bool bDisplayMessages)
 		{
 			bool bRetVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -309,7 +309,7 @@ namespace Connex
 			{
 				status = db.DeleteRecord(rec);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					// Free the Record 
 					bRetVal = true;
@@ -318,7 +318,7 @@ namespace Connex
 				{
 					// Record-not-found is always shown to the operator, even when bDisplayMessages
 					// is false.
-					if (bDisplayMessages || status == Db.Status.ERROR_RECORD_NOT_FOUND)
+					if (bDisplayMessages || status == Db.Status.NOTFOUND)
 					{
 						DisplayError(status);
 					}
@@ -343,11 +343,11 @@ namespace Connex
 
 			statusCode scRet = GetItemHelper(hitList, nIdx, -1, bDisplayMessages, out catRecord);
 
-			if (scRet == statusCode.UI_STATUS_OK && catRecord != null)
+			if (scRet == statusCode.SUCCESS && catRecord != null)
 			{
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LF_ERROR_RECORD_IN_USE)
+			else if (scRet == statusCode.LOCKEDBYANOTHER)
 			{
 				if (bDisplayMessages)
 				{
@@ -390,11 +390,11 @@ namespace Connex
 
 			statusCode scRet = GetItemHelper(hitList, nIdx, -1, false, out catRecord);
 
-			if (scRet == statusCode.UI_STATUS_OK && catRecord != null)
+			if (scRet == statusCode.SUCCESS && catRecord != null)
 			{
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LF_ERROR_RECORD_IN_USE)
+			else if (scRet == statusCode.LOCKEDBYANOTHER)
 			{
 				if (m_App.m_RecordManager.Find(catRecord) != null)
 				{
@@ -433,13 +433,13 @@ namespace Connex
 
 			statusCode scRet = GetItemHelper(hitList, nIdx, -1, false, out catRecord);
 
-			if (scRet == statusCode.UI_STATUS_OK && catRecord != null)
+			if (scRet == statusCode.SUCCESS && catRecord != null)
 			{
 				m_App.m_RecordManager.AddRecord(catRecord, true);
 				ValidateRecordDisplayed(catRecord);
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LF_ERROR_RECORD_IN_USE)
+			else if (scRet == statusCode.LOCKEDBYANOTHER)
 			{
 				// For an in-use entry, the record manager's copy is used. retVal stays 0 even when
 				// that copy is found and added.
@@ -475,13 +475,13 @@ namespace Connex
 
 			statusCode scRet = GetItemHelper(hitList, nIdx, nStatusDisplayRecNumber, bDisplayMessages, out catRecord);
 
-			if (scRet == statusCode.UI_STATUS_OK && catRecord != null)
+			if (scRet == statusCode.SUCCESS && catRecord != null)
 			{
 				m_App.m_RecordManager.AddRecord(catRecord);
 				ValidateRecordDisplayed(catRecord);
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LF_ERROR_RECORD_IN_USE)
+			else if (scRet == statusCode.LOCKEDBYANOTHER)
 			{
 				// display the record that is being modified
 				catRecord = m_App.m_RecordManager.Find(catRecord);
@@ -518,7 +518,7 @@ namespace Connex
 		/// <returns></returns>
 		private statusCode GetItemHelper(HitList hitList, int nIdx, int nStatusDisplayRecNumber, bool bDisplayMessages, out CatRecord catRecord)
 		{
-			statusCode retVal = statusCode.LF_FATAL_BAD_GENERIC;
+			statusCode retVal = statusCode.SYSTEMERROR;
 			int nLFError = 0;
 			object dbRecord = null;
 			int nID = 0;
@@ -544,7 +544,7 @@ namespace Connex
 						out sEditSessionDescription, out bBackgroundRetryInProgress, out dtLockTimeStamp,
 						out sHitEditSessionId, out scComments, out bRetrying);
 
-				if (retVal == statusCode.UI_STATUS_OK || retVal == statusCode.LF_ERROR_RECORD_IN_USE)
+				if (retVal == statusCode.SUCCESS || retVal == statusCode.LOCKEDBYANOTHER)
 				{
 					// A record is built only when the item error is exactly 1 and a record object
 					// came back. Otherwise catRecord stays null even when the status is OK.
@@ -554,27 +554,27 @@ namespace Connex
 
 						switch (hitList.Type)
 						{
-							case HitList.ListType.Bib:
+							case HitList.ListType.localBib:
 								db = m_LocalDBBib;
 								break;
 
-							case HitList.ListType.Auth:
+							case HitList.ListType.localAuth:
 								db = m_LocalDBAuth;
 								break;
 
-							case HitList.ListType.BibCD:
+							case HitList.ListType.localBibConstantData:
 								db = m_LocalDBBibCD;
 								break;
 
-							case HitList.ListType.AuthCD:
+							case HitList.ListType.localAuthConstantData:
 								db = m_LocalDBAuthCD;
 								break;
 
-							case HitList.ListType.BibMCS:
+							case HitList.ListType.localBibMCS:
 								db = m_LocalDBBibMCS;
 								break;
 
-							case HitList.ListType.BibZENDATRA:
+							case HitList.ListType.localBibZENDATRA:
 								db = m_LocalDBBibZENDATRA;
 								break;
 						}
@@ -631,7 +631,7 @@ namespace Connex
 						}
 						else
 						{
-							DisplayError(Db.Status.NONE);
+							DisplayError(Db.Status.UNDEFINED);
 						}
 					}
 				}
@@ -649,7 +649,7 @@ namespace Connex
 		internal bool UnlockRecord(CatRecord rec)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -657,7 +657,7 @@ namespace Connex
 			{
 				status = db.UnlockRecord(rec.SavefileNumber);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -680,14 +680,14 @@ namespace Connex
 		internal bool UnlockRecord(LocalDB db, CatRecord rec, out string sMsg)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			sMsg = "";
 
 			if (rec != null && db != null)
 			{
 				status = db.UnlockRecord(rec.SavefileNumber);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -740,27 +740,27 @@ namespace Connex
 					{
 						switch (hitList.Type)
 						{
-							case HitList.ListType.Bib:
+							case HitList.ListType.localBib:
 								fileFromType = LocalFileBase.Type.Bib;
 								break;
-							case HitList.ListType.Auth:
+							case HitList.ListType.localAuth:
 								fileFromType = LocalFileBase.Type.Auth;
 								break;
-							case HitList.ListType.BibCD:
+							case HitList.ListType.localBibConstantData:
 								fileFromType = LocalFileBase.Type.BibCD;
 								break;
-							case HitList.ListType.AuthCD:
+							case HitList.ListType.localAuthConstantData:
 								fileFromType = LocalFileBase.Type.AuthCD;
 								break;
-							case HitList.ListType.BibMCS:
+							case HitList.ListType.localBibMCS:
 								fileFromType = LocalFileBase.Type.BibMCS;
 								break;
-							case HitList.ListType.BibZENDATRA:
+							case HitList.ListType.localBibZENDATRA:
 								fileFromType = LocalFileBase.Type.BibZENDATRA;
 								break;
-							case HitList.ListType.ShelfLocator:
+							case HitList.ListType.collection:
 								break;
-							case HitList.ListType.Inspect:
+							case HitList.ListType.onlineKeyword:
 								break;
 							default:
 								break;
@@ -841,7 +841,7 @@ namespace Connex
 									macroCookie = new MacroCookie("MoveRecord", null);
 								}
 
-								macroCookie.AddParameter(sFileTo, MacroCookie.Type.STRING);
+								macroCookie.AddParameter(sFileTo, MacroCookie.Type.String);
 								MacroEventArgs macroArgs = new MacroEventArgs(macroCookie);
 								m_App.m_MacroEvent(this, macroArgs);
 							}
@@ -872,7 +872,7 @@ namespace Connex
 								// false is returned.
 								Db.Status status = dbTo.m_LocalFile.Open(sFileTo, false, false);
 
-								if (status == Db.Status.OK)
+								if (status == Db.Status.SUCCESS)
 								{
 									int nSavedIndex = 0;
 
@@ -881,7 +881,7 @@ namespace Connex
 									{
 										status = dbTo.CopyRecord(rec, out nSavedIndex);
 
-										if (status == Db.Status.OK)
+										if (status == Db.Status.SUCCESS)
 										{
 											bRetVal = true;
 
@@ -895,7 +895,7 @@ namespace Connex
 											}
 										}
 
-										if (status == Db.Status.OK)
+										if (status == Db.Status.SUCCESS)
 										{
 											if (!bCopy)
 											{
@@ -953,7 +953,7 @@ namespace Connex
 												{
 													status = dbTo.CopyRecord(rec, out nSavedIndex);
 
-													if (status == Db.Status.OK)
+													if (status == Db.Status.SUCCESS)
 													{
 														bRetVal = true;
 
@@ -964,13 +964,13 @@ namespace Connex
 														}
 													}
 
-													if (status != Db.Status.OK)
+													if (status != Db.Status.SUCCESS)
 													{
 														if (bDisplayMessages)
 														{
 															DisplayError(status);
 
-															if (status == Db.Status.ERROR_FULL)
+															if (status == Db.Status.MAXRECORDS)
 															{
 																bReturnStatus = false;
 															}
@@ -983,7 +983,7 @@ namespace Connex
 										// status holds only the last record's result, so the hit
 										// list rows are removed after a move when the final record
 										// succeeded, even if earlier ones failed.
-										if ((!bCopy) && status == Db.Status.OK)
+										if ((!bCopy) && status == Db.Status.SUCCESS)
 										{
 											// Make sure to delete all similar entries from the hit list.
 											m_App.m_ListManager.DeleteSelectItems(hitList.Type);
@@ -1034,10 +1034,10 @@ namespace Connex
 
 				if (nNumHits > 0 && Hits != null && Hits.Data != null)
 				{
-					status = Db.Status.OK;
+					status = Db.Status.SUCCESS;
 
 					// Stops at the first failed save. Hits are one based, hence ii + 1.
-					for (int ii = 0; ii < Hits.Data.Count && status == Db.Status.OK; ii++)
+					for (int ii = 0; ii < Hits.Data.Count && status == Db.Status.SUCCESS; ii++)
 					{
 						GetItem(Hits, ii + 1, out sMsg, out rec);
 
@@ -1057,7 +1057,7 @@ namespace Connex
 				if (nNumHits == 0)
 				{
 					// Did not have to save file from CD file created in ALA 1.x .net
-					status = Db.Status.OK;
+					status = Db.Status.SUCCESS;
 				}
 			}
 			
@@ -1074,14 +1074,14 @@ namespace Connex
 		internal bool SaveExportData(CatRecord rec, bool bDisplayMessages)
 		{
 			bool bRetVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 			if (rec != null && db != null)
 			{
 				status = db.SaveExportData(rec);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					bRetVal = true;
 				}
@@ -1106,13 +1106,13 @@ namespace Connex
 		{
 			bool bRetVal = false;
 			sMsg = "";
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			if (rec != null && db != null)
 			{
 				status = db.SaveExportData(rec);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					bRetVal = true;
 				}
@@ -1135,7 +1135,7 @@ namespace Connex
 		{
 			bool retVal = false;
 
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			asBibData = null;
 			asAuthData = null;
 			asZENDATRAData = null;
@@ -1146,20 +1146,20 @@ namespace Connex
 				status = m_LocalDBBib.GetExportData(out asBibData);
 			}
 
-			if (m_LocalDBAuth != null && status == Db.Status.OK)
+			if (m_LocalDBAuth != null && status == Db.Status.SUCCESS)
 			{
 				status = m_LocalDBAuth.GetExportData(out asAuthData);
 			}
 
 			if (m_App.m_Options.MSCatMenuEnable)
 			{
-				if (m_LocalDBBibMCS != null && status == Db.Status.OK)
+				if (m_LocalDBBibMCS != null && status == Db.Status.SUCCESS)
 				{
 					status = m_LocalDBBibMCS.GetExportData(out asMCSData);
 				}
 			}
 
-			if (m_LocalDBBibZENDATRA != null && status == Db.Status.OK)
+			if (m_LocalDBBibZENDATRA != null && status == Db.Status.SUCCESS)
 			{
 				status = m_LocalDBBibZENDATRA.GetExportData(out asZENDATRAData);
 			}
@@ -1170,7 +1170,7 @@ namespace Connex
 				AppendExportData(asMCSData, ref asBibData);
 			}
 
-			if (status == Db.Status.OK)
+			if (status == Db.Status.SUCCESS)
 			{
 				retVal = true;
 			}
@@ -1235,7 +1235,7 @@ namespace Connex
 		/// <param name="status">The status to display.</param>
 		internal static void DisplayError(Db.Status status)
 		{
-			if (status != Db.Status.OK)
+			if (status != Db.Status.SUCCESS)
 			{
 				string sRetVal = GetLFErrorString(status);
 
@@ -1278,7 +1278,7 @@ namespace Connex
 		{
 			string sRetVal = "";
 
-			if (status != Db.Status.OK)
+			if (status != Db.Status.SUCCESS)
 			{
 				// Get Message for status
 				sRetVal = AppDesktop.m_MessageResourceMgr.GetString(
@@ -1290,7 +1290,7 @@ namespace Connex
 					sRetVal = AppDesktop.m_MessageResourceMgr.GetString("UNDEFINED", AppDesktop.m_ci);
 				}
 
-				if (sRetVal != null && status != Db.Status.ERROR_LOCKED)
+				if (sRetVal != null && status != Db.Status.LOCKERROR)
 				{
 					// Add message about Local File Error Log (except to
 					// ERROR_LOCKED as its a normal processing error)
@@ -1316,7 +1316,7 @@ namespace Connex
 		internal bool SetDefaultCDInfo(LocalFileBase.Type type, string sCDName, int nApplyOption, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			if (m_App != null && m_App.m_UserInfo != null && sCDName != null && sCDName != "")
 			{
@@ -1327,7 +1327,7 @@ namespace Connex
 						{
 							status = m_LocalDBBibCD.m_LocalFile.SetDefaultCDInfo(sCDName, nApplyOption);
 
-							if (status == Db.Status.OK)
+							if (status == Db.Status.SUCCESS)
 							{
 								// Because user information is maintained across sessions it must be
 								// updated for next session in case local file moved or deleted
@@ -1342,7 +1342,7 @@ namespace Connex
 						{
 							status = m_LocalDBAuthCD.m_LocalFile.SetDefaultCDInfo(sCDName, nApplyOption);
 
-							if (status == Db.Status.OK)
+							if (status == Db.Status.SUCCESS)
 							{
 								// Because user information is maintained across sessions it must be
 								// updated for next session in case local file moved or deleted
@@ -1354,7 +1354,7 @@ namespace Connex
 				}
 			}
 
-			if (status == Db.Status.OK)
+			if (status == Db.Status.SUCCESS)
 			{
 				retVal = true;
 			}
@@ -1383,7 +1383,7 @@ namespace Connex
 			bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			sName = null;
 			nApplyOption = 0;
 
@@ -1404,7 +1404,7 @@ namespace Connex
 					break;
 			}
 
-			if (status == Db.Status.OK)
+			if (status == Db.Status.SUCCESS)
 			{
 				retVal = true;
 			}
@@ -1430,7 +1430,7 @@ namespace Connex
 		internal bool GetCDRecord(LocalFileBase.Type type, string sName, out CatRecord rec, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			LocalDB db = null;
 			object dbRecord = null;
 			rec = null;
@@ -1459,7 +1459,7 @@ namespace Connex
 				{
 					status = db.m_LocalFile.GetCDRecord(sName, out dbRecord);
 
-					if (status == Db.Status.OK && dbRecord != null)
+					if (status == Db.Status.SUCCESS && dbRecord != null)
 					{
 						LocalRecord lfRec = (LocalRecord)dbRecord;
 						rec = db.CreateCatRecord(lfRec);
@@ -1470,7 +1470,7 @@ namespace Connex
 				}
 			}
 
-			if (status == Db.Status.OK)
+			if (status == Db.Status.SUCCESS)
 			{
 				retVal = true;
 			}
@@ -1548,7 +1548,7 @@ namespace Connex
 		internal bool SetBatchAltProduceInfo(CatRecord rec, Db.BatchAltProduce info)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -1564,7 +1564,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SetBatchAltProduceInfo(rec.SavefileNumber, info);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -1588,7 +1588,7 @@ namespace Connex
 		internal bool GetBatchAltProduceInfo(CatRecord rec, out Db.BatchAltProduce info)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			info = null;
 
 			LocalDB db = GetDeafultDb(rec);
@@ -1600,7 +1600,7 @@ namespace Connex
 
 				status = db.m_LocalFile.GetBatchAltProduceInfo(rec.SavefileNumber, out info);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -1623,7 +1623,7 @@ namespace Connex
 		internal bool SetBatchLabelsInfo(CatRecord rec, Db.BatchLabels info)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -1637,7 +1637,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SetBatchLabelsInfo(rec.SavefileNumber, info);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -1660,7 +1660,7 @@ namespace Connex
 		internal bool GetBatchLabelsInfo(CatRecord rec, out Db.BatchLabels info)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 			info = null;
 
 			LocalDB db = GetDeafultDb(rec);
@@ -1672,7 +1672,7 @@ namespace Connex
 
 				status = db.m_LocalFile.GetBatchLabelsInfo(rec.SavefileNumber, out info);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -1825,13 +1825,13 @@ namespace Connex
 					// IF file is locked by someone else return error
 					Db.Status status = db.m_LocalFile.Open(sFilePath, false, true);
 
-					if (status == Db.Status.OK)
+					if (status == Db.Status.SUCCESS)
 					{
 						// Repair the lock file
 						status = db.m_LocalFile.RepairLock();
 
 						// Reindex the file
-						if (status == Db.Status.OK)
+						if (status == Db.Status.SUCCESS)
 						{
 							status = ReindexFile(db);
 						}
@@ -1840,7 +1840,7 @@ namespace Connex
 						db.m_LocalFile.Close();
 
 						// Compact only after it is reindexed and closed.
-						if (status == Db.Status.OK)
+						if (status == Db.Status.SUCCESS)
 						{
 							// Compact works on the path with the file closed, so it has to come
 							// after the Close call.
@@ -1856,7 +1856,7 @@ namespace Connex
 						}
 					}
 
-					if (status == Db.Status.OK)
+					if (status == Db.Status.SUCCESS)
 					{
 						retVal = true;
 					}
@@ -1885,7 +1885,7 @@ namespace Connex
 			bool bRetVal = false;
 
 			Db.Status status = LocalFile.Create(type, m_App.AppExePath, sPath);
-			if (status == Db.Status.OK)
+			if (status == Db.Status.SUCCESS)
 			{
 				bRetVal = true;
 			}
@@ -1923,12 +1923,12 @@ namespace Connex
 				{
 					switch (rec.DatabaseID)
 					{
-						case Db.Type.localDB_Bib:
-						case Db.Type.localDB_BibMCS:
+						case Db.Type.localBib:
+						case Db.Type.localBibMCS:
 							retVal = SaveBibStatuses(rec, bDisplayMessages);
 							break;
 
-						case Db.Type.localDB_BibZENDATRA:
+						case Db.Type.localBibZENDATRA:
 							retVal = SaveBibZENDATRAStatuses(rec, bDisplayMessages);
 							break;
 					}
@@ -1952,7 +1952,7 @@ namespace Connex
 		internal bool SaveBibStatuses(CatRecord rec, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -1972,7 +1972,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SaveAllStatuses(rec.SavefileNumber, statuses, rec.WorkflowStatus, rec.MyStatus, rec.SubmittedInsts);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -1997,7 +1997,7 @@ namespace Connex
 		internal bool SaveBibZENDATRAStatuses(CatRecord rec, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -2014,7 +2014,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SaveAllStatuses(rec.SavefileNumber, statuses, rec.WorkflowStatus, rec.MyStatus, rec.SubmittedInsts);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -2038,7 +2038,7 @@ namespace Connex
 		internal bool SaveAuthStatuses(CatRecord rec, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -2056,7 +2056,7 @@ namespace Connex
 				status = db.m_LocalFile.SaveAllStatuses(rec.SavefileNumber, statuses,
 					rec.WorkflowStatus, rec.MyStatus, rec.SubmittedInsts);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -2083,7 +2083,7 @@ namespace Connex
 			bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -2097,7 +2097,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SaveActionStatus(rec.SavefileNumber, action, actionStatus);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -2138,7 +2138,7 @@ namespace Connex
 
 				Db.Status status = db.m_LocalFile.SaveActionStatus(rec.SavefileNumber, action, actionStatus);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -2163,7 +2163,7 @@ namespace Connex
 			bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -2179,7 +2179,7 @@ namespace Connex
 				status = db.m_LocalFile.SaveActionStatus(rec.SavefileNumber, Utility.FinalActions.Submit,
 					actionStatus, sInstCodes);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -2206,7 +2206,7 @@ namespace Connex
 		internal bool SaveWorkflowStatus(CatRecord rec, Utility.WorkflowStatus wfStatus, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -2220,7 +2220,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SaveWorkflowStatus(rec.SavefileNumber, wfStatus);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}
@@ -2247,7 +2247,7 @@ namespace Connex
 		internal bool SaveMyStatus(CatRecord rec, string sMyStatus, bool bDisplayMessages)
 		{
 			bool retVal = false;
-			Db.Status status = Db.Status.NONE;
+			Db.Status status = Db.Status.UNDEFINED;
 
 			LocalDB db = GetDeafultDb(rec);
 
@@ -2261,7 +2261,7 @@ namespace Connex
 
 				status = db.m_LocalFile.SaveMyStatus(rec.SavefileNumber, sMyStatus);
 
-				if (status == Db.Status.OK)
+				if (status == Db.Status.SUCCESS)
 				{
 					retVal = true;
 				}

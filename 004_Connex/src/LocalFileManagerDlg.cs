@@ -888,27 +888,27 @@ namespace Connex
 			switch(m_eRadioChosen)
 			{
 				case RadioChosenEnum.eBib:
-					LoadFilesIntoControl(m_scBibFiles, LocalFileBase.Type.BIB, m_sDefaultBib);
+					LoadFilesIntoControl(m_scBibFiles, LocalFileBase.Type.Bib, m_sDefaultBib);
 					sDefaultFile = m_sDefaultBib;
 					break;
 				case RadioChosenEnum.eAuth:
-					LoadFilesIntoControl(m_scAuthFiles, LocalFileBase.Type.AUTH, m_sDefaultAuth);
+					LoadFilesIntoControl(m_scAuthFiles, LocalFileBase.Type.Auth, m_sDefaultAuth);
 					sDefaultFile = m_sDefaultAuth;
 					break;
 				case RadioChosenEnum.eBibCD:
-					LoadFilesIntoControl(m_scBibCDFiles, LocalFileBase.Type.BIBCD, m_sDefaultBibCD);
+					LoadFilesIntoControl(m_scBibCDFiles, LocalFileBase.Type.BibCD, m_sDefaultBibCD);
 					sDefaultFile = m_sDefaultBibCD;
 					break;
 				case RadioChosenEnum.eAuthCD:
-					LoadFilesIntoControl(m_scAuthCDFiles, LocalFileBase.Type.AUTHCD, m_sDefaultAuthCD);
+					LoadFilesIntoControl(m_scAuthCDFiles, LocalFileBase.Type.AuthCD, m_sDefaultAuthCD);
 					sDefaultFile = m_sDefaultAuthCD;
 					break;
 				case RadioChosenEnum.eBibMCS:
-					LoadFilesIntoControl(m_scBibMCSFiles, LocalFileBase.Type.MCS, m_sDefaultBibMCS);
+					LoadFilesIntoControl(m_scBibMCSFiles, LocalFileBase.Type.BibMCS, m_sDefaultBibMCS);
 					sDefaultFile = m_sDefaultBibMCS;
 					break;
 				case RadioChosenEnum.eBibZENDATRA:
-					LoadFilesIntoControl(m_scBibZENDATRAFiles, LocalFileBase.Type.ZENDATRA, m_sDefaultBibZENDATRA);
+					LoadFilesIntoControl(m_scBibZENDATRAFiles, LocalFileBase.Type.BibZENDATRA, m_sDefaultBibZENDATRA);
 					sDefaultFile = m_sDefaultBibZENDATRA;
 					break;
 			}
@@ -1551,42 +1551,42 @@ namespace Connex
 			bool bRet = true;
 			switch(localFileType)
 			{
-				case LocalFileBase.Type.BIB:
+				case LocalFileBase.Type.Bib:
 					if(!m_scBibPaths.ContainsNoCase(sDirectory))
 					{
 						m_scBibPaths.Add(sDirectory);
 					}
 					LoadFiles(m_scBibPaths, ref m_scBibFiles, m_sBibExtension);
 					break;
-				case LocalFileBase.Type.AUTH:
+				case LocalFileBase.Type.Auth:
 					if(!m_scAuthPaths.ContainsNoCase(sDirectory))
 					{
 						m_scAuthPaths.Add(sDirectory);
 					}
 					LoadFiles(m_scAuthPaths, ref m_scAuthFiles, m_sAuthExtension);
 					break;
-				case LocalFileBase.Type.BIBCD:
+				case LocalFileBase.Type.BibCD:
 					if(!m_scBibCDPaths.ContainsNoCase(sDirectory))
 					{
 						m_scBibCDPaths.Add(sDirectory);
 					}
 					LoadFiles(m_scBibCDPaths, ref m_scBibCDFiles, m_sBibCDExtension);
 					break;
-				case LocalFileBase.Type.AUTHCD:
+				case LocalFileBase.Type.AuthCD:
 					if(!m_scAuthCDPaths.ContainsNoCase(sDirectory))
 					{
 						m_scAuthCDPaths.Add(sDirectory);
 					}
 					LoadFiles(m_scAuthCDPaths, ref m_scAuthCDFiles, m_sAuthCDExtension);
 					break;
-				case LocalFileBase.Type.MCS:
+				case LocalFileBase.Type.BibMCS:
 					if(!m_scBibMCSPaths.ContainsNoCase(sDirectory))
 					{
 						m_scBibMCSPaths.Add(sDirectory);
 					}
 					LoadFiles(m_scBibMCSPaths, ref m_scBibMCSFiles, m_sBibMCSExtension);
 					break;
-				case LocalFileBase.Type.ZENDATRA:
+				case LocalFileBase.Type.BibZENDATRA:
 					if(!m_scBibZENDATRAPaths.ContainsNoCase(sDirectory))
 					{
 						m_scBibZENDATRAPaths.Add(sDirectory);
@@ -1662,7 +1662,7 @@ namespace Connex
 							sFullPath = openFileDlg.FileName;
 							FixUpExtension(ref sFullPath, ".bib" , ".db");
 							sDir = Path.GetDirectoryName(sFullPath);
-							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BIB, sFullPath, true);
+							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFullPath, true);
 							if(bRet)
 							{
 								// When the directory is already listed, the new file is appended
@@ -1686,7 +1686,7 @@ namespace Connex
 							sFullPath = openFileDlg.FileName;
 							FixUpExtension(ref sFullPath, ".auth" , ".db");
 							sDir = Path.GetDirectoryName(sFullPath);
-							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.AUTH, sFullPath, true);
+							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Auth, sFullPath, true);
 							if(bRet)
 							{
 								m_scAuthFiles.Add(sFullPath);
@@ -1707,7 +1707,7 @@ namespace Connex
 							sFullPath = openFileDlg.FileName;
 							FixUpExtension(ref sFullPath, ".bibcd" , ".db");
 							sDir = Path.GetDirectoryName(sFullPath);
-							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BIBCD, sFullPath, true);
+							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BibCD, sFullPath, true);
 							if(bRet)
 							{
 								m_scBibCDFiles.Add(sFullPath);
@@ -1728,7 +1728,7 @@ namespace Connex
 							sFullPath = openFileDlg.FileName;
 							FixUpExtension(ref sFullPath, ".authcd", ".db");
 							sDir = Path.GetDirectoryName(sFullPath);
-							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.AUTHCD, sFullPath, true);
+							bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.AuthCD, sFullPath, true);
 							if(bRet)
 							{
 								m_scAuthCDFiles.Add(sFullPath);
@@ -1753,7 +1753,7 @@ namespace Connex
 								sFullPath = openFileDlg.FileName;
 								FixUpExtension(ref sFullPath, ".bibmcs" , ".db");
 								sDir = Path.GetDirectoryName(sFullPath);
-								bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.MCS, sFullPath, true);
+								bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BibMCS, sFullPath, true);
 								if(bRet)
 								{
 									m_scBibMCSFiles.Add(sFullPath);
@@ -1777,7 +1777,7 @@ namespace Connex
 								sFullPath = openFileDlg.FileName;
 								FixUpExtension(ref sFullPath, ".bibhpb" , ".db");
 								sDir = Path.GetDirectoryName(sFullPath);
-								bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.ZENDATRA, sFullPath, true);
+								bRet = m_App.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BibZENDATRA, sFullPath, true);
 								if(bRet)
 								{
 									m_scBibZENDATRAFiles.Add(sFullPath);
@@ -1796,9 +1796,9 @@ namespace Connex
 				if(bRet && m_App.m_Oml != null && m_App.m_Oml.Recording == 1 )//1 is active recording
 				{
 					m_App.m_RecordManager.MacroRecordingPaused = false;
-					MacroCookie cookie = new MacroCookie("CreateLocalFile");
+					MacroCookie cookie = new MacroCookie("CreateLocalFile", null);
 
-					cookie.AddParameter(sFullPath, MacroCookie.Type.eString);
+					cookie.AddParameter(sFullPath, MacroCookie.Type.String);
 
 					MacroEventArgs eventArgs = new MacroEventArgs(cookie);
 					m_App.m_MacroEvent((object)this, eventArgs);
@@ -2134,22 +2134,22 @@ namespace Connex
 				switch(m_eRadioChosen)
 				{
 					case RadioChosenEnum.eBib:
-						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.BIB);
+						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.Bib);
 						break;
 					case RadioChosenEnum.eAuth:
-						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.AUTH);
+						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.Auth);
 						break;
 					case RadioChosenEnum.eBibCD:
-						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.BIBCD);
+						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.BibCD);
 						break;
 					case RadioChosenEnum.eAuthCD:
-						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.AUTHCD);
+						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.AuthCD);
 						break;
 					case RadioChosenEnum.eBibMCS:
-						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.MCS);
+						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.BibMCS);
 						break;
 					case RadioChosenEnum.eBibZENDATRA:
-						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.ZENDATRA);
+						m_App.m_LocalDbUI.CompactRepairFile(sFile, LocalFileBase.Type.BibZENDATRA);
 						break;
 				}
 			}

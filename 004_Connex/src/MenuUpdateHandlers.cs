@@ -104,12 +104,12 @@ namespace Connex
         {
             //Get The controlled tags names for the current system from the XML setting file.
             string sConnexXMLPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            // The folder is found by cutting at the last backslash. A location with no backslash
-            // skips the whole load and leaves the tag list null.
-            int index = sConnexXMLPath.LastIndexOf('\\');
+            // The folder is found by cutting at the last directory separator. A location with no
+            // separator skips the whole load and leaves the tag list null.
+            int index = sConnexXMLPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             if (index > -1)
             {
-                sConnexXMLPath = sConnexXMLPath.Substring(0, index) + "\\ConnexInfo.xml";
+                sConnexXMLPath = System.IO.Path.Combine(sConnexXMLPath.Substring(0, index), "ConnexInfo.xml");
                 ProfileSettings profileSettings = new ProfileSettings(sConnexXMLPath);
                 if (profileSettings != null)
                 {
@@ -158,30 +158,30 @@ namespace Connex
 
 			//Get the Logon status.
 			if (m_appDesktop.LoggedOn)
-				lStates |= (long)StatesTable.States.eIsOnline;
+				lStates |= (long)StatesTable.StateLabels.eOnline;
 
             switch (list.ListType)
             {
-                case (int)HitList.ListType.eWorldCatBibliographic:
-                    lStates |= (long)StatesTable.States.eCurrentListIsSavefileManager;
+                case (int)HitList.ListType.onlineBibOlucBrief:
+                    lStates |= (long)StatesTable.StateLabels.eOnlineList;
                     break;
-                case (int)HitList.ListType.eLocalBibliographic:
-                    lStates |= (long)StatesTable.States.eCurrentListIsLocalOrOnlineConstantDataManager;
+                case (int)HitList.ListType.localBib:
+                    lStates |= (long)StatesTable.StateLabels.eLocalBibList;
                     break;
-                case (int)HitList.ListType.eLocalAuthority:
-                    lStates |= (long)StatesTable.States.eCurrentListIsBriefBib;
+                case (int)HitList.ListType.localAuth:
+                    lStates |= (long)StatesTable.StateLabels.eLocalAuthList;
                     break;
-                case (int)HitList.ListType.eLocalConstantDataAuth:
-                    lStates |= (long)StatesTable.States.eCurrentListIsLocalOrOnlineConstantDataManager;
-                    lStates |= (long)StatesTable.States.eIsConstantData;
+                case (int)HitList.ListType.localAuthConstantData:
+                    lStates |= (long)StatesTable.StateLabels.eLocalBibList;
+                    lStates |= (long)StatesTable.StateLabels.eCD;
                     break;
-                case (int)HitList.ListType.eLocalConstantDataBib:
-                    lStates |= (long)StatesTable.States.eCurrentListIsBriefBib;
-                    lStates |= (long)StatesTable.States.eIsConstantData;
+                case (int)HitList.ListType.localBibConstantData:
+                    lStates |= (long)StatesTable.StateLabels.eLocalAuthList;
+                    lStates |= (long)StatesTable.StateLabels.eCD;
                     break;
-                case (int)HitList.ListType.eDbConstantDataAuth:
+                case (int)HitList.ListType.onlineAuthConstantData:
                     break;
-                case (int)HitList.ListType.eDbConstantDataBib:
+                case (int)HitList.ListType.onlineBibConstantData:
                     break;
             }
 			return lStates;
@@ -200,7 +200,7 @@ namespace Connex
 			//Get the brief-bib states.
             if (rec.IsBibRecord())
             {
-                lStates |= (long)StatesTable.States.eRecordIsBibliographic;
+                lStates |= (long)StatesTable.StateLabels.eBib;
 
                 //double check that it's not a WC record brought into MARC Workform
                 if (!rec.IsWorkform())
@@ -208,9 +208,9 @@ namespace Connex
                     // Only records from these three databases count as brief. A workform made from
                     // one of them is excluded by the check above, so it never carries
                     // eRecordIsBrief.
-                    if (rec.DatabaseID == Db.Type.BibWorldCat || rec.DatabaseID == Db.Type.BibSavedOnline || rec.DatabaseID == Db.Type.ECSHoldings)
+                    if (rec.DatabaseID == Db.Type.onlineBibOluc || rec.DatabaseID == Db.Type.onlineBibSave || rec.DatabaseID == Db.Type.onlineBibOluc)
                     {
-                        lStates |= (long)StatesTable.States.eRecordIsBrief;
+                        lStates |= (long)StatesTable.StateLabels.eWC_AF;
                     }
                 }
             }
@@ -223,51 +223,51 @@ namespace Connex
                     // The same rule for authority records, with a different set of databases. A
                     // record that is both bib and auth would have the bit set twice, which is
                     // harmless for an OR.
-                    if (rec.DatabaseID == Db.Type.AuthLCNS || rec.DatabaseID == Db.Type.AuthSavedOnline || rec.DatabaseID == Db.Type.AuthBrief)
+                    if (rec.DatabaseID == Db.Type.onlineAuth || rec.DatabaseID == Db.Type.onlineAuthSave || rec.DatabaseID == Db.Type.onlineAuth)
                     {
-                        lStates |= (long)StatesTable.States.eRecordIsBrief;
+                        lStates |= (long)StatesTable.StateLabels.eWC_AF;
                     }
                 }
             }
 
 			//Get the constant-data states.
 			if (rec.IsConstantDataRecord())
-				lStates |= (long)StatesTable.States.eIsConstantData;
+				lStates |= (long)StatesTable.StateLabels.eCD;
 
 			//Get the WorkForm states.
 			if (rec.IsWorkform())
-				lStates |= (long)StatesTable.States.eRecordIsWorkform;
+				lStates |= (long)StatesTable.StateLabels.eWorkform;
 
 			//Get the File modification states.
 			if ( rec.IsModified() )
-				lStates |= (long)StatesTable.States.eIsModified;
+				lStates |= (long)StatesTable.StateLabels.eMod;
 
 			// Online records never get eIsSavedLocally, even when IsSavedLocally reports true.
 			if ( !rec.IsOnline() && rec.IsSavedLocally() )
-				lStates |= (long)StatesTable.States.eIsSavedLocally;
+				lStates |= (long)StatesTable.StateLabels.eLocal;
 
 			//Get the Logon status.
 			if ( m_appDesktop.LoggedOn )
-				lStates |= (long)StatesTable.States.eIsOnline;
+				lStates |= (long)StatesTable.StateLabels.eOnline;
 
 			//Get the Saved files manager states
-			if ( rec.DatabaseID == Db.Type.BibSavedOnline || rec.DatabaseID == Db.Type.AuthSavedOnline )
-				lStates |= (long)StatesTable.States.eCATOnlineIsSavefileManager ;
-			if ( rec.DatabaseID == Db.Type.BibSavedLocal || rec.DatabaseID == Db.Type.AuthSavedLocal )
+			if ( rec.DatabaseID == Db.Type.onlineBibSave || rec.DatabaseID == Db.Type.onlineAuthSave )
+				lStates |= (long)StatesTable.StateLabels.eSF ;
+			if ( rec.DatabaseID == Db.Type.localBib || rec.DatabaseID == Db.Type.localAuth )
 			{
-				lStates |= (long)StatesTable.States.eCATLocalIsSavefileManager ;
+				lStates |= (long)StatesTable.StateLabels.eLocal ;
 				// A locally saved record also sets eListHasSelection, even when no list is open.
 				// Table rows that test for a selection therefore match such a record by itself.
-				lStates |= (long)StatesTable.States.eListHasSelection ;
+				lStates |= (long)StatesTable.StateLabels.eLocal ;
 			}
 
 			//Get the Record Lock states.
 			if ( rec.Locked && !rec.LockedForMerge)
-				lStates |= (long)StatesTable.States.eRecordIsLocked ;
+				lStates |= (long)StatesTable.StateLabels.eLocked ;
 
 			//Get the Record Lock states.
 			if ( rec.LockedForMerge )
-				lStates |= (long)StatesTable.States.eRecordIsLockedForMerge ;
+				lStates |= (long)StatesTable.StateLabels.eLockedForMerge ;
 
 			return lStates;
 		}
@@ -304,7 +304,7 @@ namespace Connex
 		{
 			bool bFinalState = false;
 
-			if (eFinalAction == Utility.FinalActions.eAddToHPBDB)
+			if (eFinalAction == Utility.FinalActions.AddToZENDATRA)
 				bFinalState = GetHandPressBookAddToHandPressBookDatabaseEnableState(Record);
 
 			return bFinalState;
@@ -422,10 +422,10 @@ namespace Connex
                 if (list != null)
                 {
                     HitList.ListType eListType = (HitList.ListType)list.ListType;
-                    if (eListType == HitList.ListType.eLocalBibliographic ||
-                        eListType == HitList.ListType.eLocalAuthority ||
-                        eListType == HitList.ListType.eLocBibMCSTrunc ||
-                        eListType == HitList.ListType.eLocHandPressBooks)
+                    if (eListType == HitList.ListType.localBib ||
+                        eListType == HitList.ListType.localAuth ||
+                        eListType == HitList.ListType.localBibMCS ||
+                        eListType == HitList.ListType.localBibZENDATRA)
                         bRetValue = true;
                 }
             }
@@ -439,7 +439,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eLocalBibliographic)
+                if (list != null && list.ListType == (int)HitList.ListType.localBib)
                     bRetValue = true;
             }
 
@@ -452,7 +452,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eLocBibMCSTrunc)
+                if (list != null && list.ListType == (int)HitList.ListType.localBibMCS)
                     bRetValue = true;
             }
 
@@ -465,7 +465,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eLocHandPressBooks)
+                if (list != null && list.ListType == (int)HitList.ListType.localBibZENDATRA)
                     bRetValue = true;
             }
 
@@ -478,7 +478,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eDbHandPressBooks)
+                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
                     bRetValue = true;
             }
 
@@ -491,7 +491,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eLocalBibliographic && list.GetSelectedCount() == 1)
+                if (list != null && list.ListType == (int)HitList.ListType.localBib && list.GetSelectedCount() == 1)
                     bRetValue = true;
             }
 
@@ -511,10 +511,10 @@ namespace Connex
                 if (list != null)
                 {
                     HitList.ListType nType = (HitList.ListType)list.ListType;
-                    if( nType == HitList.ListType.eLocalBibliographic ||
-                        nType == HitList.ListType.eWorldCatTruncated ||
-                        nType == HitList.ListType.eWorldCatBibliographic ||
-                        nType == HitList.ListType.eBibHandPressBooksTruncated)
+                    if( nType == HitList.ListType.localBib ||
+                        nType == HitList.ListType.onlineBibOlucGroup ||
+                        nType == HitList.ListType.onlineBibOlucBrief ||
+                        nType == HitList.ListType.onlineBibZENDATRAGroupList)
                     {
                         if (list.GetSelectedCount() == 1)
                             bListStat = true;
@@ -537,9 +537,9 @@ namespace Connex
                 if (list != null)
                 {
                     HitList.ListType nType = (HitList.ListType)list.ListType;
-                    if (nType == HitList.ListType.eLocalBibliographic ||
-                        nType == HitList.ListType.eWorldCatTruncated ||
-                        nType == HitList.ListType.eWorldCatBibliographic)
+                    if (nType == HitList.ListType.localBib ||
+                        nType == HitList.ListType.onlineBibOlucGroup ||
+                        nType == HitList.ListType.onlineBibOlucBrief)
                     {
                         bFinalStat = true;
                     }
@@ -555,7 +555,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eLocalAuthority)
+                if (list != null && list.ListType == (int)HitList.ListType.localAuth)
                     bRetValue = true;
             }
 
@@ -570,7 +570,7 @@ namespace Connex
 				ListBase list = m_appDesktop.m_ListManager.GetActiveList();
 				if (list != null && list != null)
 				{
-					if (list.ListType == (int)HitList.ListType.eDbConstantDataBib || list.ListType == (int)HitList.ListType.eDbConstantDataAuth)
+					if (list.ListType == (int)HitList.ListType.onlineBibConstantData || list.ListType == (int)HitList.ListType.onlineAuthConstantData)
 						bRetValue = true;
 				}
 			}
@@ -586,7 +586,7 @@ namespace Connex
 				ListBase list = m_appDesktop.m_ListManager.GetActiveList();
 				if (list != null && list != null)
 				{
-					if (list.ListType == (int)HitList.ListType.eLocalConstantDataBib || list.ListType == (int)HitList.ListType.eLocalConstantDataAuth)
+					if (list.ListType == (int)HitList.ListType.localBibConstantData || list.ListType == (int)HitList.ListType.localAuthConstantData)
 						bRetValue = true;
 				}
 			}
@@ -600,7 +600,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.eWorldCatBibliographic)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
                     bRetValue = true;
             }
 
@@ -613,7 +613,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.eWorldCatTruncated)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibOlucGroup)
                     bRetValue = true;
             }
 
@@ -625,7 +625,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.eBibMCSTrunc)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibMCSTrunc)
                     bRetValue = true;
             }
             return bRetValue;
@@ -637,7 +637,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eBibHandPressBooks)
+                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
                     bRetValue = true;
             }
 
@@ -651,7 +651,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.eDbHandPressBooks)
+                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
                     bRetValue = true;
             }
 
@@ -664,7 +664,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.eWorldCatAuthorityBrief)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineAuthBrief)
                     bRetValue = true;
             }
 
@@ -677,7 +677,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.eWorldCatAuthority)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineAuthBrief)
                     bRetValue = true;
             }
 
@@ -693,7 +693,7 @@ namespace Connex
                 if (list != null && list != null)
                 {
                     HitList.ListType nType = (HitList.ListType)list.ListType;
-                    if (nType == HitList.ListType.eWorldCatAuthority || nType == HitList.ListType.eWorldCatBibliographic)
+                    if (nType == HitList.ListType.onlineAuthBrief || nType == HitList.ListType.onlineBibOlucBrief)
                         bRetValue = true;
                 }
             }
@@ -752,7 +752,7 @@ namespace Connex
                 CatRecord record = m_RecordManager.GetActiveRecord();
                 // This is narrower than IsRecordControllable. It also excludes MCS holdings and
                 // ZENDATRA records, because it checks only the field under the cursor.
-                if ((record != null) && record.IsBibRecord() && !record.IsConstantDataRecord() && !record.IsReviewFileRecord() && record.DatabaseID != Db.Type.MCSHoldings && record.DatabaseID != Db.Type.MCSHoldingsTruncated && !record.IsZENDATRARecord())
+                if ((record != null) && record.IsBibRecord() && !record.IsConstantDataRecord() && !record.IsReviewFileRecord() && record.DatabaseID != Db.Type.onlineMCSCat && record.DatabaseID != Db.Type.onlineMCSCat && !record.IsZENDATRARecord())
                 {
                     bDoEnable = record.IsActiveFieldControllable(m_sControlledHeadingTags);
                     record = null;
@@ -813,7 +813,7 @@ namespace Connex
             if (m_RecordManager != null)
             {
                 CatRecord record = m_RecordManager.GetActiveRecord();
-                if (record != null && record.DatabaseID == Db.Type.MCSHoldings)
+                if (record != null && record.DatabaseID == Db.Type.onlineMCSCat)
                 {
                     bDoEnable = true;
                     record = null;
@@ -829,7 +829,7 @@ namespace Connex
             if (m_RecordManager != null)
             {
                 CatRecord record = m_RecordManager.GetActiveRecord();
-                if (record != null && record.DatabaseID == Db.Type.MCSHoldingsTruncated)
+                if (record != null && record.DatabaseID == Db.Type.onlineMCSCat)
                 {
                     bDoEnable = true;
                     record = null;
@@ -1150,7 +1150,7 @@ namespace Connex
 				CatRecord record = m_RecordManager.GetActiveRecord();
 				if (record != null)
 				{
-					if (record.DatabaseID == Db.Type.AuthLCDistributed)
+					if (record.DatabaseID == Db.Type.onlineAuth)
 					{
 						bFinalStat = true;
 					}
@@ -1169,7 +1169,7 @@ namespace Connex
 				CatRecord record = m_RecordManager.GetActiveRecord();
 				if (record != null)
 				{
-					if (record.DatabaseID == Db.Type.AuthLCNS)
+					if (record.DatabaseID == Db.Type.onlineAuth)
 					{
 						bFinalStat = true;
 					}
@@ -1555,7 +1555,7 @@ namespace Connex
 				CatRecord record = m_RecordManager.GetActiveRecord();
 				// UniversalHolding records cannot be transliterated even when editable. The Arabic
 				// and Persian menus share this rule.
-				if (record != null && record.EditorReadOnly == false && record.DatabaseID != Db.Type.UniversalHolding)
+				if (record != null && record.EditorReadOnly == false && record.DatabaseID != Db.Type.undefined)
 					bFinalStat = true;
 
 				record = null;
@@ -1790,10 +1790,10 @@ namespace Connex
                         // Clipboard, review-file, UniversalHolding and LC distributed authority
                         // records cannot be used to derive a new record, even though they are bib
                         // or auth.
-                        if (record.GetRecordType() == Utility.RecordMediaType.eClipBoard
+                        if (record.GetRecordType() == Utility.RecordMediaType.Unknown
                             || record.IsReviewFileRecord()
-                            || record.DatabaseID == Db.Type.UniversalHolding
-                            || record.DatabaseID == Db.Type.AuthLCDistributed)
+                            || record.DatabaseID == Db.Type.undefined
+                            || record.DatabaseID == Db.Type.onlineAuth)
                             bValue = false;
                     }
                     record = null;
@@ -1813,7 +1813,7 @@ namespace Connex
                 CatRecord record = m_RecordManager.GetActiveRecord();
                 if (record != null)
                 {
-                    if (record.IsReviewFileRecord() || record.DatabaseID == Db.Type.UniversalHolding || record.DatabaseID == Db.Type.AuthLCDistributed)
+                    if (record.IsReviewFileRecord() || record.DatabaseID == Db.Type.undefined || record.DatabaseID == Db.Type.onlineAuth)
                     {
                         bValue = false;
                         record = null;
@@ -2362,7 +2362,7 @@ namespace Connex
 			if (rec != null && rec.ImportValue == null)
 			{
 				bDoEnable = DoEnableAction(StatesTable.ActionLabels.eAddToOnlineAF, rec);
-				if (bDoEnable && rec.GetRecordType() == Utility.RecordMediaType.eClipBoard)
+				if (bDoEnable && rec.GetRecordType() == Utility.RecordMediaType.Unknown)
 					bDoEnable = false;
 			}
 
@@ -2421,11 +2421,11 @@ namespace Connex
                 if (bDoEnable == true)
                 {
                     // cannot submit clip board, or an already submitted record, or a record that can't be saved 
-                    if (rec.GetRecordType() == Utility.RecordMediaType.eClipBoard || rec.ReviewStatus == Utility.ReviewStatus.eSubmittedForReview || rec.CanBeSaved == false)
+                    if (rec.GetRecordType() == Utility.RecordMediaType.Unknown || rec.ReviewStatus == Utility.ReviewStatus.eSubmitted || rec.CanBeSaved == false)
                         bDoEnable = false;
                 }
                 // bib and auth constant data is being relied upon.  If the user has a local saved file record, SubmissionAllowed is not set properly, and doesn't connect anyway.
-                if (bDoEnable == true && rec.Type == LocalFileBase.Type.eConstantDataLocal)
+                if (bDoEnable == true && rec.Type == LocalFileBase.Type.BibCD)
                     bDoEnable = false;
             }
             return bDoEnable;
@@ -2458,7 +2458,7 @@ namespace Connex
                 {
                     // Only online saved-file records that are already submitted and are not
                     // themselves review-file copies can be recalled.
-                    if (record.IsOnline() && !record.IsReviewFileRecord() && record.IsSavefileRecord() && record.ReviewStatus == Utility.ReviewStatus.eSubmittedForReview)
+                    if (record.IsOnline() && !record.IsReviewFileRecord() && record.IsSavefileRecord() && record.ReviewStatus == Utility.ReviewStatus.eSubmitted)
                         bDoEnable = true;
 
                     record = null;
@@ -2480,15 +2480,15 @@ namespace Connex
 					// Goes through EnableAction, which for eLock uses the default table lookup, so
 					// no per-record getter is involved.
 					bFinalStat = EnableAction(StatesTable.ActionLabels.eLock, record);
-					if (bFinalStat && record.GetRecordType() == Utility.RecordMediaType.eClipBoard)
+					if (bFinalStat && record.GetRecordType() == Utility.RecordMediaType.Unknown)
 						bFinalStat = false;
 					// This fallback runs after the clipboard check. It can therefore re-enable an
 					// unlocked ZENDATRA bib or authority record that the clipboard rule just turned
 					// off.
 					if ( !bFinalStat && !record.Locked)
 					{
-						if (record.DatabaseID == Db.Type.BibHandPressBook ||
-							record.DatabaseID == Db.Type.AuthorityHandPressBook)
+						if (record.DatabaseID == Db.Type.onlineBibZENDATRA ||
+							record.DatabaseID == Db.Type.undefined)
 						{
 							bFinalStat = true;
 						}
@@ -2547,7 +2547,7 @@ namespace Connex
 					{
                         if (rec.IsModified())
                         {
-                            if (rec.DatabaseID == Db.Type.MCSHoldingsTruncated || rec.DatabaseID == Db.Type.MCSHoldings)
+                            if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
                             {
                                 bDoEnable = true;
                             }
@@ -2557,14 +2557,13 @@ namespace Connex
                         {
                             switch (rec.DatabaseID)
                             {
-                                case Db.Type.BibHandPressBook:
+                                case Db.Type.onlineBibZENDATRA:
                                     if (rec.IsModified() && !rec.IsWorkform())
                                     {
                                         bDoEnable = true;
                                     }
                                     break;
-                                case Db.Type.AuthorityHandPressBook:
-                                case Db.Type.HoldingHandPressBook:
+                                case Db.Type.undefined: // authority and holdings hand-press-book records (no Db.Type of their own)
                                     if (!rec.IsWorkform())
                                     {
                                         bDoEnable = true;
@@ -2578,7 +2577,7 @@ namespace Connex
 
 					// The clipboard and linked-field checks run after the fallbacks, so they can
 					// switch off a record that a fallback enabled.
-					if (bDoEnable && rec.GetRecordType() == Utility.RecordMediaType.eClipBoard)
+					if (bDoEnable && rec.GetRecordType() == Utility.RecordMediaType.Unknown)
 					bDoEnable = false;
 
                     // An unlocked bib record can be replaced only while linked fields are shown as
@@ -2632,7 +2631,7 @@ namespace Connex
                         // MCS holdings never get this action through the record path, even when
                         // the table allows it. This is the opposite of plain Replace, where they
                         // are a fallback.
-                        if (rec.DatabaseID == Db.Type.MCSHoldingsTruncated || rec.DatabaseID == Db.Type.MCSHoldings)
+                        if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
                         {
                             bDoEnable = false;
                         }
@@ -2651,7 +2650,7 @@ namespace Connex
             {
                 // Users at level oaiois get no record-based enabling. The open-local-bib-list
                 // fallback below still applies to them.
-                if (m_appDesktop.m_UserInfo.AuthoLevel == authorizationLevel.oaiois.ToString())
+                if (m_appDesktop.m_UserInfo.AuthoLevel == authorizationLevel.mst.ToString())
                     bDoEnable = false;
                 else if (m_RecordManager != null)
                 {
@@ -2767,14 +2766,14 @@ namespace Connex
                 {
                     // MCS holdings, and ZENDATRA authority or holding records, are deletable even when
                     // the table refuses.
-                    if (rec.DatabaseID == Db.Type.MCSHoldingsTruncated || rec.DatabaseID == Db.Type.MCSHoldings)
+                    if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
                     {
                         bDoEnable = true;
                     }
 
                     //Allow to delete the HandPressBook (authority or holding) from final file.
                     if (bDoEnable == false)
-                        if (rec.DatabaseID == Db.Type.AuthorityHandPressBook || rec.DatabaseID == Db.Type.HoldingHandPressBook)
+                        if (rec.DatabaseID == Db.Type.undefined || rec.DatabaseID == Db.Type.undefined)
                             bDoEnable = true;
                 }
 			}
@@ -2832,12 +2831,12 @@ namespace Connex
 				ListBase list = m_ListManager.GetActiveList();
 				if (list != null)
 				{
-					if (list.ListType == (int)HitList.ListType.eLocalBibliographic ||
-						list.ListType == (int)HitList.ListType.eLocalAuthority ||
-                        list.ListType == (int)HitList.ListType.eLocBibMCSTrunc ||
-						list.ListType == (int)HitList.ListType.eLocalConstantDataAuth ||
-						list.ListType == (int)HitList.ListType.eLocalConstantDataBib ||
-                        list.ListType == (int)HitList.ListType.eLocHandPressBooks)
+					if (list.ListType == (int)HitList.ListType.localBib ||
+						list.ListType == (int)HitList.ListType.localAuth ||
+                        list.ListType == (int)HitList.ListType.localBibMCS ||
+						list.ListType == (int)HitList.ListType.localAuthConstantData ||
+						list.ListType == (int)HitList.ListType.localBibConstantData ||
+                        list.ListType == (int)HitList.ListType.localBibZENDATRA)
 						bFinalStat = true;
 				}
 			}
@@ -2867,12 +2866,12 @@ namespace Connex
 				ListBase list = m_ListManager.GetActiveList();
 				if (list != null)
 				{
-					if (list.ListType == (int)HitList.ListType.eLocalBibliographic ||
-						list.ListType == (int)HitList.ListType.eLocalAuthority ||
-                        list.ListType == (int)HitList.ListType.eLocBibMCSTrunc ||
-						list.ListType == (int)HitList.ListType.eLocalConstantDataAuth ||
-						list.ListType == (int)HitList.ListType.eLocalConstantDataBib ||
-                        list.ListType == (int)HitList.ListType.eLocHandPressBooks)
+					if (list.ListType == (int)HitList.ListType.localBib ||
+						list.ListType == (int)HitList.ListType.localAuth ||
+                        list.ListType == (int)HitList.ListType.localBibMCS ||
+						list.ListType == (int)HitList.ListType.localAuthConstantData ||
+						list.ListType == (int)HitList.ListType.localBibConstantData ||
+                        list.ListType == (int)HitList.ListType.localBibZENDATRA)
 						bFinalStat = true;
 				}
 			}
@@ -2891,7 +2890,7 @@ namespace Connex
 				// last, and only for workforms.
 				if (!bFinalStat)
                 {
-                    if (rec.DatabaseID == Db.Type.MCSHoldingsTruncated || rec.DatabaseID == Db.Type.MCSHoldings)
+                    if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
                         bFinalStat = true;
 
                     if (!rec.IsWorkform() && rec.IsZENDATRARecord())
@@ -2928,19 +2927,19 @@ namespace Connex
 				ListBase list = m_ListManager.GetActiveList();
 				if (list != null)
 				{
-					if (list.ListType == (int)HitList.ListType.eLocalBibliographic ||
-						list.ListType == (int)HitList.ListType.eLocalAuthority || 
-                        list.ListType == (int)HitList.ListType.eLocBibMCSTrunc ||
-                        list.ListType == (int)HitList.ListType.eLocHandPressBooks ||
-                        list.ListType == (int)HitList.ListType.eWorldCatBibliographic||
-						list.ListType == (int)HitList.ListType.eWorldCatAuthority ||
-                        list.ListType == (int)HitList.ListType.eBibMCSTrunc ||
-                        list.ListType == (int)HitList.ListType.eDbHandPressBooks)
+					if (list.ListType == (int)HitList.ListType.localBib ||
+						list.ListType == (int)HitList.ListType.localAuth || 
+                        list.ListType == (int)HitList.ListType.localBibMCS ||
+                        list.ListType == (int)HitList.ListType.localBibZENDATRA ||
+                        list.ListType == (int)HitList.ListType.onlineBibOlucBrief||
+						list.ListType == (int)HitList.ListType.onlineAuthBrief ||
+                        list.ListType == (int)HitList.ListType.onlineBibMCSTrunc ||
+                        list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
 					bFinalStat = true;
 				}
                 // When a list is active, the rights check looks at the list type, not the record.
                 // An ZENDATRA record shown alongside a non-ZENDATRA list can therefore be turned off here.
-                if (bFinalStat && m_appDesktop.LoggedOn && !m_appDesktop.m_UserInfo.IsAllowedToExport && list.ListType != (int)HitList.ListType.eLocHandPressBooks && list.ListType != (int)HitList.ListType.eDbHandPressBooks)
+                if (bFinalStat && m_appDesktop.LoggedOn && !m_appDesktop.m_UserInfo.IsAllowedToExport && list.ListType != (int)HitList.ListType.localBibZENDATRA && list.ListType != (int)HitList.ListType.onlineBibZENDATRABriefList)
                     bFinalStat = false;
 			}
 
@@ -3038,7 +3037,7 @@ namespace Connex
 				{
 					// MCS truncated holdings and ZENDATRA records can set status even when the table
 					// refuses, but only if they can be saved.
-					if (rec.DatabaseID == Db.Type.MCSHoldingsTruncated || rec.IsZENDATRARecord())
+					if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.IsZENDATRARecord())
 						bDoEnable = true;
 				}
 			}
@@ -3131,10 +3130,10 @@ namespace Connex
 				{
 					long nCurrentState = SetStateBits(record);
 					// All three bits are required. For example, a non-workform bib record from
-					// Db.Type.BibWorldCat while logged on has brief, online and bibliographic set,
+					// Db.Type.onlineBibOluc while logged on has brief, online and bibliographic set,
 					// so the menu is on. The same record after logoff lacks eIsOnline, so it is
 					// off.
-					if ( (nCurrentState & (long)StatesTable.States.eRecordIsBrief) != 0 && ((nCurrentState & (long)StatesTable.States.eIsOnline)!= 0) && ((nCurrentState & (long)StatesTable.States.eRecordIsBibliographic) != 0))
+					if ( (nCurrentState & (long)StatesTable.StateLabels.eWC_AF) != 0 && ((nCurrentState & (long)StatesTable.StateLabels.eOnline)!= 0) && ((nCurrentState & (long)StatesTable.StateLabels.eBib) != 0))
 						bRetValue = true;
 					record = null;
 				}
@@ -3309,7 +3308,7 @@ namespace Connex
 				{
 					// Records opened from a constant-data hit list always allow group navigation.
 					// Otherwise the list manager decides.
-					if ( record.HitListType == (int)HitList.ListType.eConstantData)
+					if ( record.HitListType == (int)HitList.ListType.onlineBibConstantData)
 					bFinalStat = true;
 
 					record = null;
@@ -3331,7 +3330,7 @@ namespace Connex
 				if (record != null)
 				{
 					// The same constant-data rule as previous group.
-					if ( record.HitListType == (int)HitList.ListType.eConstantData)
+					if ( record.HitListType == (int)HitList.ListType.onlineBibConstantData)
 					bFinalStat = true;
 
 					record = null;
@@ -3783,7 +3782,7 @@ namespace Connex
 
             // Only one link-bib list may exist at a time; opening the dialog again is blocked
             // while one does.
-            if (bFinalStat && ( m_ListManager.GetList(HitList.ListType.eLinkBibList) != null))
+            if (bFinalStat && ( m_ListManager.GetList(HitList.ListType.onlineLinkedBibs) != null))
                 bFinalStat = false;
             
             return bFinalStat;
@@ -3797,18 +3796,18 @@ namespace Connex
 				CatRecord record = m_RecordManager.GetActiveRecord();
 				if (record != null)
 				{
-                    // Only records from Db.Type.BibWorldCat can be added. The truncated-list path
+                    // Only records from Db.Type.onlineBibOluc can be added. The truncated-list path
                     // is used only when no record is open, so an open record of another type
                     // blocks it.
-                    if(record.DatabaseID == Db.Type.BibWorldCat)
+                    if(record.DatabaseID == Db.Type.onlineBibOluc)
                         bFinalStat = true;
 
 					record = null;
 				}
-                else if (m_ListManager.GetActiveListType() == HitList.ListType.eWorldCatTruncated)
+                else if (m_ListManager.GetActiveListType() == HitList.ListType.onlineBibOlucGroup)
                     bFinalStat = true;
 
-                if (bFinalStat && (m_ListManager.GetList(HitList.ListType.eLinkBibList) != null))
+                if (bFinalStat && (m_ListManager.GetList(HitList.ListType.onlineLinkedBibs) != null))
                     bFinalStat = false; 
 			}
 
@@ -3825,7 +3824,7 @@ namespace Connex
             {
                 // An active link-bib list enables Cancel Merge whatever the record state.
                 // Otherwise the states table decides from the active record.
-                if (m_ListManager.GetActiveListType() == HitList.ListType.eLinkBibList)
+                if (m_ListManager.GetActiveListType() == HitList.ListType.onlineLinkedBibs)
                     bFinalStat = true;
                 else
                 {
@@ -3850,7 +3849,7 @@ namespace Connex
                     && !m_appDesktop.m_UserInfo.IsMCSCatInst)
             {
                 // The same structure as Cancel Merge, but using the eMerge label.
-                if (m_ListManager.GetActiveListType() == HitList.ListType.eLinkBibList)
+                if (m_ListManager.GetActiveListType() == HitList.ListType.onlineLinkedBibs)
                     bFinalStat = true;
                 else
                 {
@@ -4019,7 +4018,7 @@ namespace Connex
 				else
 				{
 					CatRecord record = m_RecordManager.GetActiveRecord();
-					if (record != null && record.DatabaseID == Db.Type.ECSHoldings)
+					if (record != null && record.DatabaseID == Db.Type.onlineBibOluc)
 						bFinalStat = true;
 				}
 			}
@@ -4039,7 +4038,7 @@ namespace Connex
 				{
 					// Fetching the matching record is offered only from MCS holdings records,
 					// whether full or truncated.
-					if (record.DatabaseID == Db.Type.MCSHoldings || record.DatabaseID == Db.Type.MCSHoldingsTruncated)
+					if (record.DatabaseID == Db.Type.onlineMCSCat || record.DatabaseID == Db.Type.onlineMCSCat)
 					{
 						bFinalStat = true;
 						record = null;
@@ -4061,7 +4060,7 @@ namespace Connex
 				if (record != null)
 				{
 					// The reverse direction: ECS holdings, BibWorldCat or BibSavedOnline records.
-					if (record.DatabaseID == Db.Type.ECSHoldings || record.DatabaseID == Db.Type.BibWorldCat || record.DatabaseID == Db.Type.BibSavedOnline)
+					if (record.DatabaseID == Db.Type.onlineBibOluc || record.DatabaseID == Db.Type.onlineBibOluc || record.DatabaseID == Db.Type.onlineBibSave)
 					{
 						bFinalStat = true;
 						record = null;

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Users = Connex.Users;
 using UtilityLib;
 
 namespace Connex
@@ -590,12 +589,12 @@ namespace Connex
 				m_Options.AccessPageAccessMethod = "General";
 				// General and Other URL both set the same urlGeneral access method. Only the
 				// stored method name and the OtherURL profile entry tell them apart.
-				LaunchAssociatedApplication.AccessMethod = LaunchAssociatedApplication.AccessMethods.urlGeneral;
+				LaunchAssociatedApplication.AccessMethod = LaunchAssociatedApplication.AccessMethods.eNormal;
 			}
 			else if ( radioButtonAccessPageOtherURL.Checked )
 			{
 				m_Options.AccessPageAccessMethod = "OtherURL";
-				LaunchAssociatedApplication.AccessMethod = LaunchAssociatedApplication.AccessMethods.urlGeneral;
+				LaunchAssociatedApplication.AccessMethod = LaunchAssociatedApplication.AccessMethods.eNormal;
 
                 //12/3/2009 SPR#16873 added code to pass the other url to the weblink file 
                 m_Options.AccessPageOtherURL = AccessPageOtherURLTextBox.Text;

@@ -11,7 +11,6 @@ namespace Connex
 	using DataLib;
 	using UtilityLib;
 	//Export
-	using connex3dll;
 	using System.Data;
 	using System.Globalization;
 	using Microsoft.Win32;

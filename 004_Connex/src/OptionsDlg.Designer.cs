@@ -446,6 +446,7 @@ namespace Connex
             // 
             resources.ApplyResources(this.KeepAliveCheckBox, "KeepAliveCheckBox");
             this.KeepAliveCheckBox.Name = "KeepAliveCheckBox";
+            this.KeepAliveCheckBox.CheckedChanged += new System.EventHandler(this.KeepAliveCheckBox_CheckedChanged);
             // 
             // ProxyServerGroupBox
             // 

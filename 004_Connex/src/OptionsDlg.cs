@@ -739,7 +739,7 @@ namespace Connex
 			{
 				m_bToolbarPageLoaded = true;
 				// Any size other than large is shown as regular.
-				if(m_Options.IconSize == OptionsLib.Options.ToolbarIconSize.eLargeIconSize)
+				if(m_Options.IconSize == OptionsLib.Options.ToolbarIconSize.eLarge)
 				{
 					btnLarge.Checked = true;
 					btnRegular.Checked = false;
@@ -906,9 +906,9 @@ namespace Connex
 		{
 			// Only two sizes exist, so anything other than regular is saved as large.
 			if(btnRegular.Checked)
-				m_Options.IconSize = OptionsLib.Options.ToolbarIconSize.eRegularIconSize;
+				m_Options.IconSize = OptionsLib.Options.ToolbarIconSize.eRegular;
 			else
-				m_Options.IconSize = OptionsLib.Options.ToolbarIconSize.eLargeIconSize;
+				m_Options.IconSize = OptionsLib.Options.ToolbarIconSize.eLarge;
 		}
 		/// <summary>
 		/// Validate methods

@@ -31,7 +31,7 @@ namespace Connex
 		private Hashtable m_htDialogs = new Hashtable();
 
 // from caller before dialog box brought up:
-		private OptionsLib.StartupRadio m_eStartupRadioChosen = OptionsLib.StartupRadio.eUndefined;
+		private OptionsLib.StartupRadio m_eStartupRadioChosen = OptionsLib.StartupRadio.eUnknown;
 		private string m_sStartupMacro = "";
 		private string m_sFavoriteDlg = "";
 
@@ -343,7 +343,7 @@ namespace Connex
 				// With no recorded choice, a non-empty saved macro implies running that macro, and
 				// otherwise nothing happens at startup. The favourite dialog option is never
 				// inferred.
-				case OptionsLib.StartupRadio.eUndefined:
+				case OptionsLib.StartupRadio.eUnknown:
 				{
 					if (m_sStartupMacro != null && m_sStartupMacro != "")
 					{

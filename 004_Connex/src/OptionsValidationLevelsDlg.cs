@@ -24,9 +24,9 @@ namespace Connex
 
 
         // Bib masters
-        private ConnexionUISchema.validationLevel m_SetHoldsValLevel = ConnexionUISchema.validationLevel.STRUCTURE;
-        private ConnexionUISchema.validationLevel m_BibExportValLevel = ConnexionUISchema.validationLevel.NONE;
-        private ConnexionUISchema.validationLevel m_AuthExportValLevel = ConnexionUISchema.validationLevel.NONE;
+        private ConnexionUISchema.validationLevel m_SetHoldsValLevel = ConnexionUISchema.validationLevel.structure;
+        private ConnexionUISchema.validationLevel m_BibExportValLevel = ConnexionUISchema.validationLevel.none;
+        private ConnexionUISchema.validationLevel m_AuthExportValLevel = ConnexionUISchema.validationLevel.none;
 
         // Required designer variable.
         private System.Windows.Forms.Panel panel1;
@@ -232,11 +232,11 @@ namespace Connex
             AuthExportDropList.Items.Add(m_sNoneConst);
 
             // Selection must follow filling the lists, since it looks up the captions added above.
-            bool bRetVal = ChooseDropListValue(SetHoldingsDropList, m_SetHoldsValLevel, ConnexionUISchema.validationLevel.BASIC);
+            bool bRetVal = ChooseDropListValue(SetHoldingsDropList, m_SetHoldsValLevel, ConnexionUISchema.validationLevel.basic);
 
-            bRetVal = ChooseDropListValue(BibExportDropList, m_BibExportValLevel, ConnexionUISchema.validationLevel.NONE);
+            bRetVal = ChooseDropListValue(BibExportDropList, m_BibExportValLevel, ConnexionUISchema.validationLevel.none);
 
-            bRetVal = ChooseDropListValue(AuthExportDropList, m_AuthExportValLevel, ConnexionUISchema.validationLevel.NONE);
+            bRetVal = ChooseDropListValue(AuthExportDropList, m_AuthExportValLevel, ConnexionUISchema.validationLevel.none);
         }
 
       
@@ -255,19 +255,19 @@ namespace Connex
             int index = -1;
             switch (valLevel)
             {
-                case ConnexionUISchema.validationLevel.BASIC:
+                case ConnexionUISchema.validationLevel.basic:
                     index = cbCombo.FindString(m_sBasicConst);
                     break;
 
-                case ConnexionUISchema.validationLevel.FULL:
+                case ConnexionUISchema.validationLevel.full:
                     index = cbCombo.FindString(m_sFullConst);
                     break;
 
-                case ConnexionUISchema.validationLevel.NONE:
+                case ConnexionUISchema.validationLevel.none:
                     index = cbCombo.FindString(m_sNoneConst);
                     break;
 
-                case ConnexionUISchema.validationLevel.STRUCTURE:
+                case ConnexionUISchema.validationLevel.structure:
                     index = cbCombo.FindString(m_sStructureConst);
                     break;
 
@@ -332,15 +332,15 @@ namespace Connex
         /// </summary>
         private ConnexionUISchema.validationLevel GetSchemaValue(System.Windows.Forms.ComboBox cbCombo)
         {
-            ConnexionUISchema.validationLevel valLevel = ConnexionUISchema.validationLevel.BASIC;
+            ConnexionUISchema.validationLevel valLevel = ConnexionUISchema.validationLevel.basic;
             if (cbCombo.Text == m_sBasicConst)
-                valLevel = ConnexionUISchema.validationLevel.BASIC;
+                valLevel = ConnexionUISchema.validationLevel.basic;
             else if (cbCombo.Text == m_sFullConst)
-                valLevel = ConnexionUISchema.validationLevel.FULL;
+                valLevel = ConnexionUISchema.validationLevel.full;
             else if (cbCombo.Text == m_sNoneConst)
-                valLevel = ConnexionUISchema.validationLevel.NONE;
+                valLevel = ConnexionUISchema.validationLevel.none;
             else if (cbCombo.Text == m_sStructureConst)
-                valLevel = ConnexionUISchema.validationLevel.STRUCTURE;
+                valLevel = ConnexionUISchema.validationLevel.structure;
 
             return valLevel;
         }

@@ -309,13 +309,13 @@ namespace Connex
 				{
 					switch (m_arrayByStatusSingle[i].byStatusCategoryEnum)
 					{
-						case ConnexionUISchema.byStatusCategoryEnum.StatusList:
+						case ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus:
 							for (int j=0; j<m_arrayByStatusSingle[i].statusListSingle.Length; j++)
 							{
 								LoadStatusCounts(m_arrayByStatusSingle[i].statusListSingle[j]);
 							};
 							break;
-						case ConnexionUISchema.byStatusCategoryEnum.ReviewList:
+						case ConnexionUISchema.byStatusCategoryEnum.ReviewStatus:
 							// The review category reuses statusListSingle. A null list here would
 							// throw, just as in the status case.
 							for (int j=0; j<m_arrayByStatusSingle[i].statusListSingle.Length; j++)
@@ -448,7 +448,7 @@ namespace Connex
 				m_QueryList = new string[i,3];
 				if (WorkflowCompleted.Checked)
 				{
-					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.WORKFLOWSTATS.ToString();
+					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.cs.ToString();
 					StringBuilder pvInstCodeQuery = new StringBuilder(instCode);
 					pvInstCodeQuery.Append(":");
 					pvInstCodeQuery.Append(ConnexionUISchema.workflowStatus.Complete);
@@ -462,7 +462,7 @@ namespace Connex
 				}
 				if (WorkflowImported.Checked)
 				{
-					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.WORKFLOWSTATS.ToString();
+					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.cs.ToString();
 					StringBuilder pvInstCodeQuery = new StringBuilder(instCode);
 					pvInstCodeQuery.Append(":");
 					pvInstCodeQuery.Append(ConnexionUISchema.workflowStatus.Imported);
@@ -476,7 +476,7 @@ namespace Connex
 				}
 				if (WorkflowInProcess.Checked)
 				{
-					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.WORKFLOWSTATS.ToString();
+					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.cs.ToString();
 					StringBuilder pvInstCodeQuery = new StringBuilder(instCode);
 					pvInstCodeQuery.Append(":");
 					// Written as a literal hyphenated value, unlike the enum-based statuses. With
@@ -493,7 +493,7 @@ namespace Connex
 				}
 				if (WorkflowInReview.Checked)
 				{
-					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.WORKFLOWSTATS.ToString();
+					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.cs.ToString();
 					StringBuilder pvInstCodeQuery = new StringBuilder(instCode);
 					pvInstCodeQuery.Append(":");
 					pvInstCodeQuery.Append("In-review");
@@ -507,7 +507,7 @@ namespace Connex
 				}
 				if (WorkflowNew.Checked)
 				{
-					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.WORKFLOWSTATS.ToString();
+					m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.cs.ToString();
 					StringBuilder pvInstCodeQuery = new StringBuilder(instCode);
 					pvInstCodeQuery.Append(":");
 					pvInstCodeQuery.Append(ConnexionUISchema.workflowStatus.New);
@@ -523,7 +523,7 @@ namespace Connex
 				{
 					// The review row uses a different index and is not prefixed with the
 					// institution code, unlike the workflow rows.
-					m_QueryList[j,0] = ConnexionUISchema.CORC3SAVEIndex.REVIEWSTATUS.ToString();
+					m_QueryList[j,0] = ConnexionUISchema.CORC3SAVEIndex.rs.ToString();
 					m_QueryList[j,1] = ConnexionUISchema.generalReviewStatus.Submitted.ToString();
 					if (j>0)
 					{
@@ -533,7 +533,7 @@ namespace Connex
 					j = j + 1;
 				}
 				// gets the category and verification status workwith queries.
-				m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.INSTLEVEL.ToString();
+				m_QueryList[j,0] = ConnexionUISchema.CORCAUTHDBSAVEIndex.@is.ToString();
 				m_QueryList[j,1] = instCode;
 				// The below null is what causes the query to be irrelevant when more than one workwith key is qualified.
 				m_QueryList[j,2] = null;

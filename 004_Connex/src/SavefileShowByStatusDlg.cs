@@ -650,13 +650,13 @@ namespace Connex
 				{
 					switch(item.byStatusCategoryEnum)
 					{
-						case ConnexionUISchema.byStatusCategoryEnum.workflowStatus:
+						case ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus:
 							foreach(ConnexionUISchema.byStatusSingleStatusListSingle item1 in item.statusListSingle)
 							{
 								LoadWorkflowCounts(item1);
 							}
 							break;
-						case ConnexionUISchema.byStatusCategoryEnum.lockStatus:
+						case ConnexionUISchema.byStatusCategoryEnum.LockStatus:
 							foreach(ConnexionUISchema.byStatusSingleStatusListSingle item1 in item.statusListSingle)
 							{
 								// Each entry overwrites the text, so with several lock entries
@@ -664,13 +664,13 @@ namespace Connex
 								LockMasterRecordLocked.Text = OpenParen + item1.byStatusSingleNum.ToString() + CloseParen;
 							}
 							break;
-						case ConnexionUISchema.byStatusCategoryEnum.sourceStatus:
+						case ConnexionUISchema.byStatusCategoryEnum.SourceStatus:
 							foreach(ConnexionUISchema.byStatusSingleStatusListSingle item1 in item.statusListSingle)
 							{
 								LoadSourceCounts(item1);
 							}
 							break;
-						case ConnexionUISchema.byStatusCategoryEnum.reviewStatus:
+						case ConnexionUISchema.byStatusCategoryEnum.ReviewStatus:
 							foreach(ConnexionUISchema.byStatusSingleStatusListSingle item1 in item.statusListSingle)
 							{
 								LoadReviewCounts(item1);
@@ -685,7 +685,7 @@ namespace Connex
 			{
 				switch(m_byStatusDouble.byStatusCategoryEnum)
 				{
-					case ConnexionUISchema.byStatusCategoryEnum.actionStatus:
+					case ConnexionUISchema.byStatusCategoryEnum.ActionStatus:
 						foreach(ConnexionUISchema.byStatusDoubleStatusListDouble item in m_byStatusDouble.statusListDouble)
 						{
 							LoadActionCounts(item);
@@ -705,27 +705,27 @@ namespace Connex
 			string myFailedCount = new System.Text.StringBuilder(OpenParen + item.failedNum.ToString() + CloseParen).ToString();
 			switch(item.byStatusActionStatusEnum)
 			{
-				case ConnexionUISchema.byStatusActionStatusEnum.deleteHoldingsStatus:
+				case ConnexionUISchema.byStatusActionStatusEnum.DeleteHoldings:
 					ActionDeleteHoldingsCompleted.Text = myCompletedCount;
 					ActionDeleteHoldingsFailed.Text = myFailedCount;
 					break;
-				case ConnexionUISchema.byStatusActionStatusEnum.exportStatus:
+				case ConnexionUISchema.byStatusActionStatusEnum.Export:
 					ActionExportCompleted.Text = myCompletedCount;
 					ActionExportFailed.Text = myFailedCount;
 					break;
-				case ConnexionUISchema.byStatusActionStatusEnum.produceLabelStatus:
+				case ConnexionUISchema.byStatusActionStatusEnum.Label:
 					ActionLabelCompleted.Text = myCompletedCount;
 					ActionLabelFailed.Text = myFailedCount;
 					break;
-				case ConnexionUISchema.byStatusActionStatusEnum.produceVELTARIXStatus:
+				case ConnexionUISchema.byStatusActionStatusEnum.Produce:
 					ActionProduceCompleted.Text = myCompletedCount;
 					ActionProduceFailed.Text = myFailedCount;
 					break;
-				case ConnexionUISchema.byStatusActionStatusEnum.updateHoldingsStatus:
+				case ConnexionUISchema.byStatusActionStatusEnum.UpdateHoldings:
 					ActionUpdateHoldingsCompleted.Text = myCompletedCount;
 					ActionUpdateHoldingsFailed.Text = myFailedCount;
 					break;
-				case ConnexionUISchema.byStatusActionStatusEnum.validateStatus:
+				case ConnexionUISchema.byStatusActionStatusEnum.Validate:
 					ActionValidateCompleted.Text = myCompletedCount;
 					ActionValidateFailed.Text = myFailedCount;
 					break;
@@ -933,7 +933,7 @@ namespace Connex
 
 				if(ActionDeleteHoldingsCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
 					// Values take the form "institution:status", so with institution ABC this row
 					// holds "ABC:Delete HoldingsCompleted". Some statuses are written as literals
 					// here and others come from enum names via ToString, which yields the member
@@ -945,7 +945,7 @@ namespace Connex
 				}
 				if(ActionDeleteHoldingsFailed.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append("Delete HoldingsFailed");
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -953,55 +953,55 @@ namespace Connex
 				}
 				if(ActionExportFailed.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.exportFailed.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.ExportFailed.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionExportCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.exportCompleted.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.ExportCompleted.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionLabelFailed.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.produceLabelFailed.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.LabelFailed.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionLabelCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.produceLabelCompleted.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.LabelCompleted.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionProduceFailed.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.produceVELTARIXFailed.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.ProduceFailed.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionProduceCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.produceVELTARIXCompleted.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.ProduceCompleted.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionUpdateHoldingsFailed.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append("Update HoldingsFailed");
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1009,7 +1009,7 @@ namespace Connex
 				}
 				if(ActionUpdateHoldingsCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append("Update HoldingsCompleted");
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1017,23 +1017,23 @@ namespace Connex
 				}
 				if(ActionValidateFailed.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.validateFailed.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.ValidateFailed.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(ActionValidateCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ActionStatus.ToString();
-					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.validateCompleted.ToString());
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.@as.ToString();
+					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(ConnexionUISchema.actionStatusEnum.ValidateCompleted.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
 					i++;
 				}
 				if(WorkflowNew.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.WorkflowStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.cs.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(workflowStatus.New.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1041,7 +1041,7 @@ namespace Connex
 				}
 				if(WorkflowInReview.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.WorkflowStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.cs.ToString();
 					// The query uses the hyphenated literal here. LoadWorkflowCounts matches the
 					// unhyphenated "Inreview" and "Inprocess" when showing counts, so the two
 					// spellings are kept separately.
@@ -1052,7 +1052,7 @@ namespace Connex
 				}
 				if(WorkflowInProcess.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.WorkflowStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.cs.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append("In-process");
 					m_QueryList[i, 1] =  myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1060,7 +1060,7 @@ namespace Connex
 				}
 				if(WorkflowCompleted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.WorkflowStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.cs.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(workflowStatus.Completed.ToString());
 					m_QueryList[i, 1] =  myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1068,7 +1068,7 @@ namespace Connex
 				}
 				if(this.SourceVELTARIX.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.SourceStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ss.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(sourceStatus.VELTARIX.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1076,7 +1076,7 @@ namespace Connex
 				}
 				if(this.SourceImported.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.SourceStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ss.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(sourceStatus.Imported.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1084,7 +1084,7 @@ namespace Connex
 				}
 				if(this.SourceExtracted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.SourceStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ss.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(sourceStatus.Extracted.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1092,7 +1092,7 @@ namespace Connex
 				}
 				if(this.SourceDerived.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.SourceStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ss.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(sourceStatus.Derived.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1100,7 +1100,7 @@ namespace Connex
 				}
 				if(this.SourceWorkform.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.SourceStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ss.ToString();
 					System.Text.StringBuilder myStringBuilder = new System.Text.StringBuilder(institution); myStringBuilder.Append(":"); myStringBuilder.Append(sourceStatus.Workform.ToString());
 					m_QueryList[i, 1] = myStringBuilder.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1108,7 +1108,7 @@ namespace Connex
 				}
 				if(this.LockMasterRecordLocked.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.LockStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.st.ToString();
 					// Inside this branch Checked is true, so the value is always "True", and it
 					// has no institution prefix.
 					m_QueryList[i, 1] = this.LockMasterRecordLocked.Checked.ToString();
@@ -1117,7 +1117,7 @@ namespace Connex
 				}
 				if(this.ReviewSubmitted.Checked) 
 				{
-					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.ReviewStatus.ToString();
+					m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.rs.ToString();
 					// The review value is the bare enum name, also with no institution prefix.
 					m_QueryList[i, 1] = ConnexionUISchema.generalReviewStatus.Submitted.ToString();
 					if(i > 0) m_QueryList[i, 2] = OrClause;
@@ -1126,7 +1126,7 @@ namespace Connex
 
 				// Always written last, after the optional status rows, which is why queryCount
 				// started at 1. Its connector is set to null rather than "OR".
-				m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.InstitutionCode.ToString();
+				m_QueryList[i, 0] = ConnexionUISchema.CORC3SAVEIndex.id.ToString();
 				m_QueryList[i, 1] = institution;
 				m_QueryList[i, 2] = null;
 				i++;

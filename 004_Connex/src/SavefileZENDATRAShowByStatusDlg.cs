@@ -702,17 +702,17 @@ namespace Connex
                     {
                         // Action counts are taken from the paired list further down, so a
                         // single-count action entry is ignored.
-                        case ConnexionUISchema.byStatusCategoryEnum.action:
+                        case ConnexionUISchema.byStatusCategoryEnum.ActionStatus:
                             break;
 
-                        case ConnexionUISchema.byStatusCategoryEnum.workflow:
+                        case ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus:
                             foreach(ConnexionUISchema.byStatusSingleStatusListSingle singleItem in item.statusListSingle)
                             {
                                 LoadWorkflowCounts(singleItem);
                             }
                             break;
 
-                        case ConnexionUISchema.byStatusCategoryEnum.lock_status:
+                        case ConnexionUISchema.byStatusCategoryEnum.LockStatus:
                             foreach(ConnexionUISchema.byStatusSingleStatusListSingle singleItem in item.statusListSingle)
                             {
                                 // There is only one lock checkbox. If several lock entries arrive,
@@ -721,7 +721,7 @@ namespace Connex
                             }
                             break;
 
-                        case ConnexionUISchema.byStatusCategoryEnum.source:
+                        case ConnexionUISchema.byStatusCategoryEnum.SourceStatus:
                             foreach(ConnexionUISchema.byStatusSingleStatusListSingle singleItem in item.statusListSingle)
                             {
                                 LoadSourceCounts(singleItem);
@@ -737,20 +737,20 @@ namespace Connex
             {
                 switch(m_byStatusDouble.byStatusCategoryEnum)
                 {
-                    case ConnexionUISchema.byStatusCategoryEnum.action:
+                    case ConnexionUISchema.byStatusCategoryEnum.ActionStatus:
                         foreach(ConnexionUISchema.byStatusDoubleStatusListDouble doubleItem in m_byStatusDouble.statusListDouble)
                         {
                             LoadActionCounts(doubleItem);
                         }
                         break;
 
-                    case ConnexionUISchema.byStatusCategoryEnum.workflow:
+                    case ConnexionUISchema.byStatusCategoryEnum.WorkflowStatus:
                         break;
 
-                    case ConnexionUISchema.byStatusCategoryEnum.lock_status:
+                    case ConnexionUISchema.byStatusCategoryEnum.LockStatus:
                         break;
 
-                    case ConnexionUISchema.byStatusCategoryEnum.source:
+                    case ConnexionUISchema.byStatusCategoryEnum.SourceStatus:
                         break;
                 }
             }
@@ -946,12 +946,12 @@ namespace Connex
 
                 if(ActionExportFailed.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     // Status values are scoped to the institution as "<InstCode>:<status>". For
                     // example, an InstCode of XYZ with the Pending status gives "XYZ:Pending".
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Pending);
+                    statusValue.Append("Pending");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     // Only rows after the first carry an operator. The first row's column 2 stays
@@ -966,10 +966,10 @@ namespace Connex
 
                 if(ActionExportCompleted.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Completed);
+                    statusValue.Append("Completed");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -982,10 +982,10 @@ namespace Connex
 
                 if(ActionLabelFailed.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Failed);
+                    statusValue.Append("Failed");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -998,10 +998,10 @@ namespace Connex
 
                 if(ActionLabelCompleted.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Accepted);
+                    statusValue.Append("Accepted");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1014,10 +1014,10 @@ namespace Connex
 
                 if(ActionAddFailed.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Imported);
+                    statusValue.Append("Imported");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1030,10 +1030,10 @@ namespace Connex
 
                 if(ActionAddCompleted.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Added);
+                    statusValue.Append("Added");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1046,10 +1046,10 @@ namespace Connex
 
                 if(ActionReplaceFailed.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Replaced);
+                    statusValue.Append("Replaced");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1062,10 +1062,10 @@ namespace Connex
 
                 if(ActionReplaceCompleted.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Updated);
+                    statusValue.Append("Updated");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1078,10 +1078,10 @@ namespace Connex
 
                 if(ActionValidateFailed.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Not_Validated);
+                    statusValue.Append("Not_Validated");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1094,10 +1094,10 @@ namespace Connex
 
                 if(ActionValidateCompleted.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ACTION_NUM.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.@as.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
-                    statusValue.Append(ConnexionUISchema.actionStatusEnum.Validated);
+                    statusValue.Append("Validated");
                     m_QueryList[index, 1] = statusValue.ToString();
 
                     if(index > 0)
@@ -1110,7 +1110,7 @@ namespace Connex
 
                 if(WorkflowNew.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_WORKFLOW.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.cs.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     statusValue.Append(ConnexionUISchema.workflowStatus.New);
@@ -1126,7 +1126,7 @@ namespace Connex
 
                 if(WorkflowInReview.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_WORKFLOW.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.cs.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     // A hyphenated value like this cannot come from an enum member name, so the
@@ -1145,7 +1145,7 @@ namespace Connex
 
                 if(WorkflowInProcess.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_WORKFLOW.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.cs.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     statusValue.Append("In-process");
@@ -1161,7 +1161,7 @@ namespace Connex
 
                 if(WorkflowCompleted.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_WORKFLOW.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.cs.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     statusValue.Append(ConnexionUISchema.workflowStatus.Completed);
@@ -1177,7 +1177,7 @@ namespace Connex
 
                 if(SourceVELTARIX.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_SOURCE.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.ss.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     statusValue.Append(ConnexionUISchema.sourceStatus.VELTARIX);
@@ -1193,7 +1193,7 @@ namespace Connex
 
                 if(SourceDerived.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_SOURCE.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.ss.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     statusValue.Append(ConnexionUISchema.sourceStatus.Derived);
@@ -1209,7 +1209,7 @@ namespace Connex
 
                 if(SourceWorkform.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_SOURCE.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.ss.ToString();
                     StringBuilder statusValue = new StringBuilder(databaseCode);
                     statusValue.Append(":");
                     statusValue.Append(ConnexionUISchema.sourceStatus.Workform);
@@ -1225,7 +1225,7 @@ namespace Connex
 
                 if(LockMasterRecordLocked.Checked)
                 {
-                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.FIELD_ISLOCKED.ToString();
+                    m_QueryList[index, 0] = ConnexionUISchema.HPBSAVEIndex.st.ToString();
                     // The lock row matches the literal "True" and, unlike the status rows, has no
                     // institution prefix.
                     m_QueryList[index, 1] = "True";
@@ -1239,7 +1239,7 @@ namespace Connex
                 }
 
                 // This is the index for the InstCode (database name)
-                m_QueryList[index,0] = ConnexionUISchema.HPBSAVEIndex.FIELD_IDENTIFIER.ToString();
+                m_QueryList[index,0] = ConnexionUISchema.HPBSAVEIndex.id.ToString();
                 // This row always comes last and holds only the bare institution code. Every
                 // status row before it is joined with "OR".
                 m_QueryList[index,1] = databaseCode;

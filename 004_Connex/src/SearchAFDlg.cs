@@ -557,7 +557,7 @@ namespace Connex
 			m_QueryType = (ConnexionUISchema.queryType) nQueryType;
 			switch (m_QueryType)
 			{
-				case ConnexionUISchema.queryType.COMMAND_LINE_SEARCH:
+				case ConnexionUISchema.queryType.commandLine:
 				{
 					this.ActiveControl = CommandLineSearchQueryComboBox;
 					// Preselects the most recent command-line query when the history is not empty.
@@ -568,7 +568,7 @@ namespace Connex
 					break;
 				}
 
-				case ConnexionUISchema.queryType.KEYWORD_SEARCH:
+				case ConnexionUISchema.queryType.keyword:
 				{
 					this.ActiveControl = SearchComboBox1;
 					break;
@@ -1353,7 +1353,7 @@ namespace Connex
 			// comes from m_QueryType as set by the Leave handlers.
 			if (this.CommandLineSearchQueryComboBox.Focused)
 			{
-				m_QueryType = ConnexionUISchema.queryType.COMMAND_LINE_SEARCH;
+				m_QueryType = ConnexionUISchema.queryType.commandLine;
 				bReturn = BuildCommandLineSearch();
 			}
 			else if (this.SearchComboBox1.Focused || this.SearchComboBox2.Focused ||
@@ -1361,7 +1361,7 @@ namespace Connex
 				this.SearchComboBox5.Focused)
 			{
 				// keyword - otherwise ties on last query type
-				m_QueryType = ConnexionUISchema.queryType.KEYWORD_SEARCH;
+				m_QueryType = ConnexionUISchema.queryType.keyword;
 				bReturn = BuildKeywordSearch();
 			}
 			else
@@ -1370,13 +1370,13 @@ namespace Connex
 				// user left, or the value restored at load.
 				switch (m_QueryType)
 				{
-					case ConnexionUISchema.queryType.COMMAND_LINE_SEARCH:
+					case ConnexionUISchema.queryType.commandLine:
 					{
 						bReturn = BuildCommandLineSearch();
 						break;
 					}
 
-					case ConnexionUISchema.queryType.KEYWORD_SEARCH:
+					case ConnexionUISchema.queryType.keyword:
 					{
 						bReturn = BuildKeywordSearch();
 						break;
@@ -1432,7 +1432,7 @@ namespace Connex
 			{
 				switch (m_QueryType)
 				{
-					case ConnexionUISchema.queryType.COMMAND_LINE_SEARCH:
+					case ConnexionUISchema.queryType.commandLine:
 					{
 						// add to recent search list
 						SearchCommon.AddQueryToRetainList(
@@ -1444,7 +1444,7 @@ namespace Connex
 						break;
 					}
 					
-					case ConnexionUISchema.queryType.KEYWORD_SEARCH:
+					case ConnexionUISchema.queryType.keyword:
 					{
 						// add to recent search list
 						SearchCommon.AddQueryToRetainList(
@@ -1607,7 +1607,7 @@ namespace Connex
 			// the previous choice.
 			if (CommandLineSearchQueryComboBox.Text != "")
 			{
-				m_QueryType = ConnexionUISchema.queryType.COMMAND_LINE_SEARCH;
+				m_QueryType = ConnexionUISchema.queryType.commandLine;
 			}
 		}
 
@@ -1624,7 +1624,7 @@ namespace Connex
 				(SearchComboBox4.Text != "") ||
 				(SearchComboBox5.Text != ""))
 			{
-				m_QueryType = ConnexionUISchema.queryType.KEYWORD_SEARCH;
+				m_QueryType = ConnexionUISchema.queryType.keyword;
 			}
 		}
 

@@ -42,8 +42,8 @@ namespace Connex {
 		protected System.Windows.Forms.Button IDOK;
 		private AppDesktop m_App;
 
-		private System.Windows.Forms.Font m_fGroupBoxDefault;
-		private System.Windows.Forms.Font m_fGroupBoxActive;
+		private System.Drawing.Font m_fGroupBoxDefault;
+		private System.Drawing.Font m_fGroupBoxActive;
 
 		private bool m_bCanClose;
 
@@ -427,7 +427,7 @@ namespace Connex {
 			m_QueryType = (ConnexionUISchema.queryType)i;
 
 			switch (m_QueryType) {
-				case ConnexionUISchema.queryType.STRUCTTEXTfirstToLastName:
+				case ConnexionUISchema.queryType.keyword:
 					this.ActiveControl = SearchComboBox1;
 					break;
 				default:
@@ -792,16 +792,16 @@ namespace Connex {
 			// first, so the Leave handlers have already set m_QueryType and the switch below falls
 			// back to it.
 			if (CommandLineSearchQueryComboBox.Focused) {
-				m_QueryType = ConnexionUISchema.queryType.CommandLine;
+				m_QueryType = ConnexionUISchema.queryType.commandLine;
 				ok = BuildCommandLineSearch();
 			}
 			else if ((SearchComboBox1.Focused) || (SearchComboBox2.Focused) || (SearchComboBox3.Focused)) {
-				m_QueryType = ConnexionUISchema.queryType.STRUCTTEXTfirstToLastName;
+				m_QueryType = ConnexionUISchema.queryType.keyword;
 				ok = BuildKeywordSearch();
 			}
 			else {
 				switch (m_QueryType) {
-					case ConnexionUISchema.queryType.STRUCTTEXTfirstToLastName: {
+					case ConnexionUISchema.queryType.keyword: {
 						ok = BuildKeywordSearch();
 						break;
 					}
@@ -836,14 +836,14 @@ namespace Connex {
 			if (BuildQuery()) {
 				// save the queries we've used recently for this session of Connex
 				switch (m_QueryType) {
-					case ConnexionUISchema.queryType.CommandLine: {
+					case ConnexionUISchema.queryType.commandLine: {
 						SearchCommon.AddQueryToRetainList(CommandLineSearchQueryComboBox, CommandLineSearchQueryComboBox.Text, MaxQueriesInComboBox);
 
 						SearchCommon.SerializeListOfQueries(m_App.m_DialogSettings, CommandLineSearchQueryComboBox, "SearchAFHistCommandLine", MaxQueriesInComboBox);
 
 						break;
 					}
-					case ConnexionUISchema.queryType.STRUCTTEXTfirstToLastName: {
+					case ConnexionUISchema.queryType.keyword: {
 						SearchCommon.AddQueryToRetainList(SearchComboBox1, SearchComboBox1.Text, MaxQueriesInComboBox);
 						SearchCommon.AddQueryToRetainList(SearchComboBox2, SearchComboBox2.Text, MaxQueriesInComboBox);
 						SearchCommon.AddQueryToRetainList(SearchComboBox3, SearchComboBox3.Text, MaxQueriesInComboBox);
@@ -939,7 +939,7 @@ namespace Connex {
 		/// </summary>
 		private void CommandLineQueryLeave(object sender, System.EventArgs e) {
 			if (CommandLineSearchQueryComboBox.Text != "") {
-				m_QueryType = ConnexionUISchema.queryType.CommandLine;
+				m_QueryType = ConnexionUISchema.queryType.commandLine;
 			}
 		}
 
@@ -949,7 +949,7 @@ namespace Connex {
 		/// </summary>
 		private void KeywordQueryLeave(object sender, System.EventArgs e) {
 			if ((SearchComboBox1.Text != "") || (SearchComboBox2.Text != "") || (SearchComboBox3.Text != "")) {
-				m_QueryType = ConnexionUISchema.queryType.STRUCTTEXTfirstToLastName;
+				m_QueryType = ConnexionUISchema.queryType.keyword;
 			}
 		}
 

@@ -366,10 +366,10 @@ namespace Connex
 			m_QueryType = (queryType)nQueryType;
 			switch(m_QueryType)
 			{
-			case queryType.Keyword:
+			case queryType.keyword:
 				ActiveControl = KeywordSearchComboBox1;
 				break;
-			case queryType.Any:
+			case queryType.commandLine:
 			default:
 				ActiveControl = AnySearchQueryComboBox;
 				if(AnySearchQueryComboBox.Items.Count > 0)
@@ -742,22 +742,22 @@ namespace Connex
 			// uses that.
 			if(AnySearchQueryComboBox.Focused == true)
 			{
-				m_QueryType = queryType.Any;
+				m_QueryType = queryType.commandLine;
 				bSuccess = BuildCommandLineSearch();
 			}
 			else if(KeywordSearchComboBox1.Focused == true || KeywordSearchComboBox2.Focused == true || KeywordSearchComboBox3.Focused == true)
             {
-                m_QueryType = queryType.Keyword;
+                m_QueryType = queryType.keyword;
                 bSuccess = BuildKeywordSearch();
             }
             else
             {
                 switch (m_QueryType)
                 {
-                    case queryType.Keyword:
+                    case queryType.keyword:
                         bSuccess = BuildKeywordSearch();
                         break;
-                    case queryType.Any:
+                    case queryType.commandLine:
                     default:
                         bSuccess = BuildCommandLineSearch();
                         break;
@@ -1040,7 +1040,7 @@ namespace Connex
 			// An empty box leaves the current query type unchanged.
 			if(AnySearchQueryComboBox.Text != "")
 			{
-				m_QueryType = queryType.Any;
+				m_QueryType = queryType.commandLine;
 			}
 		}	// end CommandLineQueryLeave
 
@@ -1052,7 +1052,7 @@ namespace Connex
 			// Qualifiers with no term do not switch the query type.
 			if(KeywordSearchComboBox1.Text != "" || KeywordSearchComboBox2.Text != "" || KeywordSearchComboBox3.Text != "")
 			{
-				m_QueryType = queryType.Keyword;
+				m_QueryType = queryType.keyword;
 			}
 		}	// end KeywordQueryLeave
 
@@ -1361,11 +1361,11 @@ namespace Connex
 				// Only the retained-query lists for the type actually searched are updated.
 				switch(m_QueryType)
 				{
-					case queryType.Any:
+					case queryType.commandLine:
 						SearchCommon.AddQueryToRetainList(AnySearchQueryComboBox, AnySearchQueryComboBox.Text, MaxQueriesInComboBox);
 						SearchCommon.SerializeListOfQueries(m_ParentForm.m_DialogSettings, AnySearchQueryComboBox, "MCSCatCommandLineQueries", MaxQueriesInComboBox);
 						break;
-					case queryType.Keyword:
+					case queryType.keyword:
 						SearchCommon.AddQueryToRetainList(KeywordSearchComboBox1, KeywordSearchComboBox1.Text, MaxQueriesInComboBox);
 						SearchCommon.SerializeListOfQueries(m_ParentForm.m_DialogSettings, KeywordSearchComboBox1, "MCSCatKeyword1Queries", MaxQueriesInComboBox);
 

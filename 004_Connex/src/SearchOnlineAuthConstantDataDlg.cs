@@ -207,7 +207,7 @@ namespace Connex
         {
             m_DialogResourceMgr = new System.Resources.ResourceManager("Connex.DialogStrings", Assembly.GetExecutingAssembly());
 
-            int FontSize = m_App.m_Options.RecFontSize;
+            int FontSize = (int)m_App.m_Options.RecFontSize;
             // Caps the record font size at 15 for these two boxes.
             if (FontSize > 15)
                 FontSize = 15;
@@ -331,7 +331,7 @@ namespace Connex
             }
 
             string instCode = m_App.m_UserInfo.InstCode;
-            m_saSearchTermList[i, 0] = CORCAUTHCONSTANTDATAIndex.instcode.ToString();
+            m_saSearchTermList[i, 0] = CORCAUTHCONSTANTDATAIndex.@in.ToString();
             m_saSearchTermList[i, 1] = instCode;
             m_saSearchTermList[i, 2] = "AND";
         }

@@ -9,8 +9,6 @@ using System.Globalization;
 using System.Text;
 using System.Web;
 
-using m_Option = Connex.OptionsEnumTypes;
-using m_Global = Connex.GlobalTypeDefinitions;
 using UtilityLib;
 using DataLib;
 
@@ -505,7 +503,7 @@ namespace Connex {
             // The institution row is always joined with AND, so every search is limited to the
             // user's own institution code. The localized "AND" text is mapped back to its enum
             // name.
-            m_saSearchTermList[nIndex, 0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.Institution.ToString();
+            m_saSearchTermList[nIndex, 0] = ConnexionUISchema.CORC3CONSTANTDATAIndex.@in.ToString();
             m_saSearchTermList[nIndex, 1] = m_App.m_UserInfo.InstCode;
             m_saSearchTermList[nIndex, 2] = GetLabel(sDefaultOperator, m_OperatorLabels);
         }

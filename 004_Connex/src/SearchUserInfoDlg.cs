@@ -510,7 +510,7 @@ namespace Connex
 
 			bool    bSuccess = false;
 
-            UserInfo[] arrUserInfo = null;
+            ConnexionUISchema.UserInfo[] arrUserInfo = null;
 
 			if(BuildQuery()) {
 
@@ -523,7 +523,7 @@ namespace Connex
 					// The list is cleared only when results arrive, so with no match the previous
 					// rows stay.
 					listView1.Items.Clear();
-					foreach(UserInfo uiUser in arrUserInfo) {
+					foreach(ConnexionUISchema.UserInfo uiUser in arrUserInfo) {
 						ListViewItem item = new ListViewItem(new string[] {uiUser.AuthoNum,
                                                                            uiUser.Name,
                                                                            uiUser.Institution,

@@ -423,7 +423,7 @@ namespace Connex
 								{
 									// user tool assignment
 									int nUserTool = int.Parse(sKeystrokeList[ii].Trim().Substring(sUserTool.Length)) - 1;
-									m_app.UserTools[nUserTool] = new UserToolDefinition(Keymaps.Type.String,dlg.Description,null,nUserTool + 1);
+									m_app.UserTools[nUserTool] = new UserToolDefinition(Keymaps.Type.eText,dlg.Description,null,nUserTool + 1);
 								}
 							}
 						}

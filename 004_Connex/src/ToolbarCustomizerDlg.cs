@@ -634,6 +634,7 @@ namespace Connex
 			this.Tag = "ToolbarCustomizerDlg";
 			this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.ToolbarCustomizerDlg_HelpRequested);
 			this.Load += new System.EventHandler(this.ToolbarCustomizerDlg_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.ToolbarCustomizerDlg_Closing);
 			this.panel1.ResumeLayout(false);
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -221,7 +221,7 @@ namespace Connex
 			this.listBox1.FormattingEnabled = true;
 			this.listBox1.Name = "listBox1";
 			this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
-			this.listBox1.SelectedIndexChanged += new System.EventHandler(this.Ind1DropList_SelectedIndexChanged);
+			this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
 			// 
 			// ReplaceButton
 			// 
@@ -1041,7 +1041,7 @@ namespace Connex
 		{
 			string tag = m_sTag;
 
-			string url = MARCFieldHelp.GetVariableFieldHelpLink(tag, Utility.RecordMediaType.BOOK, m_App.m_RecordManager.FieldHelpPath);
+			string url = MARCFieldHelp.GetVariableFieldHelpLink(tag, Utility.RecordMediaType.Books, m_App.m_RecordManager.FieldHelpPath);
 
 			MacroEventLib.LinkEventArgs args = new MacroEventLib.LinkEventArgs(url, false);
 			m_LinkClickedHandler(this, args);

@@ -142,7 +142,9 @@ namespace UtilityLib
 			AddToAFReady,
 			AddToAFCompleted,
 			AddToAFFailed,
-			AddToAFNotSet
+			AddToAFNotSet,
+			// The ZENDATRA local file's "addtohpb" search term (BibZENDATRALocalFile.GetActionStatusQuery).
+			AddToHPBReady
 		}
 
 		/// <summary>

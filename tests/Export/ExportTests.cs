@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading;
+using CatRecordLib;
+using Connex;
+using Xunit;
+
+namespace Connex.Tests.ExportJobs
+{
+	// Export as FinalActions does it: the record's MARC 21 bytes from RecordManager go through ExportHandler to the
+	// connection the options name in Connects.ini (the export library is stubs/xpodll). The main window is built
+	// (needs DISPLAY) but not shown.
+	public class ExportTests : IDisposable
+	{
+		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N"));
+
+		const string Cdf = "<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\"><a>     nam a22     Ia 4500</a>"
+			+ "<c001>ocm12345678</c001><c008>950101s1950    nyu           000 0 eng d</c008>"
+			+ "<v245 i1=\"1\" i2=\"0\"><sa><d>Tides /</d></sa><sc><d>John Smith.</d></sc></v245></OLUCRec>";
+
+		public ExportTests()
+		{
+			Directory.CreateDirectory(m_sDir);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(m_sDir, true);
+		}
+
+		static void OnSta(ThreadStart body)
+		{
+			Exception failure = null;
+			Thread t = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			t.Join();
+			if (failure != null)
+				throw new Exception("on the STA thread", failure);
+		}
+
+		// Action > Export with a file connection: each export of the record adds its MARC 21 bytes to the connection's file
+		[Fact]
+		public void ExportsARecordToAFileConnection()
+		{
+			string sIni = Path.Combine(m_sDir, "Connects.ini");
+			File.WriteAllText(sIni, "[DefinedExportConnections]\nExport to file=Export to file\n\n"
+				+ "[Export to file]\nExportType=File\nFilename=export.mrc\nAppend=Yes\n");
+			OnSta(() =>
+			{
+				AppDesktop app = new AppDesktop();
+				app.m_RecordManager = new RecordManager(app, null);
+				byte[] data = app.m_RecordManager.GetExportData(app.m_RecordManager.ConvertRecord(Cdf, 0));
+
+				ExportHandler handler = new ExportHandler(app);
+				handler.SetExportParameters("Export to file", sIni);
+				Assert.True(handler.Export(data));
+				Assert.True(handler.Export(data));
+				app.Dispose();
+
+				byte[] written = File.ReadAllBytes(Path.Combine(m_sDir, "export.mrc"));
+				Assert.Equal(2 * data.Length, written.Length);
+				Assert.Contains("Tides /", Encoding.UTF8.GetString(written));
+				Assert.Equal(0x1D, written[written.Length - 1]);
+			});
+		}
+
+		// a macro's export to a file path (LocalExport(path, bAppend)): without append the file is written anew, with append
+		// the record is added
+		[Fact]
+		public void ExportToAPathWritesAnewOrAppends()
+		{
+			string sFile = Path.Combine(m_sDir, "macro.mrc");
+			OnSta(() =>
+			{
+				AppDesktop app = new AppDesktop();
+				ExportHandler handler = new ExportHandler(app);
+				byte[] data = Encoding.ASCII.GetBytes("00026nam a2200025 a 4500\u001e\u001d");
+
+				handler.SetExportParameters(sFile, Path.Combine(m_sDir, "Connects.ini"), false);
+				Assert.True(handler.Export(data));
+				Assert.True(handler.Export(data));
+				Assert.Equal(data.Length, new FileInfo(sFile).Length);
+
+				handler.SetExportParameters(sFile, Path.Combine(m_sDir, "Connects.ini"), true);
+				Assert.True(handler.Export(data));
+				Assert.Equal(2 * data.Length, new FileInfo(sFile).Length);
+				app.Dispose();
+			});
+		}
+	}
+}
