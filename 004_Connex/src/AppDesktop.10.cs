@@ -96,10 +96,10 @@ namespace Connex
 					string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 					// The old data path and the Connex path are the same folder. The migration
 					// below moves loose files from that folder into the current profile folder.
-					m_sOldAppDataPath = System.IO.Path.Combine(appData, "VELTARIX\\Connex");
-                    m_sAppConnexPath = System.IO.Path.Combine(appData, "VELTARIX\\Connex");
-					m_sAppDataPath = System.IO.Path.Combine(appData, "VELTARIX\\Connex\\Db");
-					m_sAppProfilesPath = System.IO.Path.Combine(appData, "VELTARIX\\Connex\\Profiles");
+					m_sOldAppDataPath = System.IO.Path.Combine(appData, "VELTARIX", "Connex");
+                    m_sAppConnexPath = System.IO.Path.Combine(appData, "VELTARIX", "Connex");
+					m_sAppDataPath = System.IO.Path.Combine(appData, "VELTARIX", "Connex", "Db");
+					m_sAppProfilesPath = System.IO.Path.Combine(appData, "VELTARIX", "Connex", "Profiles");
 
                     // Any leftover COM service process is ended before a new one is launched.
                     // Without this, a process left by an earlier crash would still be running
@@ -235,6 +235,7 @@ namespace Connex
 					AppStatusBar.SetTimeOut(-1, -1);
 
 					//install and convert macros.
+					// MacrosDir ("\Macros") is joined to the folder by concatenation, as 011's MacroConverter joins it.
 					string macroDirName = m_SystemResourceMgr.GetString("MacrosDir", m_ci);
 					// This stays false when the COM service did not start, so the stub wrapper is
 					// used instead.
@@ -246,7 +247,7 @@ namespace Connex
 					    var helpUrl = System.Configuration.ConfigurationManager.AppSettings["MacroHelpUrl"];
 
 					    m_Oml = new MacroEventLib.OmlComWrapper();
-					    retValue = m_Oml.Initialize(System.IO.Path.Combine(m_sAppConnexPath, macroDirName),AppName,helpUrl);
+					    retValue = m_Oml.Initialize(m_sAppConnexPath + macroDirName,AppName,helpUrl);
 					}
 
 					// Even when Initialize itself fails, m_Oml is replaced with the stub, so later

@@ -1066,7 +1066,7 @@ namespace Connex
                             // record, even when messages are off.
                             bShowMessagesForCDRef = true;
                         }
-                        m_LocalDbUI.GetCDRecord(LocalFileBase.Type.Auth, sNameToApply, out cdRecord, bShowMessagesForCDRef);
+                        m_LocalDbUI.GetCDRecord(LocalFileBase.Type.AuthCD, sNameToApply, out cdRecord, bShowMessagesForCDRef);
                     }
 
                     //Send metric

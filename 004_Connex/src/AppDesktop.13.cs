@@ -67,7 +67,7 @@ namespace Connex
                         {
                             bDisplayMsg = true;
                         }
-                        m_LocalDbUI.GetCDRecord(LocalFileBase.Type.Bib,
+                        m_LocalDbUI.GetCDRecord(LocalFileBase.Type.BibCD,
                           sNameToApply, out cdRecord, bDisplayMsg);
                     }
                     Task.Run(async () => await clientMetric.PostClientMetricAsync("ConstantData Local ApplyByNameBib", 0, m_UserInfo));

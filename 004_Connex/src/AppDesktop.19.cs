@@ -360,6 +360,21 @@ namespace Connex
 		/// </summary>
 		private void LaunchZENDATRAShowByLocalSaveFileStatusMenu()
 		{
+			// As the Cataloging twin: statistics of the default ZENDATRA local save file.
+			try
+			{
+				if (!MenuItemEnabled(HandPressBookShowByLocalSaveFileStatusMenu)) return;
+				Cursor.Current = Cursors.WaitCursor;
+				LaunchLFHPBStatisticsDlg(m_LocalDbUI.m_LocalDBBibZENDATRA.m_sCurrentDefault, false);
+			}
+			catch (System.Exception except)
+			{
+				MessageBox.Show(this, except.Message, AppName);
+			}
+			finally
+			{
+				Cursor.Current = Cursors.Default;
+			}
 		}
 
 		/// <summary>
@@ -367,10 +382,31 @@ namespace Connex
 		/// </summary>
 		public void LaunchLFHPBStatisticsDlg(string sFileName, bool bReadOnly)
 		{
+			// As LaunchLFBibStatisticsDlg, over the ZENDATRA local save file.
+			ConnexionUISchema.byStatusSingle[] StatusCommon;
+			DataLib.Db.byStatusDouble[] StatusKeyValues;
+			int nStatusKeyValues;
+			Cursor.Current = Cursors.WaitCursor;
+			bool bStatus = m_LocalDbUI.m_LocalDBBibZENDATRA.GetStatistics(sFileName, out StatusCommon,
+				out StatusKeyValues, out nStatusKeyValues);
+			Cursor.Current = Cursors.Default;
+			if (true == bStatus)
+			{
+				LFHPBStatisticsDlg statsDlg = new LFHPBStatisticsDlg(this, sFileName, bReadOnly,
+					StatusCommon, StatusKeyValues, nStatusKeyValues);
+				DialogResult statsDlgResult = statsDlg.ShowDialog(this);
+				if ((!bReadOnly) && (statsDlgResult == DialogResult.OK))
+				{
+					m_LocalDbUI.m_LocalDBBibZENDATRA.Search(statsDlg.IndexList, statsDlg.TermList,
+						statsDlg.OperatorList, null, true, true);
+				}
+			}
 		}
 
 		public void LaunchBatchEnterBibZENDATRASearchKeys(IWin32Window owner, string sFile)
 		{
+			BatchEnterSearchKeysDlg dlg = new BatchEnterSearchKeysDlg(this, DataLib.LocalFileBase.Type.BibZENDATRA, sFile);
+			dlg.ShowDialog(owner);
 		}
 
 		/// <summary>
@@ -441,6 +477,47 @@ namespace Connex
 		/// </summary>
 		private void LaunchHandPressBookShowByOnlineSaveFileStatusMenu()
 		{
+			// As LaunchCatalogingShowByOnlineSaveFileStatusMenu, over the ZENDATRA online save file.
+			try
+			{
+				if (!MenuItemEnabled(HandPressBookShowByOnlineSaveFileStatusMenu))
+					return;
+				this.Refresh();
+				if (!LoggedOn)
+					Logon();
+				if (LoggedOn)
+				{
+					Application.DoEvents();
+					Cursor.Current = Cursors.WaitCursor;
+					ConnexionUISchema.byStatusSingle[] statuses = null;
+					ConnexionUISchema.byStatusDouble pair = null;
+					bool bResult = m_HostSession.ShowByStatus(ConnexionUISchema.databaseId.zendatraSave, true, out statuses, out pair);
+					Cursor.Current = Cursors.Default;
+					if (bResult)
+					{
+						SavefileZENDATRAShowByStatusDlg dlg = new SavefileZENDATRAShowByStatusDlg(this, statuses, pair);
+						if (dlg.ShowDialog(this) == DialogResult.OK)
+						{
+							Application.DoEvents();
+							Cursor.Current = Cursors.WaitCursor;
+							if (m_HostSession != null)
+							{
+								HostQuery query = new HostQuery();
+								query.Initialize(dlg.QueryList, HostQuery.IndexType.eHandPressBookSaveFile, true);
+								m_HostSession.Search(ConnexionUISchema.databaseId.zendatraSave, query, true);
+							}
+						}
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				Utility.DisplayExceptionMsg(e, this, AppName, null);
+			}
+			finally
+			{
+				Cursor.Current = Cursors.Default;
+			}
 		}
 
 		private void LaunchHandPressBookSearchOnlineSaveFileMenu()

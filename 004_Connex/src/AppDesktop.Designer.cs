@@ -11,6 +11,7 @@ namespace Connex
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AppDesktop));
 			this.ConnexionMainMenuStrip = new System.Windows.Forms.MenuStrip();
 			this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.FileLogonMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -494,18 +495,23 @@ namespace Connex
 			// FileLogonMenu
 			//
 			this.FileLogonMenu.Name = "FileLogonMenu";
+			this.FileLogonMenu.Image = ((System.Drawing.Image)(resources.GetObject("FileLogonMenu.Image")));
 			this.FileLogonMenu.Text = "Logon";
 			this.FileLogonMenu.Click += new System.EventHandler(this.FileLogonMenu_Click);
+			// shown by LoadProfileTick once the start-up has finished
+			this.FileLogonMenu.Visible = false;
 			//
 			// FileLogoffMenu
 			//
 			this.FileLogoffMenu.Name = "FileLogoffMenu";
+			this.FileLogoffMenu.Image = ((System.Drawing.Image)(resources.GetObject("FileLogoffMenu.Image")));
 			this.FileLogoffMenu.Text = "Logoff";
 			this.FileLogoffMenu.Click += new System.EventHandler(this.FileLogoffMenu_Click);
 			//
 			// FilePrintMenu
 			//
 			this.FilePrintMenu.Name = "FilePrintMenu";
+			this.FilePrintMenu.Image = ((System.Drawing.Image)(resources.GetObject("FilePrintMenu.Image")));
 			this.FilePrintMenu.Text = "Print";
 			this.FilePrintMenu.Click += new System.EventHandler(this.OnFilePrint);
 			//
@@ -537,6 +543,7 @@ namespace Connex
 			//
 			this.FileImportRecordsMenu.Name = "FileImportRecordsMenu";
 			this.FileImportRecordsMenu.Text = "Import Records";
+			this.FileImportRecordsMenu.Click += new System.EventHandler(this.FileImportRecordsMenu_Click);
 			//
 			// FileExitMenu
 			//
@@ -570,22 +577,27 @@ namespace Connex
 			// CatalogingSearchWorldCatMenu
 			//
 			this.CatalogingSearchWorldCatMenu.Name = "CatalogingSearchWorldCatMenu";
+			this.CatalogingSearchWorldCatMenu.Image = ((System.Drawing.Image)(resources.GetObject("CatalogingSearchWorldCatMenu.Image")));
 			this.CatalogingSearchWorldCatMenu.Text = "World Cat";
 			this.CatalogingSearchWorldCatMenu.Click += new System.EventHandler(this.CatalogingSearchWorldcatMenu_Click);
 			//
 			// CatalogingSearchOnlineSaveFileMenu
 			//
 			this.CatalogingSearchOnlineSaveFileMenu.Name = "CatalogingSearchOnlineSaveFileMenu";
+			this.CatalogingSearchOnlineSaveFileMenu.Image = ((System.Drawing.Image)(resources.GetObject("CatalogingSearchOnlineSaveFileMenu.Image")));
 			this.CatalogingSearchOnlineSaveFileMenu.Text = "Online Save File";
+			this.CatalogingSearchOnlineSaveFileMenu.Click += new System.EventHandler(this.CatalogingSearchOnlineSaveFileMenu_Click);
 			//
 			// CatalogingSearchOnlineConstantDataMenu
 			//
 			this.CatalogingSearchOnlineConstantDataMenu.Name = "CatalogingSearchOnlineConstantDataMenu";
 			this.CatalogingSearchOnlineConstantDataMenu.Text = "Online Constant Data";
+			this.CatalogingSearchOnlineConstantDataMenu.Click += new System.EventHandler(this.CatalogingSearchOnlineConstantDataMenu_Click);
 			//
 			// CatalogingSearchLocalSaveFileMenu
 			//
 			this.CatalogingSearchLocalSaveFileMenu.Name = "CatalogingSearchLocalSaveFileMenu";
+			this.CatalogingSearchLocalSaveFileMenu.Image = ((System.Drawing.Image)(resources.GetObject("CatalogingSearchLocalSaveFileMenu.Image")));
 			this.CatalogingSearchLocalSaveFileMenu.Text = "Local Save File";
 			this.CatalogingSearchLocalSaveFileMenu.Click += new System.EventHandler(this.CatalogingSearchLocalSaveFileMenu_Click);
 			//
@@ -605,7 +617,9 @@ namespace Connex
 			// CatalogingBrowseWorldCatMenu
 			//
 			this.CatalogingBrowseWorldCatMenu.Name = "CatalogingBrowseWorldCatMenu";
+			this.CatalogingBrowseWorldCatMenu.Image = ((System.Drawing.Image)(resources.GetObject("CatalogingBrowseWorldCatMenu.Image")));
 			this.CatalogingBrowseWorldCatMenu.Text = "World Cat";
+			this.CatalogingBrowseWorldCatMenu.Click += new System.EventHandler(this.CatalogingBrowseWorldCatMenu_Click);
 			//
 			// CatalogingCreateMenu
 			//
@@ -747,11 +761,14 @@ namespace Connex
 			// AuthoritiesSearchLCNamesAndSubjectsMenu
 			//
 			this.AuthoritiesSearchLCNamesAndSubjectsMenu.Name = "AuthoritiesSearchLCNamesAndSubjectsMenu";
+			this.AuthoritiesSearchLCNamesAndSubjectsMenu.Image = ((System.Drawing.Image)(resources.GetObject("AuthoritiesSearchLCNamesAndSubjectsMenu.Image")));
 			this.AuthoritiesSearchLCNamesAndSubjectsMenu.Text = "LC Names And Subjects";
+			this.AuthoritiesSearchLCNamesAndSubjectsMenu.Click += new System.EventHandler(this.AuthoritiesSearchLCNamesAndSubjectsMenu_Click);
 			//
 			// AuthoritiesSearchOnlineSaveFileMenu
 			//
 			this.AuthoritiesSearchOnlineSaveFileMenu.Name = "AuthoritiesSearchOnlineSaveFileMenu";
+			this.AuthoritiesSearchOnlineSaveFileMenu.Image = ((System.Drawing.Image)(resources.GetObject("AuthoritiesSearchOnlineSaveFileMenu.Image")));
 			this.AuthoritiesSearchOnlineSaveFileMenu.Text = "Online Save File";
 			this.AuthoritiesSearchOnlineSaveFileMenu.Click += new System.EventHandler(this.AuthoritiesSearchOnlineSaveFileMenu_Click);
 			//
@@ -777,6 +794,7 @@ namespace Connex
 			//
 			this.AuthoritiesSearchLCNamesAndSubjectsHistoryMenu.Name = "AuthoritiesSearchLCNamesAndSubjectsHistoryMenu";
 			this.AuthoritiesSearchLCNamesAndSubjectsHistoryMenu.Text = "LC Names And Subjects History";
+			this.AuthoritiesSearchLCNamesAndSubjectsHistoryMenu.Click += new System.EventHandler(this.AuthoritiesSearchLCNamesAndSubjectsHistoryMenu_Click);
 			//
 			// AuthoritiesBrowseMenu
 			//
@@ -790,7 +808,9 @@ namespace Connex
 			// AuthoritiesBrowseLCNamesAndSubjectsMenu
 			//
 			this.AuthoritiesBrowseLCNamesAndSubjectsMenu.Name = "AuthoritiesBrowseLCNamesAndSubjectsMenu";
+			this.AuthoritiesBrowseLCNamesAndSubjectsMenu.Image = ((System.Drawing.Image)(resources.GetObject("AuthoritiesBrowseLCNamesAndSubjectsMenu.Image")));
 			this.AuthoritiesBrowseLCNamesAndSubjectsMenu.Text = "LC Names And Subjects";
+			this.AuthoritiesBrowseLCNamesAndSubjectsMenu.Click += new System.EventHandler(this.AuthoritiesBrowseLCNamesAndSubjectsMenu_Click);
 			//
 			// AuthoritiesBrowseLCNamesAndSubjectsHistoryMenu
 			//
@@ -964,7 +984,9 @@ namespace Connex
 			// EditValidateMenu
 			//
 			this.EditValidateMenu.Name = "EditValidateMenu";
+			this.EditValidateMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditValidateMenu.Image")));
 			this.EditValidateMenu.Text = "Validate";
+			this.EditValidateMenu.Click += new System.EventHandler(this.EditValidateMenu_Click);
 			//
 			// EditMARC8CharactersMenu
 			//
@@ -991,6 +1013,7 @@ namespace Connex
 			//
 			this.EditMARC8CharactersConvertToMARC8CJKMenu.Name = "EditMARC8CharactersConvertToMARC8CJKMenu";
 			this.EditMARC8CharactersConvertToMARC8CJKMenu.Text = "Convert To MARC8 CJK";
+			this.EditMARC8CharactersConvertToMARC8CJKMenu.Click += new System.EventHandler(this.EditMARC8CharactersConvertToMARC8CJKMenu_Click);
 			//
 			// EditControlHeadingsMenu
 			//
@@ -1011,6 +1034,7 @@ namespace Connex
 			// EditControlHeadingsSingleMenu
 			//
 			this.EditControlHeadingsSingleMenu.Name = "EditControlHeadingsSingleMenu";
+			this.EditControlHeadingsSingleMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditControlHeadingsSingleMenu.Image")));
 			this.EditControlHeadingsSingleMenu.Text = "Single";
 			this.EditControlHeadingsSingleMenu.Click += new System.EventHandler(this.EditControlHeadingsSingleMenu_Click);
 			//
@@ -1075,6 +1099,7 @@ namespace Connex
 			// EditFindReplaceMenu
 			//
 			this.EditFindReplaceMenu.Name = "EditFindReplaceMenu";
+			this.EditFindReplaceMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditFindReplaceMenu.Image")));
 			this.EditFindReplaceMenu.Text = "Find Replace";
 			this.EditFindReplaceMenu.Click += new System.EventHandler(this.EditFindReplaceMenu_Click);
 			//
@@ -1267,12 +1292,14 @@ namespace Connex
 			// EditEnterDiacriticsMenu
 			//
 			this.EditEnterDiacriticsMenu.Name = "EditEnterDiacriticsMenu";
+			this.EditEnterDiacriticsMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditEnterDiacriticsMenu.Image")));
 			this.EditEnterDiacriticsMenu.Text = "Enter Diacritics";
 			this.EditEnterDiacriticsMenu.Click += new System.EventHandler(this.EditEnterDiacriticsMenu_Click);
 			//
 			// EditReformatMenu
 			//
 			this.EditReformatMenu.Name = "EditReformatMenu";
+			this.EditReformatMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditReformatMenu.Image")));
 			this.EditReformatMenu.Text = "Reformat";
 			this.EditReformatMenu.Click += new System.EventHandler(this.EditReformatMenu_Click);
 			//
@@ -1319,12 +1346,14 @@ namespace Connex
 			// EditCutCopyPasteCutMenu
 			//
 			this.EditCutCopyPasteCutMenu.Name = "EditCutCopyPasteCutMenu";
+			this.EditCutCopyPasteCutMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditCutCopyPasteCutMenu.Image")));
 			this.EditCutCopyPasteCutMenu.Text = "Cut";
 			this.EditCutCopyPasteCutMenu.Click += new System.EventHandler(this.EditCutCopyPasteCutMenu_Click);
 			//
 			// EditCutCopyPasteCopyMenu
 			//
 			this.EditCutCopyPasteCopyMenu.Name = "EditCutCopyPasteCopyMenu";
+			this.EditCutCopyPasteCopyMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditCutCopyPasteCopyMenu.Image")));
 			this.EditCutCopyPasteCopyMenu.Text = "Copy";
 			this.EditCutCopyPasteCopyMenu.Click += new System.EventHandler(this.EditCutCopyPasteCopyMenu_Click);
 			//
@@ -1337,6 +1366,7 @@ namespace Connex
 			// EditCutCopyPastePasteMenu
 			//
 			this.EditCutCopyPastePasteMenu.Name = "EditCutCopyPastePasteMenu";
+			this.EditCutCopyPastePasteMenu.Image = ((System.Drawing.Image)(resources.GetObject("EditCutCopyPastePasteMenu.Image")));
 			this.EditCutCopyPastePasteMenu.Text = "Paste";
 			this.EditCutCopyPastePasteMenu.Click += new System.EventHandler(this.EditCutCopyPastePasteMenu_Click);
 			//
@@ -1475,16 +1505,19 @@ namespace Connex
 			//
 			this.ActionLockWorldCatRecordMenu.Name = "ActionLockWorldCatRecordMenu";
 			this.ActionLockWorldCatRecordMenu.Text = "Lock World Cat Record";
+			this.ActionLockWorldCatRecordMenu.Click += new System.EventHandler(this.ActionLockWorldCatRecordMenu_Click);
 			//
 			// ActionReleaseRecordLockMenu
 			//
 			this.ActionReleaseRecordLockMenu.Name = "ActionReleaseRecordLockMenu";
 			this.ActionReleaseRecordLockMenu.Text = "Release Record Lock";
+			this.ActionReleaseRecordLockMenu.Click += new System.EventHandler(this.ActionReleaseRecordLockMenu_Click);
 			//
 			// ActionReplaceRecordMenu
 			//
 			this.ActionReplaceRecordMenu.Name = "ActionReplaceRecordMenu";
 			this.ActionReplaceRecordMenu.Text = "Replace Record";
+			this.ActionReplaceRecordMenu.Click += new System.EventHandler(this.ActionReplaceRecordMenu_Click);
 			//
 			// ActionReplaceAndUpdateHoldingsMenu
 			//
@@ -1513,6 +1546,7 @@ namespace Connex
 			// ActionDeleteRecordMenu
 			//
 			this.ActionDeleteRecordMenu.Name = "ActionDeleteRecordMenu";
+			this.ActionDeleteRecordMenu.Image = ((System.Drawing.Image)(resources.GetObject("ActionDeleteRecordMenu.Image")));
 			this.ActionDeleteRecordMenu.Text = "Delete Record";
 			this.ActionDeleteRecordMenu.Click += new System.EventHandler(this.ActionDeleteRecordMenu_Click);
 			//
@@ -1531,6 +1565,7 @@ namespace Connex
 			// ActionExportMenu
 			//
 			this.ActionExportMenu.Name = "ActionExportMenu";
+			this.ActionExportMenu.Image = ((System.Drawing.Image)(resources.GetObject("ActionExportMenu.Image")));
 			this.ActionExportMenu.Text = "Export";
 			this.ActionExportMenu.Click += new System.EventHandler(this.ActionExportMenu_Click);
 			//
@@ -1553,22 +1588,29 @@ namespace Connex
 			// ActionHoldingsUpdateHoldingsMenu
 			//
 			this.ActionHoldingsUpdateHoldingsMenu.Name = "ActionHoldingsUpdateHoldingsMenu";
+			this.ActionHoldingsUpdateHoldingsMenu.Image = ((System.Drawing.Image)(resources.GetObject("ActionHoldingsUpdateHoldingsMenu.Image")));
 			this.ActionHoldingsUpdateHoldingsMenu.Text = "Update Holdings";
+			this.ActionHoldingsUpdateHoldingsMenu.Click += new System.EventHandler(this.ActionHoldingsUpdateHoldingsMenu_Click);
 			//
 			// ActionHoldingsProduceAndUpdateHoldingsMenu
 			//
 			this.ActionHoldingsProduceAndUpdateHoldingsMenu.Name = "ActionHoldingsProduceAndUpdateHoldingsMenu";
+			this.ActionHoldingsProduceAndUpdateHoldingsMenu.Image = ((System.Drawing.Image)(resources.GetObject("ActionHoldingsProduceAndUpdateHoldingsMenu.Image")));
 			this.ActionHoldingsProduceAndUpdateHoldingsMenu.Text = "Produce And Update Holdings";
+			this.ActionHoldingsProduceAndUpdateHoldingsMenu.Click += new System.EventHandler(this.ActionHoldingsProduceAndUpdateHoldingsMenu_Click);
 			//
 			// ActionHoldingsAlternateProduceAndUpdateMenu
 			//
 			this.ActionHoldingsAlternateProduceAndUpdateMenu.Name = "ActionHoldingsAlternateProduceAndUpdateMenu";
 			this.ActionHoldingsAlternateProduceAndUpdateMenu.Text = "Alternate Produce And Update";
+			this.ActionHoldingsAlternateProduceAndUpdateMenu.Click += new System.EventHandler(this.ActionHoldingsAlternateProduceAndUpdateMenu_Click);
 			//
 			// ActionHoldingsDeleteHoldingsMenu
 			//
 			this.ActionHoldingsDeleteHoldingsMenu.Name = "ActionHoldingsDeleteHoldingsMenu";
+			this.ActionHoldingsDeleteHoldingsMenu.Image = ((System.Drawing.Image)(resources.GetObject("ActionHoldingsDeleteHoldingsMenu.Image")));
 			this.ActionHoldingsDeleteHoldingsMenu.Text = "Delete Holdings";
+			this.ActionHoldingsDeleteHoldingsMenu.Click += new System.EventHandler(this.ActionHoldingsDeleteHoldingsMenu_Click);
 			//
 			// BatchMenu
 			//
@@ -1737,6 +1779,7 @@ namespace Connex
 			// ViewLabelMenu
 			//
 			this.ViewLabelMenu.Name = "ViewLabelMenu";
+			this.ViewLabelMenu.Image = ((System.Drawing.Image)(resources.GetObject("ViewLabelMenu.Image")));
 			this.ViewLabelMenu.Text = "Label";
 			this.ViewLabelMenu.Click += new System.EventHandler(this.ViewLabelMenu_Click);
 			//
@@ -1927,12 +1970,14 @@ namespace Connex
 			// ViewNavigateRecordsAndListsBackMenu
 			//
 			this.ViewNavigateRecordsAndListsBackMenu.Name = "ViewNavigateRecordsAndListsBackMenu";
+			this.ViewNavigateRecordsAndListsBackMenu.Image = ((System.Drawing.Image)(resources.GetObject("ViewNavigateRecordsAndListsBackMenu.Image")));
 			this.ViewNavigateRecordsAndListsBackMenu.Text = "Back";
 			this.ViewNavigateRecordsAndListsBackMenu.Click += new System.EventHandler(this.ViewNavigateRecordsAndListsBackMenu_Click);
 			//
 			// ViewNavigateRecordsAndListsForwardMenu
 			//
 			this.ViewNavigateRecordsAndListsForwardMenu.Name = "ViewNavigateRecordsAndListsForwardMenu";
+			this.ViewNavigateRecordsAndListsForwardMenu.Image = ((System.Drawing.Image)(resources.GetObject("ViewNavigateRecordsAndListsForwardMenu.Image")));
 			this.ViewNavigateRecordsAndListsForwardMenu.Text = "Forward";
 			this.ViewNavigateRecordsAndListsForwardMenu.Click += new System.EventHandler(this.ViewNavigateRecordsAndListsForwardMenu_Click);
 			//
@@ -2281,12 +2326,14 @@ namespace Connex
 			// HelpClientHelpMenu
 			//
 			this.HelpClientHelpMenu.Name = "HelpClientHelpMenu";
+			this.HelpClientHelpMenu.Image = ((System.Drawing.Image)(resources.GetObject("HelpClientHelpMenu.Image")));
 			this.HelpClientHelpMenu.Text = "Client Help";
 			this.HelpClientHelpMenu.Click += new System.EventHandler(this.HelpClientHelpMenu_Click);
 			//
 			// HelpMARCFieldHelpMenu
 			//
 			this.HelpMARCFieldHelpMenu.Name = "HelpMARCFieldHelpMenu";
+			this.HelpMARCFieldHelpMenu.Image = ((System.Drawing.Image)(resources.GetObject("HelpMARCFieldHelpMenu.Image")));
 			this.HelpMARCFieldHelpMenu.Text = "MARC Field Help";
 			this.HelpMARCFieldHelpMenu.Click += new System.EventHandler(this.HelpMARCFieldHelpMenu_Click);
 			//
@@ -3076,6 +3123,7 @@ namespace Connex
 			//
 			// InactivityTimer: counts the idle seconds (InactivityTimer_Tick)
 			//
+			this.InactivityTimer.Enabled = true;
 			this.InactivityTimer.Interval = 1000;
 			this.InactivityTimer.Tick += new System.EventHandler(this.InactivityTimer_Tick);
 			//

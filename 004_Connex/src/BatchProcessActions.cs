@@ -1638,7 +1638,7 @@ namespace Connex
 				if (bOnlineActions)
 				{
 					saIndexList[index] = sSearchIndexListStatus;
-					saTermList[index] = Utility.actionStatusEnum.AddToAFReady.ToString();
+					saTermList[index] = Utility.actionStatusEnum.AddToHPBReady.ToString();
 					if (index > 0)
 						saOperatorList[index - 1] = sOp;
 					index++;

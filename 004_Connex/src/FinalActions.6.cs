@@ -234,17 +234,17 @@ namespace Connex
                         HitList.ListType hitlistType = hitlist.Type;
                         switch (hitlistType)
 						{
-							case HitList.ListType.onlineBibCatSave:
+							case HitList.ListType.localBib:
 								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBib);
 								break;
-							case HitList.ListType.onlineAuthSave:
+							case HitList.ListType.localAuth:
 								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localAuth);
 								break;
-							case HitList.ListType.onlineBibConstantData:
-								m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineBibCD);
+							case HitList.ListType.localBibConstantData:
+								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBibCD);
 								break;
-							case HitList.ListType.onlineAuthConstantData:
-								m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineAuthCD);
+							case HitList.ListType.localAuthConstantData:
+								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localAuthCD);
 								break;
 							default:
 								break;

@@ -130,8 +130,8 @@ namespace Connex
             m_sOK = m_DialogResourceMgr.GetString("OK", m_ci);
             m_sCancel = m_DialogResourceMgr.GetString("Cancel", m_ci);
 
-		    // Only OK and OKCancel relabel the buttons. The other styles keep the captions from
-		    // the form resources.
+		    // OK, OKCancel and YesNo relabel the buttons (IDOK_Click/IDCANCEL_Click read the
+		    // captions). The other styles keep the captions from the form resources.
 		    switch (m_buttons)
 		    {
 			    case MessageBoxButtons.OK:
@@ -151,6 +151,8 @@ namespace Connex
 			    case MessageBoxButtons.YesNoCancel:
 				    break;
 			    case MessageBoxButtons.YesNo:
+				    IDOK.Text = m_sYes;
+				    IDCANCEL.Text = m_sNo;
 				    break;
 		    }
 		}

@@ -47,6 +47,9 @@ namespace Connex
 			PasswordTextBox = DlgLayout.AddRow(this, "Password:", DlgLayout.Text(""), ref y);
 			PasswordTextBox.UseSystemPasswordChar = true;
 			AuthoLevelComboBox = new ComboBox();
+			// the host's level codes; the last session's level (or the full level) is offered
+			AuthoLevelComboBox.Items.AddRange(Enum.GetNames(typeof(ConnexionUISchema.authorizationLevel)));
+			AuthoLevelComboBox.Text = (m_App != null && m_App.m_UserInfo != null && m_App.m_UserInfo.AuthoLevel != "") ? m_App.m_UserInfo.AuthoLevel : ConnexionUISchema.authorizationLevel.ful.ToString();
 			if (m_bShowLevel)
 				DlgLayout.AddRow(this, "Logon level (optional):", AuthoLevelComboBox, ref y);
 			DlgLayout.End(this, y, new EventHandler(IDOK_Click));

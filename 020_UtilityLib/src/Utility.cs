@@ -94,7 +94,6 @@ namespace UtilityLib
 		public enum SourceStatus
 		{
 			eBlankCell = 0,
-			eBlank,
 			eDerived,
 			eExtracted,
 			eImported,
@@ -1199,7 +1198,7 @@ namespace UtilityLib
 
 		public static string GetStatusName(SourceStatus eStatus)
 		{
-			return (eStatus == SourceStatus.eBlankCell || eStatus == SourceStatus.eBlank) ? "" : LoadName("SourceStatus_" + eStatus.ToString(), eStatus.ToString().Substring(1));
+			return (eStatus == SourceStatus.eBlankCell) ? "" : LoadName("SourceStatus_" + eStatus.ToString(), eStatus.ToString().Substring(1));
 		}
 
 		public static string GetFormatName(RecordMediaType eType)

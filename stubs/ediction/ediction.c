@@ -4,8 +4,10 @@
  * Connex.exe. Its data is ediction.tbl beside the library: the EACC/Unicode pairs of 003's
  * ORG.veltarix.LocalCharConverter.EaccTables, written by gentable.cs.
  * A code is hexadecimal: six digits are an EACC code (all characters the table gives for it),
- * four or five digits (or U+...) a Unicode code point. Romanised readings are not looked up: no
- * served data package gives them in the input methods' romanisations, so such input finds nothing.
+ * four or five digits (or U+...) a Unicode code point. Other input is a reading: the characters of
+ * the table whose Unihan reading (Debian's unicode-data: kMandarin pinyin without tone marks,
+ * kJapaneseOn/kJapaneseKun, kCangjie codes) it is; without that package readings find nothing.
+ * Unihan has no Wade-Giles or McCune-Reischauer readings, so those romanisations find nothing.
  * DoDictionary shows a plain Athena (Xaw) window over the same lookup; the record font name is not
  * an X font name, so the window shows UTF-8 text in X's fixed font set (C.UTF-8 while it is open). */
 #define _GNU_SOURCE
@@ -15,6 +17,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <stdint.h>
+#include <bzlib.h>
 #include <X11/Intrinsic.h>
 #include <X11/StringDefs.h>
 #include <X11/Shell.h>
@@ -27,6 +30,15 @@
 
 static uint32_t *eacc, *uni;
 static int count = -1;
+static unsigned char known[0x110000 / 8];
+
+typedef struct {
+	char key[24];
+	uint32_t u;
+} Reading;
+
+static Reading *readings;
+static int reading_count = -1, reading_cap;
 
 /* Loads ediction.tbl from the library's own folder (once). */
 static void load(void)
@@ -53,9 +65,128 @@ static void load(void)
 		}
 		eacc[count] = e;
 		uni[count++] = u;
+		if (u < 0x110000)
+			known[u / 8] |= (unsigned char)(1 << (u % 8));
 	}
 	if (f)
 		fclose(f);
+}
+
+/* A reading in upper-case ASCII: pinyin tone marks dropped (u with diaeresis as U). */
+static void fold(const char *in, char *out, size_t size)
+{
+	static const char *marked[] = { "A\u0101\u00e1\u01ce\u00e0", "E\u0113\u00e9\u011b\u00e8\u00ea\u1ebf\u1ec1", "I\u012b\u00ed\u01d0\u00ec",
+		"O\u014d\u00f3\u01d2\u00f2", "U\u016b\u00fa\u01d4\u00f9\u00fc\u01d6\u01d8\u01da\u01dc", "M\u1e3f", "N\u0144\u0148\u01f9", NULL };
+	size_t n = 0;
+	while (*in && n + 1 < size) {
+		unsigned char c = (unsigned char)*in;
+		if (c < 0x80) {
+			if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z'))
+				out[n++] = (char)(c & ~0x20);
+			in++;
+		}
+		else {
+			int len = c >= 0xF0 ? 4 : c >= 0xE0 ? 3 : 2, i;
+			for (i = 0; marked[i]; i++) {
+				const char *m;
+				for (m = marked[i] + 1; *m; m += ((unsigned char)*m >= 0xE0 ? 3 : 2))
+					if (strncmp(m, in, (size_t)len) == 0)
+						break;
+				if (*m) {
+					out[n++] = marked[i][0];
+					break;
+				}
+			}
+			for (i = 0; i < len && *in; i++)
+				in++;
+		}
+	}
+	out[n] = 0;
+}
+
+/* Adds the readings of one Unihan line ("U+4E2D<TAB>kMandarin<TAB>zhong") for a character of the table. */
+static void add_line(char *line)
+{
+	static const char *fields[] = { "kMandarin", "kJapaneseOn", "kJapaneseKun", "kCangjie", NULL };
+	char *field, *value, *word, *save;
+	unsigned int u;
+	int i;
+	if (sscanf(line, "U+%x", &u) != 1 || u >= 0x110000 || !(known[u / 8] & (1 << (u % 8))))
+		return;
+	if (!(field = strchr(line, '\t')) || !(value = strchr(field + 1, '\t')))
+		return;
+	*value++ = 0;
+	for (i = 0; fields[i] && strcmp(field + 1, fields[i]) != 0; i++)
+		;
+	if (!fields[i])
+		return;
+	for (word = strtok_r(value, " ", &save); word; word = strtok_r(NULL, " ", &save)) {
+		if (reading_count == reading_cap) {
+			reading_cap = reading_cap ? reading_cap * 2 : 65536;
+			readings = realloc(readings, reading_cap * sizeof *readings);
+		}
+		fold(word, readings[reading_count].key, sizeof readings[reading_count].key);
+		readings[reading_count++].u = u;
+	}
+}
+
+/* Loads the readings from Debian's unicode-data (bzip2 text files), once. */
+static void load_readings(void)
+{
+	static const char *files[] = { "/usr/share/unicode/Unihan_Readings.txt.bz2", "/usr/share/unicode/Unihan_DictionaryLikeData.txt.bz2", NULL };
+	int i;
+	if (reading_count >= 0)
+		return;
+	reading_count = 0;
+	for (i = 0; files[i]; i++) {
+		FILE *f = fopen(files[i], "rb");
+		int err = BZ_OK, have = 0, got;
+		char buf[65536 + 1];
+		BZFILE *bz = f ? BZ2_bzReadOpen(&err, f, 0, 0, NULL, 0) : NULL;
+		while (bz && err == BZ_OK && (got = BZ2_bzRead(&err, bz, buf + have, 65536 - have)) >= 0) {
+			char *line = buf, *nl;
+			have += got;
+			buf[have] = 0;
+			while ((nl = strchr(line, '\n')) != NULL) {
+				*nl = 0;
+				add_line(line);
+				line = nl + 1;
+			}
+			have -= (int)(line - buf);
+			memmove(buf, line, (size_t)have);
+			if (err != BZ_OK || have >= 65536)
+				break;
+		}
+		if (bz)
+			BZ2_bzReadClose(&err, bz);
+		if (f)
+			fclose(f);
+	}
+}
+
+static int compare_u32(const void *a, const void *b)
+{
+	uint32_t x = *(const uint32_t *)a, y = *(const uint32_t *)b;
+	return x < y ? -1 : x > y;
+}
+
+/* Characters whose reading is the (upper-case) input, in code point order, each once. */
+static int lookup_reading(const char *code, uint32_t *out, int max)
+{
+	char key[24];
+	int i, n = 0, m = 0;
+	fold(code, key, sizeof key);
+	if (!key[0])
+		return 0;
+	load_readings();
+	for (i = 0; i < reading_count && n < max; i++)
+		if (strcmp(readings[i].key, key) == 0)
+			out[n++] = readings[i].u;
+	qsort(out, (size_t)n, sizeof *out, compare_u32);
+	for (i = 0; i < n; i++)
+		if (m == 0 || out[m - 1] != out[i])
+			out[m++] = out[i];
+	return m;
 }
 
 /* Parses the code (ASCII hex, optional "U+", spaces ignored): returns its digit count, or 0. */
@@ -106,6 +237,8 @@ static int lookup(const char *code, uint32_t *out, int max)
 	}
 	if (n == 0 && digits >= 4 && value > 0 && value <= 0x10FFFF && (value < 0xD800 || value > 0xDFFF) && max > 0)
 		out[n++] = value;
+	if (n == 0 && digits < 4)
+		n = lookup_reading(code, out, max);
 	return n;
 }
 
@@ -208,10 +341,17 @@ static void on_close(Widget w, XtPointer client, XtPointer call)
 	window_open = 0;
 }
 
+/* Return and Escape in the code field: the caller (a menu click) still holds its pointer grab while the window is up. */
+static void close_action(Widget w, XEvent *ev, String *params, Cardinal *n)
+{
+	(void)w; (void)ev; (void)params; (void)n;
+	window_open = 0;
+}
+
 int DoDictionary(const char *sFontName, const char *sHelpPath)
 {
 	static int toolkit_ready;
-	static XtActionsRec actions[] = { { "lookup", lookup_action } };
+	static XtActionsRec actions[] = { { "lookup", lookup_action }, { "close", close_action } };
 	XtAppContext app;
 	Display *dpy;
 	Widget top, form, label, look, close_button;
@@ -225,7 +365,7 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 		toolkit_ready = 1;
 	}
 	app = XtCreateApplicationContext();
-	XtAppAddActions(app, actions, 1);
+	XtAppAddActions(app, actions, 2);
 	XtAppSetFallbackResources(app, fallback);
 	dpy = XtOpenDisplay(app, NULL, "ediction", "Ediction", NULL, 0, &argc, NULL);
 	if (!dpy) {
@@ -236,10 +376,10 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 	}
 	top = XtVaAppCreateShell("ediction", "Ediction", topLevelShellWidgetClass, dpy, XtNtitle, "CJK Dictionary", NULL);
 	form = XtVaCreateManagedWidget("form", formWidgetClass, top, NULL);
-	label = XtVaCreateManagedWidget("label", labelWidgetClass, form, XtNlabel, "Code (EACC or Unicode hex)", XtNborderWidth, 0, NULL);
+	label = XtVaCreateManagedWidget("label", labelWidgetClass, form, XtNlabel, "Code (EACC or Unicode hex; Return, Esc)", XtNborderWidth, 0, NULL);
 	input_text = XtVaCreateManagedWidget("code", asciiTextWidgetClass, form, XtNeditType, XawtextEdit,
 		XtNwidth, 160, XtNfromHoriz, label, NULL);
-	XtOverrideTranslations(input_text, XtParseTranslationTable("<Key>Return: lookup()"));
+	XtOverrideTranslations(input_text, XtParseTranslationTable("<Key>Return: lookup()\n<Key>Escape: close()"));
 	look = XtVaCreateManagedWidget("Look up", commandWidgetClass, form, XtNfromHoriz, input_text, NULL);
 	result_text = XtVaCreateManagedWidget("result", asciiTextWidgetClass, form,
 		XtNeditType, XawtextRead, XtNwidth, 440, XtNheight, 260, XtNfromVert, label,

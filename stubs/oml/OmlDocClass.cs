@@ -75,6 +75,14 @@ namespace OMLComLib
 		/// <summary>The macro manager window: lists the books and macros; runs one or records a new one.</summary>
 		public void MacroHandler()
 		{
+			// Hosted in-process (no COM service process), the window opens on the host's UI thread:
+			// Mono's X11 driver does not survive a second UI thread.
+			if (Application.OpenForms.Count > 0)
+			{
+				Form host = Application.OpenForms[0];
+				host.BeginInvoke((MethodInvoker)(() => new MacroManagerForm(this).Show(host)));
+				return;
+			}
 			Application.Run(new MacroManagerForm(this));
 		}
 

@@ -7,7 +7,8 @@
  * A file connection writes (TransferData; appends when Append=Yes) or appends (TransferDataAppend)
  * the exported MARC 21 bytes to its file (a relative name is taken beside the ini; an empty one is
  * asked for); a TCP/IP connection connects to Host:Port, sends the bytes and closes.
- * The settings dialog is a plain Athena (Xaw) form: name, type, file name, append, host, port.
+ * The settings dialog is a plain Athena (Xaw) form: name, type, file name, append, host, port; OK or Return
+ * saves, Cancel or Escape leaves it (a field takes the keys while the pointer is over it).
  * Strings come as UTF-8 (Mono's default marshalling); handles are small numbers; calls return
  * nonzero on success as the callers test. */
 #define _GNU_SOURCE
@@ -164,6 +165,14 @@ static Conn *conn_of(int h)
 	return h > 0 && h <= MAX_CONN && conns[h - 1].used ? &conns[h - 1] : NULL;
 }
 
+/* The caller builds some paths with Windows separators (MONO_IOMAP mends them for managed I/O only). */
+static void unix_path(char *path)
+{
+	for (; *path; path++)
+		if (*path == '\\')
+			*path = '/';
+}
+
 static int conn_new(const char *ini)
 {
 	int i;
@@ -172,6 +181,7 @@ static int conn_new(const char *ini)
 			memset(&conns[i], 0, sizeof conns[i]);
 			conns[i].used = 1;
 			snprintf(conns[i].ini, VAL, "%s", ini ? ini : "");
+			unix_path(conns[i].ini);
 			return i + 1;
 		}
 	return 0;
@@ -221,10 +231,24 @@ static void on_button(Widget w, XtPointer client, XtPointer call)
 	dialog_state = (int)(intptr_t)client;
 }
 
+/* Keys do the same: the caller (a menu or button click) still holds its pointer grab while the dialog is up. */
+static void ok_action(Widget w, XEvent *ev, String *params, Cardinal *n)
+{
+	(void)w; (void)ev; (void)params; (void)n;
+	dialog_state = 1;
+}
+
+static void cancel_action(Widget w, XEvent *ev, String *params, Cardinal *n)
+{
+	(void)w; (void)ev; (void)params; (void)n;
+	dialog_state = 2;
+}
+
 /* Shows c's settings in a form; on OK copies the edited values back and returns 1. */
 static int settings_dialog(Conn *c, const char *title)
 {
 	static int toolkit_ready;
+	static XtActionsRec actions[] = { { "ok", ok_action }, { "cancel", cancel_action } };
 	char *values[F_COUNT] = { c->name, c->type, c->filename, c->append, c->host, c->port };
 	Widget top, form, text[F_COUNT], above = NULL, ok, cancel;
 	XtAppContext app;
@@ -235,6 +259,7 @@ static int settings_dialog(Conn *c, const char *title)
 		toolkit_ready = 1;
 	}
 	app = XtCreateApplicationContext();
+	XtAppAddActions(app, actions, 2);
 	dpy = XtOpenDisplay(app, NULL, "xpodll", "Xpodll", NULL, 0, &argc, NULL);
 	if (!dpy) {
 		XtDestroyApplicationContext(app);
@@ -247,6 +272,7 @@ static int settings_dialog(Conn *c, const char *title)
 			XtNwidth, 170, XtNborderWidth, 0, XtNjustify, XtJustifyLeft, XtNfromVert, above, NULL);
 		text[i] = XtVaCreateManagedWidget("text", asciiTextWidgetClass, form, XtNeditType, XawtextEdit,
 			XtNstring, values[i], XtNwidth, 360, XtNfromVert, above, XtNfromHoriz, label, NULL);
+		XtOverrideTranslations(text[i], XtParseTranslationTable("<Key>Return: ok()\n<Key>Escape: cancel()"));
 		above = label;
 	}
 	ok = XtVaCreateManagedWidget("OK", commandWidgetClass, form, XtNfromVert, above, NULL);
@@ -289,6 +315,7 @@ static int send_file(Conn *c, const unsigned char *data, int len, int append)
 		snprintf(c->filename, VAL, "%s", ask.filename);
 		snprintf(c->append, VAL, "%s", ask.append);
 	}
+	unix_path(c->filename);
 	if (c->filename[0] == '/' || strchr(c->ini, '/') == NULL)
 		snprintf(path, sizeof path, "%s", c->filename);
 	else
@@ -385,22 +412,23 @@ int ExportEditSettings(int *nExportConnection, const char *sIniFile, int *nChang
 	*nChanged = 0;
 	if (!c) {
 		char first[VAL] = "";
-		FILE *f = fopen(sIniFile, "r");
 		char line[4 * VAL];
+		FILE *f;
 		int in = 0;
+		if (!(h = conn_new(sIniFile)))
+			return 0;
+		c = &conns[h - 1];
+		f = fopen(c->ini, "r");
 		while (f && !first[0] && fgets(line, sizeof line, f)) {
 			if (strchr(line, '[') && is_section(line, NULL))
 				in = is_section(line, LIST_SECTION);
-			else if (in && strchr(line, '=')) {
+			else if (in && strchr(line, '=') && line[0] != ';') {
 				*strchr(line, '=') = 0;
 				snprintf(first, VAL, "%s", trim(line));
 			}
 		}
 		if (f)
 			fclose(f);
-		if (!(h = conn_new(sIniFile)))
-			return 0;
-		c = &conns[h - 1];
 		snprintf(c->name, VAL, "%s", first);
 		if (first[0])
 			conn_load(c);
@@ -450,11 +478,13 @@ int ExportUserCreateConnection(const char *sIniFile, intptr_t hParent, intptr_t 
 
 int ExportDeleteConnection(const char *sIniFile, const char *sExportConnection, intptr_t hParent)
 {
-	char value[VAL];
+	char value[VAL], ini[VAL];
 	(void)hParent;
-	if (!sExportConnection || !ini_read(sIniFile, LIST_SECTION, sExportConnection, value, VAL))
+	snprintf(ini, VAL, "%s", sIniFile ? sIniFile : "");
+	unix_path(ini);
+	if (!sExportConnection || !ini_read(ini, LIST_SECTION, sExportConnection, value, VAL))
 		return 0;
-	return ini_write(sIniFile, LIST_SECTION, sExportConnection, NULL) && ini_write(sIniFile, sExportConnection, NULL, NULL);
+	return ini_write(ini, LIST_SECTION, sExportConnection, NULL) && ini_write(ini, sExportConnection, NULL, NULL);
 }
 
 int ExportTransferData(int hExportConnection, const unsigned char *sData, int nLen, int hParent)

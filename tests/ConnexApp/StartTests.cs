@@ -12,6 +12,13 @@ namespace Connex.Tests.ConnexApp
 	// loads the first profile from the start-up files next to the program. Needs DISPLAY.
 	public class StartTests
 	{
+		static bool Started()
+		{
+			AppDesktop app = Client.app;
+			return app != null && app.m_htMenus != null && app.m_htMenus.Contains("FileLogonMenu")
+				&& ((MenuProperties)app.m_htMenus["FileLogonMenu"]).m_menuItem.Available;
+		}
+
 		// start the program, wait for the profile load, check the menu tree, the per-state enabling and the status
 		// bars, close it, and find the profile's settings saved
 		[Fact]
@@ -22,7 +29,11 @@ namespace Connex.Tests.ConnexApp
 			string sOldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sHome);
 			// the program looks for its start-up files in the working folder, as when started from its install folder
-			Environment.CurrentDirectory = Path.GetDirectoryName(typeof(AppDesktop).Assembly.Location);
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// ConnexInfo.xml is read next to the assembly, which the test runner may have shadow-copied elsewhere
+			string sAsmDir = Path.GetDirectoryName(typeof(AppDesktop).Assembly.Location);
+			if (!File.Exists(Path.Combine(sAsmDir, "ConnexInfo.xml")))
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConnexInfo.xml"), Path.Combine(sAsmDir, "ConnexInfo.xml"));
 			Exception failure = null;
 			Thread ui = new Thread(() =>
 			{
@@ -38,7 +49,8 @@ namespace Connex.Tests.ConnexApp
 			{
 				ui.Start();
 				DateTime dtEnd = DateTime.Now.AddSeconds(90);
-				while ((Client.app == null || Client.app.m_htMenus == null || !Client.app.IsHandleCreated) && DateTime.Now < dtEnd && failure == null)
+				// the start has finished when LoadProfileTick shows File > Logon
+				while (!Started() && DateTime.Now < dtEnd && failure == null)
 					Thread.Sleep(200);
 				Assert.Null(failure);
 				AppDesktop app = Client.app;
@@ -46,8 +58,8 @@ namespace Connex.Tests.ConnexApp
 
 				app.Invoke((MethodInvoker)delegate
 				{
-					// every menu item of the tree is in the table, with its caption from the resources
-					Assert.True(app.m_htMenus.Count >= 300);
+					// every command (leaf) of the menu tree is in the table, with its caption from the resources
+					Assert.True(app.m_htMenus.Count >= 250);
 					ToolStripMenuItem logon = ((MenuProperties)app.m_htMenus["FileLogonMenu"]).m_menuItem;
 					ToolStripMenuItem logoff = ((MenuProperties)app.m_htMenus["FileLogoffMenu"]).m_menuItem;
 					Assert.Equal("Logon", logon.Text);

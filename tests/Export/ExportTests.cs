@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -22,6 +24,15 @@ namespace Connex.Tests.ExportJobs
 		public ExportTests()
 		{
 			Directory.CreateDirectory(m_sDir);
+			// The test runner shadow-copies assemblies; Mono looks for libxpodll32.so (xpodll32.dll) and libediction.so
+			// (ediction.dll, with its table) next to the copy.
+			foreach (string sFile in new[] { "libxpodll32.so", "libediction.so", "ediction.tbl" })
+			{
+				string sLib = Path.Combine(Path.GetDirectoryName(typeof(AppDesktop).Assembly.Location), sFile);
+				string sBuilt = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sFile);
+				if (sLib != sBuilt && (!File.Exists(sLib) || File.GetLastWriteTimeUtc(sLib) < File.GetLastWriteTimeUtc(sBuilt)))
+					File.Copy(sBuilt, sLib, true);
+			}
 		}
 
 		public void Dispose()
@@ -88,6 +99,33 @@ namespace Connex.Tests.ExportJobs
 				Assert.Equal(2 * data.Length, new FileInfo(sFile).Length);
 				app.Dispose();
 			});
+		}
+	
+		// the CJK entry toolbar: an EACC code looked up (AppDesktop.LaunchCJKEntrySearch, as Enter in the code box does)
+		// puts its character on the results button
+		[Fact]
+		public void CjkEntryCodeGivesItsCharacter()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = new AppDesktop();
+				AppDesktop.m_ci = new CultureInfo("en-US");
+				app.LaunchCJKEntrySearch("213a52");
+				Assert.Equal("\u5b57", FindItem(app, "ResultsSplitButton").Text);
+				app.Dispose();
+			});
+		}
+
+		static ToolStripItem FindItem(Control parent, string sName)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				ToolStrip strip = c as ToolStrip;
+				ToolStripItem item = (strip != null && strip.Items.ContainsKey(sName)) ? strip.Items[sName] : FindItem(c, sName);
+				if (item != null)
+					return item;
+			}
+			return null;
 		}
 	}
 }

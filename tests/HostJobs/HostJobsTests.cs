@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.IO;
+using System.Resources;
+using System.Threading;
+using CatRecordLib;
+using Connex;
+using ConnexionUISchema;
+using DataLib;
+using OptionsLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.HostJobs
+{
+	// The online jobs of issue 17 through 004's HostSession as the program calls it, against the host stand-in
+	// (stubs/host, started by tests/Host's fixture). Logon and its refused password: tests/ConnexLogic.
+	[Collection("OptionsAndRemoting")]
+	public class HostJobsTests : IClassFixture<Connex.Tests.HostStub.HostStubTests.Server>, IDisposable
+	{
+		readonly Connex.Tests.HostStub.HostStubTests.Server m_Server;
+		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "hostjobs-" + Guid.NewGuid().ToString("N"));
+
+		public HostJobsTests(Connex.Tests.HostStub.HostStubTests.Server server)
+		{
+			m_Server = server;
+			Directory.CreateDirectory(m_sDir);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(m_sDir, true);
+		}
+
+		// the main window (not shown) with what AppDesktop_Load gives the session: strings, options pointing at the
+		// stand-in, the host session, final actions and record manager; logged on as 100-200-300
+		void WithSession(Action<AppDesktop, HostSession> body)
+		{
+			Exception failure = null;
+			Thread t = new Thread(() =>
+			{
+				try
+				{
+					string sWebLinks = Path.Combine(m_sDir, "WebLinks.xml");
+					File.WriteAllText(sWebLinks, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions><section name=\"AccessLinks\">"
+						+ "<item key=\"General\" value=\"" + m_Server.BaseUri + "\" /></section></UserOptions>");
+					LaunchAssociatedApplication.WebLinksPath = sWebLinks;
+					string sOptions = Path.Combine(m_sDir, "Options.xml");
+					File.WriteAllText(sOptions, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions />");
+					AppDesktop app = new AppDesktop();
+					AppDesktop.m_ci = new CultureInfo("en-US");
+					AppDesktop.m_MessageResourceMgr = new ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
+					AppDesktop.m_SystemResourceMgr = new ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+					AppDesktop.m_ProfileSettings = new ProfileSettings(sOptions);
+					app.m_Options = new Options(AppDesktop.m_ProfileSettings, AppDesktop.m_SystemResourceMgr, AppDesktop.m_MessageResourceMgr, AppDesktop.m_ci, m_sDir);
+					HostSession session = new HostSession(app, "3.0", "Linux");
+					app.m_HostSession = session;
+					app.m_FinalActions = new FinalActions(app);
+					app.m_RecordManager = new RecordManager(app, app.m_Options);
+					app.m_ListManager = new ListManager(app);
+					typeof(AppDesktop).GetField("m_menuUpdateHandlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.SetValue(app, new MenuUpdateHandlers(app, app.m_RecordManager, app.m_ListManager));
+					string sLevel = "ful";
+					Assert.True(session.Logon("100-200-300", "secret", ref sLevel, false));
+					body(app, session);
+					session.Logoff(false);
+					app.Dispose();
+				}
+				catch (Exception e) { failure = e; }
+			});
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			t.Join();
+			if (failure != null)
+				throw new Exception("on the STA thread", failure);
+		}
+
+		static HostQuery Query(string sCommand)
+		{
+			HostQuery query = new HostQuery();
+			query.InitializeFromCommandLine(sCommand, Db.Type.onlineBibOluc, null);
+			return query;
+		}
+
+		// search WorldCat by title: two hits come back as a list (not opened here), no single record
+		[Fact]
+		public void SearchWorldCat_ByTitle_GivesList()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(2, session.Search(databaseId.oluc, Query("ti:adventures"), false, false, false, false, out rec, ref list, ref errors));
+				Assert.Null(rec);
+				Assert.Equal(2, list.Data.Count);
+			});
+		}
+
+		// search WorldCat by number gives the record itself; Action > Lock WorldCat Record locks it at the host
+		[Fact]
+		public void SearchWorldCat_ByNumber_OpensRecord_Lock()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(1, session.Search(databaseId.oluc, Query("#1004"), true, false, false, false, out rec, ref list, ref errors));
+				Assert.Equal(1004, rec.GetVELTARIXNumber());
+
+				Assert.True(app.m_FinalActions.Lock(false));
+				Assert.True(app.m_RecordManager.GetActiveRecord().Locked);
+			});
+		}
+	}
+}

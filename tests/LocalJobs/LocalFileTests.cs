@@ -1,0 +1,194 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Resources;
+using System.Threading;
+using CatRecordLib;
+using Connex;
+using DataLib;
+using OptionsLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.LocalJobs
+{
+	// The local jobs as the menus call them, through the program's own classes (LocalDBUI, LocalDB, ...). The main
+	// window is built with what LoadProfile gives these classes (needs DISPLAY) but not shown.
+	public class LocalFileTests : IDisposable
+	{
+		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "localjobs-" + Guid.NewGuid().ToString("N"));
+
+		internal const string Cdf = "<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\"><a>     nam a22     Ia 4500</a>"
+			+ "<c008>950101s1950    nyu           000 0 eng d</c008>"
+			+ "<v245 i1=\"1\" i2=\"0\"><sa><d>Tides /</d></sa><sc><d>John Smith.</d></sc></v245></OLUCRec>";
+
+		public LocalFileTests()
+		{
+			Directory.CreateDirectory(m_sDir);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(m_sDir, true);
+		}
+
+		internal static void OnSta(ThreadStart body)
+		{
+			Exception failure = null;
+			Thread t = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			t.Join();
+			if (failure != null)
+				throw new Exception("on the STA thread", failure);
+		}
+
+		internal static AppDesktop NewApp(string sDir)
+		{
+			string sOptions = Path.Combine(sDir, "Options.xml");
+			File.WriteAllText(sOptions, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions />");
+			AppDesktop app = new AppDesktop();
+			// AppDesktop_Load takes the program folder (FileTemplates, Connects.ini) from the working folder
+			typeof(AppDesktop).GetField("m_sAppExePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+				.SetValue(null, AppDomain.CurrentDomain.BaseDirectory);
+			AppDesktop.m_ci = new CultureInfo("en-US");
+			AppDesktop.m_MessageResourceMgr = new ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
+			ResourceManager system = new ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+			app.m_Options = new Options(new ProfileSettings(sOptions), system, AppDesktop.m_MessageResourceMgr, AppDesktop.m_ci, sDir);
+			app.m_RecordManager = new RecordManager(app, app.m_Options);
+			app.m_LocalDbUI = new LocalDBUI(app);
+			app.m_ListManager = new ListManager(app);
+			return app;
+		}
+
+		// Local File Manager > Create file, then switch to it; save a record to it (Save to local file), find it again
+		// (Local Save File search), set its own status, reindex the file, delete the record
+		[Fact]
+		public void CreateSaveSearchSetStatusReindexDelete()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				LocalDBBib db = app.m_LocalDbUI.m_LocalDBBib;
+				string sFile = Path.Combine(m_sDir, "MyBib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(File.Exists(sFile));
+				Assert.True(db.Initialize(sFile));
+
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf, 0);
+				int nId = app.m_LocalDbUI.SaveRecord(rec, false);
+				Assert.True(nId > 0);
+				Assert.Equal(1, db.RecordCount);
+
+				Assert.True(app.m_LocalDbUI.SaveMyStatus(rec, "mine", false));
+				HitList hits;
+				Assert.Equal(1, db.Search(new[] { "ti" }, new[] { "Tides" }, new string[0], null, false, out hits));
+				Assert.Equal(Db.Status.SUCCESS, app.m_LocalDbUI.ReindexFile(db));
+				Assert.Equal(1, db.Search(null, null, null, null, false, out hits));
+
+				Assert.Equal(Db.Status.SUCCESS, db.DeleteRecord(rec));
+				Assert.Equal(0, db.RecordCount);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+			// Cataloging > Create constant data, save it to the local constant-data file, then Edit > Constant Data > Local >
+		// Apply by name to a record (AppDesktop.ApplyBibCDByName; it asked the file for a plain "Bib" kind and found nothing)
+		[Fact]
+		public void ConstantData_CreateSaveApplyByName()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				app.m_HostSession = new HostSession(app, "3.0", "Linux");
+				string sFile = Path.Combine(m_sDir, "MyBibCD.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BibCD, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBibCD.Initialize(sFile));
+
+				BibCDRecord cd = app.m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Books);
+				cd.CDName = "Notes";
+				cd.AddField(new VarField("500", "Local note.", ' ', ' ', false));
+				Assert.True(app.m_LocalDbUI.SaveRecord(cd, false) > 0);
+
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf, 0);
+				CatRecordLib.CatRecord cdFound = null;
+				object[] args = { rec, "Notes", Utility.ApplyConstantDataFields.All, false, cdFound, false, false };
+				Assert.True((bool)typeof(AppDesktop).GetMethod("ApplyBibCDByName", System.Reflection.BindingFlags.NonPublic
+					| System.Reflection.BindingFlags.Instance).Invoke(app, args));
+				Assert.Contains("Local note.", System.Text.Encoding.UTF8.GetString(app.m_RecordManager.GetExportData(rec)));
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+
+		// File > Import Records of a MARC 21 file into the local save file (ImportProcess reads record after record by
+		// their length prefix and saves each one)
+		[Fact]
+		public void Import_Marc21FileIntoLocalSaveFile()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "ImpBib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				app.m_RecordManager.InstSymbol = "XYZ";
+				byte[] data = app.m_RecordManager.GetExportData(app.m_RecordManager.ConvertRecord(Cdf, 0));
+				string sImport = Path.Combine(m_sDir, "in.mrc");
+				using (FileStream fs = File.Create(sImport))
+				{
+					fs.Write(data, 0, data.Length);
+					fs.Write(data, 0, data.Length);
+				}
+
+				ImportProcess importer = new ImportProcess(app);
+				using (FileStream fs = File.OpenRead(sImport))
+					Assert.True((bool)typeof(ImportProcess).GetMethod("ImportFile", System.Reflection.BindingFlags.NonPublic
+						| System.Reflection.BindingFlags.Instance).Invoke(importer, new object[] { fs, "imported" }));
+				Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.RecordCount);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+			// File > Print with "print to a text file" set in Options: the record and its status line go to the file
+		[Fact]
+		public void Print_RecordToFile()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sOut = Path.Combine(m_sDir, "print.txt");
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf, 0);
+				typeof(AppDesktop).GetMethod("PrintRecord", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(app, new object[] { rec, false, true, sOut, false, false });
+				Assert.Contains("Tides", File.ReadAllText(sOut));
+				app.Dispose();
+			});
+		}
+			// Batch > Enter search keys: the keys and the download choices are kept in the local file for the batch and read back
+		// when the dialog opens again
+		[Fact]
+		public void Batch_EnterSearchKeysKeptInTheLocalFile()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "BatchBib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Db.BatchSearchInfo info = new Db.BatchSearchInfo();
+				info.bOnlineRecordDownload = true;
+				info.sMyStatus = "batch";
+				info.scSearchKeys.Add("ti:tides");
+				info.scSearchKeys.Add("au:smith");
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.SetBatchSearchInfo(sFile, info));
+
+				Db.BatchSearchInfo back;
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.GetBatchSearchInfo(sFile, out back));
+				Assert.True(back.bOnlineRecordDownload);
+				Assert.Equal("batch", back.sMyStatus);
+				Assert.Equal(new[] { "ti:tides", "au:smith" }, new[] { back.scSearchKeys[0], back.scSearchKeys[1] });
+				app.Dispose();
+			});
+		}
+	}
+}
