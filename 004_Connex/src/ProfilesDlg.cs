@@ -302,7 +302,7 @@ namespace Connex
 			{
 				sName = names[ii];
 				// Keeps the last path segment only. Example: "...\Profiles\Work" gives "Work".
-				string[] strings = sName.Split(new char[] {'\\'});				// Isolate the profile name only (assume no trailing backslash)
+				string[] strings = sName.Split(new char[] {'\\', Path.DirectorySeparatorChar});				// Isolate the profile name only (assume no trailing backslash)
 				sName = strings[strings.GetLength(0)-1];
 				subitems[0] = sName;
 				lvi = new ListViewItem(subitems);
