@@ -806,6 +806,10 @@ namespace Connex
 
 			m_RemotingMgr = new RemotingMgr(this, m_sAppName, servurls, new RemoteRequestCompleteEventReceiver(RemoteRequestCompleteHandler)
 			);
+			// the extraction and upload helpers work through this manager; RemoteRequestCompleteHandler hands the
+			// extraction response to m_ExtractMetadata, DigitalContentEventHandler the attach request to m_AttachDigitalContent
+			m_ExtractMetadata = new ExtractMetadata(this, m_RemotingMgr);
+			m_AttachDigitalContent = new AttachDigitalContent(this, m_RemotingMgr);
 
 		}
 

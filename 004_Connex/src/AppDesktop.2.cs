@@ -282,6 +282,9 @@ namespace Connex
                     parent = toolStripPanelTop;
                 }
             }
+            // Windows re-sizes a strip in a ToolStripPanel as its items change; Mono's keeps the size the strip had when
+            // it joined (an empty ClientToolStrip stayed 12 px wide, all its buttons in the overflow).
+            toolStrip.Size = toolStrip.PreferredSize;
             toolStrip.Parent = (ToolStripPanel)parent;
 
             Point ptLoc = ptDefaultPos;
@@ -307,15 +310,6 @@ namespace Connex
                 }
             }
             toolStrip.Location = ptLoc;
-            // Windows joins a strip to the panel row at its location, beside the strips already there, and grows the
-            // panel by that row; Mono's ToolStripPanel takes the location as it is and sizes itself by its own rows
-            // (strips at Y=50 fell below a 50 px panel). So the strip steps past a visible strip it would cover, and
-            // the panel keeps room for it.
-            foreach (Control c in parent.Controls)
-                if (c != toolStrip && c.Visible && toolStrip.Visible && c.Bounds.IntersectsWith(toolStrip.Bounds))
-                    toolStrip.Left = c.Right;
-            if (toolStrip.Visible && ((ToolStripPanel)parent).Orientation == Orientation.Horizontal)
-                parent.MinimumSize = new Size(0, Math.Max(parent.MinimumSize.Height, toolStrip.Bottom));
         }
 
         private void ToolsMacrosConverttoVersion3MacroFormatMenu_Click(System.Object sender, System.EventArgs e)

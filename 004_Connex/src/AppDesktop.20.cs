@@ -982,6 +982,9 @@ namespace Connex
             try
             {
                 int nEventType = (int)e.EventType;
+                // a double click on a record's attached-content icon opens the attach dialog for that record
+                if (e.EventType == DigitalContentEventArgs.DigitalContentEventType.IconDoubleClicked && m_AttachDigitalContent != null)
+                    m_AttachDigitalContent.AttachFiles();
             }
             catch (Exception ex)
             {

@@ -3029,6 +3029,9 @@ namespace Connex
 			//
 			this.ClientToolStrip.Name = "ClientToolStrip";
 			this.ClientToolStrip.Text = "Client";
+			// the client toolbar has a row of its own, the other strips share the next (Mono's ToolStripPanel makes its rows
+			// when the panel first shows, while ClientToolStrip is still empty, and ignores the strips' locations)
+			this.ClientToolStrip.Stretch = true;
 			this.ClientToolStrip2.Name = "ClientToolStrip2";
 			this.ClientToolStrip2.Text = "Client 2";
 			this.mergeToolStripMenuItem.Name = "mergeToolStripMenuItem";
@@ -3053,11 +3056,6 @@ namespace Connex
 			this.toolStripPanelRight.Dock = System.Windows.Forms.DockStyle.Right;
 			this.toolStripPanelRight.Name = "toolStripPanelRight";
 			this.toolStripPanelRight.Orientation = System.Windows.Forms.Orientation.Vertical;
-			// Windows re-sizes a strip in a ToolStripPanel as its items change; Mono keeps the size the strip had when it
-			// joined the panel (an empty ClientToolStrip stays 12 px wide and InitToolbar's buttons all overflow), so each
-			// strip takes its preferred size after each layout of its items.
-			foreach (System.Windows.Forms.ToolStrip ts in new System.Windows.Forms.ToolStrip[] { this.ClientToolStrip, this.ClientToolStrip2, this.WCSearchToolStrip, this.QuickToolsToolStrip, this.CJKEntryToolStrip })
-				ts.LayoutCompleted += delegate(object sender, System.EventArgs e) { System.Windows.Forms.ToolStrip s = (System.Windows.Forms.ToolStrip)sender; if (s.AutoSize && s.Size != s.PreferredSize) s.Size = s.PreferredSize; };
 			//
 			// AppStatusBar: list position, record status, workflow, source, institution, edited, time-out, insert mode
 			//

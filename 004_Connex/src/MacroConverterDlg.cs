@@ -63,7 +63,8 @@ namespace Connex
         {
             // Cells[2] is the column LoadGrid hides; a value of "true" in any case ticks the
             // designer check column at index 0.
-            if (dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString().ToLower() == "true")
+            // Mono repaints the row whenever a cell value is set, even to the same value: set the tick once, or painting never ends.
+            if (dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString().ToLower() == "true" && !true.Equals(dataGridView1.Rows[e.RowIndex].Cells[0].Value))
             {
                 dataGridView1.Rows[e.RowIndex].Cells[0].Value = true;
             }
@@ -105,7 +106,7 @@ namespace Connex
                     string bookname = string.Empty;
                     // The book name is the last path segment, e.g. "...\Macros\Sample.mbk" gives
                     // "Sample.mbk".
-                    string[] splitString = SelectedMacroText.Text.Split('\\');
+                    string[] splitString = SelectedMacroText.Text.Split('\\', System.IO.Path.DirectorySeparatorChar);
                     bookname = splitString[splitString.Length - 1];
                     MacroEventLib.MacroUpdater macroutill = new MacroEventLib.MacroUpdater();
                     List<string> convertedMacroList = new List<string>();

@@ -946,11 +946,9 @@ namespace TemplateEditor
                 for (int nRecordFldCount = 0; nRecordFldCount < m_MarcTextArray.Count; nRecordFldCount++)
                 {
                     MarcTextBox RichTextBox = (MarcTextBox)m_MarcTextArray.Item(nRecordFldCount);
-                    // LanguageOption is set before the null check below, so a null item throws
-                    // here before the check can catch it.
-                    RichTextBox.LanguageOption = RichTextBoxLanguageOptions.UIFonts;
                     if (RichTextBox != null)
                     {
+                        RichTextBox.LanguageOption = RichTextBoxLanguageOptions.UIFonts;
                         // Direction codes are removed first so that applying SetRTLFieldText on
                         // every call does not add them more than once.
                         string sField = Utility.RemoveDirectionCodes(RichTextBox.Text);

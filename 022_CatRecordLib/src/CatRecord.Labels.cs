@@ -117,6 +117,10 @@ namespace CatRecordLib
 				v.Pocket1CallNumber = sCall;
 				v.Pocket1Author = sAuthor;
 				v.Pocket1Title = sTitle;
+				// LabelEditView's constructor shows the form modelessly; hide it so it can open modally.
+				v.Hide();
+				// SelectFormat moves the texts set above into the editor of the chosen format.
+				v.SelectFormat(fmt);
 				v.ShowDialog(m_App);
 				short shCopies = (short)copies;
 				v.GetParameters(ref shCopies, ref c1, ref c2, ref n1, ref n2);

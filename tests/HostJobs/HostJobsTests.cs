@@ -58,13 +58,15 @@ namespace Connex.Tests.HostJobs
 					app.m_HostSession = session;
 					app.m_FinalActions = new FinalActions(app);
 					app.m_RecordManager = new RecordManager(app, app.m_Options);
-					app.m_ListManager = new ListManager(app);
+					// the menu states the final actions ask; their tag list is read beside the (shadow-copied) program
+					string sInfo = Path.Combine(Path.GetDirectoryName(typeof(AppDesktop).Assembly.Location), "ConnexInfo.xml");
+					if (!File.Exists(sInfo))
+						File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConnexInfo.xml"), sInfo);
 					typeof(AppDesktop).GetField("m_menuUpdateHandlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-						.SetValue(app, new MenuUpdateHandlers(app, app.m_RecordManager, app.m_ListManager));
+						.SetValue(app, new MenuUpdateHandlers(app, app.m_RecordManager, null));
 					string sLevel = "ful";
 					Assert.True(session.Logon("100-200-300", "secret", ref sLevel, false));
 					body(app, session);
-					session.Logoff(false);
 					app.Dispose();
 				}
 				catch (Exception e) { failure = e; }
@@ -96,7 +98,7 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
-		// search WorldCat by number gives the record itself; Action > Lock WorldCat Record locks it at the host
+		// search WorldCat by number opens the record itself; locking it (Action > Lock WorldCat Record) locks it at the host
 		[Fact]
 		public void SearchWorldCat_ByNumber_OpensRecord_Lock()
 		{
@@ -105,6 +107,9 @@ namespace Connex.Tests.HostJobs
 				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
 				Assert.Equal(1, session.Search(databaseId.oluc, Query("#1004"), true, false, false, false, out rec, ref list, ref errors));
 				Assert.Equal(1004, rec.GetVELTARIXNumber());
+
+				Assert.Same(rec, app.m_RecordManager.GetActiveRecord());
+				Assert.False(rec.Locked);
 
 				Assert.True(app.m_FinalActions.Lock(false));
 				Assert.True(app.m_RecordManager.GetActiveRecord().Locked);

@@ -190,5 +190,20 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+			// the batch and the Local File Manager tell a file's kind by its name ("<name>.bib.db", "<name>.auth.db"...): the default
+		// files the program creates must carry those names (they were "*.cnx", which the batch skipped as an unknown kind)
+		[Fact]
+		public void DefaultLocalFiles_AreKnownKindsForTheBatch()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				ResourceManager system = new ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+				Assert.Equal(LocalFileBase.Type.Bib, app.m_LocalDbUI.GetFileType(system.GetString("AppDefaultBibLocalFile")));
+				Assert.Equal(LocalFileBase.Type.AuthCD, app.m_LocalDbUI.GetFileType(system.GetString("AppDefaultAuthCDLocalFile")));
+				Assert.EndsWith("." + system.GetString("LocalBibExtension"), system.GetString("AppDefaultBibLocalFile"));
+				app.Dispose();
+			});
+		}
 	}
 }
