@@ -282,9 +282,11 @@ namespace Connex
                     parent = toolStripPanelTop;
                 }
             }
-            // Windows re-sizes a strip in a ToolStripPanel as its items change; Mono's keeps the size the strip had when
-            // it joined (an empty ClientToolStrip stayed 12 px wide, all its buttons in the overflow).
+            // Windows re-sizes a strip in a ToolStripPanel as its items change and joins it to the row at its location.
+            // Mono's panel keeps the size a strip had when it joined (an empty ClientToolStrip stayed 12 px wide, all its
+            // buttons in the overflow) and makes its rows only as strips join; so the filled strip joins again.
             toolStrip.Size = toolStrip.PreferredSize;
+            toolStrip.Parent = null;
             toolStrip.Parent = (ToolStripPanel)parent;
 
             Point ptLoc = ptDefaultPos;
@@ -310,6 +312,12 @@ namespace Connex
                 }
             }
             toolStrip.Location = ptLoc;
+            // as in a Windows panel row, the strip does not cover a strip already placed there, and the panel grows to hold it
+            foreach (Control c in parent.Controls)
+                if (c != toolStrip && c.Visible && toolStrip.Visible && c.Bounds.IntersectsWith(toolStrip.Bounds))
+                    toolStrip.Left = c.Right;
+            if (toolStrip.Visible && ((ToolStripPanel)parent).Orientation == Orientation.Horizontal)
+                parent.MinimumSize = new Size(0, Math.Max(parent.MinimumSize.Height, toolStrip.Bottom));
         }
 
         private void ToolsMacrosConverttoVersion3MacroFormatMenu_Click(System.Object sender, System.EventArgs e)

@@ -2089,7 +2089,7 @@ namespace Connex
 			// ToolsMacrosConverttoVersion3MacroFormatMenu
 			//
 			this.ToolsMacrosConverttoVersion3MacroFormatMenu.Name = "ToolsMacrosConverttoVersion3MacroFormatMenu";
-			this.ToolsMacrosConverttoVersion3MacroFormatMenu.Text = "Convertto Version3 Macro Format";
+			this.ToolsMacrosConverttoVersion3MacroFormatMenu.Text = "Convert to Version 3 Macro Format";
 			this.ToolsMacrosConverttoVersion3MacroFormatMenu.Click += new System.EventHandler(this.ToolsMacrosConverttoVersion3MacroFormatMenu_Click);
 			//
 			// ToolsOptionsMenu
@@ -3029,9 +3029,6 @@ namespace Connex
 			//
 			this.ClientToolStrip.Name = "ClientToolStrip";
 			this.ClientToolStrip.Text = "Client";
-			// the client toolbar has a row of its own, the other strips share the next (Mono's ToolStripPanel makes its rows
-			// when the panel first shows, while ClientToolStrip is still empty, and ignores the strips' locations)
-			this.ClientToolStrip.Stretch = true;
 			this.ClientToolStrip2.Name = "ClientToolStrip2";
 			this.ClientToolStrip2.Text = "Client 2";
 			this.mergeToolStripMenuItem.Name = "mergeToolStripMenuItem";

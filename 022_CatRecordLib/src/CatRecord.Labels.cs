@@ -121,6 +121,8 @@ namespace CatRecordLib
 				v.Hide();
 				// SelectFormat moves the texts set above into the editor of the chosen format.
 				v.SelectFormat(fmt);
+				// Under Mono a form shown before ShowDialog starts its modal loop disabled; enable it once the loop runs.
+				v.BeginInvoke((MethodInvoker)delegate { v.Enabled = true; });
 				v.ShowDialog(m_App);
 				short shCopies = (short)copies;
 				v.GetParameters(ref shCopies, ref c1, ref c2, ref n1, ref n2);

@@ -72,7 +72,7 @@ namespace HostStub
 			if (cd && (index == "nm" || index == "na" || index == "ti"))
 				return "name";
 			// the institution the save-file or constant-data record belongs to
-			if ((cd || db == "corc3Save" || db == "CorcAuthDBSave") && (index == "sm" || index == "in" || index == "is"))
+			if ((cd || db == "corc3Save" || db == "CorcAuthDBSave") && (index == "sm" || index == "in" || index == "is" || index == "id"))
 				return "inst";
 			return null;
 		}
@@ -110,6 +110,13 @@ namespace HostStub
 			}
 			if (c.Index == "sn" && (rec.Db == "corc3Save" || rec.Db == "CorcAuthDBSave"))
 				return Digits(c.Term) == rec.Num.ToString();
+			// the save files' combined status index (Show by status): "<institution>:<workflow or source status>", In-process = Inprocess
+			if (c.Index == "cs" && c.Term.Contains(":"))
+			{
+				string inst = c.Term.Substring(0, c.Term.IndexOf(':')), status = c.Term.Substring(c.Term.IndexOf(':') + 1).Replace("-", "");
+				return string.Equals(rec.Get("inst"), inst, StringComparison.OrdinalIgnoreCase)
+					&& (string.Equals(rec.Get("workflow"), status, StringComparison.OrdinalIgnoreCase) || string.Equals(rec.Get("source"), status, StringComparison.OrdinalIgnoreCase));
+			}
 			string key = MetaKey(rec.Db, c.Index);
 			string[] tags = c.Index == "sn" ? new[] { "v020", "v022", "v024" } : Tags(rec.Db, c.Index);
 			HashSet<string> words = new HashSet<string>(key != null ? Words(rec.Get(key)) : Texts(rec, tags).SelectMany(Words));

@@ -21,6 +21,9 @@ namespace System.Data.OleDb
 	{
 		static readonly Regex s_Exec = new Regex(@"^\s*EXEC(?:UTE)?\s+\[?(\w+)\]?\s*(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		static readonly Regex s_AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+\S+\s+ALTER\s+(?:COLUMN\s+)?", RegexOptions.IgnoreCase);
+		// Jet takes a bare column named Transaction in a select list (BatchReport's tblBatchTran query); SQLite reserves the word.
+		static readonly Regex s_SelectList = new Regex(@"^(\s*SELECT\s)(.*?)(\sFROM\s)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		static readonly Regex s_Reserved = new Regex(@"(?<![\[\w])(Transaction)(?![\]\w])", RegexOptions.IgnoreCase);
 
 		/// <summary>Jet SQL to SQLite SQL; null for a statement that has nothing to do in SQLite.</summary>
 		internal static string Translate(SqliteConnection connection, SqliteTransaction transaction, string sql)
@@ -30,7 +33,7 @@ namespace System.Data.OleDb
 			Match m = s_Exec.Match(sql);
 			if (m.Success)
 				return ExpandSavedQuery(connection, transaction, m.Groups[1].Value, m.Groups[2].Value);
-			return sql;
+			return s_SelectList.Replace(sql, l => l.Groups[1].Value + s_Reserved.Replace(l.Groups[2].Value, "[$1]") + l.Groups[3].Value, 1);
 		}
 
 		// A saved query is stored with '?' for each of its parameters; the arguments are SQL literals, comma separated.

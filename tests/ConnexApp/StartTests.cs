@@ -69,6 +69,27 @@ namespace Connex.Tests.ConnexApp
 					Assert.True(logon.Enabled);
 					Assert.False(logoff.Enabled);
 					Assert.Equal(8, app.AppStatusBar.Panels.Count);
+					// the toolbars show: the client strip's buttons stand on the strip (not in its overflow) and the quick-search
+					// strip lies inside its panel
+					ToolStrip client = (ToolStrip)app.Controls.Find("ClientToolStrip", true)[0];
+					Control wc = app.Controls.Find("WCSearchToolStrip", true)[0];
+					Assert.Equal(ToolStripItemPlacement.Main, client.Items[0].Placement);
+					Assert.True(wc.Parent.ClientRectangle.Contains(wc.Bounds));
+					// Window > Cascade and Tile arrange two new records (holding library and symbol as the offline Options give them)
+					app.m_UserInfo.InstCode = "XYZ";
+					app.m_UserInfo.HoldLibCode = "MAIN";
+					app.CatalogingCreateSingleRecordBooksMenu_Click(null, EventArgs.Empty);
+					app.CatalogingCreateSingleRecordBooksMenu_Click(null, EventArgs.Empty);
+					ToolStripMenuItem window = (ToolStripMenuItem)((MenuProperties)app.m_htMenus["WindowCascadeMenu"]).m_menuItem.OwnerItem;
+					window.ShowDropDown();
+					((MenuProperties)app.m_htMenus["WindowCascadeMenu"]).m_menuItem.PerformClick();
+					Form[] kids = app.MdiChildren;
+					Assert.Equal(2, kids.Length);
+					Assert.NotEqual(kids[0].Location, kids[1].Location);
+					((MenuProperties)app.m_htMenus["WindowTileVerticallyMenu"]).m_menuItem.PerformClick();
+					Assert.Equal(kids[0].Top, kids[1].Top);
+					Assert.NotEqual(kids[0].Left, kids[1].Left);
+					window.HideDropDown();
 					Assert.Equal(9, app.ActionStatusBar.Panels.Count);
 					app.Close();
 				});
