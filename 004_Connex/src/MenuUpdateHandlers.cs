@@ -258,7 +258,7 @@ namespace Connex
 				lStates |= (long)StatesTable.StateLabels.eLocal ;
 				// A locally saved record also sets eListHasSelection, even when no list is open.
 				// Table rows that test for a selection therefore match such a record by itself.
-				lStates |= (long)StatesTable.StateLabels.eLocal ;
+				lStates |= (long)StatesTable.StateLabels.ePDR ;
 			}
 
 			//Get the Record Lock states.

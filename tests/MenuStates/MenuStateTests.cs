@@ -1,0 +1,27 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using CatRecordLib;
+using Connex;
+using DataLib;
+using Xunit;
+
+namespace Connex.Tests.MenuStates
+{
+	// The Action menu's table lookup for a record opened from the local save file, as the menu getters call it.
+	public class MenuStateTests
+	{
+		// a local save-file record sets eLocal and the list-selection bit (0x40): the table row 0x10840 allows Set Status
+		[Fact]
+		public void LocalSaveFileRecord_MatchesStateRow_EnablesSetStatus()
+		{
+			MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+			// a desktop that is not logged on: LoggedOn reads only its host session, which is unset
+			AppDesktop app = (AppDesktop)FormatterServices.GetUninitializedObject(typeof(AppDesktop));
+			typeof(MenuUpdateHandlers).GetField("m_appDesktop", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handlers, app);
+			CatRecordLib.CatRecord rec = (CatRecordLib.CatRecord)Activator.CreateInstance(typeof(BibRecord), true);
+			rec.DatabaseID = Db.Type.localBib;
+			Assert.True(handlers.DoEnableAction(StatesTable.ActionLabels.eSetStatus, rec));
+		}
+	}
+}
