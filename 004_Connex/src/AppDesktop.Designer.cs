@@ -3006,6 +3006,7 @@ namespace Connex
 			this.CJKEntrySearchButton.Click += new System.EventHandler(this.CJKEntrySearchButton_Click);
 			this.ResultsSplitButton.Name = "ResultsSplitButton";
 			this.ResultsSplitButton.Text = " ";
+			this.ResultsSplitButton.ButtonClick += new System.EventHandler(this.CJKInputCodeClick);
 			this.CJKEntryTSALAEntrySplitButton.Name = "CJKEntryTSALAEntrySplitButton";
 			this.CJKEntryTSALAEntrySplitButton.Text = "ALA";
 			this.CJKEntryTSALAEntrySplitButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;

@@ -189,9 +189,15 @@ namespace CatRecordLib
 			}
 		}
 
-		/// <summary>Puts the fields into the editor: fixed elements by label, the other fields as lines.</summary>
-		internal void FillEditor()
+		/// <summary>
+		/// Puts the fields into the editor: fixed elements by label, the other fields as lines (rows from
+		/// editor.NextVarFieldAdded on are filled again in place, further ones added); gives the number of lines.
+		/// </summary>
+		internal int FillEditor()
 		{
+			int nLines = 0;
+			// The hidden fixed-field view ("Display As Variable Field") shows leader, 001, 005 and 008 as lines ("LDR" for the leader).
+			m_bFixedLines = (editor.FixedEditorMode == RecordEditor.FixedEditorViewTypes.eViewHide);
 			foreach (string[] pair in GetFixedFieldMap())
 			{
 				editor.SetFixedField(pair[0], GetFixedValue(pair[1]).Trim());
@@ -207,20 +213,25 @@ namespace CatRecordLib
 			}
 			foreach (Field f in m_Fields)
 			{
-				if (f.m_sTag == "000" || f.m_sTag == "001" || f.m_sTag == "005" || f.m_sTag == "008")
+				if (!m_bFixedLines && (f.m_sTag == "000" || f.m_sTag == "001" || f.m_sTag == "005" || f.m_sTag == "008"))
 				{
 					continue;
 				}
 				if (f is VarField)
 				{
-					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly);
+					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly, false);
 				}
 				else
 				{
-					editor.AddVarField("0" + f.m_sTag + "  " + f.GetData(), false);
+					editor.AddVarField("0" + (f.m_sTag == "000" ? "LDR" : f.m_sTag) + "  " + f.GetData(), false, false);
 				}
+				nLines++;
 			}
+			return nLines;
 		}
+
+		// The editor was last filled with the fixed fields as lines (FillEditor); GetDataFromEditor reads it back the same way.
+		private bool m_bFixedLines;
 
 		/// <summary>Reads the editor back into the fields; empty variable fields are dropped.</summary>
 		public void GetDataFromEditor()
@@ -236,10 +247,10 @@ namespace CatRecordLib
 			}
 			ArrayList oldFields = new ArrayList(m_Fields);
 			ArrayList newFields = new ArrayList();
-			// Fields the editor does not show as lines: leader, 001, 005, 008.
+			// Fields the editor does not show as lines: leader, 001, 005, 008 (all of them are lines in the hidden fixed-field view).
 			foreach (Field f in oldFields)
 			{
-				if (f.m_sTag == "000" || f.m_sTag == "001" || f.m_sTag == "005" || f.m_sTag == "008")
+				if (!m_bFixedLines && (f.m_sTag == "000" || f.m_sTag == "001" || f.m_sTag == "005" || f.m_sTag == "008"))
 				{
 					newFields.Add(f);
 				}
@@ -294,7 +305,7 @@ namespace CatRecordLib
 			foreach (string[] pair in GetFixedFieldMap())
 			{
 				string sValue = editor.GetFixedField(pair[0]);
-				if (sValue != null && sValue.Length > 0)
+				if (!m_bFixedLines && sValue != null && sValue.Length > 0)
 				{
 					SetFixedValue(pair[1], sValue);
 				}
@@ -356,9 +367,15 @@ namespace CatRecordLib
 			{
 				editor.RememeberCurrentPosition();
 			}
-			editor.ClearRecord(true);
+			// The editor keeps its rows: they are filled again from the first one and the rows left over removed
+			// (ClearRecord(true) drops the row arrays the editor needs for good).
+			editor.ClearFixedFields();
+			editor.NextVarFieldAdded = 0;
 			editor.SetRecordType(Utility.RecordClassType.eBibClass, GetRecordType());
-			FillEditor();
+			// In the hidden fixed-field view RemoveExtraFields keeps 4 rows more (the leader/001/005/008 lines of that view;
+			// FillEditor counts every line it fills); the layout then hides the fixed panel again as that view says.
+			editor.RemoveExtraFields(FillEditor() - (editor.FixedEditorMode == RecordEditor.FixedEditorViewTypes.eViewHide ? 4 : 0));
+			editor.RefreshLayout();
 			if (bKeepPosition)
 			{
 				editor.RestoreRememberedPosition();
@@ -422,24 +439,21 @@ namespace CatRecordLib
 			editor.Text = sKind;
 		}
 
-		/// <summary>Where the fixed-field pane goes (CatRecord.EditorControlType).</summary>
-		public void SetFixedEditorMode(int nControlType)
+		/// <summary>
+		/// Where the fixed fields go (CatRecord.EditorFixedFieldView, as the View menu and the macro FixedFieldPosition store it);
+		/// moving them into or out of the lines (the hidden fixed-field view) reads the editor back and fills it again.
+		/// </summary>
+		public void SetFixedEditorMode(int nView)
 		{
-			if (editor == null)
+			if (editor == null || editor.IsDisposed)
 			{
 				return;
 			}
-			switch ((EditorControlType)nControlType)
+			editor.FixedEditorMode = RecordManager.FixedViewOf(nView);
+			if (m_bFixedLines != (editor.FixedEditorMode == RecordEditor.FixedEditorViewTypes.eViewHide))
 			{
-				case EditorControlType.EDITOR_GRID_FIXED_UPPER:
-					editor.FixedEditorMode = RecordEditor.FixedEditorViewTypes.eViewTop;
-					break;
-				case EditorControlType.EDITOR_GRID_FIXED_LOWER:
-					editor.FixedEditorMode = RecordEditor.FixedEditorViewTypes.eViewBottom;
-					break;
-				default:
-					editor.FixedEditorMode = RecordEditor.FixedEditorViewTypes.eViewHide;
-					break;
+				GetDataFromEditor(true);
+				ResetEditorFields(true);
 			}
 			editor.RefreshLayout();
 		}
@@ -556,22 +570,22 @@ namespace CatRecordLib
 		/// <summary>The active line: tag, indicators and data.</summary>
 		public string GetEditorActiveField()
 		{
-			string s = editor.GetFieldText(editor.GetActiveIndex());
+			string s = editor.GetFieldText(editor.GetActiveRow());
 			return (s == null || s.Length < 1 ? "" : s.Substring(1));
 		}
 
 		public string GetEditorActiveFieldData()
 		{
-			string s = editor.GetFieldText(editor.GetActiveIndex());
+			string s = editor.GetFieldText(editor.GetActiveRow());
 			return (s == null || s.Length < 6 ? "" : s.Substring(6));
 		}
 
 		public void SetEditorActiveFieldData(string s)
 		{
-			EditorEditField(editor.GetActiveIndex(), s);
+			EditorEditField(editor.GetActiveRow(), s);
 		}
 
-		public int GetEditorActiveIndex() { return editor.GetActiveIndex(); }
+		public int GetEditorActiveIndex() { return editor.GetActiveRow(); }
 		public string GetEditorFieldText(int nIdx) { return editor.GetFieldText(nIdx); }
 		public string GetEditorSelectedText() { return editor.GetSelectedText(); }
 		public string GetEditorFixedFieldHelpLink() { return editor.GetFixedFieldHelpLink(); }

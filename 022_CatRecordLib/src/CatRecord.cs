@@ -24,9 +24,9 @@ namespace CatRecordLib
 	{
 		public enum EditorFixedFieldView
 		{
-			VARIABLE = 0,
-			FIXED_UPPER,
-			FIXED_LOWER
+			FIXED_UPPER = 0,
+			FIXED_LOWER,
+			VARIABLE
 		}
 
 		public enum EditorControlType
@@ -254,7 +254,9 @@ namespace CatRecordLib
 		public Db.Type DatabaseID { get; set; } = Db.Type.undefined;
 		public string EditSessionId { get; set; }
 		public string CheckSum { get; set; }
-		public bool Locked { get; set; }
+		private bool m_bLocked;
+		// the window caption names the lock state (SetTitle), so it follows a lock or release
+		public bool Locked { get { return m_bLocked; } set { m_bLocked = value; SetTitle(); } }
 		public bool LongTermLock { get; set; }
 		public bool LockedForMerge { get { return m_bLockedForMerge; } }
 		public DateTime MasterLockExpirationDate { get; set; } = DateTime.MinValue;
@@ -279,12 +281,25 @@ namespace CatRecordLib
 		public string NUCSymbol { set { m_sNUCSymbol = value; } }
 		public string ImportValue { get; set; }
 		public string ReserveXML { get; set; }
-		public Db.UploadContentInfo[] UploadInfo { get; set; }
+		/// <summary>The digital content attached to the record: its window shows the attachment symbol while there is some
+		/// (as uploaded once every file has its SIP); a double click on the symbol opens Attach Digital Content.</summary>
+		public Db.UploadContentInfo[] UploadInfo
+		{
+			get { return m_UploadInfo; }
+			set { m_UploadInfo = value; ShowAttachedSymbol(); }
+		}
+		private Db.UploadContentInfo[] m_UploadInfo;
+		internal void ShowAttachedSymbol()
+		{
+			string sSIP;
+			if (editor != null && !editor.IsDisposed)
+				editor.ShowAttachedSymbol(m_UploadInfo != null && m_UploadInfo.Length > 0, Db.WasUploaded(m_UploadInfo, out sSIP));
+		}
 		public string SubmittedInsts { get; set; }
 		public int SavefileNumber { get; set; }
 		public string LocalFilePath { get; set; }
 		public DateTime DateTimeResaved { get; set; }
-		public string CDName { get; set; }
+		public string CDName { get; set; } = "";
 		public bool NewImport { get; set; }
 		public bool Pinned { get; set; }
 		public bool Modified { get; set; }
@@ -825,6 +840,17 @@ namespace CatRecordLib
 			CreateXMLNodes();
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(OuterXml);
+			// a constant-data record's name travels as its save-file key (Admin/SaveFile/SaveKey)
+			if (IsConstantDataRecord() && !string.IsNullOrEmpty(CDName))
+			{
+				XmlElement el = doc.DocumentElement;
+				foreach (string sName in new string[] { "Admin", "SaveFile", "SaveKey" })
+				{
+					XmlElement child = (XmlElement)el.SelectSingleNode("*[local-name()='" + sName + "']");
+					el = child ?? (XmlElement)el.PrependChild(doc.CreateElement(sName, doc.DocumentElement.NamespaceURI));
+				}
+				el.InnerText = CDName;
+			}
 			if (!bIncludeScript)
 			{
 				foreach (XmlAttribute at in doc.SelectNodes("//@*[local-name()='script']"))

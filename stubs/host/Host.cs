@@ -256,7 +256,12 @@ namespace HostStub
 		// the transaction data that travels with a single record (search hit, fetch, action)
 		void Describe(Session s, databaseId db, StoredRecord rec, searchResponseFindData f)
 		{
-			byte[] bytes = rec.Bytes();
+			// the record goes out with its replace date in its Admin data: the client reads it there and sends it back
+			// with a replace (the host's check that nobody replaced the record in between)
+			XElement xml = new XElement(rec.Xml);
+			if (rec.Get("replaced") != "")
+				Child(Child(xml, "Admin", true), "ReplacedDate", true).Value = rec.Get("replaced");
+			byte[] bytes = Encoding.UTF8.GetBytes(xml.ToString(SaveOptions.DisableFormatting));
 			f.recordData = new recordData { Items = new object[] { new CDFRecs { Items = new object[] { bytes } } } };
 			f.databaseId = db;
 			f.checkSum = CheckSum(bytes);
@@ -424,11 +429,15 @@ namespace HostStub
 			int num = Convert.ToInt32(req.numTerms ?? "50");
 			int first = req.directionSpecified && req.direction == direction.previous ? Math.Max(0, at - num) : at;
 			List<browseResponseBrowseTermList> page = new List<browseResponseBrowseTermList>();
+			bool auth = Folder(req.databaseId).StartsWith("CorcAuth");
 			foreach (var t in terms.Skip(first).Take(num))
 			{
-				string id = (m_nNext++).ToString();
+				// the authority lists take a term's id as its 1-based place on the page and fetch by the term's search key
+				// (the heading: the list sends it back with the index, as the term of a search or of the next page's
+				// browse); WorldCat's browse list sends the id back in a browseFind
+				string id = auth ? (page.Count + 1).ToString() : (m_nNext++).ToString();
 				s.BrowseTerms[id] = t.Value;
-				page.Add(new browseResponseBrowseTermList { browseTerm = t.Key, browseTermId = id, termCount = t.Value.Count.ToString(), browseTermSearchKey = index + "=" + t.Key });
+				page.Add(new browseResponseBrowseTermList { browseTerm = t.Key, browseTermId = id, termCount = t.Value.Count.ToString(), browseTermSearchKey = t.Key });
 			}
 			if (page.Count == 0)
 				return Reply(ResponseType.browseResponse, new browseResponse { statusCode = statusCode.NOHITS, ErrorsList = Errors("No terms at or after " + req.Term + ".") });
@@ -447,7 +456,19 @@ namespace HostStub
 		#region actions
 		connexionResponse ActionReply(statusCode st, actionResponseActionData data, params string[] errors)
 		{
-			return Reply(ResponseType.actionResponse, new actionResponse { statusCode = st, actionData = data, ErrorsList = Errors(errors) });
+			ErrorsListError[] list = Errors(errors);
+			// validation messages ("245: ...", "Leader: ...") name their field: the client lists an error with a field tag
+			// as a validation error of that field (the leader's as "Fixed"), one without as a general error
+			if (st == statusCode.VALIDATIONERRORS && list != null)
+				foreach (ErrorsListError e in list.Where(e => e.errorText.Contains(": ")))
+				{
+					string tag = e.errorText.Substring(0, e.errorText.IndexOf(": "));
+					e.fieldTag = tag == "Leader" ? "Fixed" : tag;
+					e.fieldOccurenceNum = "1";
+					if (tag != "Leader")
+						e.errorText = e.errorText.Substring(tag.Length + 2);
+				}
+			return Reply(ResponseType.actionResponse, new actionResponse { statusCode = st, actionData = data, ErrorsList = list });
 		}
 
 		// the checks the host makes before it takes a record: leader, a title or heading, field shape
@@ -633,7 +654,7 @@ namespace HostStub
 					stored.Meta["modifiedBy"] = s.User.Authorization;
 					stored.Meta["modified"] = DateTime.Now.ToString("s");
 					stored.Meta["replaced"] = DateTime.Now.ToString("yyyyMMddHHmmss");
-					XElement cdName = xml.Descendants().FirstOrDefault(e => e.Name.LocalName == "CDName" || e.Name.LocalName == "cdName");
+					XElement cdName = xml.Descendants().FirstOrDefault(e => e.Name.LocalName == "CDName" || e.Name.LocalName == "cdName" || (folder.EndsWith("constantData") && e.Name.LocalName == "SaveKey"));
 					if (cdName != null)
 						stored.Meta["name"] = cdName.Value;
 					if (req.updateSaveOptions != null && req.updateSaveOptions.workflowStatusSpecified)

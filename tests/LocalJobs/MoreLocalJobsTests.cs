@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using CatRecordLib;
+using Connex;
+using DataLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.LocalJobs
+{
+	// More local jobs as the menus call them (Action > Copy Record / Move Record, the status bar a record fills),
+	// through the program's own classes.
+	public class MoreLocalJobsTests : IDisposable
+	{
+		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "morelocaljobs-" + Guid.NewGuid().ToString("N"));
+
+		public MoreLocalJobsTests()
+		{
+			Directory.CreateDirectory(m_sDir);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(m_sDir, true);
+		}
+
+		// Action > Copy Record, then Move Record, of the record open in its window, into a second local save file
+		// (LocalDBUI.CopyMoveRecords with the file the copy/move dialog gives)
+		[Fact]
+		public void CopyThenMoveRecordIntoAnotherLocalFile()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				string sFrom = Path.Combine(m_sDir, "From.bib.db"), sTo = Path.Combine(m_sDir, "To.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFrom, false));
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sTo, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFrom));
+
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0);
+				app.m_RecordManager.AddRecord(rec);
+				Assert.True(app.m_LocalDbUI.SaveRecord(rec, false) > 0);
+
+				Assert.True(app.m_LocalDbUI.CopyMoveRecords(true, sTo, false));
+				Assert.True(app.m_LocalDbUI.CopyMoveRecords(false, sTo, false));
+				Assert.Equal(0, app.m_LocalDbUI.m_LocalDBBib.RecordCount);
+				LocalDBBib to = new LocalDBBib(app);
+				Assert.True(to.Initialize(sTo));
+				Assert.Equal(2, to.RecordCount);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+
+		// Batch > View Reports > Bibliographic Search Report of a file the batch has not searched: the report window
+		// opens with its title and says there is nothing to report
+		[Fact]
+		public void BatchSearchReportOpensInItsWindow()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.IsMdiContainer = true;
+				string sFile = Path.Combine(m_sDir, "Batch.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				new BatchReport(app, Db.BatchReportType.Search, sFile).Display();
+				System.Windows.Forms.Form view = app.MdiChildren[0];
+				Assert.Equal("Search Report (" + sFile + ")", view.Text);
+				Assert.Contains("There are no searches to report.", (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
+					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view));
+				app.Dispose();
+			});
+		}
+
+		// the status bar panes join their label and value ("Source: Workform", not "status sourcestatus source workform")
+		[Fact]
+		public void StatusBarLabelsTheSourceAndInstitution()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.AppStatusBar.Source = Utility.SourceStatus.eWorkform;
+				app.AppStatusBar.InstitutionCode = "XYZ";
+				Assert.Equal("Source: Workform", app.StatusSource.Text);
+				Assert.Equal("Inst: XYZ", app.StatusInstCode.Text);
+				app.Dispose();
+			});
+		}
+	}
+}
