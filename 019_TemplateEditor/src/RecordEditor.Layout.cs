@@ -151,6 +151,8 @@ namespace TemplateEditor
 			box.ForeColor = m_clrBibText;
 			box.ContextMenu = contextMenu1;
 			box.Enter += new EventHandler(OnFieldEnter);
+			// F1: Mono raises HelpRequested on the focused box only (.NET passes it on to the form's handler)
+			box.HelpRequested += new HelpEventHandler(OnHelpRequested);
 			box.TextChanged += new EventHandler(OnFieldTextChanged);
 			box.MouseDown += new MouseEventHandler(OnFieldMouseDown);
 			box.MouseMove += new MouseEventHandler(OnFieldMouseMove);

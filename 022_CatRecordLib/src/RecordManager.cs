@@ -188,6 +188,8 @@ namespace CatRecordLib
 			if (m_ContextMenuEvent != null) e.AddWContextMenuEvent(m_ContextMenuEvent);
 			if (m_DigitalContentEvent != null) e.AddDigitalContentEvent(m_DigitalContentEvent);
 			if (m_Keymaps != null) e.SetKeymap(m_Keymaps);
+			if (FieldHelpPath != null) e.SetMarcHelpLinks(FieldHelpPath);
+			rec.ShowAttachedSymbol();
 			e.SetEditorCulture(m_Culture);
 			ApplyEditorOptions(e);
 			e.InsertMode = m_bInsertMode;
@@ -239,7 +241,7 @@ namespace CatRecordLib
 			e.FixedEditorMode = FixedViewOf(m_nFixedView);
 		}
 
-		private static RecordEditor.FixedEditorViewTypes FixedViewOf(int nView)
+		internal static RecordEditor.FixedEditorViewTypes FixedViewOf(int nView)
 		{
 			switch ((CatRecord.EditorFixedFieldView)nView)
 			{
@@ -264,7 +266,10 @@ namespace CatRecordLib
 		public void SetFixedEditorViewTypes(int nView)
 		{
 			m_nFixedView = nView;
-			ForEachEditor(e => { e.FixedEditorMode = FixedViewOf(nView); e.RefreshLayout(); });
+			foreach (CatRecord rec in new ArrayList(m_Records))
+			{
+				rec.SetFixedEditorMode(nView);
+			}
 		}
 
 		public void SetAppInsertMode(bool b)
@@ -333,7 +338,8 @@ namespace CatRecordLib
 		{
 			if (rec != null && rec.editor != null)
 			{
-				rec.editor.ReadOnly = true;
+				// the rows filled again (View > Fixed Field) take the editor's read-only state again: an editable record stays editable
+				rec.editor.ReadOnly = rec.editor.ReadOnly;
 				rec.SetTitle();
 			}
 		}

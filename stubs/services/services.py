@@ -3,7 +3,8 @@
 # (SOAP), record crosswalk (SOAP), ECS cataloging (SOAP), the CONTENTdm collection list (HTTP GET)
 # and a page server for the pages extraction reads (018_Remoting's proxies: src/WebReference.cs,
 # src/crosswalk.cs, src/ECSCataloging.cs); record validation (SOAP RPC/encoded, 005_DataLib
-# src/DataLib/WebReference/ValidationService.cs), Classify (HTTP GET, 004_Connex src/Classify.cs) and
+# src/DataLib/WebReference/ValidationService.cs), Classify (HTTP GET, 004_Connex src/Classify.cs; its web page
+# /classify/ui, src/ClassifyForm.cs), the help pages (data/pages: WebLinks.xml UsefulLinks, FieldHelpLinks) and
 # Arabic/Persian transliteration (SOAP, 019_TemplateEditor src/zalteza).
 # Listens on 127.0.0.1 only.
 #   python3 stubs/services/services.py [--port 8081] [--data stubs/services/data] [--store DIR]
@@ -258,11 +259,12 @@ class PageReader(html.parser.HTMLParser):
     def handle_starttag(self, tag, attrs):
         a = dict(attrs)
         if tag == 'html' and a.get('lang'):
-            self.items.append(('lang', a['lang']))
+            self.items.append(('html.lang', a['lang']))
         elif tag == 'title':
             self.in_title = True
         elif tag == 'meta' and a.get('content') and (a.get('name') or a.get('property')):
-            self.items.append(((a.get('name') or a.get('property')).lower(), a['content'].strip()))
+            name = (a.get('name') or a.get('property')).lower()
+            self.items.append((name if '.' in name else 'meta.' + name, a['content'].strip()))
 
     def handle_endtag(self, tag):
         if tag == 'title':
@@ -286,22 +288,23 @@ def category_of(source):
 
 
 def extract(data, restype, url):
+    # sources are named <scheme>.<element>, as the client's automap tables key them (004 ExtractMetadata.cs)
     restype = restype.lower()
     if restype in ('html', 'htm', 'xhtml'):
         p = PageReader()
         p.feed(data.decode('utf-8', 'replace'))
-        items = ([('title', ' '.join(p.title.split()))] if p.title.strip() else []) + p.items
+        items = ([('html.title', ' '.join(p.title.split()))] if p.title.strip() else []) + p.items
     elif restype == 'txt':
         lines = [l.strip() for l in data.decode('utf-8', 'replace').splitlines() if l.strip()]
-        items = [('title', lines[0])] if lines else []
+        items = [('txt.title', lines[0])] if lines else []
     else:  # pdf: the document information dictionary
         items = [(k.lower(), v.decode('latin-1'))
                  for k, v in re.findall(rb'/(Title|Author|Subject|Keywords|CreationDate)\s*\(([^)]*)\)', data)]
-        items = [('date' if k == 'creationdate' else k, v) for k, v in items]
-    created = [('format', {'txt': 'text/plain', 'pdf': 'application/pdf'}.get(restype, 'text/html')),
-               ('type', 'Text')]
+        items = [('pdf.' + ('date' if k == 'creationdate' else k), v) for k, v in items]
+    created = [('created.format', {'txt': 'text/plain', 'pdf': 'application/pdf'}.get(restype, 'text/html')),
+               ('created.type', 'Text')]
     if url:
-        created.append(('identifier', url))
+        created.append(('created.identifier', url))
     return items, created
 
 
@@ -553,6 +556,24 @@ def classify(data, query):
     return out + '<response code="102"/></classify>'
 
 
+def classify_ui(data, query):
+    """GET /classify/ui[?search-standnum-txt=N]: the Classify web page (Help > Useful Web Links, ClassifyForm):
+    a search form, and for a standard number the work's DDC and LCC numbers from the Classify answer."""
+    number = parse_qs(query).get('search-standnum-txt', [''])[0].strip()
+    out = ('<!DOCTYPE html><html lang="en"><head><meta charset="utf-8"><title>Classify</title></head><body><h1>Classify</h1>'
+           '<form action="/classify/ui">Standard number: <input name="search-standnum-txt" value="%s"> <input type="submit" value="Search"></form>'
+           % esc(number))
+    if number:
+        root = ET.fromstring(classify(data, 'stdnbr=%s&summary=true' % number))
+        works = [el.get('title') for el in root.iter() if local(el.tag) == 'work']
+        ddc_lcc = [el.get('sfa') for el in root.iter() if local(el.tag) == 'mostPopular']
+        if works and len(ddc_lcc) == 2:
+            out += '<p>%s</p><p>DDC: %s<br>LCC: %s</p>' % (esc(works[0]), esc(ddc_lcc[0]), esc(ddc_lcc[1]))
+        else:
+            out += '<p>No work found for %s.</p>' % esc(number)
+    return out + '</body></html>'
+
+
 # ---------------------------------------------------------------- Arabic/Persian transliteration (SOAP)
 # TransliterateArabic(sText, nLang 1 Arabic | 2 Persian, bAuto): sText is one field "TAG" + two
 # indicators + data in ALA font codes (a non-spacing mark before its letter, char 223 the subfield
@@ -647,7 +668,7 @@ def transliteration(op, params):
 
 SERVICES = {'/extractor': NS_EXTRACT, '/crosswalk': NS_CROSSWALK, '/ecs': NS_ECS,
             '/validator': NS_VALIDATOR, '/transliterate': 'http://tempuri.org/'}
-OPEN = ('/validator', '/transliterate')  # called without credentials
+OPEN = ('/validator', '/transliterate', '/ecs')  # called without credentials (004 ECSCataloging sets none)
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -682,6 +703,8 @@ class Handler(BaseHTTPRequestHandler):
             self.reply(200, contentdm(self.server.data, self.server.users, url.query))
         elif url.path.rstrip('/') == '/classify':
             self.reply(200, classify(self.server.data, url.query))
+        elif url.path.rstrip('/') == '/classify/ui':
+            self.reply(200, classify_ui(self.server.data, url.query), 'text/html; charset=utf-8')
         elif url.path.startswith('/pages/'):
             path = os.path.join(self.server.data, 'pages', os.path.basename(url.path))
             if os.path.isfile(path):

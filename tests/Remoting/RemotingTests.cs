@@ -115,7 +115,7 @@ namespace Connex.Tests.Remoting
 			RemoteResponse r = WaitForCompletion();
 			Assert.Equal(RemoteResponse.Status.SUCCESS, r.status);
 			RemoteMetadataItem[] items = r.extractionResponse.webResponse[0].extractedMetadata;
-			Assert.Contains(items, i => i.source == "title" && i.value == "Rivers of the Northern Plains");
+			Assert.Contains(items, i => i.source == "html.title" && i.value == "Rivers of the Northern Plains");
 			Assert.Contains(items, i => i.category == RemoteCategory.LANGUAGE && i.value == "en");
 			Assert.Contains(r.extractionResponse.webResponse[0].createdMetadata, i => i.category == RemoteCategory.IDENTIFIER && i.value == o.sSource);
 		}
