@@ -553,7 +553,7 @@ namespace Connex
                                 // form searches the core indexes of the save file.
                                 if (dlg.QueryType == queryType.commandLine)
                                 {
-                                    query.Initialize(dlg.QueryList, DataLib.HostQuery.IndexType.eSaveFile, true);
+                                    query.InitializeCommand(dlg.QueryList[0, 1], DataLib.Db.Type.onlineBibSave);
                                     lResultCount = m_HostSession.Search(databaseId.corc3Save, query, true);
                                 }
                                 else

@@ -927,8 +927,10 @@ namespace Connex
                 case AppDesktop.WCSearchResultListType.eSystemDefaultList:
                 case AppDesktop.WCSearchResultListType.eFullRecord:
                 default:
-                    // Five or fewer hits get the brief layout, six or more the truncated one.
-                    if (hitList.Count <= 5)
+                    // Five or fewer hits get the brief layout, six or more the truncated one. The hits are
+                    // the whole result (as when the list opened), not the entries of the page just fetched:
+                    // a last page of five or fewer keeps the truncated columns the list window has.
+                    if (hitList.DataSetSize <= 5)
                     {
                         ReopenOlucBriefList(hitList, bPageUp);
                     }

@@ -2444,6 +2444,24 @@ namespace ListLib
 			}
 		}
 
+		// Mono's MDI emulation sends an MDI child no WM_MDIACTIVATE (see WndProc); there the Activated and
+		// Deactivate events bring the same news.
+		private static readonly bool s_bNoMdiActivateMessages = Type.GetType("Mono.Runtime") != null;
+
+		protected override void OnActivated(EventArgs e)
+		{
+			base.OnActivated(e);
+			if (s_bNoMdiActivateMessages)
+				FireActivationEvent(true);
+		}
+
+		protected override void OnDeactivate(EventArgs e)
+		{
+			base.OnDeactivate(e);
+			if (s_bNoMdiActivateMessages)
+				FireActivationEvent(false);
+		}
+
 		private void FireActivationEvent(bool bActivated)
 		{
 			//Fire Activation/Deactivation Event

@@ -94,10 +94,18 @@ namespace CatRecordLib
 			rec.LoadXml(doc.OuterXml);
 			rec.DatabaseID = (Db.Type)nDbId;
 			rec.ParseXml();
-			XmlNode cdName = rec.SelectSingleNode("//*[local-name()='CDName' or local-name()='cdName']");
+			XmlNode cdName = rec.SelectSingleNode("//*[local-name()='CDName' or local-name()='cdName']")
+				?? (rec.IsConstantDataRecord() ? rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='SaveFile']/*[local-name()='SaveKey']") : null);
 			if (cdName != null)
 			{
 				rec.CDName = cdName.InnerText;
+			}
+			// an online save-file record carries its save-file number in Admin/SaveFile/Slot
+			XmlNode slot = rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='SaveFile']/*[local-name()='Slot']");
+			int nSlot;
+			if (slot != null && int.TryParse(slot.InnerText, out nSlot))
+			{
+				rec.SavefileNumber = nSlot;
 			}
 			return rec;
 		}
@@ -457,8 +465,9 @@ namespace CatRecordLib
 		private static readonly string m_sNonRepeatable = ",010,018,036,038,040,042,043,044,045,066,100,110,111,130,240,243,245,250,254,263,306,310,357,384,";
 
 		/// <summary>
-		/// Applies constant data: All both parts, Active the variable fields only, Dormant the
-		/// fixed fields only. Fixed elements that are set (not blank) in the constant data
+		/// Applies constant data: All both parts, Active the fixed fields only, Dormant the
+		/// variable fields only (as HostSession maps the host's CDRule fixedFieldsOnly and
+		/// variableFieldsOnly onto them). Fixed elements that are set (not blank) in the constant data
 		/// replace the record's; a variable field is added unless the record already has an
 		/// identical one or already has its non-repeatable tag. True when the record changed.
 		/// </summary>
@@ -469,7 +478,7 @@ namespace CatRecordLib
 				return false;
 			}
 			bool bChanged = false;
-			if (which != Utility.ApplyConstantDataFields.Active)
+			if (which != Utility.ApplyConstantDataFields.Dormant)
 			{
 				foreach (string[] pair in rec.GetFixedFieldMap())
 				{
@@ -485,7 +494,7 @@ namespace CatRecordLib
 					}
 				}
 			}
-			if (which != Utility.ApplyConstantDataFields.Dormant)
+			if (which != Utility.ApplyConstantDataFields.Active)
 			{
 				foreach (Field f in cd.m_Fields)
 				{

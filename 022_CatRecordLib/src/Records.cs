@@ -183,38 +183,40 @@ namespace CatRecordLib
 
 		#region brief list
 
-		/// <summary>Entry-line text of a field; sTab gets the same text for the tab line ("" when none).</summary>
-		private string BriefPiece(string sText, ref string sTab)
+		/// <summary>Entry-line text of a field; sTab gets the text of its linked 880 (vernacular script) for the
+		/// line the brief list shows above the entry line ("" when none). The row's cells are tab-separated, so
+		/// neither text carries a tab.</summary>
+		private string BriefPiece(VarField vf, string sCodes, ref string sTab)
 		{
-			sText = (sText == null ? "" : sText.Trim());
-			if (sText.Length == 0)
-			{
-				sTab = "";
-				return "";
-			}
-			sTab = "\t" + sText;
-			return sText + " ";
+			string sText = GetFieldText(vf, sCodes), sVern = GetFieldText(GetLinked880(vf), sCodes);
+			sTab = (sVern.Length == 0 ? "" : sVern + " ");
+			return (sText.Length == 0 ? "" : sText + " ");
 		}
 
-		private string FirstFieldText(string sTags, string sCodes)
+		private VarField FirstVarField(string sTags)
 		{
 			foreach (string sTag in sTags.Split(','))
 			{
 				VarField vf = FindField(sTag) as VarField;
 				if (vf != null)
 				{
-					return GetFieldText(vf, sCodes);
+					return vf;
 				}
 			}
-			return "";
+			return null;
 		}
 
-		public string GetBriefListMainEntry(ref string sTab) { return BriefPiece(GetSubstringOf1XX(), ref sTab); }
-		public string GetBriefListUniformTitle(ref string sTab) { return BriefPiece(FirstFieldText("240,130", null), ref sTab); }
-		public string GetBriefListTitle(ref string sTab) { return BriefPiece(FirstFieldText("245", "abcfghknps"), ref sTab); }
-		public string GetBriefListEditionStatement(ref string sTab) { return BriefPiece(FirstFieldText("250", null), ref sTab); }
-		public string GetBriefListPublication(ref string sTab) { return BriefPiece(FirstFieldText("260,264", "abc"), ref sTab); }
-		public string GetBriefListDescription(ref string sTab) { return BriefPiece(FirstFieldText("300", null), ref sTab); }
+		private string FirstFieldText(string sTags, string sCodes)
+		{
+			return GetFieldText(FirstVarField(sTags), sCodes);
+		}
+
+		public string GetBriefListMainEntry(ref string sTab) { return BriefPiece(GetFirstVarFieldStartingWith('1'), null, ref sTab); }
+		public string GetBriefListUniformTitle(ref string sTab) { return BriefPiece(FirstVarField("240,130"), null, ref sTab); }
+		public string GetBriefListTitle(ref string sTab) { return BriefPiece(FirstVarField("245"), "abcfghknps", ref sTab); }
+		public string GetBriefListEditionStatement(ref string sTab) { return BriefPiece(FirstVarField("250"), null, ref sTab); }
+		public string GetBriefListPublication(ref string sTab) { return BriefPiece(FirstVarField("260,264"), "abc", ref sTab); }
+		public string GetBriefListDescription(ref string sTab) { return BriefPiece(FirstVarField("300"), null, ref sTab); }
 		public string GetBriefListTypeOfRecord() { return GetFixedValue("type").Trim(); }
 		public string GetBriefListBibLvl() { return GetFixedValue("blvl").Trim(); }
 		public string GetBriefListForm() { return GetFixedValue(GetRecordType() == Utility.RecordMediaType.Maps ? "formmap" : (GetRecordType() == Utility.RecordMediaType.VisualMaterials ? "formvis" : "form")).Trim(); }

@@ -20,16 +20,19 @@ namespace HostStub
 		public static string[] Tags(string db, string index)
 		{
 			bool auth = db.StartsWith("CorcAuth") || db.StartsWith("corcauth") || db == "AuthHistory";
+			// the authority file's browse indexes: "r" (root) or "x" (expanded) before the index, e.g. rnw = LC names
+			if (auth && index.Length == 3 && (index[0] == 'r' || index[0] == 'x'))
+				index = index.Substring(1);
 			switch (index.ToLowerInvariant())
 			{
 				case "ti": case "tw": case "se": case "tu":
 					return auth ? new[] { "v130", "v430", "v530" } : new[] { "v245", "v246", "v130", "v240", "v440", "v490", "v740", "v830" };
-				case "au": case "pn": case "cn": case "mn": case "na": case "nm": case "am": case "co": case "pe": case "ap":
+				case "au": case "pn": case "cn": case "mn": case "na": case "nm": case "am": case "co": case "pe": case "ap": case "nw":
 					return auth ? new[] { "v100", "v110", "v111", "v400", "v410", "v411" } : new[] { "v100", "v110", "v111", "v700", "v710", "v711" };
 				case "lc":
 					// in the authority file "lc" is the LC subject index; in the bibliographic file the LC call number
 					return auth ? new[] { "v150", "v151", "v155", "v450", "v451", "v455" } : new[] { "v050" };
-				case "su": case "sd": case "sb": case "sh": case "sw": case "sg": case "gn": case "ge": case "gg":
+				case "su": case "sd": case "sb": case "sh": case "sw": case "sg": case "gn": case "ge": case "gg": case "sp": case "sj": case "ju":
 					return auth ? new[] { "v150", "v151", "v155", "v450", "v451", "v455" } : new[] { "v6" };
 				case "hd": case "he": case "hl":
 					return new[] { "v1", "v4" };
@@ -61,6 +64,9 @@ namespace HostStub
 		// save-file and constant-data indexes that read the host-side status instead of the record
 		static string MetaKey(string db, string index)
 		{
+			// in the constant-data files "ms" limits the search to the institution's records
+			if ((db == "corc3constantData" || db == "corcauthconstantData") && index == "ms")
+				return "inst";
 			switch (index.ToLowerInvariant())
 			{
 				case "ws": case "st": return "workflow";
@@ -117,6 +123,9 @@ namespace HostStub
 				return string.Equals(rec.Get("inst"), inst, StringComparison.OrdinalIgnoreCase)
 					&& (string.Equals(rec.Get("workflow"), status, StringComparison.OrdinalIgnoreCase) || string.Equals(rec.Get("source"), status, StringComparison.OrdinalIgnoreCase));
 			}
+			// a constant-data record's true name, "<institution>:<name>" (how the client fetches the one it applies)
+			if (c.Index == "cd" && c.Term.Contains(":"))
+				return string.Equals(rec.Get("inst") + ":" + rec.Get("name"), c.Term.Trim(), StringComparison.OrdinalIgnoreCase);
 			string key = MetaKey(rec.Db, c.Index);
 			string[] tags = c.Index == "sn" ? new[] { "v020", "v022", "v024" } : Tags(rec.Db, c.Index);
 			HashSet<string> words = new HashSet<string>(key != null ? Words(rec.Get(key)) : Texts(rec, tags).SelectMany(Words));

@@ -170,10 +170,10 @@ namespace Connex.Tests.CatRecord
 			BibCDRecord cd = m_Mgr.CreateBibCDRecord(Utility.RecordMediaType.Books);
 			((Field008Bib)cd.GetFirstField("008")).Country = "fr ";
 			cd.AddField(new VarField("500", "Gift.", ' ', ' ', false));
-			Assert.True(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Active));
+			Assert.True(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Dormant));
 			Assert.Equal("nyu", ((Field008Bib)rec.GetFirstField("008")).Country);
 			// applied again: the same field is not added twice
-			Assert.False(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Active));
+			Assert.False(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Dormant));
 			Assert.Single(rec.GetFields("500"));
 		}
 
