@@ -437,6 +437,32 @@ namespace CatRecordLib
 				sKind += " (" + Utility.GetLockedName() + ")";
 			}
 			editor.Text = sKind;
+			SetHeader();
+		}
+
+		/// <summary>
+		/// The header rows above the fixed fields (the editor's setters): WorldCat holdings, lock state, save-file slot and
+		/// submitted institutions; a row the record has no value for is hidden (no expiry date is known here: Expires stays hidden).
+		/// </summary>
+		private void SetHeader()
+		{
+			if (IsBibRecord() && !IsConstantDataRecord() && GetVELTARIXNumber() > 0 && (DatabaseID == Db.Type.onlineBibOluc || DatabaseID == Db.Type.localBib))
+			{
+				string sInst = (InstSymbol != null && InstSymbol.Length > 0 ? InstSymbol : (m_RecordManager != null ? m_RecordManager.InstSymbol : ""));
+				int nOther = (Held ? HoldingsCount - 1 : HoldingsCount);
+				editor.HoldingsDisplay = (Held ? "Held by " : "Not held by ") + sInst + " - " + nOther + (nOther == 1 ? " other holding" : " other holdings");
+			}
+			editor.LockedStatusDisplay = Locked;
+			editor.ShowExpiresDays = false;
+			if (SavefileNumber > 0 && (IsSavedLocally() || IsSavefileRecord()))
+			{
+				editor.SetSaveFileNumberDisplay(SavefileNumber.ToString(), "");
+			}
+			else
+			{
+				editor.HideSaveFileNumberDisplay();
+			}
+			editor.SetSubmittedDisplay(SubmittedInsts != null && SubmittedInsts.Length > 0, SubmittedInsts, true);
 		}
 
 		/// <summary>
