@@ -3,15 +3,18 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Connex.sln -nologo -v q -clp:ErrorsOnly
-# The Remoting jobs run in a test process of their own: under Mono, a silent Remoting run started after another test
-# has made the main window on a thread of its own never gets its completion.
+# The Remoting jobs, and the upload that runs through Remoting, each run in a test process of their own: under Mono, a
+# silent Remoting run started after another test has made the main window on a thread of its own never gets its completion.
 set +e
-dotnet test tests/Tests.csproj --no-build -nologo -v q --filter "FullyQualifiedName~Connex.Tests.Remoting." | tee /tmp/connex-test.log
-rc1=${PIPESTATUS[0]}
-dotnet test tests/Tests.csproj --no-build -nologo -v q --filter "FullyQualifiedName!~Connex.Tests.Remoting." | tee -a /tmp/connex-test.log
-rc2=${PIPESTATUS[0]}
+: > /tmp/connex-test.log
+rc=0
+for filter in "FullyQualifiedName~Connex.Tests.Remoting." "FullyQualifiedName~Connex.Tests.DigitalContent." \
+	"FullyQualifiedName!~Connex.Tests.Remoting.&FullyQualifiedName!~Connex.Tests.DigitalContent."; do
+	dotnet test tests/Tests.csproj --no-build -nologo -v q --filter "$filter" | tee -a /tmp/connex-test.log
+	[ ${PIPESTATUS[0]} -eq 0 ] || rc=1
+done
 set -e
 # The plain closing line: "N passed, N failed".
 sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\), Skipped: *\([0-9]*\).*/\2 \1 \3/p' /tmp/connex-test.log \
 	| awk '{p+=$1; f+=$2; s+=$3} END {printf "%d passed, %d failed, %d skipped\n", p, f, s}'
-[ $rc1 -eq 0 ] && [ $rc2 -eq 0 ]
+[ $rc -eq 0 ]

@@ -991,5 +991,33 @@ namespace Connex
                 Utility.DisplayExceptionMsg(ex, this, AppName, null);
             }
         }
+
+        // Cataloging > Create > Extract Metadata: nothing else in the program starts ExtractMetadata.DoExtraction.
+        private void CatalogingCreateExtractMetadataMenu_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                if (MenuItemEnabled(CatalogingCreateExtractMetadataMenu))
+                    m_ExtractMetadata.DoExtraction();
+            }
+            catch (Exception ex)
+            {
+                Utility.DisplayExceptionMsg(ex, this, AppName, null);
+            }
+        }
+
+        // Action > Attach Digital Content: a record's first attachment (the editor's symbol shows only once it has one).
+        private void ActionAttachDigitalContentMenu_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                if (MenuItemEnabled(ActionAttachDigitalContentMenu))
+                    m_AttachDigitalContent.AttachFiles();
+            }
+            catch (Exception ex)
+            {
+                Utility.DisplayExceptionMsg(ex, this, AppName, null);
+            }
+        }
     }
 }

@@ -69,6 +69,7 @@ namespace Connex
 				EnableMenuItem(CatalogingCreateSingleRecordSoundRecordingsMenu);
 				EnableMenuItem(CatalogingCreateSingleRecordVisualMaterialsMenu);
                 EnableMenuItem(CatalogingCreateConstantDataMenu);
+                EnableMenuItem(CatalogingCreateExtractMetadataMenu);
                 EnableMenuItem(CatalogingShowByOnlineSaveFileStatusMenu);
                 EnableMenuItem(CatalogingShowByLocalSaveFileStatusMenu);
                 EnableMenuItem(CatalogingShowDefaultOnlineConstantDataMenu);
@@ -204,6 +205,7 @@ namespace Connex
 				EnableMenuItem(ActionRecallSubmittedRecordMenu);
 				EnableMenuItem(ActionLockWorldCatRecordMenu);
 				EnableMenuItem(ActionReleaseRecordLockMenu);
+				EnableMenuItem(ActionAttachDigitalContentMenu);
 				EnableMenuItem(ActionReplaceRecordMenu);
 				EnableMenuItem(ActionReplaceAndUpdateHoldingsMenu);
 				EnableMenuItem(ActionLockLinkedAuthorityRecordMenu);

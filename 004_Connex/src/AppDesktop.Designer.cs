@@ -43,6 +43,7 @@ namespace Connex
 			this.CatalogingCreateSingleRecordSoundRecordingsMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.CatalogingCreateSingleRecordVisualMaterialsMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.CatalogingCreateConstantDataMenu = new System.Windows.Forms.ToolStripMenuItem();
+			this.CatalogingCreateExtractMetadataMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.CatalogingShowMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.CatalogingShowByOnlineSaveFileStatusMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.CatalogingShowDefaultOnlineConstantDataMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -155,6 +156,7 @@ namespace Connex
 			this.ActionReleaseRecordLockMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.ActionReplaceRecordMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.ActionReplaceAndUpdateHoldingsMenu = new System.Windows.Forms.ToolStripMenuItem();
+			this.ActionAttachDigitalContentMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.ActionLockLinkedAuthorityRecordMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.ActionSaveRecordToOnlineFileMenu = new System.Windows.Forms.ToolStripMenuItem();
 			this.ActionSaveRecordToLocalFileMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -626,7 +628,8 @@ namespace Connex
 			this.CatalogingCreateMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.CatalogingCreateSingleRecordMenu,
 				this.toolStripSeparator10,
-				this.CatalogingCreateConstantDataMenu});
+				this.CatalogingCreateConstantDataMenu,
+				this.CatalogingCreateExtractMetadataMenu});
 			this.CatalogingCreateMenu.Name = "CatalogingCreateMenu";
 			this.CatalogingCreateMenu.Text = "Create";
 			//
@@ -698,6 +701,12 @@ namespace Connex
 			this.CatalogingCreateConstantDataMenu.Name = "CatalogingCreateConstantDataMenu";
 			this.CatalogingCreateConstantDataMenu.Text = "Constant Data";
 			this.CatalogingCreateConstantDataMenu.Click += new System.EventHandler(this.CatalogingCreateConstantDataMenu_Click);
+			//
+			// CatalogingCreateExtractMetadataMenu (nothing else starts ExtractMetadata.DoExtraction)
+			//
+			this.CatalogingCreateExtractMetadataMenu.Name = "CatalogingCreateExtractMetadataMenu";
+			this.CatalogingCreateExtractMetadataMenu.Text = "Extract Metadata...";
+			this.CatalogingCreateExtractMetadataMenu.Click += new System.EventHandler(this.CatalogingCreateExtractMetadataMenu_Click);
 			//
 			// CatalogingShowMenu
 			//
@@ -1459,6 +1468,7 @@ namespace Connex
 				this.toolStripSeparator38,
 				this.ActionLockWorldCatRecordMenu,
 				this.ActionReleaseRecordLockMenu,
+				this.ActionAttachDigitalContentMenu,
 				this.ActionReplaceRecordMenu,
 				this.ActionReplaceAndUpdateHoldingsMenu,
 				this.ActionLockLinkedAuthorityRecordMenu,
@@ -1524,6 +1534,12 @@ namespace Connex
 			this.ActionReplaceAndUpdateHoldingsMenu.Name = "ActionReplaceAndUpdateHoldingsMenu";
 			this.ActionReplaceAndUpdateHoldingsMenu.Text = "Replace And Update Holdings";
 			this.ActionReplaceAndUpdateHoldingsMenu.Click += new System.EventHandler(this.ActionReplaceAndUpdateHoldingsMenu_Click);
+			//
+			// ActionAttachDigitalContentMenu (a record's first attachment; the editor's symbol shows only once it has one)
+			//
+			this.ActionAttachDigitalContentMenu.Name = "ActionAttachDigitalContentMenu";
+			this.ActionAttachDigitalContentMenu.Text = "Attach Digital Content...";
+			this.ActionAttachDigitalContentMenu.Click += new System.EventHandler(this.ActionAttachDigitalContentMenu_Click);
 			//
 			// ActionLockLinkedAuthorityRecordMenu
 			//

@@ -404,7 +404,7 @@ namespace Connex
 						o.sInstSymbol = activeCatRecord.InstSymbol;
 						o.sRecordTitle = activeCatRecord.GetRecordTitle();
 						o.filesInfo = activeCatRecord.UploadInfo;
-						bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadLocalList, o);
+						bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadRecord, o);
 					
 						// If the service did not start, the saved timeout is restored at once;
 						// otherwise it comes back with the completion response.
@@ -452,7 +452,7 @@ namespace Connex
 							// No request is made when none of the selected rows gave an
 							// identifier.
 							if (o.scRecordsToProcess.Count > 0)
-								bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadRecord, o);
+								bSuccess = m_RemotingMgr.StartService(Remoting.RemotingMgr.Service.UploadLocalList, o);
 						}
 					}
 				}

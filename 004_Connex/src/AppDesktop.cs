@@ -345,6 +345,7 @@ namespace Connex
 		private System.Windows.Forms.ToolStripMenuItem CatalogingCreateSingleRecordVisualMaterialsMenu;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
 		private System.Windows.Forms.ToolStripMenuItem CatalogingCreateConstantDataMenu;
+		private System.Windows.Forms.ToolStripMenuItem CatalogingCreateExtractMetadataMenu;
 		private System.Windows.Forms.ToolStripMenuItem CatalogingShowMenu;
 		private System.Windows.Forms.ToolStripMenuItem CatalogingShowByOnlineSaveFileStatusMenu;
 		private System.Windows.Forms.ToolStripMenuItem CatalogingShowDefaultOnlineConstantDataMenu;
@@ -558,6 +559,7 @@ namespace Connex
 		private System.Windows.Forms.ToolStripMenuItem ActionReleaseRecordLockMenu;
 		private System.Windows.Forms.ToolStripMenuItem ActionReplaceRecordMenu;
 		private System.Windows.Forms.ToolStripMenuItem ActionReplaceAndUpdateHoldingsMenu;
+		private System.Windows.Forms.ToolStripMenuItem ActionAttachDigitalContentMenu;
 		private System.Windows.Forms.ToolStripMenuItem ActionLockLinkedAuthorityRecordMenu;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator37;
 		private System.Windows.Forms.ToolStripMenuItem ActionSaveRecordToOnlineFileMenu;

@@ -2192,6 +2192,16 @@ namespace Connex
 		{
 			return RecordOpen();
 		}
+        private bool GetCatalogingCreateExtractMetadataEnableState()
+        {
+            // DoExtraction asks for an authorization itself when logged off; it needs only the extraction manager.
+            return m_appDesktop.m_ExtractMetadata != null;
+        }
+        private bool GetActionAttachDigitalContentEnableState()
+        {
+            // AttachFiles takes the open bib record, else the first selected row of a local bib list.
+            return m_appDesktop.m_AttachDigitalContent != null && (BibRecordOpen() || LocalBibListOpen());
+        }
         private bool GetEditClassifyEnableState()
         {
             bool bDoEnable = false;
@@ -4182,6 +4192,10 @@ namespace Connex
 					bFinalState = GetCatalogingCreateConstantDataEnableState();
 					break;
 
+				case "CatalogingCreateExtractMetadataMenu":
+					bFinalState = GetCatalogingCreateExtractMetadataEnableState();
+					break;
+
 				case "CatalogingShowByOnlineSaveFileStatusMenu":
 					bFinalState = GetCatalogingShowByOnlineSaveFileStatusEnableState();
 					break;
@@ -4553,6 +4567,9 @@ namespace Connex
 					break;
 				case "ActionReplaceAndUpdateHoldingsMenu":
 					bFinalState = GetActionReplaceandUpdateHoldingsEnableState();
+					break;
+				case "ActionAttachDigitalContentMenu":
+					bFinalState = GetActionAttachDigitalContentEnableState();
 					break;
 				case "ActionLockLinkedAuthorityRecordMenu":
 					bFinalState = GetActionLockLinkedAuthorityRecordEnableState();

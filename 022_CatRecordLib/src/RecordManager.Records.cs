@@ -93,6 +93,7 @@ namespace CatRecordLib
 			CatRecord rec = NewRecordForRoot(doc.DocumentElement.LocalName);
 			rec.LoadXml(doc.OuterXml);
 			rec.DatabaseID = (Db.Type)nDbId;
+			rec.InstSymbol = InstSymbol;	// the logged-on institution works on it (an upload names it)
 			rec.ParseXml();
 			XmlNode cdName = rec.SelectSingleNode("//*[local-name()='CDName' or local-name()='cdName']")
 				?? (rec.IsConstantDataRecord() ? rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='SaveFile']/*[local-name()='SaveKey']") : null);

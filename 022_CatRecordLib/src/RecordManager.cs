@@ -527,6 +527,14 @@ namespace CatRecordLib
 			{
 				HookEditor(newRec);
 				newRec.SetTitle();
+				// newRec is the copy just saved: the window holds no unsaved edits (closing it asks nothing), a CD shows its name
+				newRec.editor.FixedFieldsModified = false;
+				newRec.editor.Modified = false;
+				newRec.editor.SetModifiedIndicatorsOff();
+				if (newRec.IsConstantDataRecord())
+				{
+					newRec.editor.SetConstantDataName(newRec.CDName);
+				}
 			}
 		}
 

@@ -129,7 +129,7 @@ namespace HostStub
 			{
 				institutionCode = u.Institution, institutionNumber = u.InstNumber, mainHoldingLibraryCode = u.HoldLibrary, nucSymbol = u.Nuc,
 				messageOfTheDay = "Host stand-in on 127.0.0.1", logonGreeting = "Welcome, " + u.Name, inactivityTimeout = "PT30M",
-				currentTime = DateTime.Now, sessionId = s.Id,
+				currentTime = DateTime.Now, sessionId = s.Id, canAttachDAFiles = u.DigitalArchive, canAttachDAFilesSpecified = true,
 				cdname = m_Store.GetSetting("defaultcd." + u.Authorization + ".corc3constantData") ?? u.CdName,
 				authcdname = m_Store.GetSetting("defaultcd." + u.Authorization + ".corcauthconstantData") ?? u.AuthCdName,
 				authorizationLevelsList = dbs.Select(d => new authorizationLevelsListDatabaseAuthorizations { databaseId = d, authorizationLevel = level }).ToArray()

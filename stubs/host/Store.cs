@@ -57,6 +57,7 @@ namespace HostStub
 	internal class User
 	{
 		public string Authorization, Password, Name, Level, Institution, InstNumber, HoldLibrary, Nuc, CdName, AuthCdName;
+		public bool DigitalArchive;
 	}
 
 	internal class Institution
@@ -82,7 +83,8 @@ namespace HostStub
 					Name = (string)u.Attribute("name"), Level = (string)u.Attribute("level"),
 					Institution = (string)u.Attribute("institution"), InstNumber = (string)u.Attribute("institutionNumber"),
 					HoldLibrary = (string)u.Attribute("holdingLibrary"), Nuc = (string)u.Attribute("nuc"),
-					CdName = (string)u.Attribute("cdname") ?? "", AuthCdName = (string)u.Attribute("authcdname") ?? ""
+					CdName = (string)u.Attribute("cdname") ?? "", AuthCdName = (string)u.Attribute("authcdname") ?? "",
+					DigitalArchive = (bool?)u.Attribute("digitalArchive") ?? false
 				});
 			}
 			foreach (XElement i in users.Elements("institution"))

@@ -85,7 +85,7 @@ namespace Connex.Tests.LocalJobs
 			});
 		}
 
-		// Extract Metadata (ExtractMetadata, which AppDesktop builds with the Remoting manager; no menu item calls its DoExtraction):
+		// Extract Metadata (ExtractMetadata, which AppDesktop builds with the Remoting manager; Cataloging > Create > Extract Metadata calls its DoExtraction):
 		// the service's answer for a page becomes a record through the automap tables and is saved to the chosen local file
 		[Fact]
 		public void ExtractMetadata_PageBecomesARecordInTheLocalFile()
