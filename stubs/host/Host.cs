@@ -128,7 +128,7 @@ namespace HostStub
 			logonResponseSuccessfulLogonData data = new logonResponseSuccessfulLogonData
 			{
 				institutionCode = u.Institution, institutionNumber = u.InstNumber, mainHoldingLibraryCode = u.HoldLibrary, nucSymbol = u.Nuc,
-				messageOfTheDay = "Host stand-in on 127.0.0.1", logonGreeting = "Welcome, " + u.Name, inactivityTimeout = "PT30M",
+				messageOfTheDay = "Host stand-in on 127.0.0.1", logonGreeting = u.Name, inactivityTimeout = "PT30M",
 				currentTime = DateTime.Now, sessionId = s.Id, canAttachDAFiles = u.DigitalArchive, canAttachDAFilesSpecified = true,
 				cdname = m_Store.GetSetting("defaultcd." + u.Authorization + ".corc3constantData") ?? u.CdName,
 				authcdname = m_Store.GetSetting("defaultcd." + u.Authorization + ".corcauthconstantData") ?? u.AuthCdName,
