@@ -17,7 +17,7 @@ namespace Connex.Tests.HostJobs
 	// The online jobs of issue 17 through 004's HostSession as the program calls it, against the host stand-in
 	// (stubs/host, started by tests/Host's fixture). Logon and its refused password: tests/ConnexLogic.
 	[Collection("OptionsAndRemoting")]
-	public class HostJobsTests : IClassFixture<Connex.Tests.HostStub.HostStubTests.Server>, IDisposable
+	public partial class HostJobsTests : IClassFixture<Connex.Tests.HostStub.HostStubTests.Server>, IDisposable
 	{
 		readonly Connex.Tests.HostStub.HostStubTests.Server m_Server;
 		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "hostjobs-" + Guid.NewGuid().ToString("N"));

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using CatRecordLib;
 using Connex;
@@ -9,20 +8,8 @@ using Xunit;
 namespace Connex.Tests.LocalJobs
 {
 	// Local constant data as the menus run it (Cataloging > Create > Constant Data, Action > Save Record To Local File).
-	public class ConstantDataTests : IDisposable
+	public partial class MoreLocalJobsTests
 	{
-		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "cdjobs-" + Guid.NewGuid().ToString("N"));
-
-		public ConstantDataTests()
-		{
-			Directory.CreateDirectory(m_sDir);
-		}
-
-		public void Dispose()
-		{
-			Directory.Delete(m_sDir, true);
-		}
-
 		// A new constant data record edited in its window and saved to the local file: the saved copy now behind the
 		// window holds no unsaved edits (closing the window asked "Save record to a file instead of the database" again)
 		[Fact]

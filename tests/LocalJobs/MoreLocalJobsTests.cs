@@ -10,7 +10,7 @@ namespace Connex.Tests.LocalJobs
 {
 	// More local jobs as the menus call them (Action > Copy Record / Move Record, the status bar a record fills),
 	// through the program's own classes.
-	public class MoreLocalJobsTests : IDisposable
+	public partial class MoreLocalJobsTests : IDisposable
 	{
 		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "morelocaljobs-" + Guid.NewGuid().ToString("N"));
 
