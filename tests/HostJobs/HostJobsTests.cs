@@ -33,27 +33,32 @@ namespace Connex.Tests.HostJobs
 			Directory.Delete(m_sDir, true);
 		}
 
+		void WithSession(Action<AppDesktop, HostSession> body)
+		{
+			WithSession(m_Server.BaseUri, m_sDir, body);
+		}
+
 		// the main window (not shown) with what AppDesktop_Load gives the session: strings, options pointing at the
 		// stand-in, the host session, final actions and record manager; logged on as 100-200-300
-		void WithSession(Action<AppDesktop, HostSession> body)
+		internal static void WithSession(string sBaseUri, string sDir, Action<AppDesktop, HostSession> body)
 		{
 			Exception failure = null;
 			Thread t = new Thread(() =>
 			{
 				try
 				{
-					string sWebLinks = Path.Combine(m_sDir, "WebLinks.xml");
+					string sWebLinks = Path.Combine(sDir, "WebLinks.xml");
 					File.WriteAllText(sWebLinks, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions><section name=\"AccessLinks\">"
-						+ "<item key=\"General\" value=\"" + m_Server.BaseUri + "\" /></section></UserOptions>");
+						+ "<item key=\"General\" value=\"" + sBaseUri + "\" /></section></UserOptions>");
 					LaunchAssociatedApplication.WebLinksPath = sWebLinks;
-					string sOptions = Path.Combine(m_sDir, "Options.xml");
+					string sOptions = Path.Combine(sDir, "Options.xml");
 					File.WriteAllText(sOptions, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions />");
 					AppDesktop app = new AppDesktop();
 					AppDesktop.m_ci = new CultureInfo("en-US");
 					AppDesktop.m_MessageResourceMgr = new ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
 					AppDesktop.m_SystemResourceMgr = new ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
 					AppDesktop.m_ProfileSettings = new ProfileSettings(sOptions);
-					app.m_Options = new Options(AppDesktop.m_ProfileSettings, AppDesktop.m_SystemResourceMgr, AppDesktop.m_MessageResourceMgr, AppDesktop.m_ci, m_sDir);
+					app.m_Options = new Options(AppDesktop.m_ProfileSettings, AppDesktop.m_SystemResourceMgr, AppDesktop.m_MessageResourceMgr, AppDesktop.m_ci, sDir);
 					HostSession session = new HostSession(app, "3.0", "Linux");
 					app.m_HostSession = session;
 					app.m_FinalActions = new FinalActions(app);
