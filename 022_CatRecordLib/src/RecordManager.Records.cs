@@ -108,6 +108,15 @@ namespace CatRecordLib
 			{
 				rec.SavefileNumber = nSlot;
 			}
+			// a WorldCat list's mini record carries its holdings count and held flag in Admin/SaveFile (HoldCount, HeldFlag)
+			XmlNode holdCount = rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='SaveFile']/*[local-name()='HoldCount']");
+			int nHoldCount;
+			if (holdCount != null && int.TryParse(holdCount.InnerText, out nHoldCount))
+			{
+				rec.HoldingsCount = nHoldCount;
+				XmlNode held = holdCount.ParentNode.SelectSingleNode("*[local-name()='HeldFlag']");
+				rec.Held = (held != null && XmlConvert.ToBoolean(held.InnerText.Trim()));
+			}
 			return rec;
 		}
 

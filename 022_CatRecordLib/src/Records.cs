@@ -240,14 +240,15 @@ namespace CatRecordLib
 		public string GetTruncListTitle() { return FirstFieldText("245", "abnp"); }
 		public string GetTruncListMainEntry() { return GetSubstringOf1XX(); }
 
-		public string GetTruncListNameOr245(int nMax)
+		/// <summary>The name (1XX) of the record, else its 245; nField is the index of the matching title field (GetTruncListMatchingTitle).</summary>
+		public string GetTruncListNameOr245(int nField)
 		{
 			string s = GetSubstringOf1XX();
 			if (s.Length == 0)
 			{
 				s = GetTruncListTitle();
 			}
-			return (nMax >= 0 && s.Length > nMax ? s.Substring(0, nMax) : s);
+			return s;
 		}
 
 		/// <summary>The title column of an author list: the title of the work the matching author field names, else the 245.</summary>

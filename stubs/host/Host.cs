@@ -303,15 +303,36 @@ namespace HostStub
 		#endregion
 
 		#region search, fetch, browse
-		object BriefEntry(databaseId db, StoredRecord r, int pos)
+		// a WorldCat record with its holdings in its Admin data (SaveFile HoldCount, HeldFlag), where the client's lists
+		// read them; with its replace date too (bComplete) the client takes it as the whole record and fetches it no more
+		byte[] HeldBytes(Session s, StoredRecord r, bool bComplete)
+		{
+			XElement xml = new XElement(r.Xml);
+			XElement admin = Child(xml, "Admin", true);
+			if (bComplete)
+				Child(admin, "ReplacedDate", true).Value = r.Get("replaced");
+			XElement save = Child(admin, "SaveFile", true);
+			Child(save, "HoldCount", true).Value = r.Holdings.Count.ToString();
+			Child(save, "HeldFlag", true).Value = r.Holdings.Contains(s.User.Institution) ? "true" : "false";
+			return Encoding.UTF8.GetBytes(xml.ToString(SaveOptions.DisableFormatting));
+		}
+
+		object BriefEntry(Session s, databaseId db, StoredRecord r, int pos)
 		{
 			string rel = pos.ToString();
 			switch (db)
 			{
 				case databaseId.oluc:
-					return new OLUCBriefList { relativeRecordNumber = rel, XMLMiniRecord = r.Bytes(), matchingTagpath = "" };
-				case databaseId.CorcAuthDB:
+					return new OLUCBriefList { relativeRecordNumber = rel, XMLMiniRecord = HeldBytes(s, r, false), matchingTagpath = "" };
 				case databaseId.AuthHistory:
+					// a history entry: the heading, and the version's replace date as its summary
+					return new AUTHHISTORYBriefList
+					{
+						relativeRecordNumber = rel, mainEntry = Query.Texts(r, new[] { "v1" }).FirstOrDefault() ?? "", arn = r.Num.ToString(), lccn = r.First("v010"),
+						summary = r.Get("replaced") == "" ? "" : "Replaced " + r.Get("replaced"),
+						seeReference = Query.Texts(r, new[] { "v4" }).ToArray(), seeAlsoReference = Query.Texts(r, new[] { "v5" }).ToArray()
+					};
+				case databaseId.CorcAuthDB:
 					return new CORCAUTHDBBriefList
 					{
 						relativeRecordNumber = rel, mainEntry = Query.Texts(r, new[] { "v1" }).FirstOrDefault() ?? "", arn = r.Num.ToString(), lccn = r.First("v010"),
@@ -372,7 +393,7 @@ namespace HostStub
 			s.Lists[f.hitListID] = list;
 			f.isBibMiniRecords = db == databaseId.oluc;
 			f.isBibMiniRecordsSpecified = f.isBibMiniRecords;
-			f.recordData = new recordData { Items = hits.Take(BriefPage).Select((h, i) => BriefEntry(db, h, i + 1)).ToArray() };
+			f.recordData = new recordData { Items = hits.Take(BriefPage).Select((h, i) => BriefEntry(s, db, h, i + 1)).ToArray() };
 			if (f.recordData.Items.Any(i => i == null))
 				return new searchResponse { statusCode = statusCode.INVALIDDATABASE, ErrorsList = Errors("Lists of " + db + " are not served.") };
 			return new searchResponse { statusCode = statusCode.SUCCESS, findData = f };
@@ -405,7 +426,7 @@ namespace HostStub
 				f.recordData = new recordData
 				{
 					Items = list.Nums.Skip(start - 1).Take(count).Select((n, i) => new { Rec = m_Store.Load(Folder(list.Db), n), Pos = start + i })
-						.Where(x => x.Rec != null).Select(x => BriefEntry(list.Db, x.Rec, x.Pos)).ToArray()
+						.Where(x => x.Rec != null).Select(x => BriefEntry(s, list.Db, x.Rec, x.Pos)).ToArray()
 				};
 				return Reply(ResponseType.searchResponse, new searchResponse { statusCode = statusCode.SUCCESS, findData = f });
 			}
@@ -429,13 +450,14 @@ namespace HostStub
 			int num = Convert.ToInt32(req.numTerms ?? "50");
 			int first = req.directionSpecified && req.direction == direction.previous ? Math.Max(0, at - num) : at;
 			List<browseResponseBrowseTermList> page = new List<browseResponseBrowseTermList>();
-			bool auth = Folder(req.databaseId).StartsWith("CorcAuth");
+			if (first < terms.Count)
+				s.BrowseTerms.Clear();
 			foreach (var t in terms.Skip(first).Take(num))
 			{
-				// the authority lists take a term's id as its 1-based place on the page and fetch by the term's search key
-				// (the heading: the list sends it back with the index, as the term of a search or of the next page's
-				// browse); WorldCat's browse list sends the id back in a browseFind
-				string id = auth ? (page.Count + 1).ToString() : (m_nNext++).ToString();
+				// the lists take a term's id as its 1-based place on the page; the authority lists fetch by the term's search
+				// key (the heading: the list sends it back with the index, as the term of a search or of the next page's
+				// browse), WorldCat's browse list sends the id back in a browseFind (the session's latest browse page)
+				string id = (page.Count + 1).ToString();
 				s.BrowseTerms[id] = t.Value;
 				page.Add(new browseResponseBrowseTermList { browseTerm = t.Key, browseTermId = id, termCount = t.Value.Count.ToString(), browseTermSearchKey = t.Key });
 			}
@@ -941,8 +963,10 @@ namespace HostStub
 					locked.Add(rec);
 				}
 			}
-			searchResponse r = Result(s, req.databaseId, locked, "lock " + string.Join(",", req.recordNumber ?? new string[0]));
-			return Reply(ResponseType.lockRecordsResponse, new lockRecordsResponse { statusCode = errors.Count == 0 ? statusCode.SUCCESS : statusCode.LOCKERROR, findData = r.findData, ErrorsList = Errors(errors.ToArray()) });
+			// the linked records (Merge > Link Bib), each in full with its holdings, as one CDFRecs: the first is the one kept
+			searchResponseFindData f = new searchResponseFindData { databaseId = req.databaseId, postingsCount = locked.Count.ToString() };
+			f.recordData = new recordData { Items = new object[] { new CDFRecs { Items = locked.Select(r => (object)HeldBytes(s, r, true)).ToArray() } } };
+			return Reply(ResponseType.lockRecordsResponse, new lockRecordsResponse { statusCode = errors.Count == 0 ? statusCode.SUCCESS : statusCode.LOCKERROR, findData = f, ErrorsList = Errors(errors.ToArray()) });
 		}
 
 		connexionResponse UnlockRecords(Session s, unlockRecordsRequest req)

@@ -36,6 +36,8 @@ namespace HostStub
 					return auth ? new[] { "v150", "v151", "v155", "v450", "v451", "v455" } : new[] { "v6" };
 				case "hd": case "he": case "hl":
 					return new[] { "v1", "v4" };
+				case "me":	// the authority history's main entry: the heading (1XX)
+					return new[] { "v1" };
 				case "bn": case "ib": case "isbn":
 					return new[] { "v020" };
 				case "in": case "issn": case "is":
