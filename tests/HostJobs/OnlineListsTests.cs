@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Specialized;
+using System.Linq;
+using Connex;
+using ConnexionUISchema;
+using DataLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.HostJobs
+{
+	// The online lists of issue 24 (WorldCat truncated list, authority history search and browse, WorldCat browse, Merge)
+	// through 004's HostSession / ListManager and DataLib's HostUI as the program calls them, against the host stand-in.
+	public partial class HostJobsTests
+	{
+		// View > List Type > Truncated over "ti:adventures": the row of record 1001 (held by XYZ and one other library)
+		// names its author whole in "Name or 245" and is marked held
+		[Fact]
+		public void WorldCatTruncatedList_NameOr245AndHeld()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(2, session.Search(databaseId.oluc, Query("ti:adventures"), false, false, false, false, out rec, ref list, ref errors));
+				string[] row = new ListManager(app).BuildOLUCTruncTitleEntry((OLUCBriefTruncListEntry)list.Data[0]).Split('\t');
+				Assert.Equal("Twain, Mark, 1835-1910.", row[2]);
+				Assert.Equal(Utility.GetHeldName(), row[6]);
+				Assert.Equal("2", row[7]);
+			});
+		}
+
+		// Authorities > Search > LC Names and Subjects History, "me:18*": a history list of the two headings
+		[Fact]
+		public void SearchAuthorityHistory_GivesHistoryList()
+		{
+			WithSession((app, session) =>
+			{
+				HostQuery query = new HostQuery();
+				query.InitializeCommand("me:18*", Db.Type.onlineAuthHistory);
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(2, session.Search(databaseId.AuthHistory, query, false, false, false, false, out rec, ref list, ref errors));
+				Assert.IsType<OnlineAuthHistoryBriefList>(list);
+				Assert.StartsWith("Twain, Mark", ((StringCollection)list.Data[0])[1]);
+			});
+		}
+
+		// Authorities > Browse > LC Names and Subjects History by Main Entry: only the records' headings
+		[Fact]
+		public void BrowseAuthorityHistory_ByMainEntry_ListsHeadings()
+		{
+			WithSession((app, session) =>
+			{
+				int nTerms; HitList list; StringCollection errors;
+				Assert.Equal(statusCode.SUCCESS, HostUI.Browse(app.m_UserInfo.SessionID, databaseId.AuthHistory, "a", "me", false, direction.next, out nTerms, out list, out errors));
+				Assert.Equal(new[] { "Melville, Herman, 1819-1891", "Mississippi River", "Twain, Mark, 1835-1910", "Whaling" },
+					list.Data.Cast<StringCollection>().Select(t => t[0]).ToArray());
+			});
+		}
+
+		// Cataloging > Browse > WorldCat by author: the closest match is the first term's place on the page (the status
+		// bar's "1 of 2"), and the second term's place fetches its records
+		[Fact]
+		public void BrowseWorldCat_TermIdsArePlacesOnThePage()
+		{
+			WithSession((app, session) =>
+			{
+				int nTerms; HitList list; StringCollection errors;
+				Assert.Equal(statusCode.SUCCESS, HostUI.Browse(app.m_UserInfo.SessionID, databaseId.oluc, "melville", "au", false, direction.next, out nTerms, out list, out errors));
+				Assert.Equal(1, list.ClosestMatchId);
+				Assert.Equal("2", ((StringCollection)list.Data[1])[1]);
+
+				int nHits; HitList hits; object record; int nHoldings; bool bHeld, bLocal, bLocked, bFetched; string sReplaced, sCheckSum, sEdit; DateTime dtExpire;
+				list.GetItem(2, out nHits, out hits, out record, out nHoldings, out bHeld, out bLocal, out sReplaced, out sCheckSum, out bLocked, out dtExpire, out sEdit, out errors, out bFetched);
+				Assert.Equal(2, nHits);
+			});
+		}
+
+		// Merge > Link Bib with 1002 and 1003: the linked list of the two records with their holdings, then Merge keeps 1002
+		[Fact]
+		public void LinkBibs_OpensLinkedList_ThenMerge()
+		{
+			WithSession((app, session) =>
+			{
+				app.m_ListManager = new ListManager(app);
+				Assert.True(session.VELTARIXLinkBibs(new[] { "1002", "1003" }, false));
+				HitList linked = app.m_ListManager.GetHitList(HitList.ListType.onlineLinkedBibs);
+				Assert.Equal(2, linked.Data.Count);
+
+				CatRecordLib.CatRecord merged;
+				Assert.True(session.VELTARIXMergeRecords(linked, false, out merged));
+				Assert.Equal(1002, merged.GetVELTARIXNumber());
+			});
+		}
+	}
+}
