@@ -285,14 +285,17 @@ namespace TemplateEditor
 			return true;
 		}
 
-		// Splits the host's controlled field text: each heading is followed by its link between
-		// two TABs ("heading\tARN\t..."). The links go to the field, the text shown is returned.
+		// Splits a controlled field's text: each linked subfield's data follows its link between two TABs
+		// ("\tARN\tTwain, Mark, ǂd \tARN\t1835-1910."). The links go to the field, one heading for each run of
+		// subfields with the same link (the text of those subfields); the text shown is returned.
 		internal string ParseControlledLinks(MarcTextBox textBox, string sText)
 		{
 			textBox.RawHeadingFieldText = sText;
 			textBox.ControlledHeading = true;
 			textBox.ClearHeadingList();
 			System.Text.StringBuilder sbShown = new System.Text.StringBuilder();
+			string sHeadingLink = null;
+			int nHeadingStart = 0, nHeadingEnd = 0;
 			int nPos = 0;
 			while (nPos < sText.Length)
 			{
@@ -303,11 +306,25 @@ namespace TemplateEditor
 					sbShown.Append(sText.Substring(nPos).Replace("\t", ""));
 					break;
 				}
-				string sHeading = sText.Substring(nPos, nTab - nPos);
-				sbShown.Append(sHeading);
-				textBox.AddHeadingLink(sHeading.Trim(), sText.Substring(nTab + 1, nTab2 - nTab - 1), m_LinkFont);
+				sbShown.Append(sText, nPos, nTab - nPos);
+				string sLink = sText.Substring(nTab + 1, nTab2 - nTab - 1);
 				nPos = nTab2 + 1;
+				int nEnd = sText.IndexOfAny(new char[] { '\t', g_ucSubfieldDelimiter }, nPos);
+				if (nEnd < 0)
+					nEnd = sText.Length;
+				if (sLink != sHeadingLink)
+				{
+					if (sHeadingLink != null)
+						textBox.AddHeadingLink(sbShown.ToString(nHeadingStart, nHeadingEnd - nHeadingStart).Trim(), sHeadingLink, m_LinkFont);
+					sHeadingLink = sLink;
+					nHeadingStart = sbShown.Length;
+				}
+				sbShown.Append(sText, nPos, nEnd - nPos);
+				nHeadingEnd = sbShown.Length;
+				nPos = nEnd;
 			}
+			if (sHeadingLink != null)
+				textBox.AddHeadingLink(sbShown.ToString(nHeadingStart, nHeadingEnd - nHeadingStart).Trim(), sHeadingLink, m_LinkFont);
 			return sbShown.ToString();
 		}
 

@@ -529,6 +529,25 @@ namespace CatRecordLib
 			return el.InnerText;
 		}
 
+		/// <summary>The Authority Link of a subfield node (a controlled heading's link), or "".</summary>
+		internal static string GetLinkText(XmlElement el)
+		{
+			foreach (XmlNode n in el.ChildNodes)
+			{
+				if (n is XmlElement && n.LocalName == "Authority")
+				{
+					foreach (XmlNode l in n.ChildNodes)
+					{
+						if (l is XmlElement && l.LocalName == "Link")
+						{
+							return l.InnerText;
+						}
+					}
+				}
+			}
+			return "";
+		}
+
 		/// <summary>Rebuilds the field objects from the XML document.</summary>
 		internal void ParseXml()
 		{
@@ -578,6 +597,7 @@ namespace CatRecordLib
 						{
 							Subfield sf = new Subfield(sel.LocalName[1], GetNodeText(sel));
 							sf.m_Node = sel;
+							sf.m_sLink = GetLinkText(sel);
 							vf.m_Subfields.Add(sf);
 						}
 					}
@@ -719,9 +739,50 @@ namespace CatRecordLib
 					d.InnerText = sf.Data;
 					s.AppendChild(d);
 				}
+				SetLinkNode(s, sf.m_sLink, sNamespace);
 				v.AppendChild(s);
 			}
 			return v;
+		}
+
+		// The subfield node's Authority Link: set to the link, or dropped when the subfield is not controlled.
+		private void SetLinkNode(XmlElement s, string sLink, string sNamespace)
+		{
+			XmlElement auth = null;
+			foreach (XmlNode n in s.ChildNodes)
+			{
+				if (n is XmlElement && n.LocalName == "Authority")
+				{
+					auth = (XmlElement)n;
+				}
+			}
+			if (sLink.Length == 0)
+			{
+				if (auth != null)
+				{
+					s.RemoveChild(auth);
+				}
+				return;
+			}
+			if (auth == null)
+			{
+				auth = CreateElement("Authority", sNamespace);
+				s.AppendChild(auth);
+			}
+			XmlElement link = null;
+			foreach (XmlNode n in auth.ChildNodes)
+			{
+				if (n is XmlElement && n.LocalName == "Link")
+				{
+					link = (XmlElement)n;
+				}
+			}
+			if (link == null)
+			{
+				link = CreateElement("Link", sNamespace);
+				auth.AppendChild(link);
+			}
+			link.InnerText = sLink;
 		}
 
 		/// <summary>A new leader of this kind of record.</summary>

@@ -213,6 +213,8 @@ namespace CatRecordLib
 		internal char m_cCode;
 		internal string m_sData;
 		internal XmlElement m_Node = null;
+		// the authority record a controlled heading's subfield is linked to (its Authority Link), "" when not controlled
+		internal string m_sLink = "";
 
 		public Subfield(char code, string data)
 		{
@@ -346,19 +348,23 @@ namespace CatRecordLib
 		public string GetTextForEditor()
 		{
 			string sState = (m_bCreated ? "2" : (m_bModified ? "1" : "0"));
-			return sState + m_sTag.PadRight(3).Substring(0, 3) + m_cInd1 + m_cInd2 + GetEditorData();
+			return sState + m_sTag.PadRight(3).Substring(0, 3) + m_cInd1 + m_cInd2 + GetEditorData(true);
 		}
 
-		/// <summary>Data of the field as the editor shows it ("Title : ǂb subtitle").</summary>
-		internal virtual string GetEditorData()
+		/// <summary>
+		/// Data of the field as the editor shows it ("Title : ǂb subtitle"); with bLinks a linked subfield's data
+		/// follows its authority link between two TABs ("\tlink\tTwain, Mark, ǂd \tlink\t1835-1910."), the controlled form.
+		/// </summary>
+		internal virtual string GetEditorData(bool bLinks = false)
 		{
 			StringBuilder sb = new StringBuilder();
 			for (int i = 0; i < m_Subfields.Count; i++)
 			{
 				Subfield sf = (Subfield)m_Subfields[i];
+				string sData = (bLinks && sf.m_sLink.Length > 0 ? "\t" + sf.m_sLink + "\t" : "") + sf.Data;
 				if (i == 0 && sf.Code == 'a')
 				{
-					sb.Append(sf.Data);
+					sb.Append(sData);
 				}
 				else
 				{
@@ -369,7 +375,7 @@ namespace CatRecordLib
 					sb.Append(SubfieldDelimiter);
 					sb.Append(sf.Code);
 					sb.Append(' ');
-					sb.Append(sf.Data);
+					sb.Append(sData);
 				}
 			}
 			return sb.ToString();
@@ -386,15 +392,29 @@ namespace CatRecordLib
 			string[] asParts = sData.Split(SubfieldDelimiter);
 			if (asParts[0].Trim().Length > 0)
 			{
-				m_Subfields.Add(new Subfield('a', asParts[0].Trim()));
+				m_Subfields.Add(LinkedSubfield('a', asParts[0]));
 			}
 			for (int i = 1; i < asParts.Length; i++)
 			{
 				if (asParts[i].Length > 0)
 				{
-					m_Subfields.Add(new Subfield(asParts[i][0], asParts[i].Substring(1).Trim()));
+					m_Subfields.Add(LinkedSubfield(asParts[i][0], asParts[i].Substring(1)));
 				}
 			}
+		}
+
+		// A subfield of editor data; "\tlink\tdata" (a controlled heading's subfield) keeps the link apart.
+		private static Subfield LinkedSubfield(char code, string sText)
+		{
+			int nTab = sText.IndexOf('\t');
+			int nTab2 = (nTab < 0 ? -1 : sText.IndexOf('\t', nTab + 1));
+			if (nTab2 < 0)
+			{
+				return new Subfield(code, sText.Trim());
+			}
+			Subfield sf = new Subfield(code, (sText.Substring(0, nTab) + sText.Substring(nTab2 + 1)).Trim());
+			sf.m_sLink = sText.Substring(nTab + 1, nTab2 - nTab - 1);
+			return sf;
 		}
 
 		internal override string GetData()
@@ -427,6 +447,7 @@ namespace CatRecordLib
 			{
 				Subfield sfNew = new Subfield(sf.Code, sf.Data);
 				sfNew.m_Node = sf.m_Node;
+				sfNew.m_sLink = sf.m_sLink;
 				f.m_Subfields.Add(sfNew);
 			}
 			return f;

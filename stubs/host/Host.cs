@@ -86,6 +86,7 @@ namespace HostStub
 			if (r is unlockRecordsRequest) return UnlockRecords(s, (unlockRecordsRequest)r);
 			if (r is batchHoldingsRequest) return BatchHoldings(s, (batchHoldingsRequest)r);
 			if (r is insertCitedRecordRequest) return CitedRecord((insertCitedRecordRequest)r);
+			if (r is AuthControlSingleHeadingRequest) return ControlSingle((AuthControlSingleHeadingRequest)r);
 			if (r is mergeRecordsRequest) return Merge(s, (mergeRecordsRequest)r);
 			if (r is importRecordsRequest) return Import(s, (importRecordsRequest)r);
 			if (r is setExportStatRequest)
@@ -743,27 +744,66 @@ namespace HostStub
 			return p == null ? "" : "extraCards=" + p.extraCards + " addProduce=" + p.addProduce + " allProduce=" + p.allProduce;
 		}
 
-		// controlling headings: a bib heading that is an authority record's see reference (4XX) becomes its authorized form (1XX)
+		// controlling headings: a bib heading that is an authority record's heading (1XX) or see reference (4XX) becomes
+		// its authorized form (1XX), each subfield linked to the authority record (Authority Link = its number, the "ar" index)
 		actionResponseActionData ControlAll(Session s, databaseId db, XElement xml)
 		{
-			List<StoredRecord> auths = m_Store.All("CorcAuthDB");
 			foreach (XElement f in xml.Elements().Where(e => e.Name.LocalName.Length == 4 && "v1v6v7".Contains(e.Name.LocalName.Substring(0, 2))))
 			{
 				StoredRecord tmp = new StoredRecord { Xml = new XElement(xml.Name, new XElement(f)) };
-				string key = string.Join(" ", Query.Words(tmp.FieldTexts(f.Name.LocalName).First()));
-				foreach (StoredRecord a in auths)
-				{
-					if (!Query.Texts(a, new[] { "v4" }).Any(t => string.Join(" ", Query.Words(t)) == key))
-						continue;
-					XElement heading = a.Xml.Elements().First(e => e.Name.LocalName.StartsWith("v1"));
-					f.RemoveNodes();
-					foreach (XElement sub in heading.Elements())
-						f.Add(new XElement(xml.Name.Namespace + sub.Name.LocalName, sub.Elements().Select(d => new XElement(xml.Name.Namespace + d.Name.LocalName, d.Value))));
-					break;
-				}
+				StoredRecord a = AuthorityFor(tmp.FieldTexts(f.Name.LocalName).First());
+				if (a == null)
+					continue;
+				f.RemoveNodes();
+				f.Add(LinkedHeading(a, xml.Name.Namespace));
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(xml.ToString(SaveOptions.DisableFormatting));
 			return new actionResponseActionData { databaseId = db, CDFRecs = new CDFRecs { Items = new object[] { bytes } }, checkSum = CheckSum(bytes) };
+		}
+
+		StoredRecord AuthorityFor(string heading)
+		{
+			string key = string.Join(" ", Query.Words(heading));
+			return m_Store.All("CorcAuthDB").FirstOrDefault(a => Query.Texts(a, new[] { "v1", "v4" }).Any(t => string.Join(" ", Query.Words(t)) == key));
+		}
+
+		static IEnumerable<XElement> LinkedHeading(StoredRecord a, XNamespace ns)
+		{
+			XElement heading = a.Xml.Elements().First(e => e.Name.LocalName.StartsWith("v1"));
+			return heading.Elements().Select(sub => new XElement(ns + sub.Name.LocalName,
+				new XElement(ns + "d", (string)sub.Elements().First(d => d.Name.LocalName == "d")),
+				new XElement(ns + "Authority", new XElement(ns + "Link", a.Num))));
+		}
+
+		// Edit > Control Headings > Single: the heading ("Twain, Mark,ǂd 1835-1910.", subfields set off by the request's
+		// delimiter) is looked up like Control All; a match answers one exact row, the authorized heading's subfields with
+		// their Authority Link. The client joins the row's subfields as they come ("ǂd " then the data), so each but the
+		// last ends with the space before the next delimiter. A blank indicator comes as an empty element and goes back as " ".
+		connexionResponse ControlSingle(AuthControlSingleHeadingRequest req)
+		{
+			AuthControlRecType rec = req.AuthControlRecType ?? new AuthControlRecType();
+			string delim = string.IsNullOrEmpty(rec.subfieldDelimiter) ? "\u01c2" : rec.subfieldDelimiter;
+			string[] parts = (rec.origHeadingText ?? "").Split(new[] { delim }, StringSplitOptions.None);
+			StoredRecord a = AuthorityFor(string.Join(" ", parts.Select((p, i) => i == 0 || p.Length == 0 ? p : p.Substring(1))));
+			AuthControlSingleHeadingResponse resp = new AuthControlSingleHeadingResponse { statusCode = statusCode.SUCCESS, AuthControlRecType = rec };
+			if (a == null)
+			{
+				resp.statusCode = statusCode.NOTFOUND;
+				resp.ErrorsList = Errors("No authority record has the heading " + (rec.origHeadingText ?? "").Replace(delim, " " + delim) + ".");
+				return Reply(ResponseType.AuthControlSingleHeadingResponse, resp);
+			}
+			XElement[] subs = LinkedHeading(a, "").ToArray();
+			resp.isExactMatch = true;
+			resp.isExactMatchSpecified = true;
+			resp.AuthControlRowType = new[] { new AuthControlRowType {
+				tag = rec.bibTag, sourceHeadingText = rec.origHeadingText,
+				AuthControlRowField = new AuthControlFieldType {
+					i1 = (rec.i1 ?? "").PadRight(1), i2 = (rec.i2 ?? "").PadRight(1),
+					Items = subs.Select((x, i) => new subfieldFieldType {
+						d = (string)x.Element("d") + (i < subs.Length - 1 ? " " : ""),
+						Authority = new AuthorityType { Link = new LinkFieldType { Value = a.Num.ToString() } } }).ToArray(),
+					ItemsElementName = subs.Select(x => (ItemsChoiceType1)Enum.Parse(typeof(ItemsChoiceType1), x.Name.LocalName)).ToArray() } } };
+			return Reply(ResponseType.AuthControlSingleHeadingResponse, resp);
 		}
 
 		// the record as MARC 21 (ISO 2709) for the export file
@@ -781,7 +821,7 @@ namespace HostStub
 				else
 					data = (((string)f.Attribute("i1") ?? " ") + ((string)f.Attribute("i2") ?? " ")).PadRight(2).Substring(0, 2) +
 						string.Concat(f.Elements().Where(e => e.Name.LocalName.Length == 2 && e.Name.LocalName[0] == 's')
-							.Select(e => "\x1f" + e.Name.LocalName[1] + e.Value));
+							.Select(e => "\x1f" + e.Name.LocalName[1] + ((string)e.Elements().FirstOrDefault(d => d.Name.LocalName == "d") ?? e.Value)));
 				fields.Add(new KeyValuePair<string, byte[]>(name.Substring(1), Encoding.UTF8.GetBytes(data + "\x1e")));
 			}
 			int baseAddr = 24 + fields.Count * 12 + 1;

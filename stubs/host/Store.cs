@@ -39,7 +39,7 @@ namespace HostStub
 					yield return f.Value;
 				else
 					yield return string.Join(" ", f.Elements().Where(s => s.Name.LocalName.Length == 2 && s.Name.LocalName[0] == 's')
-						.Select(s => s.Value.Trim()).Where(s => s != ""));
+						.Select(s => ((string)s.Elements().FirstOrDefault(d => d.Name.LocalName == "d") ?? s.Value).Trim()).Where(s => s != ""));
 			}
 		}
 
