@@ -525,8 +525,8 @@ namespace HostStub
 					int mnum = num;
 					if (req.action == action.lockMaster)
 					{
-						// the master record a save-file copy stands for
-						mdb = db == databaseId.CorcAuthDBSave ? databaseId.CorcAuthDB : databaseId.oluc;
+						// the master record a save-file copy stands for (an authority record's own file is its master file)
+						mdb = db == databaseId.CorcAuthDBSave || db == databaseId.CorcAuthDB ? databaseId.CorcAuthDB : databaseId.oluc;
 						mnum = int.TryParse(Query.Digits((string)Child(xml, "c001", false) ?? ""), out mnum) ? mnum : 0;
 					}
 					StoredRecord m = mnum > 0 ? m_Store.Load(Folder(mdb), mnum) : null;
@@ -551,7 +551,7 @@ namespace HostStub
 				case action.unlock:
 				case action.unlockMaster:
 				{
-					databaseId mdb = req.action == action.unlockMaster ? (db == databaseId.CorcAuthDBSave ? databaseId.CorcAuthDB : databaseId.oluc) : db;
+					databaseId mdb = req.action == action.unlockMaster ? (db == databaseId.CorcAuthDBSave || db == databaseId.CorcAuthDB ? databaseId.CorcAuthDB : databaseId.oluc) : db;
 					int mnum = num;
 					if (req.action == action.unlockMaster)
 						mnum = int.TryParse(Query.Digits((string)Child(xml, "c001", false) ?? ""), out mnum) ? mnum : 0;
