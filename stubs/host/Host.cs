@@ -719,7 +719,7 @@ namespace HostStub
 				}
 
 				case action.controlAll:
-					return ActionReply(statusCode.SUCCESS, ControlAll(s, db, xml));
+					return ActionReply(statusCode.SUCCESS, ControlAll(s, db, xml, stored));
 			}
 			return ActionReply(statusCode.INVALIDREQUEST, null, "Action " + req.action + " is not served by this host.");
 		}
@@ -746,7 +746,7 @@ namespace HostStub
 
 		// controlling headings: a bib heading that is an authority record's heading (1XX) or see reference (4XX) becomes
 		// its authorized form (1XX), each subfield linked to the authority record (Authority Link = its number, the "ar" index)
-		actionResponseActionData ControlAll(Session s, databaseId db, XElement xml)
+		actionResponseActionData ControlAll(Session s, databaseId db, XElement xml, StoredRecord stored)
 		{
 			foreach (XElement f in xml.Elements().Where(e => e.Name.LocalName.Length == 4 && "v1v6v7".Contains(e.Name.LocalName.Substring(0, 2))))
 			{
@@ -758,7 +758,11 @@ namespace HostStub
 				f.Add(LinkedHeading(a, xml.Name.Namespace));
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(xml.ToString(SaveOptions.DisableFormatting));
-			return new actionResponseActionData { databaseId = db, CDFRecs = new CDFRecs { Items = new object[] { bytes } }, checkSum = CheckSum(bytes) };
+			// the rest (holdings, held, lock) as the stored record has it
+			actionResponseActionData d = stored != null ? ActionData(s, db, stored) : new actionResponseActionData { databaseId = db };
+			d.CDFRecs = new CDFRecs { Items = new object[] { bytes } };
+			d.checkSum = CheckSum(bytes);
+			return d;
 		}
 
 		StoredRecord AuthorityFor(string heading)

@@ -1,0 +1,66 @@
+using System.Collections.Specialized;
+using System.Linq;
+using ConnexionUISchema;
+using DataLib;
+using Xunit;
+
+namespace Connex.Tests.HostJobs
+{
+	// Edit > Control Headings and Action > Lock Linked Authority Record (issue 29 item 5): a controlled heading carries its
+	// authority link (between two TABs in the editor's field text, Authority/Link in the record).
+	public partial class HostJobsTests
+	{
+		static CatRecordLib.CatRecord OpenWorldCat(AppDesktop app, HostSession session, string sNumber)
+		{
+			HostQuery query = new HostQuery();
+			query.InitializeFromCommandLine(sNumber, Db.Type.onlineBibOluc, null);
+			CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+			Assert.Equal(1, session.Search(databaseId.oluc, query, true, false, false, false, out rec, ref list, ref errors));
+			return rec;
+		}
+
+		// Control Single on the 100 of #1001 (the authority record 2001's heading) controls it; Lock Linked Authority
+		// Record then opens authority record 2001 locked
+		[Fact]
+		public void ControlSingle_LockLinkedAuthorityRecord()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec = OpenWorldCat(app, session, "#1001");
+				rec.editor.SetActiveRow(1);
+				app.m_FinalActions.ControlHeading(false);
+				Assert.True(rec.IsActiveFieldControled());
+				Assert.Contains("\t2001\tTwain, Mark,", rec.editor.GetVarFields(false)[1]);
+
+				app.m_FinalActions.LockLinkedAuthorityRecord(false);
+				CatRecordLib.CatRecord auth = app.m_RecordManager.GetActiveRecord();
+				Assert.True(auth.IsAuthRecord());
+				Assert.Equal("n  79021164", auth.GetControlNumber());
+				Assert.True(auth.Locked);
+			});
+		}
+
+		// Control All on #1003 (its 100 is the see reference of authority record 2001) gives the authorized heading,
+		// controlled, and the record keeps the link; Uncontrol All drops it
+		[Fact]
+		public void ControlAll_UncontrolAll()
+		{
+			WithSession((app, session) =>
+			{
+				OpenWorldCat(app, session, "#1003");
+				Assert.True(app.m_FinalActions.ControlAllHeadings(false));
+				CatRecordLib.CatRecord rec = app.m_RecordManager.GetActiveRecord();
+				Assert.True(rec.HasControlledField());
+				rec.GetDataFromEditor();
+				rec.CreateXMLNodes();
+				Assert.Equal(2, rec.DocumentElement.GetElementsByTagName("Link").Cast<System.Xml.XmlNode>().Count(n => n.InnerText == "2001"));
+
+				app.m_FinalActions.UncontrolAll(false);
+				Assert.False(rec.HasControlledField());
+				rec.GetDataFromEditor();
+				rec.CreateXMLNodes();
+				Assert.Equal(0, rec.DocumentElement.GetElementsByTagName("Authority").Count);
+			});
+		}
+	}
+}
