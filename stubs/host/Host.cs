@@ -793,7 +793,7 @@ namespace HostStub
 			if (a == null)
 			{
 				resp.statusCode = statusCode.NOTFOUND;
-				resp.ErrorsList = Errors("No authority record has the heading " + (rec.origHeadingText ?? "").Replace(delim, " " + delim) + ".");
+				resp.ErrorsList = Errors("No authority record matches the heading " + rec.origHeadingText);
 				return Reply(ResponseType.AuthControlSingleHeadingResponse, resp);
 			}
 			XElement[] subs = LinkedHeading(a, "").ToArray();
