@@ -77,5 +77,67 @@ namespace Connex.Tests.ConnexDlg
 				Assert.Equal(DialogResult.Yes, dlg.DialogResult);
 			}
 		}
+
+		// Tools > Text Strings > Add, shown as AddButton_Click shows it: a name with an apostrophe is refused and the
+		// dialog stays open (under Mono a modal form closed as soon as OK's DialogResult was set, before the refusal);
+		// the corrected name then closes it with OK.
+		[Fact]
+		public void TextStringsAdd_RefusedName_StaysOpen_ThenOK()
+		{
+			AppDesktop oldApp = Client.app;
+			using (AppDesktop app = new AppDesktop())
+			using (ListView list = new ListView())
+			using (var dlg = new global::Connex.TextStringsAddModifyDlg(list, "", false))
+			using (var timer = new Timer { Interval = 200 })
+			{
+				Client.app = app;	// the message box takes its title from it
+				if (AppDesktop.m_MessageResourceMgr == null)	// as the program's Load sets them
+					AppDesktop.m_MessageResourceMgr = new System.Resources.ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
+				if (AppDesktop.m_ci == null)
+					AppDesktop.m_ci = System.Globalization.CultureInfo.CurrentUICulture;
+				TextBoxBase name = Find<TextBoxBase>(dlg, t => t.Name == "DescriptionTextBox");
+				Button ok = Find<Button>(dlg, b => b.Name == "IDOK");
+				int step = 0, ticks = 0;
+				bool refusedShown = false, openAfterRefusal = false;
+				timer.Tick += delegate
+				{
+					Form box = null;
+					foreach (Form f in Application.OpenForms)
+						if (f != dlg && f != app && f.Visible)
+							box = f;
+					if (++ticks > 100)
+						dlg.Close();	// give up rather than hang
+					else if (step == 0 && dlg.Visible)
+					{
+						name.Text = "Tom's";
+						Find<TextBoxBase>(dlg, t => t.Name == "StringsTextBox").Text = "650 _0 Cats";
+						step = 1;
+						dlg.BeginInvoke((MethodInvoker)ok.PerformClick);
+					}
+					else if (step == 1 && box != null)
+					{
+						refusedShown = true;
+						box.Close();
+						step = 2;
+					}
+					else if (step == 2 && box == null)
+					{
+						openAfterRefusal = dlg.Visible;
+						name.Text = "Toms";
+						step = 3;
+						dlg.BeginInvoke((MethodInvoker)ok.PerformClick);
+					}
+				};
+				timer.Start();
+				DialogResult result = dlg.ShowDialog();
+				timer.Stop();
+				Client.app = oldApp;
+
+				Assert.True(refusedShown);
+				Assert.True(openAfterRefusal);
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Equal("Toms", dlg.Description);
+			}
+		}
 	}
 }
