@@ -789,8 +789,6 @@ namespace TemplateEditor
 						keyEvent.Handled = true;
 						break;
 				}
-				if (keyEvent.Handled)
-					keyEvent.SuppressKeyPress = true;
 			}
 			catch (Exception exc)
 			{
