@@ -21,6 +21,14 @@ namespace TemplateEditor
 			set { m_HostForm = value; }
 		}
 
+		// F1: Mono raises HelpRequested on the focused control only (.NET passes it on to the editor's handler)
+		protected override void OnHelpRequested(HelpEventArgs hevent)
+		{
+			base.OnHelpRequested(hevent);
+			if (!hevent.Handled && m_HostForm != null)
+				m_HostForm.OnHelpRequested(this, hevent);
+		}
+
 		// Choosing a code from the list writes it to the field at once.
 		protected override void OnSelectionChangeCommitted(System.EventArgs e)
 		{

@@ -797,7 +797,7 @@ namespace TemplateEditor
 		}
 
 		// F1: MARC help for the active field goes to the host as a context menu event.
-		private void OnHelpRequested(object sender, HelpEventArgs hlpevent)
+		internal void OnHelpRequested(object sender, HelpEventArgs hlpevent)
 		{
 			if (m_ContextMenuEvent != null)
 			{

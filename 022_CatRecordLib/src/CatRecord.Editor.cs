@@ -593,22 +593,27 @@ namespace CatRecordLib
 		public bool InsertFromCitedRecordTag() { return editor != null && editor.InsertFromCitedRecordTag; }
 		public MarcTextBoxBase GetEditorActiveControl() { return editor.GetActiveEditControl(); }
 
-		/// <summary>The active line: tag, indicators and data.</summary>
+		/// <summary>The active field's tag ("245"), or the fixed field's label ("Lang") while the fixed-field pane is active.</summary>
 		public string GetEditorActiveField()
 		{
-			string s = editor.GetFieldText(editor.GetActiveRow());
-			return (s == null || s.Length < 1 ? "" : s.Substring(1));
+			return editor.ActiveFieldTag;
 		}
 
+		/// <summary>The active line: flag, tag, indicators and data ("024510Title").</summary>
 		public string GetEditorActiveFieldData()
 		{
-			string s = editor.GetFieldText(editor.GetActiveRow());
-			return (s == null || s.Length < 6 ? "" : s.Substring(6));
+			return editor.GetFieldText(editor.GetActiveRow());
 		}
 
+		/// <summary>Replaces the active line with s, laid out as GetEditorActiveFieldData gives it.</summary>
 		public void SetEditorActiveFieldData(string s)
 		{
-			EditorEditField(editor.GetActiveRow(), s);
+			if (s == null || s.Length < 6)
+			{
+				return;
+			}
+			editor.SetFieldText(editor.GetActiveRow(), s.Substring(1, 3).Trim(), s.Substring(4, 1).Trim(), s.Substring(5, 1).Trim(), s.Substring(6));
+			Modified = true;
 		}
 
 		public int GetEditorActiveIndex() { return editor.GetActiveRow(); }

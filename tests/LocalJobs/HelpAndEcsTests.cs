@@ -48,9 +48,14 @@ namespace Connex.Tests.LocalJobs
 					nRow++;
 				rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, nRow, 0, false);
 				Application.DoEvents();
-				Assert.Equal("24510", rec.GetEditorActiveField().Substring(0, 5));
+				Assert.Equal("245", rec.GetEditorActiveField());
 				Assert.Equal("http://127.0.0.1:8081/pages/bibfields.html#245", rec.GetEditorVariableFieldHelpLink());
 				Assert.Equal("http://127.0.0.1:8081/pages/fixedfields.html#rec", rec.editor.GetFixedFieldHelpLink("Rec stat"));
+				// in the fixed-field pane the active field is the element's label (not a tag), which takes the fixed-field page
+				rec.editor.SetCursorFixedField("Lang");
+				Application.DoEvents();
+				Assert.Equal("Lang", rec.GetEditorActiveField());
+				Assert.Equal("http://127.0.0.1:8081/pages/fixedfields.html#lang", rec.GetEditorFixedFieldHelpLink());
 				mgr.CloseAllWindows(false, false);
 			}
 		}
