@@ -72,7 +72,7 @@ namespace TemplateEditor
 		/// <summary>
 		/// A mutable instance field, not a const, so each editor holds its own value.
 		/// </summary>
-		internal int UNLINKED_FIELD = 100;
+		internal int UNLINKED_FIELD = -100;
 
 		#endregion EditorCopySourceFieldTags
 		#region controls

@@ -84,6 +84,10 @@ namespace Connex.Tests.TemplateEditor
 			m_Editor.ClipboardCopy();
 			Assert.Equal("Teh", Clipboard.GetText());
 			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, -1, false);
+			// End first, which the editor's key handler takes: it must not swallow the characters the paste types
+			Control box = m_Editor.GetActiveEditControl();
+			typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.End, IntPtr.Zero) });
 			m_Editor.ClipboardPaste();
 			Assert.Equal("100  Smith, John.Teh", Fields()[1]);
 			m_Editor.UndoEditor();
@@ -111,6 +115,19 @@ namespace Connex.Tests.TemplateEditor
 			timer.Stop();
 			Assert.Equal("Teh", sSeen);
 			Assert.Equal("24510The quick brown fox / ǂc John Smith.", Fields()[2]);
+		}
+
+		// Edit > Linking Fields: a linked pair that is unlinked can be linked again
+		[Fact]
+		public void UnlinkedPairCanBeLinkedAgain()
+		{
+			m_Editor.SetFieldText(2, "100", "1", " ", "Smith, J.");
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, 0, false);
+			Assert.True(m_Editor.LinkFields());
+			Assert.True(m_Editor.CanUnlinkFields());
+			Assert.True(m_Editor.UnlinkFields());
+			Assert.False(m_Editor.CanUnlinkFields());
+			Assert.True(m_Editor.CanLinkFields());
 		}
 
 		[Fact]
