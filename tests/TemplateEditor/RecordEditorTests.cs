@@ -117,6 +117,17 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal("24510The quick brown fox / ǂc John Smith.", Fields()[2]);
 		}
 
+		// Edit > MARC-8 Characters > Convert To MARC8 CJK: a CJK character MARC-8 lacks becomes its variant from the
+		// program folder's Unihan.dat (made at build time); one MARC-8 has stays
+		[Fact]
+		public void ConvertToMarc8CjkReplacesACharacterMarc8Lacks()
+		{
+			Assert.True(File.Exists(Path.Combine(m_Editor.ExePath, "Unihan.dat")));
+			m_Editor.SetFieldText(1, "100", "1", "", "\u98f2\u4e2d");
+			m_Editor.ConvertCJKCharactersToMarc8(System.Drawing.Color.Green);
+			Assert.Equal("1001 \u996e\u4e2d", Fields()[1]);
+		}
+
 		// Edit > Linking Fields: a linked pair that is unlinked can be linked again
 		[Fact]
 		public void UnlinkedPairCanBeLinkedAgain()
