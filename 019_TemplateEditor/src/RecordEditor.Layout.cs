@@ -806,8 +806,6 @@ namespace TemplateEditor
 						keyEvent.Handled = true;
 						break;
 				}
-				if (keyEvent.Handled)
-					keyEvent.SuppressKeyPress = true;
 			}
 			catch (Exception exc)
 			{
@@ -816,7 +814,7 @@ namespace TemplateEditor
 		}
 
 		// F1: MARC help for the active field goes to the host as a context menu event.
-		private void OnHelpRequested(object sender, HelpEventArgs hlpevent)
+		internal void OnHelpRequested(object sender, HelpEventArgs hlpevent)
 		{
 			if (m_ContextMenuEvent != null)
 			{
