@@ -271,6 +271,7 @@ namespace Connex
                 {
                     // use a StreamReader for easier read function
                     sRespXML = new StreamReader(httpResp.GetResponseStream(), Encoding.UTF8).ReadToEnd();
+                    httpResp.Close();
                 }
             }
             catch (Exception e)
