@@ -21,7 +21,8 @@ namespace HostStub
 				return 2;
 			}
 			string store = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hoststore");
-			Host host = new Host(new Store(store));
+			Store db = new Store(store);
+			Host host = new Host(db);
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + int.Parse(args[0]) + "/");
 			listener.Start();
@@ -33,6 +34,11 @@ namespace HostStub
 				HttpListenerContext ctx = listener.GetContext();
 				try
 				{
+					if (Pages.Serve(ctx, db))
+					{
+						ctx.Response.Close();
+						continue;
+					}
 					connexionResponse resp;
 					try
 					{
