@@ -439,7 +439,7 @@ def ecs(store, op, params):
 
 # ---------------------------------------------------------------- CONTENTdm collection list
 
-def contentdm(data, users, query):
+def contentdm(data, users, query, host):
     args = dict(p.split('=', 1) for p in query.split('&') if '=' in p)  # not URL-decoded, as the client sends it
     if not users.check(decrypt(args.get('username')), decrypt(args.get('password'))):
         return '<?xml version="1.0" encoding="utf-8"?><CONTENTdm><Error>Not authorized</Error></CONTENTdm>'
@@ -448,7 +448,7 @@ def contentdm(data, users, query):
         for line in f:
             line = line.strip()
             if line.startswith('ServerURL '):
-                server = line.split(None, 1)[1]
+                server = 'http://%s%s' % (host, line.split(None, 1)[1])  # a path on the address reached
             elif line and not line.startswith('#'):
                 alias, name = line.split(None, 1)
                 cols.append('<Collection><Alias>%s</Alias><Name>%s</Name></Collection>' % (esc(alias), esc(name)))
@@ -572,6 +572,29 @@ def classify_ui(data, query):
         else:
             out += '<p>No work found for %s.</p>' % esc(number)
     return out + '</body></html>'
+
+
+def rdatoolkit(data, query):
+    """GET /rdatoolkit?encode=marc&rec=Bib|Auth[&format=&type=&blvl=]&tag=NNN[&indpos=1st,2nd&ind=I1,I2][&username=&password=]
+    (AppDesktop's RDA Toolkit job, the active field of the record): the RDA instructions for the MARC tag (data/rdatoolkit.txt)."""
+    args = {k: v[0] for k, v in parse_qs(query, keep_blank_values=True).items()}
+    rec, tag = args.get('rec', 'Bib'), args.get('tag', '')
+    if args.get('encode') != 'marc' or not re.fullmatch(r'\d{3}', tag):
+        return 404, '<!DOCTYPE html><html><body><p>No MARC tag given.</p></body></html>'
+    found = None
+    with open(os.path.join(data, 'rdatoolkit.txt'), encoding='utf-8') as f:
+        for line in f:
+            parts = line.rstrip('\n').split('\t')
+            if len(parts) == 3 and not line.startswith('#') and parts[0] == rec and parts[1] == tag:
+                found = parts[2]
+    out = ('<!DOCTYPE html><html lang="en"><head><meta charset="utf-8"><title>RDA Toolkit</title></head><body>'
+           '<h1>RDA Toolkit: %s %s</h1>' % (esc(rec), esc(tag)))
+    if 'ind' in args:
+        out += '<p>Indicators: %s</p>' % esc(' / '.join("'%s'" % i for i in args['ind'].split(',')))
+    if rec == 'Bib':
+        out += '<p>Format %s, type %s, level %s</p>' % (esc(args.get('format')), esc(args.get('type')), esc(args.get('blvl')))
+    out += '<p>%s</p>' % esc(found or 'No RDA instructions are mapped to this tag.')
+    return 200, out + '</body></html>'
 
 
 # ---------------------------------------------------------------- Arabic/Persian transliteration (SOAP)
@@ -700,9 +723,11 @@ class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         url = urlsplit(self.path)
         if url.path.rstrip('/').endswith('/getAuthoCollections.php') and url.path.startswith('/contentdm'):
-            self.reply(200, contentdm(self.server.data, self.server.users, url.query))
+            self.reply(200, contentdm(self.server.data, self.server.users, url.query, self.headers.get('Host')))
         elif url.path.rstrip('/') == '/classify':
             self.reply(200, classify(self.server.data, url.query))
+        elif url.path.rstrip('/') == '/rdatoolkit':
+            self.reply(*rdatoolkit(self.server.data, url.query), 'text/html; charset=utf-8')
         elif url.path.rstrip('/') == '/classify/ui':
             self.reply(200, classify_ui(self.server.data, url.query), 'text/html; charset=utf-8')
         elif url.path.startswith('/pages/'):

@@ -149,7 +149,7 @@ namespace Connex.Tests.Remoting
 			RemotingOptions o = Credentials(new RemotingOptions());
 			Assert.True(m_Mgr.StartService(RemotingMgr.Service.CONTENTdm, o));
 			CONTENTdmCollections c = o.response.CONTENTdmResponse;
-			Assert.Equal("http://127.0.0.1:8081/contentdm/server", c.sServerURL);
+			Assert.Equal(Base + "contentdm/server", c.sServerURL);
 			Assert.Equal(new[] { "/maps", "/photos" }, c.collections.Select(x => x.sAlias));
 			Assert.Equal("Historic Maps", c.collections[0].sName);
 
