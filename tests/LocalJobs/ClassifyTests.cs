@@ -48,6 +48,8 @@ namespace Connex.Tests.LocalJobs
 				BibRecord other = (BibRecord)app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf.Replace("<v245",
 					"<v020 i1=\" \" i2=\" \"><sa><d>0000000000</d></sa></v020><v245"), 0);
 				Assert.Equal(Classify.CS_Status_Not_Found, new Classify(app).GetClassNumber(other, ClassifyScheme.eLC, false, ref sClass));
+				// a third request in a row still reaches the service (each answer gives its connection back)
+				Assert.Equal(Classify.CS_Status_Success, new Classify(app).GetClassNumber(rec, ClassifyScheme.eLC, false, ref sClass));
 				app.Dispose();
 			});
 		}
