@@ -639,7 +639,15 @@ namespace UtilityLib
 				}
 				bytes[i] = (byte)sSrc[i];
 			}
-			sDst = Encoding.UTF8.GetString(bytes);
+			try
+			{
+				sDst = new UTF8Encoding(false, true).GetString(bytes);
+			}
+			catch (DecoderFallbackException)
+			{
+				// not UTF-8 bytes: Unicode text whose characters are all below U+0100 ("Héron")
+				sDst = sSrc;
+			}
 		}
 
 		#endregion

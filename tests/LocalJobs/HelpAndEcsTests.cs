@@ -87,8 +87,8 @@ namespace Connex.Tests.LocalJobs
 
 		// Extract Metadata (ExtractMetadata, which AppDesktop builds with the Remoting manager; Cataloging > Create > Extract Metadata calls its DoExtraction):
 		// the service's answer for a page becomes a record through the automap tables and is saved to the chosen local file
-		[Fact]
-		public void ExtractMetadata_PageBecomesARecordInTheLocalFile()
+		// the extraction service's answer for the sample page, as the Remoting manager hands it to ExtractMetadata
+		global::Remoting.ExtractionResponse ExtractSamplePage()
 		{
 			string sUrl = m_Server.Base + "pages/sample.html";
 			global::Remoting.WebReference.RemoteMetadataExtractorService srv = new global::Remoting.WebReference.RemoteMetadataExtractorService();
@@ -100,21 +100,34 @@ namespace Connex.Tests.LocalJobs
 			response.webResponse = new[] { srv.extractAndCreate(page, "html", false, new[] { global::Remoting.WebReference.RemoteCategory.ALL }, "test", sUrl) };
 			response.asOriginalURL = new[] { sUrl };
 			response.asRedirectURL = new[] { "" };
+			return response;
+		}
+
+		// ExtractMetadata with the extraction options the dialog would set, handling the service's answer
+		static void HandleExtraction(AppDesktop app, ExtractMetadataParameters options, global::Remoting.ExtractionResponse response)
+		{
+			AppDesktop.m_SystemResourceMgr = new System.Resources.ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+			LaunchAssociatedApplication.AppConnexPath = AppDomain.CurrentDomain.BaseDirectory;
+			app.m_RecordManager.InstSymbol = app.m_RecordManager.HoldingLibrary = "XYZ";
+			ExtractMetadata extract = new ExtractMetadata(app, null);
+			typeof(ExtractMetadata).GetField("m_EMParams", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.SetValue(extract, options);
+			extract.HandleExtractMetadataRemoteResponse(response);
+		}
+
+		[Fact]
+		public void ExtractMetadata_PageBecomesARecordInTheLocalFile()
+		{
+			global::Remoting.ExtractionResponse response = ExtractSamplePage();
 			LocalFileTests.OnSta(() =>
 			{
 				AppDesktop app = LocalFileTests.NewApp(m_sDir);
-				AppDesktop.m_SystemResourceMgr = new System.Resources.ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
-				LaunchAssociatedApplication.AppConnexPath = AppDomain.CurrentDomain.BaseDirectory;
-				app.m_RecordManager.InstSymbol = app.m_RecordManager.HoldingLibrary = "XYZ";
 				string sFile = Path.Combine(m_sDir, "Extracted.bib.db");
 				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
-				ExtractMetadata extract = new ExtractMetadata(app, null);
 				ExtractMetadataParameters options = new ExtractMetadataParameters();
 				options.m_eSaveRecords = EMSaveCreatedRecords.eLocalSaveFile;
 				options.m_sLocalFile = sFile;
-				typeof(ExtractMetadata).GetField("m_EMParams", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.SetValue(extract, options);
-				extract.HandleExtractMetadataRemoteResponse(response);
+				HandleExtraction(app, options, response);
 
 				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
 				HitList hits;
@@ -126,6 +139,27 @@ namespace Connex.Tests.LocalJobs
 				Assert.Contains("\u001faHansen, Ingrid", sMarc);
 				Assert.Contains("c20199999", sMarc);
 				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+
+		// the record shown in its window keeps the accents of the fields the workform lacks (520 from the description)
+		[Fact]
+		public void ExtractMetadata_ShownRecordKeepsItsAccents()
+		{
+			global::Remoting.ExtractionResponse response = ExtractSamplePage();
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.IsMdiContainer = true;
+				app.Show();
+				HandleExtraction(app, new ExtractMetadataParameters { m_eSaveRecords = EMSaveCreatedRecords.eDisplay }, response);
+				CatRecordLib.CatRecord rec = app.m_RecordManager.GetActiveRecord();
+				int nRow = 0;
+				while (rec.GetEditorFieldText(nRow).Substring(1, 3) != "520")
+					nRow++;
+				Assert.Contains("Rivi\u00e8re Rouge", rec.GetEditorFieldText(nRow));
+				app.m_RecordManager.CloseAllWindows(false, false);
 				app.Dispose();
 			});
 		}
