@@ -206,7 +206,7 @@ namespace Remoting
             catch (Exception e)
             {
                 m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;
-                m_settings.response.sError = e.Message;
+                m_settings.response.sError = UtilityLib.Utility.GetExceptionMessage(e);
 
                 if (m_worker != null && m_worker.CancellationPending && m_e != null)
                     m_e.Cancel = true;                
@@ -267,7 +267,7 @@ namespace Remoting
 				{					
 					// Errors go to m_settings rather than to the options passed in, just as in the
 					// crosswalk formats lookup.
-					m_settings.response.sError = e.Message;
+					m_settings.response.sError = UtilityLib.Utility.GetExceptionMessage(e);
 					
 					//check if it is a worse - Not Authorized error, sets
 					//the RemoteResponse status. the sError can also be

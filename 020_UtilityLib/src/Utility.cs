@@ -313,6 +313,22 @@ namespace UtilityLib
 
 		#region Messages
 
+		/// <summary>
+		/// The exception's message. A web service call that got a failed HTTP status throws a WebException whose
+		/// message Mono's System.Web.Services leaves unformatted ("The request failed with HTTP status {0}: {1}."):
+		/// it gets the response's status code and description, as the framework's own text has them.
+		/// </summary>
+		public static string GetExceptionMessage(Exception e)
+		{
+			System.Net.WebException we = e as System.Net.WebException;
+			System.Net.HttpWebResponse resp = (we != null ? we.Response as System.Net.HttpWebResponse : null);
+			if (resp != null && e.Message.Contains("{0}"))
+			{
+				return String.Format(e.Message, (int)resp.StatusCode, resp.StatusDescription);
+			}
+			return e.Message;
+		}
+
 		public static void DisplayExceptionMsg(Exception ex, IWin32Window owner)
 		{
 			DisplayExceptionMsg(ex, owner, Resources.LoadString(Resources.Type.eMessage, "msgAppName"), null);

@@ -120,6 +120,20 @@ namespace Connex.Tests.Remoting
 			Assert.Contains(r.extractionResponse.webResponse[0].createdMetadata, i => i.category == RemoteCategory.IDENTIFIER && i.value == o.sSource);
 		}
 
+		// a wrong password: the service's refusal reaches the user as the HTTP status and its description
+		[Fact]
+		public void ExtractMetadataWithAWrongPassword()
+		{
+			ExtractionOptions o = Credentials(new ExtractionOptions());
+			o.sPassword = "wrong";
+			o.sSource = Base + "pages/sample.html";
+			o.nMaxFileSize = 1000;
+			// the service's file types are asked for first (once per process)
+			typeof(RemotingMgr).Assembly.GetType("Remoting.ExtractSingle").GetField("m_ExtractionFileTypes").SetValue(null, null);
+			Assert.False(m_Mgr.StartService(RemotingMgr.Service.ExtractSingle, o));
+			Assert.Equal("The request failed with HTTP status 401: Unauthorized.", o.response.sError);
+		}
+
 		[Fact]
 		public void CrosswalkAnImportedRecordToTheInternalFormat()
 		{
