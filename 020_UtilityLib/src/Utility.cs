@@ -970,8 +970,9 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// The executable registered for a COM ProgID (HKCR\ProgID\CLSID → CLSID\{..}\LocalServer32);
-		/// null when it is not registered.
+		/// The file registered for a COM ProgID as regasm /codebase registers a managed server (008's installer
+		/// custom action): HKCR\ProgID\CLSID → CLSID\{..}\InprocServer32, value CodeBase (a file: URI; the key's
+		/// default value is mscoree.dll); null when it is not registered.
 		/// </summary>
 		public static string GetCOMAppPath(string sProgId)
 		{
@@ -983,12 +984,12 @@ namespace UtilityLib
 					string sClsid = (progKey != null) ? progKey.GetValue("") as string : null;
 					if (sClsid != null)
 					{
-						using (Microsoft.Win32.RegistryKey srvKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("CLSID\\" + sClsid + "\\LocalServer32"))
+						using (Microsoft.Win32.RegistryKey srvKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("CLSID\\" + sClsid + "\\InprocServer32"))
 						{
-							string sServer = (srvKey != null) ? srvKey.GetValue("") as string : null;
-							if (sServer != null)
+							string sCodeBase = (srvKey != null) ? srvKey.GetValue("CodeBase") as string : null;
+							if (sCodeBase != null)
 							{
-								sPath = sServer.Trim().Trim('"');
+								sPath = new Uri(sCodeBase).LocalPath;
 							}
 						}
 					}

@@ -95,6 +95,33 @@ namespace Connex.Tests.UtilityLib
 		}
 
 		// Job 3: a profile setting written to the file is read back by a new reader.
+		// The macro COM service the program starts (LaunchConnexComService) is found as 008's regasm /codebase registers
+		// it: ProgID → CLSID → InprocServer32, value CodeBase. Mono keeps HKEY_CLASSES_ROOT in a file store, so a ProgID of
+		// the test's own is registered there, then removed.
+		[Fact]
+		public void ComServicePathFromTheRegasmCodeBase()
+		{
+			string sProgId = "Connex.Tests.ComService" + Guid.NewGuid().ToString("N");
+			string sClsid = "{" + Guid.NewGuid().ToString().ToUpperInvariant() + "}";
+			string sExe = Path.Combine(m_sDir, "Program Files", "VELTARIX.Connexion.ComService.EXE");
+			try
+			{
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(sProgId + "\\CLSID"))
+					key.SetValue("", sClsid);
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("CLSID\\" + sClsid + "\\InprocServer32"))
+				{
+					key.SetValue("", "mscoree.dll");
+					key.SetValue("CodeBase", "file://" + sExe.Replace('\\', '/'));  // as regasm writes it: spaces unescaped
+				}
+				Assert.Equal(sExe, Utility.GetCOMAppPath(sProgId));
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(sProgId, false);
+				Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree("CLSID\\" + sClsid, false);
+			}
+		}
+
 		[Fact]
 		public void ProfileSettingsWriteAndReadBack()
 		{
