@@ -313,6 +313,22 @@ namespace UtilityLib
 
 		#region Messages
 
+		/// <summary>
+		/// The exception's message. A web service call that got a failed HTTP status throws a WebException whose
+		/// message Mono's System.Web.Services leaves unformatted ("The request failed with HTTP status {0}: {1}."):
+		/// it gets the response's status code and description, as the framework's own text has them.
+		/// </summary>
+		public static string GetExceptionMessage(Exception e)
+		{
+			System.Net.WebException we = e as System.Net.WebException;
+			System.Net.HttpWebResponse resp = (we != null ? we.Response as System.Net.HttpWebResponse : null);
+			if (resp != null && e.Message.Contains("{0}"))
+			{
+				return String.Format(e.Message, (int)resp.StatusCode, resp.StatusDescription);
+			}
+			return e.Message;
+		}
+
 		public static void DisplayExceptionMsg(Exception ex, IWin32Window owner)
 		{
 			DisplayExceptionMsg(ex, owner, Resources.LoadString(Resources.Type.eMessage, "msgAppName"), null);
@@ -639,7 +655,15 @@ namespace UtilityLib
 				}
 				bytes[i] = (byte)sSrc[i];
 			}
-			sDst = Encoding.UTF8.GetString(bytes);
+			try
+			{
+				sDst = new UTF8Encoding(false, true).GetString(bytes);
+			}
+			catch (DecoderFallbackException)
+			{
+				// not UTF-8 bytes: Unicode text whose characters are all below U+0100 ("Héron")
+				sDst = sSrc;
+			}
 		}
 
 		#endregion
@@ -946,8 +970,9 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// The executable registered for a COM ProgID (HKCR\ProgID\CLSID → CLSID\{..}\LocalServer32);
-		/// null when it is not registered.
+		/// The file registered for a COM ProgID as regasm /codebase registers a managed server (008's installer
+		/// custom action): HKCR\ProgID\CLSID → CLSID\{..}\InprocServer32, value CodeBase (a file: URI; the key's
+		/// default value is mscoree.dll); null when it is not registered.
 		/// </summary>
 		public static string GetCOMAppPath(string sProgId)
 		{
@@ -959,12 +984,12 @@ namespace UtilityLib
 					string sClsid = (progKey != null) ? progKey.GetValue("") as string : null;
 					if (sClsid != null)
 					{
-						using (Microsoft.Win32.RegistryKey srvKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("CLSID\\" + sClsid + "\\LocalServer32"))
+						using (Microsoft.Win32.RegistryKey srvKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("CLSID\\" + sClsid + "\\InprocServer32"))
 						{
-							string sServer = (srvKey != null) ? srvKey.GetValue("") as string : null;
-							if (sServer != null)
+							string sCodeBase = (srvKey != null) ? srvKey.GetValue("CodeBase") as string : null;
+							if (sCodeBase != null)
 							{
-								sPath = sServer.Trim().Trim('"');
+								sPath = new Uri(sCodeBase).LocalPath;
 							}
 						}
 					}

@@ -120,6 +120,20 @@ namespace Connex.Tests.Remoting
 			Assert.Contains(r.extractionResponse.webResponse[0].createdMetadata, i => i.category == RemoteCategory.IDENTIFIER && i.value == o.sSource);
 		}
 
+		// a wrong password: the service's refusal reaches the user as the HTTP status and its description
+		[Fact]
+		public void ExtractMetadataWithAWrongPassword()
+		{
+			ExtractionOptions o = Credentials(new ExtractionOptions());
+			o.sPassword = "wrong";
+			o.sSource = Base + "pages/sample.html";
+			o.nMaxFileSize = 1000;
+			// the service's file types are asked for first (once per process)
+			typeof(RemotingMgr).Assembly.GetType("Remoting.ExtractSingle").GetField("m_ExtractionFileTypes").SetValue(null, null);
+			Assert.False(m_Mgr.StartService(RemotingMgr.Service.ExtractSingle, o));
+			Assert.Equal("The request failed with HTTP status 401: Unauthorized.", o.response.sError);
+		}
+
 		[Fact]
 		public void CrosswalkAnImportedRecordToTheInternalFormat()
 		{
@@ -149,7 +163,7 @@ namespace Connex.Tests.Remoting
 			RemotingOptions o = Credentials(new RemotingOptions());
 			Assert.True(m_Mgr.StartService(RemotingMgr.Service.CONTENTdm, o));
 			CONTENTdmCollections c = o.response.CONTENTdmResponse;
-			Assert.Equal("http://127.0.0.1:8081/contentdm/server", c.sServerURL);
+			Assert.Equal(Base + "contentdm/server", c.sServerURL);
 			Assert.Equal(new[] { "/maps", "/photos" }, c.collections.Select(x => x.sAlias));
 			Assert.Equal("Historic Maps", c.collections[0].sName);
 
