@@ -420,6 +420,9 @@ namespace Connex
 					case DataLib.HitList.ListType.onlineAuthSave:
 						lst = GetList(DataLib.HitList.ListType.onlineAuthSave);
 						break;
+					case DataLib.HitList.ListType.onlineBibCatSave:
+						lst = GetList(DataLib.HitList.ListType.onlineBibCatSave);
+						break;
 					case DataLib.HitList.ListType.localBib:
 						lst = GetList(DataLib.HitList.ListType.localBib);
 						break;

@@ -478,8 +478,16 @@ namespace CatRecordLib
 			editor.FixedEditorMode = RecordManager.FixedViewOf(nView);
 			if (m_bFixedLines != (editor.FixedEditorMode == RecordEditor.FixedEditorViewTypes.eViewHide))
 			{
+				bool bWasModified = IsModified();
 				GetDataFromEditor(true);
 				ResetEditorFields(true);
+				// filling the rows again for the other view is no edit: an untouched record stays unmodified
+				if (!bWasModified)
+				{
+					editor.FixedFieldsModified = false;
+					editor.Modified = false;
+					editor.SetModifiedIndicatorsOff();
+				}
 			}
 			editor.RefreshLayout();
 		}

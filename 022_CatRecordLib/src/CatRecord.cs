@@ -303,7 +303,11 @@ namespace CatRecordLib
 		public bool NewImport { get; set; }
 		public bool Pinned { get; set; }
 		public bool Modified { get; set; }
-		public bool FinalActionPerformed { set { m_bFinalActionPerformed = value; } }
+		public bool FinalActionPerformed
+		{
+			// the editor's flag is the one its close prompt reads
+			set { m_bFinalActionPerformed = value; if (editor != null && !editor.IsDisposed) editor.FinalActionPerformed = value; }
+		}
 		public bool CanBeSaved { get { return m_bCanBeSaved; } }
 
 		public bool CharactersValidated

@@ -331,6 +331,8 @@ namespace HostStub
 						b.workflowStatus = ws;
 						b.workflowStatusSpecified = true;
 					}
+					// a record submitted for review (the client reads the review status and the institutions as a pair)
+					b.generalReviewStatusSpecified = r.Get("review") != "";
 					return b;
 				case databaseId.CorcAuthDBSave:
 				case databaseId.AuthReview:

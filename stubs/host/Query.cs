@@ -64,9 +64,6 @@ namespace HostStub
 		// save-file and constant-data indexes that read the host-side status instead of the record
 		static string MetaKey(string db, string index)
 		{
-			// in the constant-data files "ms" limits the search to the institution's records
-			if ((db == "corc3constantData" || db == "corcauthconstantData") && index == "ms")
-				return "inst";
 			switch (index.ToLowerInvariant())
 			{
 				case "ws": case "st": return "workflow";
@@ -123,9 +120,13 @@ namespace HostStub
 				return string.Equals(rec.Get("inst"), inst, StringComparison.OrdinalIgnoreCase)
 					&& (string.Equals(rec.Get("workflow"), status, StringComparison.OrdinalIgnoreCase) || string.Equals(rec.Get("source"), status, StringComparison.OrdinalIgnoreCase));
 			}
-			// a constant-data record's true name, "<institution>:<name>" (how the client fetches the one it applies)
-			if (c.Index == "cd" && c.Term.Contains(":"))
+			// a constant-data record's true name, "<institution>:<name>" (how the client fetches the one it applies; Show Default sends it under nm)
+			bool cdFile = rec.Db == "corc3constantData" || rec.Db == "corcauthconstantData";
+			if ((c.Index == "cd" || (c.Index == "nm" && cdFile)) && c.Term.Contains(":"))
 				return string.Equals(rec.Get("inst") + ":" + rec.Get("name"), c.Term.Trim(), StringComparison.OrdinalIgnoreCase);
+			// in the constant-data files "ms" is the institution when the client applies a record by name (its own records only), else My Status
+			if (c.Index == "ms" && cdFile && string.Equals(rec.Get("inst"), c.Term.Trim(), StringComparison.OrdinalIgnoreCase))
+				return true;
 			string key = MetaKey(rec.Db, c.Index);
 			string[] tags = c.Index == "sn" ? new[] { "v020", "v022", "v024" } : Tags(rec.Db, c.Index);
 			HashSet<string> words = new HashSet<string>(key != null ? Words(rec.Get(key)) : Texts(rec, tags).SelectMany(Words));
