@@ -470,6 +470,7 @@ namespace Connex
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibZENDATRA))
 					{
 						lst.DeleteSelected();

@@ -625,7 +625,17 @@ namespace CatRecordLib
 		public string GetEditorFixedFieldHelpLink() { return editor.GetFixedFieldHelpLink(); }
 		public string GetEditorVariableFieldHelpLink() { return editor.VariableFieldHelpLink; }
 		public void SetEditorCaretPoistion(int n) { editor.SetActiveControlCaretPoistion(n); }
-		public void SetEditorModifiedIndicatorsOff() { if (editor != null) editor.SetModifiedIndicatorsOff(); }
+		/// <summary>After a host action that leaves the record as the host has it (release, replace, holdings, export): no row marks, not edited.</summary>
+		public void SetEditorModifiedIndicatorsOff()
+		{
+			Modified = false;	// first: clearing the editor's flag shows the window's state again
+			if (editor != null)
+			{
+				editor.SetModifiedIndicatorsOff();
+				editor.FixedFieldsModified = false;
+				editor.Modified = false;
+			}
+		}
 		public void SetEditorNextRecordArea() { editor.ActivateNextPane(); }
 		public void SetEditorPreviousRecordArea() { editor.ActivatePrevPane(); }
 		public void SetEditorExePath(string s) { if (editor != null) editor.ExePath = s; }

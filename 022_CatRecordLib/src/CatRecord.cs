@@ -295,7 +295,13 @@ namespace CatRecordLib
 			if (editor != null && !editor.IsDisposed)
 				editor.ShowAttachedSymbol(m_UploadInfo != null && m_UploadInfo.Length > 0, Db.WasUploaded(m_UploadInfo, out sSIP));
 		}
-		public string SubmittedInsts { get; set; }
+		private string m_sSubmittedInsts;
+		public string SubmittedInsts
+		{
+			get { return m_sSubmittedInsts; }
+			// a shown record's header row follows (a recall clears it)
+			set { m_sSubmittedInsts = value; if (editor != null && !editor.IsDisposed) editor.SetSubmittedDisplay(value != null && value.Length > 0, value, true); }
+		}
 		public int SavefileNumber { get; set; }
 		public string LocalFilePath { get; set; }
 		public DateTime DateTimeResaved { get; set; }
