@@ -60,5 +60,17 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal("1886", rec.editor.GetFixedField("Date1"));
 			Assert.Equal(new[] { "000", "001", "008", "245" }, rec.Tags());
 		}
+
+		// switching the view of an untouched record there and back leaves it unedited (closing or logging off asks nothing)
+		[Fact]
+		public void SwitchingTheViewLeavesAnUntouchedRecordUnmodified()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord("<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\"><a>     nam a22     4a 4500</a>" +
+				"<c001>1001</c001><c008>850101s1885    nyu           000 1 eng d</c008><v245 i1=\"1\" i2=\"0\"><sa><d>Adventures</d></sa></v245></OLUCRec>", 0);
+			m_Mgr.AddRecord(rec);
+			SetView(rec, CatRecordLib.CatRecord.EditorFixedFieldView.VARIABLE);
+			SetView(rec, CatRecordLib.CatRecord.EditorFixedFieldView.FIXED_UPPER);
+			Assert.False(rec.IsModified());
+		}
 	}
 }

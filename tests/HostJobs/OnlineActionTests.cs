@@ -1,0 +1,102 @@
+using System.Collections.Specialized;
+using System.Reflection;
+using Connex;
+using ConnexionUISchema;
+using DataLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.HostJobs
+{
+	// Online record actions as the record window and the save-file list run them (issue 23).
+	public partial class HostJobsTests
+	{
+		static CatRecordLib.CatRecord OpenWorldCatRecord(HostSession session, string sNumber)
+		{
+			HostQuery query = new HostQuery();
+			query.InitializeFromCommandLine(sNumber, Db.Type.onlineBibOluc, null);
+			CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+			Assert.Equal(1, session.Search(databaseId.oluc, query, true, false, false, false, out rec, ref list, ref errors));
+			return rec;
+		}
+
+		// Action > Save Record To Online File on an edited record: the window's close prompt ("Save record to a file
+		// instead ...") is passed over, as the editor's final-action flag says
+		[Fact]
+		public void SaveOnline_EditedRecord_ClosesWithoutSavePrompt()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1003");
+				rec.EditorEditField(0, "edited");
+				Assert.True(session.SaveOnline(rec, false) > 0);
+				Assert.True(app.m_RecordManager.GetActiveRecord().editor.FinalActionPerformed);
+			});
+		}
+
+		// Action > Release Record Lock: the released record is no longer edited, so Replace Record is off again
+		[Fact]
+		public void Release_LockedRecord_ReplaceNoLongerEnabled()
+		{
+			WithSession((app, session) =>
+			{
+				OpenWorldCatRecord(session, "#1005");
+				Assert.True(app.m_FinalActions.Lock(false));
+				MenuUpdateHandlers menus = (MenuUpdateHandlers)typeof(AppDesktop)
+					.GetField("m_menuUpdateHandlers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
+				CatRecordLib.CatRecord rec = app.m_RecordManager.GetActiveRecord();
+				Assert.True(menus.DoEnableAction(StatesTable.ActionLabels.eReplace, rec));
+
+				Assert.True(app.m_FinalActions.Release(false));
+				Assert.False(rec.Locked);
+				Assert.False(menus.DoEnableAction(StatesTable.ActionLabels.eReplace, rec));
+			});
+		}
+
+		// Cataloging > Search > Online Save File, then a record from the list: it takes its workflow, My Status and
+		// review status from its row, so Set Status shows them and Recall Submitted Record can be offered
+		[Fact]
+		public void SaveFileList_RecordTakesItsStatusesFromTheRow()
+		{
+			WithSession((app, session) =>
+			{
+				app.m_ListManager = new ListManager(app);
+				long nSlot = session.SaveOnline(OpenWorldCatRecord(session, "#1004"), false);
+				Assert.True(nSlot > 0);
+				HostQuery query = new HostQuery();
+				query.InitializeCommand("sm:XYZ", Db.Type.onlineBibSave);
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null, validation;
+				Assert.True(session.Search(databaseId.corc3Save, query, false, false, false, false, out rec, ref list, ref errors) > 1);
+				foreach (StringCollection row in list.Data)
+				{
+					if (row[3] == nSlot.ToString())
+					{
+						Assert.Equal(1, session.GetItem(list, int.Parse(row[0]), 1, list.Data.Count, false, false, out rec));
+						Assert.True(session.SubmitForReview(ref rec, "ABC", false, out validation) > -1);
+					}
+				}
+
+				list = null;
+				Assert.True(session.Search(databaseId.corc3Save, query, false, false, false, false, out rec, ref list, ref errors) > 1);
+				int nSeen = 0;
+				foreach (StringCollection row in list.Data)
+				{
+					int nRow = int.Parse(row[0]);
+					Assert.Equal(1, session.GetItem(list, nRow, nRow, list.Data.Count, false, false, out rec));
+					if (rec.SavefileNumber == 1)
+					{
+						Assert.Equal("check series", rec.MyStatus);
+						Assert.Equal(Utility.WorkflowStatus.eInProcess, rec.WorkflowStatus);
+						nSeen++;
+					}
+					if (rec.SavefileNumber == nSlot)
+					{
+						Assert.Equal(Utility.ReviewStatus.eSubmitted, rec.ReviewStatus);
+						nSeen++;
+					}
+				}
+				Assert.Equal(2, nSeen);
+			});
+		}
+	}
+}
