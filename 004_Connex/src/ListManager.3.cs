@@ -420,6 +420,9 @@ namespace Connex
 					case DataLib.HitList.ListType.onlineAuthSave:
 						lst = GetList(DataLib.HitList.ListType.onlineAuthSave);
 						break;
+					case DataLib.HitList.ListType.onlineBibCatSave:
+						lst = GetList(DataLib.HitList.ListType.onlineBibCatSave);
+						break;
 					case DataLib.HitList.ListType.localBib:
 						lst = GetList(DataLib.HitList.ListType.localBib);
 						break;
@@ -467,6 +470,7 @@ namespace Connex
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibConstantData) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibZENDATRA))
 					{
 						lst.DeleteSelected();

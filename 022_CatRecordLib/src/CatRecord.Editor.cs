@@ -478,8 +478,16 @@ namespace CatRecordLib
 			editor.FixedEditorMode = RecordManager.FixedViewOf(nView);
 			if (m_bFixedLines != (editor.FixedEditorMode == RecordEditor.FixedEditorViewTypes.eViewHide))
 			{
+				bool bWasModified = IsModified();
 				GetDataFromEditor(true);
 				ResetEditorFields(true);
+				// filling the rows again for the other view is no edit: an untouched record stays unmodified
+				if (!bWasModified)
+				{
+					editor.FixedFieldsModified = false;
+					editor.Modified = false;
+					editor.SetModifiedIndicatorsOff();
+				}
 			}
 			editor.RefreshLayout();
 		}
@@ -622,7 +630,17 @@ namespace CatRecordLib
 		public string GetEditorFixedFieldHelpLink() { return editor.GetFixedFieldHelpLink(); }
 		public string GetEditorVariableFieldHelpLink() { return editor.VariableFieldHelpLink; }
 		public void SetEditorCaretPoistion(int n) { editor.SetActiveControlCaretPoistion(n); }
-		public void SetEditorModifiedIndicatorsOff() { if (editor != null) editor.SetModifiedIndicatorsOff(); }
+		/// <summary>After a host action that leaves the record as the host has it (release, replace, holdings, export): no row marks, not edited.</summary>
+		public void SetEditorModifiedIndicatorsOff()
+		{
+			Modified = false;	// first: clearing the editor's flag shows the window's state again
+			if (editor != null)
+			{
+				editor.SetModifiedIndicatorsOff();
+				editor.FixedFieldsModified = false;
+				editor.Modified = false;
+			}
+		}
 		public void SetEditorNextRecordArea() { editor.ActivateNextPane(); }
 		public void SetEditorPreviousRecordArea() { editor.ActivatePrevPane(); }
 		public void SetEditorExePath(string s) { if (editor != null) editor.ExePath = s; }
