@@ -653,6 +653,7 @@ namespace Connex
 					RemoveAuthBatchReadyStatuses(dlg, rec, false);
 					if (rec.IsSavedLocally())
 						m_LocalDbUI.SaveRecord(rec, true);
+					rec = m_RecordManager.GetActiveRecord() ?? rec;	// the saved copy now in the window
 				}
 
 				//CONNEX-4 update auth eworkflow status
@@ -872,6 +873,7 @@ namespace Connex
 						RemoveBibBatchReadyStatuses(dlg, rec, false);
 					if (rec.IsSavedLocally())
 						m_LocalDbUI.SaveRecord(rec, true);
+					rec = m_RecordManager.GetActiveRecord() ?? rec;	// the saved copy now in the window
 				}
 
 				//CONNEX-4 update bib workflow status

@@ -208,7 +208,7 @@ namespace Connex
                     // Only records from these three databases count as brief. A workform made from
                     // one of them is excluded by the check above, so it never carries
                     // eRecordIsBrief.
-                    if (rec.DatabaseID == Db.Type.onlineBibOluc || rec.DatabaseID == Db.Type.onlineBibSave || rec.DatabaseID == Db.Type.onlineBibOluc)
+                    if (rec.DatabaseID == Db.Type.onlineBibOluc || rec.DatabaseID == Db.Type.onlineBibSave || rec.DatabaseID == Db.Type.localBib)
                     {
                         lStates |= (long)StatesTable.StateLabels.eWC_AF;
                     }
@@ -258,7 +258,7 @@ namespace Connex
 				lStates |= (long)StatesTable.StateLabels.eLocal ;
 				// A locally saved record also sets eListHasSelection, even when no list is open.
 				// Table rows that test for a selection therefore match such a record by itself.
-				lStates |= (long)StatesTable.StateLabels.ePDR ;
+				lStates |= (long)StatesTable.StateLabels.eLocal ;
 			}
 
 			//Get the Record Lock states.

@@ -424,7 +424,7 @@ namespace CatRecordLib
 			{
 				sKind += " " + sNum;
 			}
-			if (IsWorkform())
+			if (IsWorkform() && !IsSavedLocally())
 			{
 				sKind += " (Workform)";
 			}

@@ -124,7 +124,8 @@ namespace CatRecordLib
 
 		public bool IsWorkform()
 		{
-			return m_bWorkform && SavefileNumber == 0 && GetVELTARIXNumber() == 0;
+			// a workform stays one once saved locally (until it has a record number); the menus ask IsWorkform of saved ones too
+			return m_bWorkform && GetVELTARIXNumber() == 0;
 		}
 
 		public bool IsZENDATRARecord()

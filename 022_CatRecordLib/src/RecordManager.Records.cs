@@ -152,6 +152,8 @@ namespace CatRecordLib
 			rec.LoadXml(sXml);
 			rec.DatabaseID = t;
 			rec.ParseXml();
+			// a local record with no record number never came from WorldCat: a saved workform (or an imported original)
+			rec.m_bWorkform = !rec.IsConstantDataRecord() && rec.GetVELTARIXNumber() == 0;
 			if (rec is MarcRecord)
 			{
 				((MarcRecord)rec).ComputeLocalFileColumns();

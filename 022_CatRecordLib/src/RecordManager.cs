@@ -348,7 +348,7 @@ namespace CatRecordLib
 
 		#region open records
 
-		/// <summary>The record of the active editor window; null when none is open.</summary>
+		/// <summary>The record of the active editor window; null when none is open or another window (a list) is active.</summary>
 		public CatRecord GetActiveRecord()
 		{
 			if (m_App != null && m_App.IsMdiContainer && m_App.ActiveMdiChild is RecordEditor)
@@ -358,6 +358,10 @@ namespace CatRecordLib
 				{
 					return rec;
 				}
+			}
+			else if (m_App != null && m_App.IsMdiContainer && m_App.ActiveMdiChild != null)
+			{
+				return null;
 			}
 			return (m_ActiveList.Count > 0 ? (CatRecord)m_ActiveList[m_ActiveList.Count - 1] : null);
 		}
@@ -658,9 +662,10 @@ namespace CatRecordLib
 			CloseWhere(r => r.IsOnline(), DisplayMessages && !bSessionTimedOut, bSessionTimedOut);
 		}
 
-		public void CloseAllWindows(bool bDisplayMessages, bool bSessionTimedOut)
+		/// <summary>Window > Close All passes (false, false): an edited record asks to be saved as its own Close does; bQuiet closes without asking.</summary>
+		public void CloseAllWindows(bool bQuiet, bool bSessionTimedOut)
 		{
-			CloseWhere(r => true, bDisplayMessages, bSessionTimedOut);
+			CloseWhere(r => true, DisplayMessages && !bQuiet && !bSessionTimedOut, bSessionTimedOut);
 		}
 
 		public void CloseUnpinnedRecords(CatRecord keep)

@@ -3,7 +3,9 @@
  * Built as libxpodll32.so, which Mono finds next to Connex.exe.
  * Connections live in the Connects.ini the caller names: section [DefinedExportConnections] lists
  * each connection name as a key; section [<name>] holds ExportType=File (Filename=, Append=Yes|No)
- * or ExportType=TCPIP (Host=, Port=). A name that is no section of the ini is taken as a file path.
+ * or ExportType=TCPIP (Host=, Port=). A name that is no section of the ini is taken as a file path when it is
+ * one (a macro's export names its file); a bare name that is neither (the program's "None") is no connection:
+ * creating it fails, so the program opens the settings dialog.
  * A file connection writes (TransferData; appends when Append=Yes) or appends (TransferDataAppend)
  * the exported MARC 21 bytes to its file (a relative name is taken beside the ini; an empty one is
  * asked for); a TCP/IP connection connects to Host:Port, sends the bytes and closes.
@@ -187,8 +189,9 @@ static int conn_new(const char *ini)
 	return 0;
 }
 
-/* Fills c from the ini section of its name; a name that is no section is a file path. */
-static void conn_load(Conn *c)
+/* Fills c from the ini section of its name; a name that is no section is a file path if it has a folder
+ * part; 0 when it is neither. */
+static int conn_load(Conn *c)
 {
 	if (ini_read(c->ini, c->name, NULL, c->type, VAL)) {
 		ini_read(c->ini, c->name, "ExportType", c->type, VAL);
@@ -197,11 +200,14 @@ static void conn_load(Conn *c)
 		ini_read(c->ini, c->name, "Host", c->host, VAL);
 		ini_read(c->ini, c->name, "Port", c->port, VAL);
 	}
-	else {
+	else if (strchr(c->name, '/') || strchr(c->name, '\\')) {
 		strcpy(c->type, "File");
 		snprintf(c->filename, VAL, "%s", c->name);
 		strcpy(c->append, "No");
 	}
+	else
+		return 0;
+	return 1;
 }
 
 static void conn_save(Conn *c)
@@ -379,7 +385,10 @@ int ExportCreateConnection(const char *sIniFile, const char *sExportConnection, 
 	if (!sExportConnection || !sExportConnection[0] || !(h = conn_new(sIniFile)))
 		return 0;
 	snprintf(conns[h - 1].name, VAL, "%s", sExportConnection);
-	conn_load(&conns[h - 1]);
+	if (!conn_load(&conns[h - 1])) {
+		conns[h - 1].used = 0;
+		return 0;
+	}
 	*hExportConnection = h;
 	return 1;
 }

@@ -19,7 +19,7 @@ namespace Connex.Tests.CatRecord
 
 		public void Dispose()
 		{
-			m_Mgr.CloseAllWindows(false, false);
+			m_Mgr.CloseAllWindows(true, false);
 			m_Host.Dispose();
 		}
 

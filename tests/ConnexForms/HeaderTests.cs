@@ -32,7 +32,7 @@ namespace Connex.Tests.ConnexForms
 			}
 			finally
 			{
-				mgr.CloseAllWindows(false, false);
+				mgr.CloseAllWindows(true, false);
 				host.Dispose();
 			}
 		}

@@ -51,7 +51,7 @@ namespace Connex.Tests.LocalJobs
 				Assert.Equal("24510", rec.GetEditorActiveField().Substring(0, 5));
 				Assert.Equal("http://127.0.0.1:8081/pages/bibfields.html#245", rec.GetEditorVariableFieldHelpLink());
 				Assert.Equal("http://127.0.0.1:8081/pages/fixedfields.html#rec", rec.editor.GetFixedFieldHelpLink("Rec stat"));
-				mgr.CloseAllWindows(false, false);
+				mgr.CloseAllWindows(true, false);
 			}
 		}
 

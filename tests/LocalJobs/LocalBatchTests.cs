@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using CatRecordLib;
+using Connex;
+using DataLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.LocalJobs
+{
+	// Local save-file records as the Action menu, the list actions and the batch reports treat them (issue 30).
+	public partial class MoreLocalJobsTests
+	{
+		// Action > Export of rows read back from the local save file (the list export asks the states table of each row, as
+		// the editor's menu does): a record from WorldCat may be exported, a saved workform only with Allow workform export
+		[Fact]
+		public void LocalRecords_ExportAllowedByTheStatesTable()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "Exp.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				string sWorldCat = LocalFileTests.Cdf.Replace("<c008>", "<c001>ocm00001005</c001><c008>");
+				Assert.True(app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(sWorldCat, 0), false) > 0);
+				Assert.True(app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0), false) > 0);
+
+				HitList hits;
+				Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.Search(null, null, null, null, false, out hits));
+				CatRecordLib.CatRecord fromWorldCat, workform;
+				Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 1, false, out fromWorldCat));
+				Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 2, false, out workform));
+				MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+				handlers.appDesktop = app;
+				handlers.recordManager = app.m_RecordManager;
+				Assert.True(handlers.EnableAction(StatesTable.ActionLabels.eExport, fromWorldCat));
+				Assert.False(handlers.EnableAction(StatesTable.ActionLabels.eExport, workform));
+				app.m_Options.AllowWorkformExport = true;
+				Assert.True(handlers.EnableAction(StatesTable.ActionLabels.eExport, workform));
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+	}
+}
