@@ -698,9 +698,9 @@ namespace Connex
 							// Batch records are only marked Sent and saved locally, and
 							// bSentToVELTARIX suppresses the results report at the end.
 							bSentToVELTARIX = true;
-							catRecordWin.ExportStatus = Utility.ActionsStatus.eComplete;
-							m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eComplete, true);
-							m_App.AppStatusBar.Export = Utility.ActionsStatus.eComplete;
+							catRecordWin.ExportStatus = Utility.ActionsStatus.eReady;
+							m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eReady, true);
+							m_App.AppStatusBar.Export = Utility.ActionsStatus.eReady;
 
 							int nIndex = 0;
 							if (catRecordWin.IsOnline())
@@ -840,7 +840,7 @@ namespace Connex
 
 											if (bZENDATRAInBatch)
 											{
-												catRecordWin.ExportStatus = Utility.ActionsStatus.eComplete;
+												catRecordWin.ExportStatus = Utility.ActionsStatus.eReady;
 												bSentToVELTARIX = true;									
 												if (bOnlineList)
 												{
@@ -856,10 +856,10 @@ namespace Connex
 
 												if (bContinue)
 												{
-													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eComplete, false );
+													m_App.m_ListManager.UpdateActionStatus(catRecordWin.HitListType, Utility.FinalActions.Export, catRecordWin.HitListIndex, Utility.ActionsStatus.eReady, false );
 													// The Sent status is written both to the list row
 													// and to the local store.
-													m_App.m_LocalDbUI.SaveActionStatus(catRecordWin, Utility.FinalActions.Export, Utility.ActionsStatus.eComplete, bDisplayMessages);
+													m_App.m_LocalDbUI.SaveActionStatus(catRecordWin, Utility.FinalActions.Export, Utility.ActionsStatus.eReady, bDisplayMessages);
 												}
 											}
 											else

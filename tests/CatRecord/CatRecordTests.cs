@@ -14,7 +14,7 @@ using Xunit;
 namespace Connex.Tests.CatRecord
 {
 	// Records and their editor windows as the main window uses them through RecordManager (needs DISPLAY).
-	public class CatRecordTests : IDisposable
+	public partial class CatRecordTests : IDisposable
 	{
 		private static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
 		private static readonly string F008 = "950101s1950    nyu" + new string(' ', 11) + "000 0 eng d";

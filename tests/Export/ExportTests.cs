@@ -77,6 +77,25 @@ namespace Connex.Tests.ExportJobs
 			});
 		}
 
+		// Action > Export with the default connection "None" (no connection chosen in Options > Export): no connection is
+		// made, so Export opens the settings dialog (it wrote the record to a file named "None")
+		[Fact]
+		public void NoConnectionChosenMakesNoConnection()
+		{
+			string sIni = Path.Combine(m_sDir, "Connects.ini");
+			File.WriteAllText(sIni, "[DefinedExportConnections]\nExport to file=Export to file\n\n"
+				+ "[Export to file]\nExportType=File\nFilename=export.mrc\nAppend=Yes\n");
+			OnSta(() =>
+			{
+				AppDesktop app = new AppDesktop();
+				ExportHandler handler = new ExportHandler(app);
+				handler.SetExportParameters("None", sIni);
+				Assert.Equal(0, (int)typeof(ExportHandler).GetField("m_hExportHandle", System.Reflection.BindingFlags.NonPublic
+					| System.Reflection.BindingFlags.Instance).GetValue(handler));
+				app.Dispose();
+			});
+		}
+
 		// a macro's export to a file path (LocalExport(path, bAppend)): without append the file is written anew, with append
 		// the record is added
 		[Fact]

@@ -42,5 +42,32 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+			// Batch > View Reports > Export Report after an export run and a holdings run: the report lists the export run's
+		// rows only (the stylesheet reads the report's criterion; it listed every session and transaction)
+		[Fact]
+		public void BatchExportReportListsItsOwnRows()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.IsMdiContainer = true;
+				string sFile = Path.Combine(m_sDir, "Rpt.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				LocalFile file = app.m_LocalDbUI.m_LocalDBBib.m_LocalFile;
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 1, sControlNum = "1005", sTitle = "Exported title",
+					Transaction = Utility.FinalActions.Export, Result = Db.BatchTranResult.SUCCESS, sError = "" });
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
+					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" });
+				app.m_LocalDbUI.CloseAllLocalDbs();
+
+				new BatchReport(app, Db.BatchReportType.Export, sFile).Display();
+				string sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
+					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
+				Assert.Contains("Exported title", sHtml);
+				Assert.DoesNotContain("Holdings title", sHtml);
+				app.Dispose();
+			});
+		}
 	}
 }

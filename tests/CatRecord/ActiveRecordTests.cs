@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace Connex.Tests.CatRecord
+{
+	public partial class CatRecordTests
+	{
+		// Action > Export (and the other list actions that ask for the active record first) with a record window open
+		// behind the active list: no record is active, so the action takes the list's selected rows (it took the hidden record)
+		[Fact]
+		public void NoActiveRecordWhileAListIsActive()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(rec);
+			Application.DoEvents();
+			Assert.Same(rec, m_Mgr.GetActiveRecord());
+
+			Form list = new Form { MdiParent = m_Host, Text = "Local Bibliographic Save File" };
+			list.Show();
+			list.Activate();
+			Application.DoEvents();
+			Assert.Same(list, m_Host.ActiveMdiChild);
+			Assert.Null(m_Mgr.GetActiveRecord());
+			list.Dispose();
+		}
+	}
+}
