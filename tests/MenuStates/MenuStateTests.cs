@@ -11,7 +11,7 @@ namespace Connex.Tests.MenuStates
 	// The Action menu's table lookup for a record opened from the local save file, as the menu getters call it.
 	public class MenuStateTests
 	{
-		// a local save-file record sets eLocal and the list-selection bit (0x40): the table row 0x10840 allows Set Status
+		// a local save-file record that is no workform counts as a WorldCat record (eWC_AF) and local: the row 0x12800 allows Set Status
 		[Fact]
 		public void LocalSaveFileRecord_MatchesStateRow_EnablesSetStatus()
 		{

@@ -19,11 +19,11 @@
         <p><xsl:value-of select="$p/b:LocalFileLabel" /><xsl:text> </xsl:text><xsl:value-of select="$p/b:LocalFileName" /></p>
         <xsl:for-each select="$sessions">
           <p>
-            <xsl:value-of select="$p/b:SessionIDLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Session_x0020_ID" /><br />
+            <xsl:if test="$p/b:SessionIDLabel"><xsl:value-of select="$p/b:SessionIDLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Session_x0020_ID" /><br /></xsl:if>
             <xsl:value-of select="$p/b:StartTimeLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Start_x0020_Time" /><br />
-            <xsl:value-of select="$p/b:DurationLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Session_x0020_Duration" /><br />
-            <xsl:value-of select="$p/b:BibExportsLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Bib_x0020_Exported" /><br />
-            <xsl:value-of select="$p/b:AuthExportsLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Auth_x0020_Exported" />
+            <xsl:if test="$p/b:DurationLabel"><xsl:value-of select="$p/b:DurationLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Session_x0020_Duration" /><br /></xsl:if>
+            <xsl:if test="$p/b:BibExportsLabel"><xsl:value-of select="$p/b:BibExportsLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Bib_x0020_Exported" /><br /></xsl:if>
+            <xsl:if test="$p/b:AuthExportsLabel"><xsl:value-of select="$p/b:AuthExportsLabel" /><xsl:text> </xsl:text><xsl:value-of select="b:Auth_x0020_Exported" /></xsl:if>
           </p>
         </xsl:for-each>
         <xsl:if test="$searches">
