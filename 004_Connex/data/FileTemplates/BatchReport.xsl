@@ -40,10 +40,10 @@
         <xsl:if test="$trans">
           <table border="1">
             <tr><th><xsl:value-of select="$p/b:ControlNumLabel" /></th><th><xsl:value-of select="$p/b:TitleLabel" /></th>
-              <th><xsl:value-of select="$p/b:TransactionLabel" /></th><th><xsl:value-of select="$p/b:ErrorLabel" /></th></tr>
+              <xsl:if test="$p/b:TransactionLabel"><th><xsl:value-of select="$p/b:TransactionLabel" /></th></xsl:if><th><xsl:value-of select="$p/b:ErrorLabel" /></th></tr>
             <xsl:for-each select="$trans">
               <tr><td><xsl:value-of select="b:Control_x0020_Number" /></td><td><xsl:value-of select="b:Title" /></td>
-                <td><xsl:value-of select="b:Transaction" /></td><td><xsl:value-of select="b:Error" /></td></tr>
+                <xsl:if test="$p/b:TransactionLabel"><td><xsl:value-of select="b:Transaction" /></td></xsl:if><td><xsl:value-of select="b:Error" /></td></tr>
             </xsl:for-each>
           </table>
         </xsl:if>
