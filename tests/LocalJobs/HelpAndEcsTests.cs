@@ -56,7 +56,7 @@ namespace Connex.Tests.LocalJobs
 				Application.DoEvents();
 				Assert.Equal("Lang", rec.GetEditorActiveField());
 				Assert.Equal("http://127.0.0.1:8081/pages/fixedfields.html#lang", rec.GetEditorFixedFieldHelpLink());
-				mgr.CloseAllWindows(false, false);
+				mgr.CloseAllWindows(true, false);
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace Connex.Tests.LocalJobs
 				while (rec.GetEditorFieldText(nRow).Substring(1, 3) != "520")
 					nRow++;
 				Assert.Contains("Rivi\u00e8re Rouge", rec.GetEditorFieldText(nRow));
-				app.m_RecordManager.CloseAllWindows(false, false);
+				app.m_RecordManager.CloseAllWindows(true, false);
 				app.Dispose();
 			});
 		}

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using CatRecordLib;
+using Connex;
+using DataLib;
+using UtilityLib;
+using Xunit;
+
+namespace Connex.Tests.LocalJobs
+{
+	// Local save-file records as the Action menu, the list actions and the batch reports treat them (issue 30).
+	public partial class MoreLocalJobsTests
+	{
+		// Action > Export of rows read back from the local save file (the list export asks the states table of each row, as
+		// the editor's menu does): a record from WorldCat may be exported, a saved workform only with Allow workform export
+		[Fact]
+		public void LocalRecords_ExportAllowedByTheStatesTable()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "Exp.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				string sWorldCat = LocalFileTests.Cdf.Replace("<c008>", "<c001>ocm00001005</c001><c008>");
+				Assert.True(app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(sWorldCat, 0), false) > 0);
+				Assert.True(app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0), false) > 0);
+
+				HitList hits;
+				Assert.Equal(2, app.m_LocalDbUI.m_LocalDBBib.Search(null, null, null, null, false, out hits));
+				CatRecordLib.CatRecord fromWorldCat, workform;
+				Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 1, false, out fromWorldCat));
+				Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 2, false, out workform));
+				MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+				handlers.appDesktop = app;
+				handlers.recordManager = app.m_RecordManager;
+				Assert.True(handlers.EnableAction(StatesTable.ActionLabels.eExport, fromWorldCat));
+				Assert.False(handlers.EnableAction(StatesTable.ActionLabels.eExport, workform));
+				app.m_Options.AllowWorkformExport = true;
+				Assert.True(handlers.EnableAction(StatesTable.ActionLabels.eExport, workform));
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+			// Batch > View Reports > Export Report after an export run and a holdings run: the report lists the export run's
+		// rows only (the stylesheet reads the report's criterion; it listed every session and transaction)
+		[Fact]
+		public void BatchExportReportListsItsOwnRows()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.IsMdiContainer = true;
+				string sFile = Path.Combine(m_sDir, "Rpt.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				LocalFile file = app.m_LocalDbUI.m_LocalDBBib.m_LocalFile;
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 1, sControlNum = "1005", sTitle = "Exported title",
+					Transaction = Utility.FinalActions.Export, Result = Db.BatchTranResult.SUCCESS, sError = "" });
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
+					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" });
+				app.m_LocalDbUI.CloseAllLocalDbs();
+
+				new BatchReport(app, Db.BatchReportType.Export, sFile).Display();
+				string sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
+					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
+				Assert.Contains("Exported title", sHtml);
+				Assert.DoesNotContain("Holdings title", sHtml);
+				app.Dispose();
+			});
+		}
+	}
+}
