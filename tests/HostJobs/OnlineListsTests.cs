@@ -79,7 +79,9 @@ namespace Connex.Tests.HostJobs
 		[Fact]
 		public void LinkBibs_OpensLinkedList_ThenMerge()
 		{
-			WithSession((app, session) =>
+			// a host of its own: the merge deletes 1003 from the store that the class's other tests read
+			using (Connex.Tests.HostStub.HostStubTests.Server server = new Connex.Tests.HostStub.HostStubTests.Server())
+			WithSession(server.BaseUri, m_sDir, (app, session) =>
 			{
 				app.m_ListManager = new ListManager(app);
 				Assert.True(session.VELTARIXLinkBibs(new[] { "1002", "1003" }, false));
