@@ -126,18 +126,60 @@ namespace UtilityLib
 
 		private void OnPrintPage(object sender, PrintPageEventArgs e)
 		{
+			// In points: Mono prints text one unit to 1/72 inch whatever the page unit, while the page gives its bounds in 1/100 inch.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
+			RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
 			StringFormat format = new StringFormat();
-			float fTab = e.MarginBounds.Width / 5f;
-			format.SetTabStops(0, new float[] { fTab, fTab, fTab, fTab, fTab });
-			float fLine = m_Font.GetHeight(e.Graphics);
-			float y = e.MarginBounds.Top;
-			while (m_nLine < m_asLines.Length && y + fLine <= e.MarginBounds.Bottom)
+			float fTableWidth;
+			float[] afColumns = ColumnWidths(e.Graphics, out fTableWidth);
+			while (fTableWidth > bounds.Width && m_Font.SizeInPoints > 1)
 			{
-				e.Graphics.DrawString(m_asLines[m_nLine], m_Font, Brushes.Black, e.MarginBounds.Left, y, format);
+				// A table wider than the page prints in a font small enough for all its columns.
+				Font font = new Font(m_Font.FontFamily, m_Font.SizeInPoints * bounds.Width / fTableWidth * 0.98f);
+				m_Font.Dispose();
+				m_Font = font;
+				afColumns = ColumnWidths(e.Graphics, out fTableWidth);
+			}
+			format.SetTabStops(0, afColumns);
+			float fLine = m_Font.GetHeight(e.Graphics);
+			float y = bounds.Top;
+			while (m_nLine < m_asLines.Length && y + fLine <= bounds.Bottom)
+			{
+				e.Graphics.DrawString(m_asLines[m_nLine], m_Font, Brushes.Black, bounds.Left, y, format);
 				y += fLine;
 				m_nLine++;
 			}
 			e.HasMorePages = m_nLine < m_asLines.Length;
+		}
+
+		/// <summary>
+		/// The tab stops of the table cells: each column as wide as its widest cell and a gap;
+		/// fTotal is the width of them all.
+		/// </summary>
+		private float[] ColumnWidths(Graphics g, out float fTotal)
+		{
+			System.Collections.Generic.List<float> widths = new System.Collections.Generic.List<float>();
+			float fGap = m_Font.SizeInPoints;
+			fTotal = 0;
+			foreach (string sLine in m_asLines)
+			{
+				string[] asCells = sLine.Split('\t');
+				// A line without cells (a heading) sets no column.
+				for (int i = 0; i < asCells.Length && asCells.Length > 1; i++)
+				{
+					float fWidth = g.MeasureString(asCells[i], m_Font).Width + fGap;
+					if (i == widths.Count)
+					{
+						widths.Add(fWidth);
+					}
+					widths[i] = Math.Max(widths[i], fWidth);
+				}
+			}
+			foreach (float fWidth in widths)
+			{
+				fTotal += fWidth;
+			}
+			return widths.ToArray();
 		}
 	}
 }

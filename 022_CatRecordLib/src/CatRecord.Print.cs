@@ -89,16 +89,19 @@ namespace CatRecordLib
 				}
 				doc.PrintPage += delegate(object sender, PrintPageEventArgs e)
 				{
-					float y = e.MarginBounds.Top;
+					// In points: Mono prints text one unit to 1/72 inch whatever the page unit, while the page gives its bounds in 1/100 inch.
+					e.Graphics.PageUnit = GraphicsUnit.Point;
+					RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+					float y = bounds.Top;
 					float fHeight = font.GetHeight(e.Graphics);
 					while (nLine < asLines.Length)
 					{
-						SizeF size = e.Graphics.MeasureString(asLines[nLine], font, e.MarginBounds.Width);
-						if (y + size.Height > e.MarginBounds.Bottom && y > e.MarginBounds.Top)
+						SizeF size = e.Graphics.MeasureString(asLines[nLine], font, (int)bounds.Width);
+						if (y + size.Height > bounds.Bottom && y > bounds.Top)
 						{
 							break;
 						}
-						e.Graphics.DrawString(asLines[nLine], font, Brushes.Black, new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, size.Height));
+						e.Graphics.DrawString(asLines[nLine], font, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, size.Height));
 						y += Math.Max(size.Height, fHeight);
 						nLine++;
 					}
