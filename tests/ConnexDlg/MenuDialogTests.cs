@@ -31,6 +31,7 @@ namespace Connex.Tests.ConnexDlg
 			{ "ToolsUserToolsAssignMenu_Click", "UserToolsAssignDlg" },
 			{ "HelpAboutVELTARIXConnexionClientMenu_Click", "AboutBoxDlg" },
 			{ "ViewUserInformationMenu_Click", "DisplayUserInfoDlg" },
+			{ "ToolsMacrosConverttoVersion3MacroFormatMenu_Click", "MacroConverterDlg" },
 		};
 
 		static Form OpenDialog(AppDesktop app)
@@ -87,6 +88,11 @@ namespace Connex.Tests.ConnexDlg
 			string sOldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sHome);
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// a profile left with Large toolbar icons (Tools > Options > Toolbar), the rest as the program's Options.xml gives it
+			string sProfile = Path.Combine(sHome, "VELTARIX", "Connex", "Profiles", "Default");
+			Directory.CreateDirectory(sProfile);
+			File.WriteAllText(Path.Combine(sProfile, "Options.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Options.xml"))
+				.Replace("<section name=\"Options\">", "<section name=\"Options\">\n    <item key=\"ToolbarIconSize\" value=\"1\" />"));
 			string sAsmDir = Path.GetDirectoryName(typeof(AppDesktop).Assembly.Location);
 			if (!File.Exists(Path.Combine(sAsmDir, "ConnexInfo.xml")))
 				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConnexInfo.xml"), Path.Combine(sAsmDir, "ConnexInfo.xml"));

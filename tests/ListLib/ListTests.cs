@@ -53,13 +53,18 @@ namespace Connex.Tests.ListLib
 				Assert.True(list.IsRowSelected(1));
 				Application.DoEvents();
 
-				// File > Print List: the page goes to the default printer (a CUPS PDF printer here).
+				// File > Print List: the page goes to the default printer (a CUPS PDF printer here), every row of a list
+				// longer than a page on the paper.
+				for (int i = 0; i < 70; i++)
+					list.AddRow("Delta " + i + "\t" + i);
+				list.AddRow("End of " + sTitle + "\t70");
 				string sPdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 				DateTime dtStart = DateTime.Now.AddSeconds(-1);
 				list.PrintList(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintingTemplates"), 10, "PDF", false);
-				string sText = WaitForPrintout(sPdfDir, dtStart, sTitle);
+				string sText = WaitForPrintout(sPdfDir, dtStart, "End of " + sTitle);
 				Assert.Contains("Alpha particles", sText);
 				Assert.Contains("Number", sText);
+				Assert.All(Enumerable.Range(0, 70), i => Assert.Contains("Delta " + i + "\n", sText));
 			}
 			finally
 			{
@@ -92,7 +97,7 @@ namespace Connex.Tests.ListLib
 		}
 
 		/// <summary>The text of the PDF (cups-pdf writes one per job, under the job's name) printed since dtStart that holds sMark.</summary>
-		static string WaitForPrintout(string sPdfDir, DateTime dtStart, string sMark)
+		internal static string WaitForPrintout(string sPdfDir, DateTime dtStart, string sMark)
 		{
 			for (int i = 0; i < 600; i++)
 			{

@@ -54,6 +54,7 @@ namespace Connex.Tests.LocalJobs
 			AppDesktop.m_ci = new CultureInfo("en-US");
 			AppDesktop.m_MessageResourceMgr = new ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
 			ResourceManager system = new ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+			AppDesktop.m_SystemResourceMgr = system;
 			app.m_Options = new Options(new ProfileSettings(sOptions), system, AppDesktop.m_MessageResourceMgr, AppDesktop.m_ci, sDir);
 			app.m_RecordManager = new RecordManager(app, app.m_Options);
 			app.m_LocalDbUI = new LocalDBUI(app);
@@ -165,6 +166,44 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+
+		// File > Print without a text file: the record's page goes to the default printer (the CUPS PDF queue here)
+		[Fact]
+		public void Print_RecordPage()
+		{
+			string sMark = Guid.NewGuid().ToString("N");
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf.Replace("Tides /", "Tides " + sMark + " /"), 0);
+				DateTime dtStart = DateTime.Now.AddSeconds(-1);
+				typeof(AppDesktop).GetMethod("PrintRecord", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(app, new object[] { rec, false, false, null, false, false });
+				string sText = Connex.Tests.ListLib.ListTests.WaitForPrintout(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), dtStart, sMark);
+				Assert.Contains("John Smith.", sText);
+				app.Dispose();
+			});
+		}
+
+		// File > Print Accessions List with "print the accessions list to a file" (Options > Printers > Accessions list
+		// options): the record's entry goes through the accessions stylesheet into the file
+		[Fact]
+		public void Print_AccessionsListToFile()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				app.m_FinalActions = new FinalActions(app);
+				string sOut = Path.Combine(m_sDir, "accessions.txt");
+				app.m_Options.AccessionPrintOutputToTextFile = true;
+				app.m_Options.AccessionPrintToFileName = sOut;
+				app.m_RecordManager.AddRecord(app.m_RecordManager.ConvertRecord(Cdf, 0));
+				app.FilePrintAccessionsListMenu_Click(null, EventArgs.Empty);
+				Assert.Contains("<td>Tides /</td>", File.ReadAllText(sOut));
+				app.m_RecordManager.CloseAllWindows(false, false);
+				app.Dispose();
+			});
+		}
 			// Batch > Enter search keys: the keys and the download choices are kept in the local file for the batch and read back
 		// when the dialog opens again
 		[Fact]
@@ -199,6 +238,7 @@ namespace Connex.Tests.LocalJobs
 			{
 				AppDesktop app = NewApp(m_sDir);
 				ResourceManager system = new ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+			AppDesktop.m_SystemResourceMgr = system;
 				Assert.Equal(LocalFileBase.Type.Bib, app.m_LocalDbUI.GetFileType(system.GetString("AppDefaultBibLocalFile")));
 				Assert.Equal(LocalFileBase.Type.AuthCD, app.m_LocalDbUI.GetFileType(system.GetString("AppDefaultAuthCDLocalFile")));
 				Assert.EndsWith("." + system.GetString("LocalBibExtension"), system.GetString("AppDefaultBibLocalFile"));
