@@ -371,11 +371,13 @@ namespace AxLABELPRINTERLib
             using (Font font = PrintFont())
             {
                 string[] aLines = m_aPages[m_nPrintPage].Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                // In points (7.2 a character, 12 a line): Mono prints text one unit to 1/72 inch whatever the page unit.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
                 for (int i = 0; i < aLines.Length; i++)
                 {
                     for (int j = 0; j < aLines[i].Length; j++)
                     {
-                        e.Graphics.DrawString(aLines[i][j].ToString(), font, Brushes.Black, j * 10f, i * 100f / 6f);
+                        e.Graphics.DrawString(aLines[i][j].ToString(), font, Brushes.Black, j * 7.2f, i * 12f);
                     }
                 }
             }

@@ -140,20 +140,23 @@ namespace KeymapsLib
         {
             using (Font font = new Font(Resources.LoadString(Resources.Type.eSystem, "DlgPrintFont"), 10))
             {
+                // In points: Mono prints text one unit to 1/72 inch whatever the page unit, while the page gives its bounds in 1/100 inch.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
                 float fLine = font.GetHeight(e.Graphics);
-                float y = e.MarginBounds.Top;
-                float[] afStops = { 0, 130, 230, 470 };
+                float y = bounds.Top;
+                float[] afStops = { 0, 130 * 0.72f, 230 * 0.72f, 470 * 0.72f };
                 if (m_nPrintRow == 0)
                 {
-                    e.Graphics.DrawString(Text, font, Brushes.Black, e.MarginBounds.Left, y);
+                    e.Graphics.DrawString(Text, font, Brushes.Black, bounds.Left, y);
                     y += fLine * 2;
                 }
-                while (m_nPrintRow < KeysListView.Items.Count && y + fLine <= e.MarginBounds.Bottom)
+                while (m_nPrintRow < KeysListView.Items.Count && y + fLine <= bounds.Bottom)
                 {
                     ListViewItem item = KeysListView.Items[m_nPrintRow];
                     for (int i = 0; i < item.SubItems.Count && i < afStops.Length; i++)
                     {
-                        e.Graphics.DrawString(item.SubItems[i].Text, font, Brushes.Black, e.MarginBounds.Left + afStops[i], y);
+                        e.Graphics.DrawString(item.SubItems[i].Text, font, Brushes.Black, bounds.Left + afStops[i], y);
                     }
                     y += fLine;
                     m_nPrintRow++;

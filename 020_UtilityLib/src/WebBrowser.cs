@@ -223,7 +223,9 @@ namespace UtilityLib
 		private void OnPrintPage(object sender, PrintPageEventArgs e)
 		{
 			Font font = Font;
-			RectangleF bounds = e.MarginBounds;
+			// In points: Mono prints text one unit to 1/72 inch whatever the page unit, while the page gives its bounds in 1/100 inch.
+			e.Graphics.PageUnit = GraphicsUnit.Point;
+			RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
 			float fY = bounds.Top;
 			float fLineHeight = font.GetHeight(e.Graphics);
 			while (m_nPrintLine < m_PrintLines.Length)

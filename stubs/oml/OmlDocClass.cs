@@ -157,10 +157,13 @@ namespace OMLComLib
 				doc.DocumentName = fullMacroName;
 				doc.PrintPage += (s, e) =>
 				{
-					float y = e.MarginBounds.Top;
-					while (next < lines.Length && y + font.Height <= e.MarginBounds.Bottom)
+					// In points: Mono prints text one unit to 1/72 inch whatever the page unit, while the page gives its bounds in 1/100 inch.
+					e.Graphics.PageUnit = GraphicsUnit.Point;
+					RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+					float y = bounds.Top;
+					while (next < lines.Length && y + font.Height <= bounds.Bottom)
 					{
-						e.Graphics.DrawString(lines[next++], font, Brushes.Black, e.MarginBounds.Left, y);
+						e.Graphics.DrawString(lines[next++], font, Brushes.Black, bounds.Left, y);
 						y += font.Height;
 					}
 					e.HasMorePages = next < lines.Length;
