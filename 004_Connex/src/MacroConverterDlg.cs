@@ -164,6 +164,8 @@ namespace Connex
             Ds.ReadXml(MacroListFilePath);
             // Hiding Columns[2] and widening Columns[1] assume the designer check column sits at
             // index 0, ahead of the generated columns.
+            // Mono drops the generated columns when a new source is bound with AutoGenerateColumns off (.NET keeps them): make them again.
+            dataGridView1.AutoGenerateColumns = true;
             dataGridView1.DataSource = Ds.Tables["MacroFile"];
             dataGridView1.AutoGenerateColumns = false;
             dataGridView1.Columns[2].Visible = false;
