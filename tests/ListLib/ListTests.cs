@@ -60,8 +60,12 @@ namespace Connex.Tests.ListLib
 				list.AddRow("End of " + sTitle + "\t70");
 				string sPdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 				DateTime dtStart = DateTime.Now.AddSeconds(-1);
-				list.PrintList(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintingTemplates"), 10, "PDF", false);
-				string sText = WaitForPrintout(sPdfDir, dtStart, "End of " + sTitle);
+				string sText;
+				lock (Printer)
+				{
+					list.PrintList(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintingTemplates"), 10, "PDF", false);
+					sText = WaitForPrintout(sPdfDir, dtStart, "End of " + sTitle);
+				}
 				Assert.Contains("Alpha particles", sText);
 				Assert.Contains("Number", sText);
 				Assert.All(Enumerable.Range(0, 70), i => Assert.Contains("Delta " + i + "\n", sText));
@@ -95,6 +99,10 @@ namespace Connex.Tests.ListLib
 				list.Close();
 			}
 		}
+
+		/// <summary>Held while a test prints and reads its printout: cups-pdf names every job's file alike, so a job printed
+		/// at the same time could replace it before it is read.</summary>
+		internal static readonly object Printer = new object();
 
 		/// <summary>The text of the PDF (cups-pdf writes one per job, under the job's name) printed since dtStart that holds sMark.</summary>
 		internal static string WaitForPrintout(string sPdfDir, DateTime dtStart, string sMark)

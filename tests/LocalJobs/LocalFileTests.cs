@@ -176,10 +176,14 @@ namespace Connex.Tests.LocalJobs
 			{
 				AppDesktop app = NewApp(m_sDir);
 				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf.Replace("Tides /", "Tides " + sMark + " /"), 0);
-				DateTime dtStart = DateTime.Now.AddSeconds(-1);
-				typeof(AppDesktop).GetMethod("PrintRecord", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.Invoke(app, new object[] { rec, false, false, null, false, false });
-				string sText = Connex.Tests.ListLib.ListTests.WaitForPrintout(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), dtStart, sMark);
+				string sText;
+				lock (Connex.Tests.ListLib.ListTests.Printer)
+				{
+					DateTime dtStart = DateTime.Now.AddSeconds(-1);
+					typeof(AppDesktop).GetMethod("PrintRecord", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(app, new object[] { rec, false, false, null, false, false });
+					sText = Connex.Tests.ListLib.ListTests.WaitForPrintout(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), dtStart, sMark);
+				}
 				Assert.Contains("John Smith.", sText);
 				app.Dispose();
 			});
