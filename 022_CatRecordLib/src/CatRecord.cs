@@ -912,6 +912,14 @@ namespace CatRecordLib
 			CreateXMLNodes();
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(OuterXml);
+			// a save-file record goes out as one (a WorldCat record saved to the save file is a save-file record from then on:
+			// HostSession's save sets its DatabaseID to the save file, not its XML)
+			string sRoot, sRootNs;
+			GetRootName(out sRoot, out sRootNs);
+			if (IsSavefileRecord() && doc.DocumentElement.LocalName != sRoot)
+			{
+				doc.LoadXml(OuterXml.Replace(doc.DocumentElement.NamespaceURI, sRootNs).Replace("<" + doc.DocumentElement.Name, "<" + sRoot).Replace("</" + doc.DocumentElement.Name + ">", "</" + sRoot + ">"));
+			}
 			// a constant-data record's name travels as its save-file key (Admin/SaveFile/SaveKey)
 			if (IsConstantDataRecord() && !string.IsNullOrEmpty(CDName))
 			{

@@ -672,6 +672,12 @@ namespace HostStub
 						xml = ToSaveFile(xml);
 						stored = ctl == "" ? null : m_Store.All(folder).FirstOrDefault(r => r.Get("inst") == inst && Query.Digits(r.First("c001")) == ctl);
 					}
+					else if (stored == null && IsSaveDb(db) && Query.Digits((string)Child(xml, "c001", false) ?? "") != "")
+					{
+						// a save-file record sent with no slot (saved again after the save that moved it there) is that copy again
+						string ctl = Query.Digits((string)Child(xml, "c001", false));
+						stored = m_Store.All(folder).FirstOrDefault(r => r.Get("inst") == inst && Query.Digits(r.First("c001")) == ctl);
+					}
 					if (stored == null || (stored.Get("inst") != "" && stored.Get("inst") != inst))
 						stored = new StoredRecord { Db = folder, Num = 0 };
 					stored.Xml = xml;
@@ -702,7 +708,16 @@ namespace HostStub
 					m_Store.Save(stored);
 					if (req.updateCDOptions != null && req.updateCDOptions.setAsDefaultCD)
 						m_Store.SetSetting("defaultcd." + s.User.Authorization + "." + folder, stored.Get("name"));
-					return ActionReply(statusCode.SUCCESS, ActionData(s, db, stored));
+					// the saved copy of a WorldCat record answers with that record's holdings (holdingsCount, isHeld), which the client keeps
+					actionResponseActionData saved = ActionData(s, db, stored);
+					StoredRecord master = db == databaseId.corc3Save ? m_Store.Load(Folder(databaseId.oluc), NumberOf(xml, databaseId.oluc)) : null;
+					if (master != null)
+					{
+						saved.holdingsCount = master.Holdings.Count.ToString();
+						saved.isHeld = master.Holdings.Contains(s.User.Institution);
+						saved.isHeldSpecified = true;
+					}
+					return ActionReply(statusCode.SUCCESS, saved);
 				}
 
 				case action.delete:

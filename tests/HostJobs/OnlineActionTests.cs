@@ -34,6 +34,20 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// a second save of a record the first save moved to the save file goes out as a save-file record (its slot again)
+		[Fact]
+		public void SaveOnline_Twice_SecondSaveKeepsTheSlot()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1005");
+				long nSlot = session.SaveOnline(rec, false);
+				Assert.True(nSlot > 0);
+				rec.EditorEditField(0, "edited again");
+				Assert.Equal(nSlot, session.SaveOnline(rec, false));
+			});
+		}
+
 		// Action > Release Record Lock: the released record is no longer edited, so Replace Record is off again
 		[Fact]
 		public void Release_LockedRecord_ReplaceNoLongerEnabled()
@@ -61,8 +75,12 @@ namespace Connex.Tests.HostJobs
 			WithSession((app, session) =>
 			{
 				app.m_ListManager = new ListManager(app);
-				long nSlot = session.SaveOnline(OpenWorldCatRecord(session, "#1004"), false);
+				CatRecordLib.CatRecord saved = OpenWorldCatRecord(session, "#1004");
+				long nSlot = session.SaveOnline(saved, false);
 				Assert.True(nSlot > 0);
+				// the save reply keeps the WorldCat record's holdings (the window header)
+				Assert.True(saved.Held);
+				Assert.Equal(3, saved.HoldingsCount);
 				HostQuery query = new HostQuery();
 				query.InitializeCommand("sm:XYZ", Db.Type.onlineBibSave);
 				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null, validation;
