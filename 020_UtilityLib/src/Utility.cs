@@ -25,8 +25,10 @@ namespace UtilityLib
 		public enum ActionsStatus
 		{
 			eBlank = 0,
-			eReady,
-			eBatchReady,
+			// an action queued for Process Batch is Ready: the local file stores it, and the batch searches for it, as 'eReady'
+			// (declared before eReady, so that the value's name is eReady)
+			eBatchReady = 1,
+			eReady = 1,
 			eComplete,
 			eFailed
 		}

@@ -42,6 +42,29 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+		// File > Print Labels in batch mode marks the local record Batch Ready; Process Batch's label run searches the
+		// file's Label column for Ready (as BatchProcessActions.ProcessLabels asks) and finds it
+		[Fact]
+		public void BatchLabelPrint_MarkedRecordFoundByTheBatchSearch()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "Lbl.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0);
+				rec.LabelStatus = Utility.ActionsStatus.eBatchReady;
+				Assert.True(app.m_LocalDbUI.SaveRecord(rec, false) > 0);
+
+				HitList hits;
+				Assert.Equal(1, app.m_LocalDbUI.m_LocalDBBib.Search(new[] { BibLocalFile.m_SearchIndexList.@as.ToString() },
+					new[] { Utility.actionStatusEnum.LabelReady.ToString() }, new string[0], null, false, out hits));
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+
 			// Batch > View Reports > Export Report after an export run and a holdings run: the report lists the export run's
 		// rows only (the stylesheet reads the report's criterion; it listed every session and transaction)
 		[Fact]
