@@ -471,6 +471,7 @@ namespace Connex
 						(lst.ListType == (int) DataLib.HitList.ListType.localAuthConstantData) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibMCS) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.onlineBibCatSave) ||
+						(lst.ListType == (int) DataLib.HitList.ListType.onlineAuthSave) ||
 						(lst.ListType == (int) DataLib.HitList.ListType.localBibZENDATRA))
 					{
 						lst.DeleteSelected();
