@@ -204,7 +204,7 @@ namespace Connex.Tests.LocalJobs
 				app.m_RecordManager.AddRecord(app.m_RecordManager.ConvertRecord(Cdf, 0));
 				app.FilePrintAccessionsListMenu_Click(null, EventArgs.Empty);
 				Assert.Contains("<td>Tides /</td>", File.ReadAllText(sOut));
-				app.m_RecordManager.CloseAllWindows(false, false);
+				app.m_RecordManager.CloseAllWindows(true, false);
 				app.Dispose();
 			});
 		}
