@@ -1,8 +1,5 @@
-using System.Collections.Specialized;
 using System.Reflection;
 using Connex;
-using ConnexionUISchema;
-using DataLib;
 using Xunit;
 
 namespace Connex.Tests.HostJobs
@@ -14,10 +11,7 @@ namespace Connex.Tests.HostJobs
 		// opens WorldCat record 1001 and puts the cursor in a new last field sField (an editor line, "077608...")
 		static CatRecordLib.CatRecord OpenWithField(HostSession session, string sField)
 		{
-			HostQuery query = new HostQuery();
-			query.InitializeFromCommandLine("#1001", Db.Type.onlineBibOluc, null);
-			CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
-			Assert.Equal(1, session.Search(databaseId.oluc, query, true, false, false, false, out rec, ref list, ref errors));
+			CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1001");
 			int nLast = rec.editor.FieldCount - 1;
 			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, nLast, 0, false);
 			rec.EditorInsertNewField(true, sField);

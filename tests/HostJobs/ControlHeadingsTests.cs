@@ -1,7 +1,4 @@
-using System.Collections.Specialized;
 using System.Linq;
-using ConnexionUISchema;
-using DataLib;
 using Xunit;
 
 namespace Connex.Tests.HostJobs
@@ -10,15 +7,6 @@ namespace Connex.Tests.HostJobs
 	// authority link (between two TABs in the editor's field text, Authority/Link in the record).
 	public partial class HostJobsTests
 	{
-		static CatRecordLib.CatRecord OpenWorldCat(AppDesktop app, HostSession session, string sNumber)
-		{
-			HostQuery query = new HostQuery();
-			query.InitializeFromCommandLine(sNumber, Db.Type.onlineBibOluc, null);
-			CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
-			Assert.Equal(1, session.Search(databaseId.oluc, query, true, false, false, false, out rec, ref list, ref errors));
-			return rec;
-		}
-
 		// Control Single on the 100 of #1001 (the authority record 2001's heading) controls it; Lock Linked Authority
 		// Record then opens authority record 2001 locked
 		[Fact]
@@ -26,7 +14,7 @@ namespace Connex.Tests.HostJobs
 		{
 			WithSession((app, session) =>
 			{
-				CatRecordLib.CatRecord rec = OpenWorldCat(app, session, "#1001");
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1001");
 				rec.editor.SetActiveRow(1);
 				app.m_FinalActions.ControlHeading(false);
 				Assert.True(rec.IsActiveFieldControled());
@@ -47,7 +35,7 @@ namespace Connex.Tests.HostJobs
 		{
 			WithSession((app, session) =>
 			{
-				OpenWorldCat(app, session, "#1003");
+				OpenWorldCatRecord(session, "#1003");
 				Assert.True(app.m_FinalActions.ControlAllHeadings(false));
 				CatRecordLib.CatRecord rec = app.m_RecordManager.GetActiveRecord();
 				Assert.True(rec.HasControlledField());
