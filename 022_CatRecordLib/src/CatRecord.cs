@@ -543,20 +543,23 @@ namespace CatRecordLib
 		/// <summary>The Authority Link of a subfield node (a controlled heading's link), or "".</summary>
 		internal static string GetLinkText(XmlElement el)
 		{
+			XmlElement auth = ChildElement(el, "Authority");
+			XmlElement link = auth == null ? null : ChildElement(auth, "Link");
+			return link == null ? "" : link.InnerText;
+		}
+
+		/// <summary>The last child element of el named sName, or null.</summary>
+		private static XmlElement ChildElement(XmlElement el, string sName)
+		{
+			XmlElement child = null;
 			foreach (XmlNode n in el.ChildNodes)
 			{
-				if (n is XmlElement && n.LocalName == "Authority")
+				if (n is XmlElement && n.LocalName == sName)
 				{
-					foreach (XmlNode l in n.ChildNodes)
-					{
-						if (l is XmlElement && l.LocalName == "Link")
-						{
-							return l.InnerText;
-						}
-					}
+					child = (XmlElement)n;
 				}
 			}
-			return "";
+			return child;
 		}
 
 		/// <summary>Rebuilds the field objects from the XML document.</summary>
@@ -759,14 +762,7 @@ namespace CatRecordLib
 		// The subfield node's Authority Link: set to the link, or dropped when the subfield is not controlled.
 		private void SetLinkNode(XmlElement s, string sLink, string sNamespace)
 		{
-			XmlElement auth = null;
-			foreach (XmlNode n in s.ChildNodes)
-			{
-				if (n is XmlElement && n.LocalName == "Authority")
-				{
-					auth = (XmlElement)n;
-				}
-			}
+			XmlElement auth = ChildElement(s, "Authority");
 			if (sLink.Length == 0)
 			{
 				if (auth != null)
@@ -780,14 +776,7 @@ namespace CatRecordLib
 				auth = CreateElement("Authority", sNamespace);
 				s.AppendChild(auth);
 			}
-			XmlElement link = null;
-			foreach (XmlNode n in auth.ChildNodes)
-			{
-				if (n is XmlElement && n.LocalName == "Link")
-				{
-					link = (XmlElement)n;
-				}
-			}
+			XmlElement link = ChildElement(auth, "Link");
 			if (link == null)
 			{
 				link = CreateElement("Link", sNamespace);
