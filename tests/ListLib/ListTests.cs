@@ -37,7 +37,8 @@ namespace Connex.Tests.ListLib
 		[Fact]
 		public void ListShowsSortsSelectsAndPrints()
 		{
-			string sTitle = "Results " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			// digits only: the printed font joins "ff", "fi" and "fl" into one glyph, which the PDF text no longer spells
+			string sTitle = "Results " + new Random().Next(10000000, 99999999);
 			ListBase list = MakeList(sTitle);
 			try
 			{

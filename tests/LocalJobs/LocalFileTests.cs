@@ -171,7 +171,7 @@ namespace Connex.Tests.LocalJobs
 		[Fact]
 		public void Print_RecordPage()
 		{
-			string sMark = Guid.NewGuid().ToString("N");
+			string sMark = new Random().Next(10000000, 99999999).ToString();	// digits only: "ff", "fi", "fl" print as one glyph
 			OnSta(() =>
 			{
 				AppDesktop app = NewApp(m_sDir);
