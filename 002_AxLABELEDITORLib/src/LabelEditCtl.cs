@@ -235,7 +235,8 @@ namespace AxLABELEDITORLib
                 string sFit = Fit(box.Text, field.Lines, field.Width, field.MaxChars);
                 if (sFit != box.Text)
                 {
-                    int nCaret = box.SelectionStart;
+                    // The caret goes where the text before it ends once fitted (a typed line break "\n" becomes "\r\n").
+                    int nCaret = Fit(box.Text.Substring(0, box.SelectionStart), field.Lines, field.Width, field.MaxChars).Length;
                     m_bSetting = true;
                     box.Text = sFit;
                     box.SelectionStart = Math.Min(nCaret, sFit.Length);

@@ -13,8 +13,8 @@ namespace UtilityLib
 	/// <summary>
 	/// Turns an XML document into a page through an XSL style sheet, then prints that page or
 	/// saves it to a file. There is no HTML engine here: the page is printed as its text, one
-	/// table row or paragraph a line, table cells at tab stops, in the document's "recfont" and
-	/// "recsize" (its root attributes) when it names them.
+	/// table row or paragraph a line, table cells in columns (a row wider than the page goes on below
+	/// it), in the document's "recfont" and "recsize" (its root attributes) when it names them.
 	/// </summary>
 	public class PrintingDlg
 	{
@@ -129,38 +129,45 @@ namespace UtilityLib
 			// In points: Mono prints text one unit to 1/72 inch whatever the page unit, while the page gives its bounds in 1/100 inch.
 			e.Graphics.PageUnit = GraphicsUnit.Point;
 			RectangleF bounds = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
-			StringFormat format = new StringFormat();
-			float fTableWidth;
-			float[] afColumns = ColumnWidths(e.Graphics, out fTableWidth);
-			while (fTableWidth > bounds.Width && m_Font.SizeInPoints > 1)
+			float[] afColumns = ColumnWidths(e.Graphics);
+			// Each cell at its column; a table wider than the page goes on, after its first column, on the lines below its row.
+			float[] afLeft = new float[afColumns.Length + 1];
+			int[] anBand = new int[afColumns.Length + 1];
+			int nBand = 0;
+			float fBandStart = 0, fRight = 0;
+			for (int i = 0; i < afColumns.Length; i++)
 			{
-				// A table wider than the page prints in a font small enough for all its columns.
-				Font font = new Font(m_Font.FontFamily, m_Font.SizeInPoints * bounds.Width / fTableWidth * 0.98f);
-				m_Font.Dispose();
-				m_Font = font;
-				afColumns = ColumnWidths(e.Graphics, out fTableWidth);
+				if (i > 0 && fRight + afColumns[i] - fBandStart > bounds.Width)
+				{
+					nBand++;
+					fBandStart = fRight - afColumns[0];
+				}
+				anBand[i] = nBand;
+				afLeft[i] = fRight - fBandStart;
+				fRight += afColumns[i];
 			}
-			format.SetTabStops(0, afColumns);
 			float fLine = m_Font.GetHeight(e.Graphics);
 			float y = bounds.Top;
-			while (m_nLine < m_asLines.Length && y + fLine <= bounds.Bottom)
+			while (m_nLine < m_asLines.Length && y + fLine * (anBand[m_asLines[m_nLine].Split('\t').Length - 1] + 1) <= bounds.Bottom)
 			{
-				e.Graphics.DrawString(m_asLines[m_nLine], m_Font, Brushes.Black, bounds.Left, y, format);
-				y += fLine;
+				string[] asCells = m_asLines[m_nLine].Split('\t');
+				for (int i = 0; i < asCells.Length; i++)
+				{
+					e.Graphics.DrawString(asCells[i], m_Font, Brushes.Black, bounds.Left + afLeft[i], y + anBand[i] * fLine);
+				}
+				y += fLine * (anBand[asCells.Length - 1] + 1);
 				m_nLine++;
 			}
 			e.HasMorePages = m_nLine < m_asLines.Length;
 		}
 
 		/// <summary>
-		/// The tab stops of the table cells: each column as wide as its widest cell and a gap;
-		/// fTotal is the width of them all.
+		/// The widths of the table columns: each column as wide as its widest cell and a gap.
 		/// </summary>
-		private float[] ColumnWidths(Graphics g, out float fTotal)
+		private float[] ColumnWidths(Graphics g)
 		{
 			System.Collections.Generic.List<float> widths = new System.Collections.Generic.List<float>();
 			float fGap = m_Font.SizeInPoints;
-			fTotal = 0;
 			foreach (string sLine in m_asLines)
 			{
 				string[] asCells = sLine.Split('\t');
@@ -174,10 +181,6 @@ namespace UtilityLib
 					}
 					widths[i] = Math.Max(widths[i], fWidth);
 				}
-			}
-			foreach (float fWidth in widths)
-			{
-				fTotal += fWidth;
 			}
 			return widths.ToArray();
 		}

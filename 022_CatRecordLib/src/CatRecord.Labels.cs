@@ -127,8 +127,12 @@ namespace CatRecordLib
 				short shCopies = (short)copies;
 				v.GetParameters(ref shCopies, ref c1, ref c2, ref n1, ref n2);
 				copies = shCopies;
+				// Complete only when a label was printed from the editor; closing it leaves the status.
+				if (v.PrintedStatus != 0)
+				{
+					LabelStatus = Utility.ActionsStatus.eComplete;
+				}
 			}
-			LabelStatus = Utility.ActionsStatus.eComplete;
 			return true;
 		}
 
