@@ -102,6 +102,21 @@ namespace Connex.Tests.Labels
 		}
 
 		[Fact]
+		public void TypingLineBreaksKeepsTheCaretAfterTheTypedText()
+		{
+			using (LabelEditView view = Editor(Utility.LabelPrintFormat.SL4))
+			{
+				AxLabelSL4 ctl = Field<AxLabelSL4>(view, "axLabelSL4");
+				TextBox spine = ((Control)ctl.GetOcx()).Controls.OfType<TextBox>().First();
+				spine.Text = "";
+				// as typed: Mono keeps a typed Return as "\n"
+				foreach (char c in "QL737\n.C25\nV49\n2025\nOTR")
+					spine.SelectedText = c.ToString();
+				Assert.Equal("QL737\r\n.C25\r\nV49\r\n2025\r\nOTR", ctl.GetSpine());
+			}
+		}
+
+		[Fact]
 		public void PrintsTheLabelToTheFileLaidOutWithOffsetsAndStartCell()
 		{
 			using (LabelEditView view = Printer(Utility.LabelPrintFormat.SLB, Utility.LabelPrintForm.Sheet))
