@@ -126,11 +126,16 @@ namespace HostStub
 			if (!Enum.TryParse(u.Level, out level))
 				level = req.authorizationLevel;
 			databaseId[] dbs = { databaseId.oluc, databaseId.CorcAuthDB, databaseId.corc3Save, databaseId.CorcAuthDBSave, databaseId.corc3constantData, databaseId.corcauthconstantData };
+			// an MCS institution (mcsCat in users.xml) catalogs in the MCSCat database too
+			bool mcs = m_Store.Institutions.Any(i => i.Code == u.Institution && i.MCSCat);
+			if (mcs)
+				dbs = dbs.Concat(new[] { databaseId.MCSCat }).ToArray();
 			logonResponseSuccessfulLogonData data = new logonResponseSuccessfulLogonData
 			{
 				institutionCode = u.Institution, institutionNumber = u.InstNumber, mainHoldingLibraryCode = u.HoldLibrary, nucSymbol = u.Nuc,
 				messageOfTheDay = "Host stand-in on 127.0.0.1", logonGreeting = u.Name, inactivityTimeout = "PT30M",
 				currentTime = DateTime.Now, sessionId = s.Id, canAttachDAFiles = u.DigitalArchive, canAttachDAFilesSpecified = true,
+				isMCSCatInstitution = mcs, isMCSCatInstitutionSpecified = true,
 				cdname = m_Store.GetSetting("defaultcd." + u.Authorization + ".corc3constantData") ?? u.CdName,
 				authcdname = m_Store.GetSetting("defaultcd." + u.Authorization + ".corcauthconstantData") ?? u.AuthCdName,
 				authorizationLevelsList = dbs.Select(d => new authorizationLevelsListDatabaseAuthorizations { databaseId = d, authorizationLevel = level }).ToArray()
@@ -204,11 +209,11 @@ namespace HostStub
 			return e;
 		}
 
-		// the number a record carries: its control number in the master files, its slot in the save/constant-data files
+		// the number a record carries: its control number in the master files and MCSCat, its slot in the save/constant-data files
 		static int NumberOf(XElement xml, databaseId db)
 		{
 			string n;
-			if (IsMasterDb(db))
+			if (IsMasterDb(db) || db == databaseId.MCSCat)
 				n = Query.Digits((string)Child(xml, "c001", false) ?? "");
 			else
 			{
@@ -325,6 +330,8 @@ namespace HostStub
 			{
 				case databaseId.oluc:
 					return new OLUCBriefList { relativeRecordNumber = rel, XMLMiniRecord = HeldBytes(s, r, false), matchingTagpath = "" };
+				case databaseId.MCSCat:
+					return new MCSCATBriefList { relativeRecordNumber = rel, XMLMiniRecord = HeldBytes(s, r, false) };
 				case databaseId.AuthHistory:
 					// a history entry: the heading, and the version's replace date as its summary
 					return new AUTHHISTORYBriefList
@@ -721,10 +728,12 @@ namespace HostStub
 				}
 
 				case action.delete:
-					if (IsMasterDb(db))
+					// a master record is deleted only by staff (level mst) holding its lock
+					if (IsMasterDb(db) && (s.User.Level != "mst" || l == null || l.Session != s.Id))
 						return ActionReply(statusCode.NOTAUTHORIZED, null, "Records of the master database cannot be deleted.");
 					if (stored == null || !m_Store.Delete(folder, num))
 						return ActionReply(statusCode.NOTFOUND, null, "Record " + num + " is not in the file.");
+					m_Locks.Remove(LockKey(db, num));
 					return ActionReply(statusCode.SUCCESS, null);
 
 				case action.setAsDefaultCD:
@@ -952,7 +961,7 @@ namespace HostStub
 			return Reply(ResponseType.searchUserInfoResponse, new searchUserInfoResponse
 			{
 				statusCode = statusCode.SUCCESS,
-				UserInfo = users.Select(u => new UserInfo { Name = u.Name, AuthoNum = u.Authorization, Institution = u.Institution }).ToArray()
+				UserInfo = users.Select(u => new UserInfo { Name = u.Name, AuthoNum = u.Authorization, Institution = u.Institution, Password = u.Password }).ToArray()
 			});
 		}
 
@@ -965,12 +974,14 @@ namespace HostStub
 				{
 					case alIndex.authorization: return term == "" || kv.Value.User == term;
 					case alIndex.record: return term == "" || kv.Key.EndsWith("/" + Query.Digits(term));
+					case alIndex.nonrecord: return false;	// every lock held here is a record's
 					default: return term == "" || m_Store.Users.Any(u => u.Authorization == kv.Value.User && u.Institution == term);
 				}
 			}).ToList();
 			return Reply(ResponseType.activeLocksResponse, new activeLocksResponse
 			{
-				statusCode = locks.Count == 0 ? statusCode.NOHITS : statusCode.SUCCESS,
+				// no locks is a success with an empty list: the client shows an error for any other status
+				statusCode = statusCode.SUCCESS,
 				LocksInfo = locks.Select(kv => new LocksInfo
 				{
 					User = kv.Value.User, LockKeyAndSessionID = kv.Key + "|" + kv.Value.Session, TimeStamp = kv.Value.Since.ToString("s"),

@@ -63,6 +63,7 @@ namespace HostStub
 	internal class Institution
 	{
 		public string Code, Name, State;
+		public bool MCSCat;
 	}
 
 	internal class Store
@@ -88,7 +89,7 @@ namespace HostStub
 				});
 			}
 			foreach (XElement i in users.Elements("institution"))
-				Institutions.Add(new Institution { Code = (string)i.Attribute("code"), Name = (string)i.Attribute("name"), State = (string)i.Attribute("state") });
+				Institutions.Add(new Institution { Code = (string)i.Attribute("code"), Name = (string)i.Attribute("name"), State = (string)i.Attribute("state"), MCSCat = (bool?)i.Attribute("mcsCat") ?? false });
 		}
 
 		string Folder(string db)
