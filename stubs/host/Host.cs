@@ -405,7 +405,7 @@ namespace HostStub
 			f.isBibMiniRecordsSpecified = f.isBibMiniRecords;
 			f.recordData = new recordData { Items = hits.Take(BriefPage).Select((h, i) => BriefEntry(s, db, h, i + 1)).ToArray() };
 			if (f.recordData.Items.Any(i => i == null))
-				return new searchResponse { statusCode = statusCode.INVALIDDATABASE, ErrorsList = Errors("Lists of " + db + " are not served.") };
+				return new searchResponse { statusCode = statusCode.INVALIDDATABASE, findData = new searchResponseFindData { databaseId = db, postingsCount = "0" }, ErrorsList = Errors("Lists of " + db + " are not served.") };
 			return new searchResponse { statusCode = statusCode.SUCCESS, findData = f };
 		}
 
@@ -734,7 +734,8 @@ namespace HostStub
 					if (stored == null || !m_Store.Delete(folder, num))
 						return ActionReply(statusCode.NOTFOUND, null, "Record " + num + " is not in the file.");
 					m_Locks.Remove(LockKey(db, num));
-					return ActionReply(statusCode.SUCCESS, null);
+					// a deleted record that was locked goes back unlocked (else the client asks to release the lock on closing it)
+					return ActionReply(statusCode.SUCCESS, l == null ? null : new actionResponseActionData { databaseId = db, recordLocked = false, recordLockedSpecified = true });
 
 				case action.setAsDefaultCD:
 					if (stored == null)
