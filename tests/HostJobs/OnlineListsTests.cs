@@ -75,6 +75,26 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// MCS Cataloging > Search "au:twain" (the test user's institution catalogs in MCSCat): a list of the two MCSCat
+		// records, whose first opens as the MCS record 1001
+		[Fact]
+		public void SearchMCSCat_GivesList_OpensRecord()
+		{
+			WithSession((app, session) =>
+			{
+				Assert.True(app.m_UserInfo.IsMCSCatInst);
+				app.m_ListManager = new ListManager(app);
+				HostQuery query = new HostQuery();
+				query.InitializeCommand("au:twain", Db.Type.onlineMCSCat);
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(2, session.Search(databaseId.MCSCat, query, false, false, false, false, out rec, ref list, ref errors));
+				Assert.IsType<OnlineMCSCatTruncList>(list);
+				Assert.Equal(1, session.GetItem(list, 1, 1, list.Data.Count, false, false, out rec));
+				Assert.Equal(Db.Type.onlineMCSCat, rec.DatabaseID);
+				Assert.Equal(1001, rec.GetVELTARIXNumber());
+			});
+		}
+
 		// Merge > Link Bib with 1002 and 1003: the linked list of the two records with their holdings, then Merge keeps 1002
 		[Fact]
 		public void LinkBibs_OpensLinkedList_ThenMerge()
