@@ -130,19 +130,19 @@ namespace Connex
 				return;
 			}
 
-			// Stored default authorization always replaces the session credentials; the offline
-			// institution values are used only when not logged on.
+			// The stored default authorization and the offline institution values are used only when
+			// not logged on; a logged-on session keeps its own credentials.
 			if (this.m_UserInfo != null)
 			{
 				string sDefault = "";
 				string authorization = "";
 				string password = "";
 				m_Options.GetDefaultAuthorization(out sDefault, out authorization, out password);
-				m_UserInfo.Authorization = authorization;
-				m_UserInfo.Password = password;
 				if (!LoggedOn)
 				{
 					// set defaults from Options
+					m_UserInfo.Authorization = authorization;
+					m_UserInfo.Password = password;
 					m_UserInfo.DefClassScheme = m_Options.OfflineClassificationScheme;
 					m_UserInfo.InstCode = m_Options.OfflineInstitutionSymbol;
 					m_UserInfo.HoldLibCode = m_Options.OfflineHoldingLibraryCode;

@@ -996,26 +996,6 @@ namespace Connex
 										catRecord.Locked = bLocked;
 										catRecord.LongTermLock = bLocked;
 									}
-									// A save-file record takes its workflow, My Status and review status from its list row
-									// (OnlineSaveFileList: 0 number, 7 workflow, 15 My Status, 16 review status, 17 reviewing institutions).
-									if ( list.Type == HitList.ListType.onlineBibCatSave )
-									{
-										foreach ( StringCollection row in list.Data )
-										{
-											if ( row.Count > 17 && row[0] == nRecOffset.ToString() )
-											{
-												Utility.WorkflowStatus eWorkflow;
-												if ( Enum.TryParse( "e" + row[7].Trim(), true, out eWorkflow ) )
-													catRecord.WorkflowStatus = eWorkflow;
-												catRecord.MyStatus = row[15].Trim();
-												if ( row[16].Trim() == ConnexionUISchema.generalReviewStatus.Submitted.ToString() )
-												{
-													catRecord.ReviewStatus = Utility.ReviewStatus.eSubmitted;
-													catRecord.SubmittedInsts = row[17].Trim();
-												}
-											}
-										}
-									}
 									if ( list.DatabaseType == Db.Type.onlineAuth )
 									{
 										if ( bLocked )

@@ -363,6 +363,7 @@ namespace CatRecordLib
 			{
 				return;
 			}
+			bool bWasModified = IsModified();
 			if (bKeepPosition)
 			{
 				editor.RememeberCurrentPosition();
@@ -379,6 +380,11 @@ namespace CatRecordLib
 			if (bKeepPosition)
 			{
 				editor.RestoreRememberedPosition();
+			}
+			// filling the rows again is no edit: an unmodified record stays so (a reload after a lock asks nothing on close)
+			if (!bWasModified)
+			{
+				SetEditorModifiedIndicatorsOff();
 			}
 			SetTitle();
 		}

@@ -117,6 +117,27 @@ namespace CatRecordLib
 				XmlNode held = holdCount.ParentNode.SelectSingleNode("*[local-name()='HeldFlag']");
 				rec.Held = (held != null && XmlConvert.ToBoolean(held.InnerText.Trim()));
 			}
+			// an online save-file record carries its workflow, My Status and review data in Admin/CORCInfo
+			// (StatusData/LocalData Status, CompMyStatus, GeneralReviewStatus; ReviewingInstitution)
+			XmlNode local = rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='CORCInfo']/*[local-name()='StatusData']/*[local-name()='LocalData']");
+			if (local != null)
+			{
+				XmlNode workflow = local.SelectSingleNode("*[local-name()='Status']");
+				Utility.WorkflowStatus eWorkflow;
+				if (workflow != null && Enum.TryParse("e" + workflow.InnerText.Trim(), true, out eWorkflow))
+				{
+					rec.WorkflowStatus = eWorkflow;
+				}
+				XmlNode myStatus = local.SelectSingleNode("*[local-name()='CompMyStatus']");
+				rec.MyStatus = (myStatus != null ? myStatus.InnerText.Trim() : rec.MyStatus);
+				XmlNode review = local.SelectSingleNode("*[local-name()='GeneralReviewStatus']");
+				if (review != null && review.InnerText.Trim() == ConnexionUISchema.generalReviewStatus.Submitted.ToString())
+				{
+					rec.ReviewStatus = Utility.ReviewStatus.eSubmitted;
+					XmlNode insts = local.SelectSingleNode("../../*[local-name()='ReviewingInstitution']");
+					rec.SubmittedInsts = (insts != null ? insts.InnerText.Trim() : "");
+				}
+			}
 			return rec;
 		}
 
@@ -265,10 +286,7 @@ namespace CatRecordLib
 			keep.m_bWorkform = false;
 			ReplaceRecord(rec, keep);
 			keep.ResetEditorFields(true);
-			if (keep.editor != null)
-			{
-				keep.editor.SetModifiedIndicatorsOff();
-			}
+			keep.SetEditorModifiedIndicatorsOff();
 			return keep;
 		}
 

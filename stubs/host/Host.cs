@@ -262,6 +262,16 @@ namespace HostStub
 			XElement xml = new XElement(rec.Xml);
 			if (rec.Get("replaced") != "")
 				Child(Child(xml, "Admin", true), "ReplacedDate", true).Value = rec.Get("replaced");
+			// a save-file record goes out with its workflow, My Status and review data (Admin/CORCInfo), as its list row shows them
+			if (IsSaveDb(db))
+			{
+				XElement corc = Child(Child(xml, "Admin", true), "CORCInfo", true);
+				XElement local = Child(Child(corc, "StatusData", true), "LocalData", true);
+				Child(local, "Status", true).Value = rec.Get("workflow");
+				Child(local, "CompMyStatus", true).Value = rec.Get("myStatus");
+				Child(local, "GeneralReviewStatus", true).Value = rec.Get("review") != "" ? generalReviewStatus.Submitted.ToString() : "";
+				Child(corc, "ReviewingInstitution", true).Value = rec.Get("review");
+			}
 			byte[] bytes = Encoding.UTF8.GetBytes(xml.ToString(SaveOptions.DisableFormatting));
 			f.recordData = new recordData { Items = new object[] { new CDFRecs { Items = new object[] { bytes } } } };
 			f.databaseId = db;
@@ -407,7 +417,7 @@ namespace HostStub
 			object q = req.query == null ? null : req.query.Item;
 			if (q == null)
 				return Reply(ResponseType.searchResponse, new searchResponse { statusCode = statusCode.QUERYERROR, ErrorsList = Errors("Empty query.") });
-			string text = q as string ?? string.Join(" and ", Query.FromQuery(q).Select(c => c.Index + ":" + c.Term));
+			string text = q as string ?? string.Concat(Query.FromQuery(q).Select((c, i) => (i == 0 ? "" : " " + c.Op + " ") + c.Index + ":" + c.Term));
 			List<StoredRecord> hits = Query.Run(Records(req.databaseId, s), q);
 			return Reply(ResponseType.searchResponse, Result(s, req.databaseId, hits, text));
 		}
