@@ -8,7 +8,7 @@ namespace Connex.Tests.HostJobs
 	public partial class HostJobsTests
 	{
 		// Control Single on the 100 of #1001 (the authority record 2001's heading) controls it; Lock Linked Authority
-		// Record then opens authority record 2001 locked
+		// Record then opens authority record 2001 locked and unedited
 		[Fact]
 		public void ControlSingle_LockLinkedAuthorityRecord()
 		{
@@ -25,6 +25,8 @@ namespace Connex.Tests.HostJobs
 				Assert.True(auth.IsAuthRecord());
 				Assert.Equal("n  79021164", auth.GetControlNumber());
 				Assert.True(auth.Locked);
+				// the lock's reload is no edit: closing the window asks nothing of saving
+				Assert.False(auth.IsModified());
 			});
 		}
 

@@ -45,6 +45,9 @@ namespace Connex.Tests.HostJobs
 				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
 				Assert.Equal(1, session.Search(databaseId.corc3Save, query, false, false, false, false, out rec, ref list, ref errors));
 				Assert.Equal(1, rec.SavefileNumber);
+				// and with its workflow and My Status (Admin/CORCInfo), which Set Status offers
+				Assert.Equal("check series", rec.MyStatus);
+				Assert.Equal(Utility.WorkflowStatus.eInProcess, rec.WorkflowStatus);
 			});
 		}
 	}

@@ -67,6 +67,20 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Holdings > Update Holdings on an untouched WorldCat record: the record the host sends back is not edited
+		// (Replace Record stays off, Lock does not warn of lost changes)
+		[Fact]
+		public void UpdateHoldings_UntouchedRecord_StaysUnedited()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1002");
+				StringCollection validation;
+				Assert.True(session.UpdateHoldings(ref rec, false, false, out validation));
+				Assert.False(rec.IsModified());
+			});
+		}
+
 		// Cataloging > Search > Online Save File, then a record from the list: it takes its workflow, My Status and
 		// review status from its row, so Set Status shows them and Recall Submitted Record can be offered
 		[Fact]
