@@ -82,7 +82,7 @@ namespace Connex.Tests.HostJobs
 		}
 
 		// Cataloging > Search > Online Save File, then a record from the list: it takes its workflow, My Status and
-		// review status from its row, so Set Status shows them and Recall Submitted Record can be offered
+		// review status (the host sends them with the record), so Set Status shows them and Recall Submitted Record can be offered
 		[Fact]
 		public void SaveFileList_RecordTakesItsStatusesFromTheRow()
 		{
