@@ -347,7 +347,7 @@ namespace Connex
 			{
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LOCKEDBYANOTHER)
+			else if (scRet == statusCode.LOCKERROR)
 			{
 				if (bDisplayMessages)
 				{
@@ -394,7 +394,7 @@ namespace Connex
 			{
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LOCKEDBYANOTHER)
+			else if (scRet == statusCode.LOCKERROR)
 			{
 				if (m_App.m_RecordManager.Find(catRecord) != null)
 				{
@@ -439,7 +439,7 @@ namespace Connex
 				ValidateRecordDisplayed(catRecord);
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LOCKEDBYANOTHER)
+			else if (scRet == statusCode.LOCKERROR)
 			{
 				// For an in-use entry, the record manager's copy is used. retVal stays 0 even when
 				// that copy is found and added.
@@ -481,7 +481,7 @@ namespace Connex
 				ValidateRecordDisplayed(catRecord);
 				retVal = 1;
 			}
-			else if (scRet == statusCode.LOCKEDBYANOTHER)
+			else if (scRet == statusCode.LOCKERROR)
 			{
 				// display the record that is being modified
 				catRecord = m_App.m_RecordManager.Find(catRecord);
@@ -544,7 +544,7 @@ namespace Connex
 						out sEditSessionDescription, out bBackgroundRetryInProgress, out dtLockTimeStamp,
 						out sHitEditSessionId, out scComments, out bRetrying);
 
-				if (retVal == statusCode.SUCCESS || retVal == statusCode.LOCKEDBYANOTHER)
+				if (retVal == statusCode.SUCCESS || retVal == statusCode.LOCKERROR)
 				{
 					// A record is built only when the item error is exactly 1 and a record object
 					// came back. Otherwise catRecord stays null even when the status is OK.
