@@ -347,7 +347,7 @@ namespace Connex
                         // for that save file must close first, or nothing is gathered.
                         if (aSelected != null && hitlist != null && hitlist.Type == HitList.ListType.localBib
                             && m_App.m_LocalDbUI.m_LocalDBBib != null
-                            && m_App.m_RecordManager.CloseRecordWindows(Db.Type.onlineBibSave))
+                            && m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBib))
                         {
                             m_App.Refresh();
 
