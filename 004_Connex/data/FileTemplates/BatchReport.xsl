@@ -2,7 +2,8 @@
 <!-- The batch report page (BatchReport.Display): the batch rows of the local file (Batch_Schema: tblBatch, tblBatchSearch,
      tblBatchTran) as HTML, with the labels and title BatchReport.SetParameters adds under Parameters. A report shows its own
      rows, split as LocalFile.StartReport clears them: tblBatch by [Type] = TypeCriterion (S, T, E, L, H); tblBatchSearch for S;
-     tblBatchTran by [Transaction] = TranCriterion (E, L), [ID] = 0 (H), or neither Export nor Label (T). -->
+     tblBatchTran by [Transaction] = TranCriterion (E, L), [ID] = 0 with a holdings action (H: the record-action run
+     writes its NotSet row with ID 0 too), or neither Export nor Label (T). -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:b="http://tempuri.org/Batch_Schema.xsd">
   <xsl:output method="html" encoding="utf-8" />
   <xsl:variable name="p" select="/b:Batch_Schema/b:Parameters" />
@@ -10,7 +11,7 @@
   <xsl:variable name="sessions" select="/b:Batch_Schema/b:tblBatch[b:Type = $type]" />
   <xsl:variable name="searches" select="/b:Batch_Schema/b:tblBatchSearch[$type = 'S']" />
   <xsl:variable name="trans" select="/b:Batch_Schema/b:tblBatchTran[(($type = 'E' or $type = 'L') and b:Transaction = string($p/b:TranCriterion))
-    or ($type = 'H' and b:ID = 0) or ($type = 'T' and b:Transaction != 'Export' and b:Transaction != 'Label')]" />
+    or ($type = 'H' and b:ID = 0 and (b:Transaction = 'UpdateHoldings' or b:Transaction = 'DeleteHoldings')) or ($type = 'T' and b:Transaction != 'Export' and b:Transaction != 'Label')]" />
   <xsl:template match="/">
     <html>
       <head><title><xsl:value-of select="$p/b:ReportTitle" /></title></head>
