@@ -471,12 +471,12 @@ namespace Connex
 							break;
 
 						case "bs":
-							dbType = Db.Type.undefined;
+							dbType = Db.Type.onlineBibSave;
 							hq = new HostQuery();
 							break;
 
 						case "bd":
-							dbType = Db.Type.undefined;
+							dbType = Db.Type.onlineBibCD;
 							hq = new HostQuery();
 							break;
 
@@ -496,12 +496,12 @@ namespace Connex
 							break;
 
 						case "as":
-							dbType = Db.Type.undefined;
+							dbType = Db.Type.onlineAuthSave;
 							hq = new HostQuery();
 							break;
 
 						case "ad":
-							dbType = Db.Type.undefined;
+							dbType = Db.Type.onlineAuthCD;
 							hq = new HostQuery();
 							break;
 
@@ -516,12 +516,12 @@ namespace Connex
 							break;
 
 						case "br":
-							dbType = Db.Type.undefined;
+							dbType = Db.Type.onlineBibReview;
 							hq = new HostQuery();
 							break;
 
 						case "ar":
-							dbType = Db.Type.undefined;
+							dbType = Db.Type.onlineAuthReview;
 							hq = new HostQuery();
 							break;
 
