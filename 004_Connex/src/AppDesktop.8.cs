@@ -301,7 +301,7 @@ namespace Connex
 							//CONNEX-791 change Bib/Auth detection including ZENDATRA if loaded
 							if (itemList.Type == HitList.ListType.onlineBibOlucBrief || itemList.Type == HitList.ListType.onlineKeyword
 								|| itemList.Type == HitList.ListType.collection
-								|| itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibOlucGroup)
+								|| itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibZENDATRAGroupList)
 							{
 								bool bFirstBib = false;
 								bool bContinue = true;
@@ -315,7 +315,7 @@ namespace Connex
 								if (itemList.IsOnlineList())
 									bLoadSave = true;
 								bool bZENDATRA = false;
-								if (itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibOlucGroup)
+								if (itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibZENDATRAGroupList)
 									bZENDATRA = true;
 								Int32 nRet = 0;
 
@@ -675,9 +675,9 @@ namespace Connex
 				{
 					// For these database types the user is asked whether to save online or to a
 					// local file; any other type is saved online without asking.
-					if (rec.DatabaseID == Db.Type.onlineBibOluc ||//Online options
-						rec.DatabaseID == Db.Type.localBib || //CONNEX-743
-						rec.DatabaseID == Db.Type.localBib)
+					if (rec.DatabaseID == Db.Type.onlineAuth ||//Online options
+						rec.DatabaseID == Db.Type.localAuth || //CONNEX-743
+						rec.DatabaseID == Db.Type.localAuth)
 					{
 						SaveLocalOrOnlinePromptDlg dlgPrompt = new SaveLocalOrOnlinePromptDlg();
 						if (dlgPrompt.ShowDialog(this) == DialogResult.Yes)
@@ -854,7 +854,7 @@ namespace Connex
 				bLoadSaveEnabled = true;
 			//CONNEX-791 if record came from ZENDATRA session set it true
 			bool bZENDATRA = false;
-			if(rec.DatabaseID == Db.Type.undefined)
+			if(rec.DatabaseID == Db.Type.onlineBibZENDATRA)
 				bZENDATRA = true;
 			SetStatusDlg dlg = new SetStatusDlg(this, rec.MyStatus,
 				rec.WorkflowStatus, bConstantData, bLoadSaveEnabled, bZENDATRA);
@@ -898,7 +898,7 @@ namespace Connex
 						rec.DatabaseID == Db.Type.localBib ||
 						rec.DatabaseID == Db.Type.localBib ||
 						rec.DatabaseID == Db.Type.localBib ||
-						rec.DatabaseID == Db.Type.undefined)
+						rec.DatabaseID == Db.Type.onlineBibZENDATRA)
 					{
 						SaveLocalOrOnlinePromptDlg dlgPrompt = new SaveLocalOrOnlinePromptDlg();
 						if (dlgPrompt.ShowDialog(this) == DialogResult.Yes)
