@@ -732,12 +732,12 @@ namespace Connex
 									// type. DatabaseID is then set to the search type so later
 									// actions know where the record came from.
 									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.BibReview )
-										catRecord.DatabaseID = DataLib.Db.Type.onlineBibOluc;
+										catRecord.DatabaseID = DataLib.Db.Type.onlineBibReview;
 									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.AuthReview )
-										catRecord.DatabaseID = DataLib.Db.Type.onlineAuth;
+										catRecord.DatabaseID = DataLib.Db.Type.onlineAuthReview;
 									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.MCSCat )
 										catRecord.DatabaseID = DataLib.Db.Type.onlineMCSCat;
-									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.AuthHistory )
+									if ( (ConnexionUISchema.databaseId)nDatabaseId == ConnexionUISchema.databaseId.zendatra )
 										catRecord.DatabaseID = DataLib.Db.Type.onlineBibZENDATRA;
 
 									if ( bOpenItem )
@@ -1016,7 +1016,7 @@ namespace Connex
 											}
 										}
 									}
-									if ( list.DatabaseType == Db.Type.onlineAuth )
+									if ( list.DatabaseType == Db.Type.onlineAuthSave )
 									{
 										if ( bLocked )
 										{
@@ -1026,10 +1026,10 @@ namespace Connex
 												catRecord.MasterLockExpirationDate = dtLockExpire;
 										}
 									}
-									if ( (Db.Type)list.DatabaseType == Db.Type.onlineBibOluc )
-										catRecord.DatabaseID = Db.Type.onlineBibOluc;
-									if ( (Db.Type)list.DatabaseType == Db.Type.onlineAuth )
-										catRecord.DatabaseID = Db.Type.onlineAuth;
+									if ( (Db.Type)list.DatabaseType == Db.Type.onlineBibReview )
+										catRecord.DatabaseID = Db.Type.onlineBibReview;
+									if ( (Db.Type)list.DatabaseType == Db.Type.onlineAuthReview )
+										catRecord.DatabaseID = Db.Type.onlineAuthReview;
 									if ( (Db.Type)list.DatabaseType == Db.Type.onlineMCSCat )
 										catRecord.DatabaseID = Db.Type.onlineMCSCat;
 									if ( (Db.Type)list.DatabaseType == Db.Type.onlineBibZENDATRA )
@@ -2494,7 +2494,7 @@ namespace Connex
 						}
 						else if ( bDisplayMessages && 
 							 ( catRecord.DatabaseID == Db.Type.onlineBibSave ||
-							   catRecord.DatabaseID == Db.Type.onlineBibOluc ||
+							   catRecord.DatabaseID == Db.Type.onlineBibReview ||
 							   catRecord.DatabaseID == Db.Type.onlineBibZENDATRASave ) )
 						{
 							string sMsg = AppDesktop.m_MessageResourceMgr.GetString ("LockMessageForOnlineSavefile", AppDesktop.m_ci);
