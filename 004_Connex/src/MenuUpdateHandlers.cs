@@ -223,7 +223,7 @@ namespace Connex
                     // The same rule for authority records, with a different set of databases. A
                     // record that is both bib and auth would have the bit set twice, which is
                     // harmless for an OR.
-                    if (rec.DatabaseID == Db.Type.onlineAuth || rec.DatabaseID == Db.Type.onlineAuthSave || rec.DatabaseID == Db.Type.onlineAuth)
+                    if (rec.DatabaseID == Db.Type.onlineAuth || rec.DatabaseID == Db.Type.onlineAuthSave || rec.DatabaseID == Db.Type.localAuth)
                     {
                         lStates |= (long)StatesTable.StateLabels.eWC_AF;
                     }
@@ -752,7 +752,7 @@ namespace Connex
                 CatRecord record = m_RecordManager.GetActiveRecord();
                 // This is narrower than IsRecordControllable. It also excludes MCS holdings and
                 // ZENDATRA records, because it checks only the field under the cursor.
-                if ((record != null) && record.IsBibRecord() && !record.IsConstantDataRecord() && !record.IsReviewFileRecord() && record.DatabaseID != Db.Type.onlineMCSCat && record.DatabaseID != Db.Type.onlineMCSCat && !record.IsZENDATRARecord())
+                if ((record != null) && record.IsBibRecord() && !record.IsConstantDataRecord() && !record.IsReviewFileRecord() && record.DatabaseID != Db.Type.onlineMCSCat && record.DatabaseID != Db.Type.localBibMCS && !record.IsZENDATRARecord())
                 {
                     bDoEnable = record.IsActiveFieldControllable(m_sControlledHeadingTags);
                     record = null;
@@ -829,7 +829,7 @@ namespace Connex
             if (m_RecordManager != null)
             {
                 CatRecord record = m_RecordManager.GetActiveRecord();
-                if (record != null && record.DatabaseID == Db.Type.onlineMCSCat)
+                if (record != null && record.DatabaseID == Db.Type.localBibMCS)
                 {
                     bDoEnable = true;
                     record = null;
@@ -1150,7 +1150,7 @@ namespace Connex
 				CatRecord record = m_RecordManager.GetActiveRecord();
 				if (record != null)
 				{
-					if (record.DatabaseID == Db.Type.onlineAuth)
+					if (record.DatabaseID == Db.Type.onlineAuthHistory)
 					{
 						bFinalStat = true;
 					}
@@ -1793,7 +1793,7 @@ namespace Connex
                         if (record.GetRecordType() == Utility.RecordMediaType.Unknown
                             || record.IsReviewFileRecord()
                             || record.DatabaseID == Db.Type.undefined
-                            || record.DatabaseID == Db.Type.onlineAuth)
+                            || record.DatabaseID == Db.Type.onlineAuthHistory)
                             bValue = false;
                     }
                     record = null;
@@ -1813,7 +1813,7 @@ namespace Connex
                 CatRecord record = m_RecordManager.GetActiveRecord();
                 if (record != null)
                 {
-                    if (record.IsReviewFileRecord() || record.DatabaseID == Db.Type.undefined || record.DatabaseID == Db.Type.onlineAuth)
+                    if (record.IsReviewFileRecord() || record.DatabaseID == Db.Type.undefined || record.DatabaseID == Db.Type.onlineAuthHistory)
                     {
                         bValue = false;
                         record = null;
@@ -2557,7 +2557,7 @@ namespace Connex
 					{
                         if (rec.IsModified())
                         {
-                            if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
+                            if (rec.DatabaseID == Db.Type.localBibMCS || rec.DatabaseID == Db.Type.onlineMCSCat)
                             {
                                 bDoEnable = true;
                             }
@@ -2641,7 +2641,7 @@ namespace Connex
                         // MCS holdings never get this action through the record path, even when
                         // the table allows it. This is the opposite of plain Replace, where they
                         // are a fallback.
-                        if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
+                        if (rec.DatabaseID == Db.Type.localBibMCS || rec.DatabaseID == Db.Type.onlineMCSCat)
                         {
                             bDoEnable = false;
                         }
@@ -2776,7 +2776,7 @@ namespace Connex
                 {
                     // MCS holdings, and ZENDATRA authority or holding records, are deletable even when
                     // the table refuses.
-                    if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
+                    if (rec.DatabaseID == Db.Type.localBibMCS || rec.DatabaseID == Db.Type.onlineMCSCat)
                     {
                         bDoEnable = true;
                     }
@@ -2900,7 +2900,7 @@ namespace Connex
 				// last, and only for workforms.
 				if (!bFinalStat)
                 {
-                    if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.DatabaseID == Db.Type.onlineMCSCat)
+                    if (rec.DatabaseID == Db.Type.localBibMCS || rec.DatabaseID == Db.Type.onlineMCSCat)
                         bFinalStat = true;
 
                     if (!rec.IsWorkform() && rec.IsZENDATRARecord())
@@ -3047,7 +3047,7 @@ namespace Connex
 				{
 					// MCS truncated holdings and ZENDATRA records can set status even when the table
 					// refuses, but only if they can be saved.
-					if (rec.DatabaseID == Db.Type.onlineMCSCat || rec.IsZENDATRARecord())
+					if (rec.DatabaseID == Db.Type.localBibMCS || rec.IsZENDATRARecord())
 						bDoEnable = true;
 				}
 			}
@@ -4028,7 +4028,7 @@ namespace Connex
 				else
 				{
 					CatRecord record = m_RecordManager.GetActiveRecord();
-					if (record != null && record.DatabaseID == Db.Type.onlineBibOluc)
+					if (record != null && record.DatabaseID == Db.Type.localBib)
 						bFinalStat = true;
 				}
 			}
@@ -4048,7 +4048,7 @@ namespace Connex
 				{
 					// Fetching the matching record is offered only from MCS holdings records,
 					// whether full or truncated.
-					if (record.DatabaseID == Db.Type.onlineMCSCat || record.DatabaseID == Db.Type.onlineMCSCat)
+					if (record.DatabaseID == Db.Type.onlineMCSCat || record.DatabaseID == Db.Type.localBibMCS)
 					{
 						bFinalStat = true;
 						record = null;
@@ -4070,7 +4070,7 @@ namespace Connex
 				if (record != null)
 				{
 					// The reverse direction: ECS holdings, BibWorldCat or BibSavedOnline records.
-					if (record.DatabaseID == Db.Type.onlineBibOluc || record.DatabaseID == Db.Type.onlineBibOluc || record.DatabaseID == Db.Type.onlineBibSave)
+					if (record.DatabaseID == Db.Type.localBib || record.DatabaseID == Db.Type.onlineBibOluc || record.DatabaseID == Db.Type.onlineBibSave)
 					{
 						bFinalStat = true;
 						record = null;
