@@ -23,5 +23,17 @@ namespace Connex.Tests.MenuStates
 			rec.DatabaseID = Db.Type.localBib;
 			Assert.True(handlers.DoEnableAction(StatesTable.ActionLabels.eSetStatus, rec));
 		}
+
+		// the same for a record of the local authority save file (localAuth): it is a WorldCat/AF record too, so Export is on
+		[Fact]
+		public void LocalAuthSaveFileRecord_MatchesStateRow_EnablesExport()
+		{
+			MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+			AppDesktop app = (AppDesktop)FormatterServices.GetUninitializedObject(typeof(AppDesktop));
+			typeof(MenuUpdateHandlers).GetField("m_appDesktop", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handlers, app);
+			CatRecordLib.CatRecord rec = (CatRecordLib.CatRecord)Activator.CreateInstance(typeof(AuthSFLocalRecord), true);
+			rec.DatabaseID = Db.Type.localAuth;
+			Assert.True(handlers.DoEnableAction(StatesTable.ActionLabels.eExport, rec));
+		}
 	}
 }
