@@ -92,5 +92,33 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+
+		// Batch > View Reports > Holdings By VELTARIX Number Report beside a record-action run's "nothing to report" row
+		// (NotSet, written with ID 0 as the holdings rows are): the report lists its holdings rows only
+		[Fact]
+		public void BatchHoldingsReportListsItsOwnRows()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.IsMdiContainer = true;
+				string sFile = Path.Combine(m_sDir, "Hold.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				LocalFile file = app.m_LocalDbUI.m_LocalDBBib.m_LocalFile;
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
+					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" });
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { sControlNum = " ", sTitle = "",
+					Transaction = Utility.FinalActions.NotSet, Result = Db.BatchTranResult.ERROR, sError = "Nothing to act on" });
+				app.m_LocalDbUI.CloseAllLocalDbs();
+
+				new BatchReport(app, Db.BatchReportType.HoldingsByVELTARIXNum, sFile).Display();
+				string sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
+					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
+				Assert.Contains("Holdings title", sHtml);
+				Assert.DoesNotContain("Nothing to act on", sHtml);
+				app.Dispose();
+			});
+		}
 	}
 }
