@@ -52,6 +52,32 @@ namespace Connex.Tests.LocalJobs
 			});
 		}
 
+		// Action > Copy Record of list rows, one of them open in its window: that row's GetItem (the list locks the rows it
+		// hands out) says the record is open in a window, as the local list answers LOCKERROR for it
+		[Fact]
+		public void GetItemOfARecordOpenInItsWindowSaysSo()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "Open.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				Assert.True(app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0), false) > 0);
+				HitList hits;
+				Assert.Equal(1, app.m_LocalDbUI.m_LocalDBBib.Search(null, null, null, null, false, out hits));
+				CatRecordLib.CatRecord open, again;
+				Assert.Equal(1, app.m_LocalDbUI.GetItem(hits, 1, false, out open));
+				app.m_RecordManager.AddRecord(open);
+
+				string sMsg;
+				Assert.Equal(0, app.m_LocalDbUI.GetItem(hits, 1, out sMsg, out again));
+				Assert.Equal("The record is already open in a window.", sMsg);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+
 		// Batch > View Reports > Bibliographic Search Report of a file the batch has not searched: the report window
 		// opens with its title and says there is nothing to report
 		[Fact]
