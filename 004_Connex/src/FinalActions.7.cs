@@ -685,7 +685,7 @@ namespace Connex
                                 if (hitList.Type == HitList.ListType.onlineBibZENDATRASaveList)
                                 {
                                     // close the browse records
-                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineBibZENDATRA);
+                                    m_App.m_RecordManager.CloseRecordWindows(DataLib.Db.Type.onlineBibZENDATRASave);
                                 }
 
                                 // The window is refreshed after closing the browse windows and
