@@ -47,5 +47,21 @@ namespace Connex.Tests.HostJobs
 				Assert.Equal(1, rec.SavefileNumber);
 			});
 		}
+
+		// the macro/COM Search of the online save file ("bs", the code HostSession records for it): Client.Search builds the
+		// save file's query (sf, the save-file number) and finds its record
+		[Fact]
+		public void MacroSearchOfTheOnlineSaveFile()
+		{
+			WithSession((app, session) =>
+			{
+				app.m_LocalDbUI = new LocalDBUI(app);
+				AppDesktop old = Client.app;
+				Client.app = app;
+				Client client = (Client)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Client));
+				try { Assert.Equal(1, client.Search("bs", "sf:1")); }
+				finally { Client.app = old; }
+			});
+		}
 	}
 }
