@@ -704,7 +704,7 @@ namespace Connex
 										if ( catRecord.Locked )
 											catRecord.LongTermLock = true;
 									}
-									// Name-authority records also get the master lock expiry, but
+									// Authority save-file records also get the master lock expiry, but
 									// only when the host sent a real date (not MinValue).
 									if ( nDatabaseId == ConnexionUISchema.databaseId.CorcAuthDBSave )
 									{
@@ -989,7 +989,7 @@ namespace Connex
 									catRecord.CheckSum = sCheckSum;
 									catRecord.EditSessionId = sEditSessionID;
 									// For save-file lists, the long-term lock simply mirrors
-									// bLocked. For name authorities it is set only when locked.
+									// bLocked. For the authority save file it is set only when locked.
 									if ( list.DatabaseType == Db.Type.onlineBibSave ||
 										 list.DatabaseType == Db.Type.onlineBibZENDATRASave )
 									{

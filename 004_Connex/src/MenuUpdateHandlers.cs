@@ -1787,7 +1787,7 @@ namespace Connex
                     bValue = record.IsBibRecord() || record.IsAuthRecord();
                     if (bValue)
                     {
-                        // Clipboard, review-file, UniversalHolding and LC distributed authority
+                        // Clipboard, review-file, UniversalHolding and authority history
                         // records cannot be used to derive a new record, even though they are bib
                         // or auth.
                         if (record.GetRecordType() == Utility.RecordMediaType.Unknown
@@ -3045,7 +3045,7 @@ namespace Connex
 				bDoEnable = DoEnableAction(StatesTable.ActionLabels.eSetStatus, rec);
 				if (!bDoEnable)
 				{
-					// MCS truncated holdings and ZENDATRA records can set status even when the table
+					// Local MCS records and ZENDATRA records can set status even when the table
 					// refuses, but only if they can be saved.
 					if (rec.DatabaseID == Db.Type.localBibMCS || rec.IsZENDATRARecord())
 						bDoEnable = true;
@@ -4022,7 +4022,7 @@ namespace Connex
 			if (m_appDesktop.m_Options.ECSCatMenuEnable)
 			{
 				// An open local bib list is enough. Otherwise the active record must be an ECS
-				// holdings record.
+				// record ingested into the local bib file.
 				if (LocalBibListOpen())
 					bFinalStat = true;
 				else
@@ -4069,7 +4069,7 @@ namespace Connex
 				CatRecord record = m_RecordManager.GetActiveRecord();
 				if (record != null)
 				{
-					// The reverse direction: ECS holdings, BibWorldCat or BibSavedOnline records.
+					// The reverse direction: ECS records in the local bib file, WorldCat or online save-file records.
 					if (record.DatabaseID == Db.Type.localBib || record.DatabaseID == Db.Type.onlineBibOluc || record.DatabaseID == Db.Type.onlineBibSave)
 					{
 						bFinalStat = true;
