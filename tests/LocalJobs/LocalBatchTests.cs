@@ -42,6 +42,25 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+		// a record of the local MCS file (MCS Cataloging > Search Local File) open in its window: Action > Delete Record and
+		// Export are on, as the menu getters allow local MCS records beside the states table
+		[Fact]
+		public void LocalMcsRecord_DeleteAndExportOn()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0);
+				rec.DatabaseID = Db.Type.localBibMCS;
+				app.m_RecordManager.AddRecord(rec);
+				MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+				handlers.appDesktop = app;
+				handlers.recordManager = app.m_RecordManager;
+				Assert.True(handlers.GetMenuEnableState("ActionDeleteRecordMenu"));
+				Assert.True(handlers.GetMenuEnableState("ActionExportMenu"));
+				app.Dispose();
+			});
+		}
 		// File > Print Labels in batch mode marks the local record Batch Ready; Process Batch's label run searches the
 		// file's Label column for Ready (as BatchProcessActions.ProcessLabels asks) and finds it
 		[Fact]
