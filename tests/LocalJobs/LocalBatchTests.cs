@@ -42,6 +42,25 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+		// a record of the local MCS file (MCS Cataloging > Search Local File) open in its window: Action > Delete Record and
+		// Export are on, as the menu getters allow local MCS records beside the states table
+		[Fact]
+		public void LocalMcsRecord_DeleteAndExportOn()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0);
+				rec.DatabaseID = Db.Type.localBibMCS;
+				app.m_RecordManager.AddRecord(rec);
+				MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+				handlers.appDesktop = app;
+				handlers.recordManager = app.m_RecordManager;
+				Assert.True(handlers.GetMenuEnableState("ActionDeleteRecordMenu"));
+				Assert.True(handlers.GetMenuEnableState("ActionExportMenu"));
+				app.Dispose();
+			});
+		}
 		// File > Print Labels in batch mode marks the local record Batch Ready; Process Batch's label run searches the
 		// file's Label column for Ready (as BatchProcessActions.ProcessLabels asks) and finds it
 		[Fact]
@@ -89,6 +108,34 @@ namespace Connex.Tests.LocalJobs
 					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
 				Assert.Contains("Exported title", sHtml);
 				Assert.DoesNotContain("Holdings title", sHtml);
+				app.Dispose();
+			});
+		}
+
+		// Batch > View Reports > Holdings By VELTARIX Number Report beside a record-action run's "nothing to report" row
+		// (NotSet, written with ID 0 as the holdings rows are): the report lists its holdings rows only
+		[Fact]
+		public void BatchHoldingsReportListsItsOwnRows()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.IsMdiContainer = true;
+				string sFile = Path.Combine(m_sDir, "Hold.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				LocalFile file = app.m_LocalDbUI.m_LocalDBBib.m_LocalFile;
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
+					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" });
+				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { sControlNum = " ", sTitle = "",
+					Transaction = Utility.FinalActions.NotSet, Result = Db.BatchTranResult.ERROR, sError = "Nothing to act on" });
+				app.m_LocalDbUI.CloseAllLocalDbs();
+
+				new BatchReport(app, Db.BatchReportType.HoldingsByVELTARIXNum, sFile).Display();
+				string sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
+					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
+				Assert.Contains("Holdings title", sHtml);
+				Assert.DoesNotContain("Nothing to act on", sHtml);
 				app.Dispose();
 			});
 		}
