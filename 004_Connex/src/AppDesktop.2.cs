@@ -286,6 +286,9 @@ namespace Connex
             // Mono's panel keeps the size a strip had when it joined (an empty ClientToolStrip stayed 12 px wide, all its
             // buttons in the overflow) and makes its rows only as strips join; so the filled strip joins again.
             toolStrip.Size = toolStrip.PreferredSize;
+            // Mono's horizontal strip keeps its set height (its preferred height is the least of 0 and its items'), so its
+            // least height is its tallest item's, as a Windows strip grows to hold large toolbar icons.
+            toolStrip.MinimumSize = new Size(0, toolStrip.Items.Cast<ToolStripItem>().Select(i => i.GetPreferredSize(Size.Empty).Height + i.Margin.Vertical).DefaultIfEmpty(0).Max() + toolStrip.Padding.Vertical);
             toolStrip.Parent = null;
             toolStrip.Parent = (ToolStripPanel)parent;
 
@@ -312,10 +315,11 @@ namespace Connex
                 }
             }
             toolStrip.Location = ptLoc;
-            // as in a Windows panel row, the strip does not cover a strip already placed there, and the panel grows to hold it
+            // as in a Windows panel row, the strip does not cover a strip already placed there (it goes below one of a row
+            // above that is taller, as with large toolbar icons), and the panel grows to hold it
             foreach (Control c in parent.Controls)
                 if (c != toolStrip && c.Visible && toolStrip.Visible && c.Bounds.IntersectsWith(toolStrip.Bounds))
-                    toolStrip.Left = c.Right;
+                    if (c.Top < toolStrip.Top) toolStrip.Top = c.Bottom; else toolStrip.Left = c.Right;
             if (toolStrip.Visible && ((ToolStripPanel)parent).Orientation == Orientation.Horizontal)
                 parent.MinimumSize = new Size(0, Math.Max(parent.MinimumSize.Height, toolStrip.Bottom));
         }
@@ -325,6 +329,7 @@ namespace Connex
             MacroConverterDlg frmMacroConverterDlg;
             frmMacroConverterDlg = new MacroConverterDlg(this);
             frmMacroConverterDlg.ShowDialog();
+            frmMacroConverterDlg.Dispose();	// on Mono a form left to its finalizer is disposed on the finalizer thread (GDI+ fails there)
         }
 
         internal void SaveToolbarSettings(ToolStrip toolStrip)

@@ -110,9 +110,11 @@ namespace Connex
             this.IDOK.Name = "IDOK";
             this.IDOK.Click += new System.EventHandler(this.IDOK_Click);
             // Mono closes a modal form as soon as a button sets its DialogResult, before the button's Click handlers;
-            // OK's result is set after IDOK_Click instead, so the Closing handler sees its flag as on .NET.
+            // OK's result is set after IDOK_Click instead, so the Closing handler sees its flag as on .NET;
+            // and a dialog shown again starts with no result, as ShowDialog gives it on .NET.
             this.IDOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.IDOK.Click += delegate { if (this.DialogResult == System.Windows.Forms.DialogResult.None) this.DialogResult = System.Windows.Forms.DialogResult.OK; };
+            this.VisibleChanged += delegate { if (this.Visible) this.DialogResult = System.Windows.Forms.DialogResult.None; };
             // 
             // panel1
             // 
