@@ -315,6 +315,8 @@ namespace Connex
                 }
             }
             toolStrip.Location = ptLoc;
+            // as in a Windows panel, whose rows follow one another, a strip saved below a gap (left by larger icons) rises
+            toolStrip.Top = Math.Min(toolStrip.Top, 1 + parent.Controls.Cast<Control>().Where(c => c != toolStrip && c.Visible && c.Bottom < toolStrip.Top).Select(c => c.Bottom).DefaultIfEmpty(toolStrip.Top).Max());
             // as in a Windows panel row, the strip does not cover a strip already placed there (it goes below one of a row
             // above that is taller, as with large toolbar icons), and the panel grows to hold it
             foreach (Control c in parent.Controls)
