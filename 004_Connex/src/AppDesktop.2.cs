@@ -331,7 +331,8 @@ namespace Connex
             MacroConverterDlg frmMacroConverterDlg;
             frmMacroConverterDlg = new MacroConverterDlg(this);
             frmMacroConverterDlg.ShowDialog();
-            frmMacroConverterDlg.Dispose();	// on Mono a form left to its finalizer is disposed on the finalizer thread (GDI+ fails there)
+            // left to its finalizer, the form is disposed on the finalizer thread, where its fonts may be finalized already (GDI+ fails)
+            frmMacroConverterDlg.Dispose();
         }
 
         internal void SaveToolbarSettings(ToolStrip toolStrip)
