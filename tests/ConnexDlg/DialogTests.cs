@@ -139,5 +139,42 @@ namespace Connex.Tests.ConnexDlg
 				Assert.Equal("Toms", dlg.Description);
 			}
 		}
+
+		// A dialog that the program shows again (the search handlers after "No records found.") closes with OK again:
+		// under Mono it kept the result of its first close, which OK's Mono handler took for a result already set.
+		[Fact]
+		public void TextStringsAdd_ShownAgain_OKClosesAgain()
+		{
+			using (ListView list = new ListView())
+			using (var dlg = new global::Connex.TextStringsAddModifyDlg(list, "", false))
+			using (var timer = new Timer { Interval = 200 })
+			{
+				Button ok = Find<Button>(dlg, b => b.Name == "IDOK");
+				int ticks = 0;
+				bool gaveUp = false;
+				timer.Tick += delegate
+				{
+					if (++ticks > 50)
+					{
+						gaveUp = true;
+						dlg.Close();	// give up rather than hang
+					}
+					else if (dlg.Visible)
+					{
+						Find<TextBoxBase>(dlg, t => t.Name == "DescriptionTextBox").Text = "Toms";
+						Find<TextBoxBase>(dlg, t => t.Name == "StringsTextBox").Text = "650 _0 Cats";
+						dlg.BeginInvoke((MethodInvoker)ok.PerformClick);
+					}
+				};
+				timer.Start();
+				DialogResult first = dlg.ShowDialog();
+				DialogResult second = dlg.ShowDialog();
+				timer.Stop();
+
+				Assert.Equal(DialogResult.OK, first);
+				Assert.False(gaveUp);
+				Assert.Equal(DialogResult.OK, second);
+			}
+		}
 	}
 }
