@@ -96,6 +96,19 @@ namespace Connex
 			{
 				m_sTypeCode = sData.Substring(0, 1);
 				TypeLabel.Text = "Form of material (006/00): " + m_sTypeCode;
+				// the dialog's title names the form of material of the field's own code
+				switch (m_sTypeCode)
+				{
+					case "m": fieldType = Utility.RecordMediaType.ComputerFiles; break;
+					case "e": case "f": fieldType = Utility.RecordMediaType.Maps; break;
+					case "p": fieldType = Utility.RecordMediaType.MixedMaterials; break;
+					case "c": case "d": fieldType = Utility.RecordMediaType.Scores; break;
+					case "s": fieldType = Utility.RecordMediaType.Serials; break;
+					case "i": case "j": fieldType = Utility.RecordMediaType.SoundRecordings; break;
+					case "g": case "k": case "o": case "r": fieldType = Utility.RecordMediaType.VisualMaterials; break;
+					default: fieldType = Utility.RecordMediaType.Books; break;
+				}
+				this.Text = (m_bInsert ? "Insert 006" : "Edit 006") + " - " + fieldType.ToString();
 				sData = sData.Substring(1);
 			}
 			DataTextBox.Text = sData.Length > DATA_LENGTH ? sData.Substring(0, DATA_LENGTH) : sData;

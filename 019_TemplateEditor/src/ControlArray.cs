@@ -68,6 +68,9 @@ namespace TemplateEditor
 			if (c == null)
 				return;
 			m_Controls.RemoveAt(nIndex);
+			// Mono leaves no window with the focus when the focused box goes, and no click gives it back: the panel takes it first
+			if (c.Focused && m_HostPanel != null)
+				m_HostPanel.Focus();
 			if (c.Parent != null)
 				c.Parent.Controls.Remove(c);
 			c.Dispose();

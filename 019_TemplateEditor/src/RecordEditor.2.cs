@@ -1121,9 +1121,8 @@ namespace TemplateEditor
         {
             HeadingList list = null;
             int row = GetActiveRow();
-            // Row 0 is excluded along with rows outside the range, so both row 0 and out-of-range
-            // rows return null.
-            if (row > 0 && row < FieldCount)
+            // Rows outside the range return null.
+            if (row >= 0 && row < FieldCount)
             {
                 MarcTextBox tb = (MarcTextBox)m_MarcTextArray.Item(row);
                 if (null != tb)
@@ -1138,7 +1137,7 @@ namespace TemplateEditor
         {
             int row = GetActiveRow();
             string sLinkText = null;
-            if (row > 0 && row < FieldCount)
+            if (row >= 0 && row < FieldCount)
             {
                 MarcTextBox tb = (MarcTextBox)m_MarcTextArray.Item(row);
                 if (null != tb && tb.ControlledHeading == true)

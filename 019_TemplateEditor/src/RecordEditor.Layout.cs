@@ -247,13 +247,16 @@ namespace TemplateEditor
 		}
 
 		// Exchanges the contents of two rows (modified marks, read-only state, links and
-		// headings go with them); bMarkModified marks both rows as changed.
-		internal bool SwapFields(int nFirst, int nSecond, bool bMarkModified)
+		// headings go with them); bMoveActive (a field moved by the user from nSecond to nFirst)
+		// marks both rows as changed, and the cursor goes with the moved field.
+		internal bool SwapFields(int nFirst, int nSecond, bool bMoveActive)
 		{
 			if (!IsValidArrays || nFirst < 0 || nSecond < 0 || nFirst >= FieldCount || nSecond >= FieldCount)
 				return false;
 			if (nFirst == nSecond)
 				return true;
+			MarcTextBox active = bMoveActive && CurrentVarField == nSecond ? GetArrayItem(nSecond, ActiveVarCol) : null;
+			int nCaret = active == null ? 0 : active.SelectionStart;
 			bool bChangeEvent = ChangeEvent;
 			ChangeEvent = false;
 			foreach (MarcColumn eCol in new MarcColumn[] { MarcColumn.Tag, MarcColumn.Ind1, MarcColumn.Ind2, MarcColumn.Field })
@@ -278,10 +281,12 @@ namespace TemplateEditor
 			}
 			ModMarcBox ma = (ModMarcBox)m_ModIndicatorArray.Item(nFirst), mb = (ModMarcBox)m_ModIndicatorArray.Item(nSecond);
 			bool bAddedA = ma.Added, bModA = ma.Modified, bAddedB = mb.Added, bModB = mb.Modified;
-			if (bAddedB) ma.Added = true; else ma.Modified = bModB || bMarkModified;
-			if (bAddedA) mb.Added = true; else mb.Modified = bModA || bMarkModified;
+			if (bAddedB) ma.Added = true; else ma.Modified = bModB || bMoveActive;
+			if (bAddedA) mb.Added = true; else mb.Modified = bModA || bMoveActive;
 			ChangeEvent = bChangeEvent;
 			ResizeControls();
+			if (active != null)
+				SetActiveItem(ActiveVarCol, nFirst, nCaret);
 			return true;
 		}
 
@@ -422,6 +427,7 @@ namespace TemplateEditor
 				return;
 			if (m_EditorFont == null)
 				m_EditorFont = Font;
+			PositionControls(); // the fields panel takes the window's new size first: the rows' width comes from it
 			int nCharW = Math.Max(MeasureText("W"), 8);
 			int nModW = 14, nTagW = MeasureText("999") + 6, nIndW = nCharW + 4;
 			int nTextLeft = nModW + nTagW + 2 * nIndW + 4 * m_nPadding;
@@ -430,6 +436,7 @@ namespace TemplateEditor
 			for (int i = 0; i < FieldCount; i++)
 			{
 				MarcTextBox text = GetArrayItem(i, MarcColumn.Field);
+				text.Width = nTextWidth; // the lines are counted at the row's own width
 				int nLines = TextLines(text);
 				if (!m_bShowAllLines)
 					nLines = Math.Min(nLines, Math.Max(m_nMinimumShowLines, 1));
@@ -628,6 +635,9 @@ namespace TemplateEditor
 			else
 				CurrentVarField = box.CtrlIndex;
 			SetActiveVarCol();
+			// a row that takes the focus (not by Shift extending a selection) leaves no text selected in the others
+			if (!FixedActive && !ConstActive && !m_bShiftKeyDown && SelectionStart == SelectionEnd)
+				DeselectAll(true, true);
 			if (m_bSelectAllAfterNaigate)
 			{
 				box.SelectAll();
@@ -707,6 +717,14 @@ namespace TemplateEditor
 		// Mono's MDI emulation sends an MDI child neither WM_NCACTIVATE nor WM_MDIACTIVATE (see
 		// WndProc); there the Activated and Deactivate events bring the same news.
 		private static readonly bool s_bNoMdiActivateMessages = Type.GetType("Mono.Runtime") != null;
+
+		// Mono scales a form's controls from AutoScaleBaseSize to its font as it first loads (before
+		// Load), after the rows were laid out in the font's own pixels: they are laid out again.
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			ResizeControls();
+		}
 
 		protected override void OnActivated(EventArgs e)
 		{
