@@ -653,6 +653,8 @@ namespace TemplateEditor
 			if (!ChangeEvent)
 				return;
 			MarcTextBox box = sender as MarcTextBox;
+			if (box != null && box.Multiline)
+				OnFieldContentsResized(box, null); // Mono raises no ContentsResized: the row follows its line count here
 			ControlArray array = box == null ? null : GetColumnArray(box);
 			if (array == null || array == m_ConstEditArray)
 				return;
