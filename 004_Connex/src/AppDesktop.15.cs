@@ -563,7 +563,7 @@ namespace Connex
 			{
 				if (MenuItemEnabled(ToolsCJKEDictionaryMenu) == true && m_Options != null)
 				{
-					DoDictionary(m_Options.RecFontName, m_sAppHelpPathFileName);
+					BeginInvoke((MethodInvoker)delegate { DoDictionary(m_Options.RecFontName, m_sAppHelpPathFileName); }); // once Mono's menu lets go of the pointer
 					Task.Run(() => clientMetric.PostClientMetricAsync("CJKEDictionary", 0, m_UserInfo));
 				}
 			}

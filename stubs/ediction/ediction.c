@@ -25,6 +25,7 @@
 #include <X11/Xaw/Label.h>
 #include <X11/Xaw/Command.h>
 #include <X11/Xaw/AsciiText.h>
+#include <X11/Xaw/Text.h>
 
 #define MAX_OUT 9998
 
@@ -341,17 +342,37 @@ static void on_close(Widget w, XtPointer client, XtPointer call)
 	window_open = 0;
 }
 
-/* Return and Escape in the code field: the caller (a menu click) still holds its pointer grab while the window is up. */
+/* Escape in the code field closes, as the Close button does. */
 static void close_action(Widget w, XEvent *ev, String *params, Cardinal *n)
 {
 	(void)w; (void)ev; (void)params; (void)n;
 	window_open = 0;
 }
 
+/* The multibyte (international) text source of Debian's libXaw does not move in its scans, so the code field's own
+ * deleting and moving keys (BackSpace, Delete, arrows, Home/End, the Ctrl keys) do nothing: these do the same at
+ * explicit positions (the code is ASCII, a position is a byte): b(ack), d(elete), k(ill to end), l(eft), r(ight), h(ome), e(nd). */
+static void edit_action(Widget w, XEvent *ev, String *params, Cardinal *n)
+{
+	XawTextBlock none = { 0, 0, "", FMT8BIT };
+	String s = NULL;
+	XawTextPosition pos = XawTextGetInsertionPoint(w), len, from, to;
+	char op = *n > 0 ? params[0][0] : 0;
+	(void)ev;
+	XtVaGetValues(w, XtNstring, &s, NULL);
+	len = s ? (XawTextPosition)strlen(s) : 0;
+	from = op == 'b' ? pos - 1 : pos;
+	to = op == 'd' ? pos + 1 : op == 'k' ? len : pos;
+	if (from >= 0 && to <= len && from < to)
+		XawTextReplace(w, from, to, &none);
+	else if (op == 'l' || op == 'r' || op == 'h' || op == 'e')
+		XawTextSetInsertionPoint(w, op == 'h' ? 0 : op == 'e' ? len : op == 'l' ? (pos > 0 ? pos - 1 : 0) : (pos < len ? pos + 1 : len));
+}
+
 int DoDictionary(const char *sFontName, const char *sHelpPath)
 {
 	static int toolkit_ready;
-	static XtActionsRec actions[] = { { "lookup", lookup_action }, { "close", close_action } };
+	static XtActionsRec actions[] = { { "lookup", lookup_action }, { "close", close_action }, { "edit", edit_action } };
 	XtAppContext app;
 	Display *dpy;
 	Widget top, form, label, look, close_button;
@@ -365,7 +386,7 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 		toolkit_ready = 1;
 	}
 	app = XtCreateApplicationContext();
-	XtAppAddActions(app, actions, 2);
+	XtAppAddActions(app, actions, 3);
 	XtAppSetFallbackResources(app, fallback);
 	dpy = XtOpenDisplay(app, NULL, "ediction", "Ediction", NULL, 0, &argc, NULL);
 	if (!dpy) {
@@ -379,7 +400,10 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 	label = XtVaCreateManagedWidget("label", labelWidgetClass, form, XtNlabel, "Code (EACC or Unicode hex; Return, Esc)", XtNborderWidth, 0, NULL);
 	input_text = XtVaCreateManagedWidget("code", asciiTextWidgetClass, form, XtNeditType, XawtextEdit,
 		XtNwidth, 160, XtNfromHoriz, label, NULL);
-	XtOverrideTranslations(input_text, XtParseTranslationTable("<Key>Return: lookup()\n<Key>Escape: close()"));
+	XtOverrideTranslations(input_text, XtParseTranslationTable("<Key>Return: lookup()\n<Key>Escape: close()\n"
+		"<Key>BackSpace: edit(b)\nCtrl<Key>h: edit(b)\n<Key>Delete: edit(d)\nCtrl<Key>d: edit(d)\nCtrl<Key>k: edit(k)\n"
+		"<Key>Left: edit(l)\nCtrl<Key>b: edit(l)\n<Key>Right: edit(r)\nCtrl<Key>f: edit(r)\n"
+		"<Key>Home: edit(h)\nCtrl<Key>a: edit(h)\n<Key>End: edit(e)\nCtrl<Key>e: edit(e)"));
 	look = XtVaCreateManagedWidget("Look up", commandWidgetClass, form, XtNfromHoriz, input_text, NULL);
 	result_text = XtVaCreateManagedWidget("result", asciiTextWidgetClass, form,
 		XtNeditType, XawtextRead, XtNwidth, 440, XtNheight, 260, XtNfromVert, label,
