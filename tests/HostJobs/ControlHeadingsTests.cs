@@ -7,18 +7,18 @@ namespace Connex.Tests.HostJobs
 	// authority link (between two TABs in the editor's field text, Authority/Link in the record).
 	public partial class HostJobsTests
 	{
-		// Control Single on the 100 of #1001 (the authority record 2001's heading) controls it; Lock Linked Authority
-		// Record then opens authority record 2001 locked
+		// Control Single on the 100 of #1003 (a see reference of authority record 2001, the record's first variable
+		// field: row 0) controls it; Lock Linked Authority Record then opens authority record 2001 locked
 		[Fact]
 		public void ControlSingle_LockLinkedAuthorityRecord()
 		{
 			WithSession((app, session) =>
 			{
-				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1001");
-				rec.editor.SetActiveRow(1);
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1003");
+				rec.editor.SetActiveRow(0);
 				app.m_FinalActions.ControlHeading(false);
 				Assert.True(rec.IsActiveFieldControled());
-				Assert.Contains("\t2001\tTwain, Mark,", rec.editor.GetVarFields(false)[1]);
+				Assert.Contains("\t2001\tTwain, Mark,", rec.editor.GetVarFields(false)[0]);
 
 				app.m_FinalActions.LockLinkedAuthorityRecord(false);
 				CatRecordLib.CatRecord auth = app.m_RecordManager.GetActiveRecord();

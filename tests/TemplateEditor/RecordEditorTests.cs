@@ -141,6 +141,41 @@ namespace Connex.Tests.TemplateEditor
 			Assert.True(m_Editor.CanLinkFields());
 		}
 
+		// Edit > Cut Copy Paste > Move Field > Up: the cursor goes with the moved field, so a second Up moves it on
+		[Fact]
+		public void MoveFieldUpTwiceMovesTheFieldTwoRows()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			Assert.True(m_Editor.MoveFieldUp());
+			Assert.True(m_Editor.MoveFieldUp());
+			Assert.Equal("24510Teh quick brown fox / ǂc John Smith.", Fields()[0]);
+		}
+
+		// Copy takes the text selected in the row with the cursor only: the row left keeps no selection
+		[Fact]
+		public void CopyTakesOnlyTheSelectionOfTheActiveRow()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			((TextBoxBase)m_Editor.GetActiveEditControl()).Select(0, 3);
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, 0, false);
+			((TextBoxBase)m_Editor.GetActiveEditControl()).Select(0, 5);
+			m_Editor.ClipboardCopy();
+			Assert.Equal("Smith", Clipboard.GetText());
+		}
+
+		// A reload that drops the row holding the focus (Control All) leaves the focus in the editor: a row clicked then takes it
+		[Fact]
+		public void ARowClickedAfterTheFocusedRowWentTakesTheFocus()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 3, 0, false);
+			m_Editor.RemoveExtraFields(2);
+			Control box = m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 1);
+			typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(box, new object[] { Message.Create(box.Handle, 0x201, (IntPtr)1, (IntPtr)0x00050005) });
+			Application.DoEvents();
+			Assert.True(box.Focused);
+		}
+
 		[Fact]
 		public void MoveFieldUpStopsAtTheFirstField()
 		{
