@@ -15,25 +15,25 @@ namespace Connex.Tests.MenuStates
 		[Fact]
 		public void LocalSaveFileRecord_MatchesStateRow_EnablesSetStatus()
 		{
-			MenuUpdateHandlers handlers = new MenuUpdateHandlers();
-			// a desktop that is not logged on: LoggedOn reads only its host session, which is unset
-			AppDesktop app = (AppDesktop)FormatterServices.GetUninitializedObject(typeof(AppDesktop));
-			typeof(MenuUpdateHandlers).GetField("m_appDesktop", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handlers, app);
-			CatRecordLib.CatRecord rec = (CatRecordLib.CatRecord)Activator.CreateInstance(typeof(BibRecord), true);
-			rec.DatabaseID = Db.Type.localBib;
-			Assert.True(handlers.DoEnableAction(StatesTable.ActionLabels.eSetStatus, rec));
+			Assert.True(Enabled(typeof(BibRecord), Db.Type.localBib, StatesTable.ActionLabels.eSetStatus));
 		}
 
 		// the same for a record of the local authority save file (localAuth): it is a WorldCat/AF record too, so Export is on
 		[Fact]
 		public void LocalAuthSaveFileRecord_MatchesStateRow_EnablesExport()
 		{
+			Assert.True(Enabled(typeof(AuthSFLocalRecord), Db.Type.localAuth, StatesTable.ActionLabels.eExport));
+		}
+
+		private static bool Enabled(Type recordType, Db.Type eDatabase, StatesTable.ActionLabels eAction)
+		{
 			MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+			// a desktop that is not logged on: LoggedOn reads only its host session, which is unset
 			AppDesktop app = (AppDesktop)FormatterServices.GetUninitializedObject(typeof(AppDesktop));
 			typeof(MenuUpdateHandlers).GetField("m_appDesktop", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(handlers, app);
-			CatRecordLib.CatRecord rec = (CatRecordLib.CatRecord)Activator.CreateInstance(typeof(AuthSFLocalRecord), true);
-			rec.DatabaseID = Db.Type.localAuth;
-			Assert.True(handlers.DoEnableAction(StatesTable.ActionLabels.eExport, rec));
+			CatRecordLib.CatRecord rec = (CatRecordLib.CatRecord)Activator.CreateInstance(recordType, true);
+			rec.DatabaseID = eDatabase;
+			return handlers.DoEnableAction(eAction, rec);
 		}
 	}
 }
