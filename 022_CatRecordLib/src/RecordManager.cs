@@ -26,6 +26,8 @@ namespace CatRecordLib
 		internal ArrayList m_Records = new ArrayList();
 		// Activation order: the most recently active record last.
 		internal ArrayList m_ActiveList = new ArrayList();
+		// Editors that CloseRecord is closing: a save asked for by the close closes other windows, never these again.
+		internal ArrayList m_ClosingEditors = new ArrayList();
 		internal CultureInfo m_Culture = CultureInfo.CurrentUICulture;
 
 		// event receivers handed to every editor
@@ -478,7 +480,10 @@ namespace CatRecordLib
 			}
 			if (rec.editor != null && !rec.editor.IsDisposed)
 			{
-				rec.editor.Close(true, bDisplayMessages, bSessionTimedOut);
+				RecordEditor closing = rec.editor;
+				m_ClosingEditors.Add(closing);
+				closing.Close(true, bDisplayMessages, bSessionTimedOut);
+				m_ClosingEditors.Remove(closing);
 				if (rec.editor != null && !rec.editor.IsDisposed && rec.editor.Visible)
 				{
 					return false;
@@ -626,7 +631,7 @@ namespace CatRecordLib
 			bool bAllClosed = true;
 			foreach (CatRecord rec in new ArrayList(m_Records))
 			{
-				if (match(rec))
+				if (match(rec) && !m_ClosingEditors.Contains(rec.editor))
 				{
 					if (!CloseRecord(rec, bDisplayMessages, bSessionTimedOut) || CloseWindowsCanceled)
 					{
