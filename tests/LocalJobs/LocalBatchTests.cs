@@ -84,32 +84,18 @@ namespace Connex.Tests.LocalJobs
 			});
 		}
 
-			// Batch > View Reports > Export Report after an export run and a holdings run: the report lists the export run's
+		// Batch > View Reports > Export Report after an export run and a holdings run: the report lists the export run's
 		// rows only (the stylesheet reads the report's criterion; it listed every session and transaction)
 		[Fact]
 		public void BatchExportReportListsItsOwnRows()
 		{
-			LocalFileTests.OnSta(() =>
-			{
-				AppDesktop app = LocalFileTests.NewApp(m_sDir);
-				app.IsMdiContainer = true;
-				string sFile = Path.Combine(m_sDir, "Rpt.bib.db");
-				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
-				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
-				LocalFile file = app.m_LocalDbUI.m_LocalDBBib.m_LocalFile;
-				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 1, sControlNum = "1005", sTitle = "Exported title",
-					Transaction = Utility.FinalActions.Export, Result = Db.BatchTranResult.SUCCESS, sError = "" });
-				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
+			string sHtml = BatchReportHtml("Rpt.bib.db", Db.BatchReportType.Export,
+				new Db.BatchTranReportInfo { nSavefileNum = 1, sControlNum = "1005", sTitle = "Exported title",
+					Transaction = Utility.FinalActions.Export, Result = Db.BatchTranResult.SUCCESS, sError = "" },
+				new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
 					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" });
-				app.m_LocalDbUI.CloseAllLocalDbs();
-
-				new BatchReport(app, Db.BatchReportType.Export, sFile).Display();
-				string sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
-					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
-				Assert.Contains("Exported title", sHtml);
-				Assert.DoesNotContain("Holdings title", sHtml);
-				app.Dispose();
-			});
+			Assert.Contains("Exported title", sHtml);
+			Assert.DoesNotContain("Holdings title", sHtml);
 		}
 
 		// Batch > View Reports > Holdings By VELTARIX Number Report beside a record-action run's "nothing to report" row
@@ -117,27 +103,38 @@ namespace Connex.Tests.LocalJobs
 		[Fact]
 		public void BatchHoldingsReportListsItsOwnRows()
 		{
+			string sHtml = BatchReportHtml("Hold.bib.db", Db.BatchReportType.HoldingsByVELTARIXNum,
+				new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
+					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" },
+				new Db.BatchTranReportInfo { sControlNum = " ", sTitle = "",
+					Transaction = Utility.FinalActions.NotSet, Result = Db.BatchTranResult.ERROR, sError = "Nothing to act on" });
+			Assert.Contains("Holdings title", sHtml);
+			Assert.DoesNotContain("Nothing to act on", sHtml);
+		}
+
+		// The page of a batch report shown over a new local file that holds these report rows
+		private string BatchReportHtml(string sFileName, Db.BatchReportType eType, params Db.BatchTranReportInfo[] rows)
+		{
+			string sHtml = null;
 			LocalFileTests.OnSta(() =>
 			{
 				AppDesktop app = LocalFileTests.NewApp(m_sDir);
 				app.IsMdiContainer = true;
-				string sFile = Path.Combine(m_sDir, "Hold.bib.db");
+				string sFile = Path.Combine(m_sDir, sFileName);
 				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
 				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
-				LocalFile file = app.m_LocalDbUI.m_LocalDBBib.m_LocalFile;
-				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { nSavefileNum = 0, sControlNum = "1001", sTitle = "Holdings title",
-					Transaction = Utility.FinalActions.UpdateHoldings, Result = Db.BatchTranResult.SUCCESS, sError = "" });
-				file.SaveBatchTranReportInfo(new Db.BatchTranReportInfo { sControlNum = " ", sTitle = "",
-					Transaction = Utility.FinalActions.NotSet, Result = Db.BatchTranResult.ERROR, sError = "Nothing to act on" });
+				foreach (Db.BatchTranReportInfo row in rows)
+				{
+					app.m_LocalDbUI.m_LocalDBBib.m_LocalFile.SaveBatchTranReportInfo(row);
+				}
 				app.m_LocalDbUI.CloseAllLocalDbs();
 
-				new BatchReport(app, Db.BatchReportType.HoldingsByVELTARIXNum, sFile).Display();
-				string sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
+				new BatchReport(app, eType, sFile).Display();
+				sHtml = (string)typeof(global::UtilityLib.BrowserView).GetField("m_sHTML",
 					System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.MdiChildren[0]);
-				Assert.Contains("Holdings title", sHtml);
-				Assert.DoesNotContain("Nothing to act on", sHtml);
 				app.Dispose();
 			});
+			return sHtml;
 		}
 	}
 }
