@@ -683,6 +683,8 @@ namespace TemplateEditor
 			MarcTextBox box = (MarcTextBox)sender;
 			m_ptMouseDownHome = e.Location;
 			m_sRememberedFieldText = box.Text;
+			if (!m_bShiftKeyDown && SelectionStart != SelectionEnd)
+				DeselectAll(true, true); // a click ends a selection that Shift moves made across the rows
 			// a click on a controlled heading follows its link (a search for the authority record)
 			if (e.Button == MouseButtons.Left && e.Clicks == 2 && box.ControlledHeading && m_FireLinkEvent != null)
 			{

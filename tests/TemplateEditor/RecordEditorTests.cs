@@ -163,6 +163,24 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal("Smith", Clipboard.GetText());
 		}
 
+		// Shift+Down across rows, then a click in another row: the selection across the rows ends, Copy takes the clicked row's own
+		[Fact]
+		public void AClickAfterAShiftMoveAcrossRowsEndsThatSelection()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 0, 0, false);
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			Action<string, Keys> key = (sHandler, k) => typeof(RecordEditor).GetMethod(sHandler, flags, null, new[] { typeof(object), typeof(KeyEventArgs) }, null)
+				.Invoke(m_Editor, new object[] { m_Editor, new KeyEventArgs(k) });
+			key("OnKeyDown", Keys.Down | Keys.Shift);
+			key("OnKeyUp", Keys.ShiftKey);
+			TextBoxBase box = (TextBoxBase)m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 2);
+			typeof(Control).GetMethod("WndProc", flags).Invoke(box, new object[] { Message.Create(box.Handle, 0x201, (IntPtr)1, (IntPtr)0x00050005) });
+			Application.DoEvents();
+			box.Select(0, 3);
+			m_Editor.ClipboardCopy();
+			Assert.Equal("Teh", Clipboard.GetText());
+		}
+
 		// A reload that drops the row holding the focus (Control All) leaves the focus in the editor: a row clicked then takes it
 		[Fact]
 		public void ARowClickedAfterTheFocusedRowWentTakesTheFocus()
