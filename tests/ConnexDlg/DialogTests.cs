@@ -65,6 +65,20 @@ namespace Connex.Tests.ConnexDlg
 			}
 		}
 
+		// Edit > Guided Entry: Enter in the empty subfield box (WM_KEYDOWN, then WM_CHAR) leaves it empty, so Add stays off
+		[Fact]
+		public void GuidedEntry_EnterInTheEmptySubfieldBox_LeavesItEmpty()
+		{
+			using (var dlg = new global::Connex.VarFieldGuidedEntryDlg(null, false, "583", null))
+			{
+				TextBoxBase box = Find<TextBoxBase>(dlg, t => t.Name == "SubfieldEditTextBox");
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero) });
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+				Assert.Equal("", box.Text);
+			}
+		}
+
 		// The Yes/No prompt (local-file switch): OK is "Yes", so the answer is DialogResult.Yes.
 		[Fact]
 		public void GenericPrompt_YesNo_OkAnswersYes()
