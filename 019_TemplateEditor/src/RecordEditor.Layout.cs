@@ -723,11 +723,13 @@ namespace TemplateEditor
 		private static readonly bool s_bNoMdiActivateMessages = Type.GetType("Mono.Runtime") != null;
 
 		// Mono scales a form's controls from AutoScaleBaseSize to its font as it first loads (before
-		// Load), after the rows were laid out in the font's own pixels: they are laid out again.
+		// Load), after the rows were laid out in the font's own pixels: they are laid out again. Its
+		// RichTextBox drops the text's colours as its handle is made: the heading links are drawn again.
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
 			ResizeControls();
+			RefreshHeadings();
 		}
 
 		protected override void OnActivated(EventArgs e)

@@ -163,6 +163,20 @@ namespace Connex.Tests.CatRecord
 			Assert.Single(derived.GetFields("245"));
 		}
 
+		// Edit > Derive > New World Cat Record: the new window, filled before it loads, draws the controlled heading as a link
+		[Fact]
+		public void ADerivedRecordDrawsItsControlledHeadingAsALink()
+		{
+			CatRecordLib.CatRecord src = m_Mgr.ConvertRecord(Cdf.Replace("<d>Smith, John,</d>", "<d>Smith, John,</d><Authority><Link>n79021164</Link></Authority>"), 0);
+			m_Mgr.AddRecord(src);
+			m_Mgr.DeriveRecordFields = "1XX,245";
+			Assert.True(m_Mgr.DeriveNewRecord(src, true));
+			CatRecordLib.CatRecord derived = m_Mgr.GetActiveRecord();
+			RichTextBox box = (RichTextBox)derived.editor.GetVarControl(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(derived, "100"));
+			box.Select(1, 1);
+			Assert.Equal(new LinkLabel().LinkColor, box.SelectionColor);
+		}
+
 		[Fact]
 		public void ConstantDataOfOnePartLeavesTheOtherAlone()
 		{
