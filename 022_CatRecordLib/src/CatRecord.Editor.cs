@@ -568,6 +568,8 @@ namespace CatRecordLib
 				editor.InsertField(bAfter, sField, false);
 			}
 			Modified = true;
+			editor.Modified = true; // after: the window's state shown reads Modified; the close prompt reads the editor's own flag
+			FinalActionPerformed = false;
 		}
 
 		/// <summary>Replaces the data of editor row nRow, keeping tag and indicators.</summary>

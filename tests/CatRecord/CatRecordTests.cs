@@ -177,6 +177,16 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal(new LinkLabel().LinkColor, box.SelectionColor);
 		}
 
+		// Edit > Guided Entry > Insert 541: the line inserted leaves the window edited, which its Close prompt reads
+		[Fact]
+		public void AGuidedEntryLineInsertedLeavesTheWindowEdited()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(rec);
+			rec.EditorInsertNewField(true, "1541  Gift of the author.");
+			Assert.True(rec.editor.Modified);
+		}
+
 		[Fact]
 		public void ConstantDataOfOnePartLeavesTheOtherAlone()
 		{
