@@ -55,8 +55,10 @@ namespace UtilityLib
 		}
 
 		/// <summary>
-		/// Record formats. -1 is "none"; Books..VisualMaterials are contiguous; the last names in
-		/// value order are the ones the search dialogs skip.
+		/// Record formats. -1 is "none"; Books..VisualMaterials are contiguous; DDCClassification is 9
+		/// (FinalActions.7.cs). The search dialogs' format tables are two rows short of the names and
+		/// indexed by name position, so the last two in Enum.GetNames order (SubjectAuthority, then
+		/// Unknown: -1 sorts last, unsigned) must be names both dialogs skip.
 		/// </summary>
 		public enum RecordMediaType
 		{
@@ -70,8 +72,8 @@ namespace UtilityLib
 			SoundRecordings,
 			VisualMaterials,
 			NameAuthority,
-			SubjectAuthority,
-			DDCClassification
+			DDCClassification = 9,
+			SubjectAuthority
 		}
 
 		/// <summary>

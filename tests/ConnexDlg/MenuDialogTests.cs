@@ -22,6 +22,7 @@ namespace Connex.Tests.ConnexDlg
 		static readonly string[,] Menus =
 		{
 			{ "CatalogingSearchLocalSaveFileMenu_Click", "SearchLocalBibDlg" },
+			{ "MCSCatalogingSearchLocalFileMenu_Click", "SearchLocalMCSDlg" },
 			{ "FileLocalFileManagerMenu_Click", "LocalFileManagerDlg" },
 			{ "ToolsOptionsMenu_Click", "OptionsDlg" },
 			{ "BatchEnterBibliographicSearchKeysMenu_Click", "BatchEnterSearchKeysDlg" },
@@ -88,11 +89,12 @@ namespace Connex.Tests.ConnexDlg
 			string sOldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sHome);
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			// a profile left with Large toolbar icons (Tools > Options > Toolbar), the rest as the program's Options.xml gives it
+			// a profile left with Large toolbar icons (Tools > Options > Toolbar) and the MCS Cataloging menu on, the rest as the
+			// program's Options.xml gives it
 			string sProfile = Path.Combine(sHome, "VELTARIX", "Connex", "Profiles", "Default");
 			Directory.CreateDirectory(sProfile);
 			File.WriteAllText(Path.Combine(sProfile, "Options.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Options.xml"))
-				.Replace("<section name=\"Options\">", "<section name=\"Options\">\n    <item key=\"ToolbarIconSize\" value=\"1\" />"));
+				.Replace("<section name=\"Options\">", "<section name=\"Options\">\n    <item key=\"ToolbarIconSize\" value=\"1\" />\n    <item key=\"MCSCatMenuEnable\" value=\"True\" />"));
 			string sAsmDir = Path.GetDirectoryName(typeof(AppDesktop).Assembly.Location);
 			if (!File.Exists(Path.Combine(sAsmDir, "ConnexInfo.xml")))
 				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConnexInfo.xml"), Path.Combine(sAsmDir, "ConnexInfo.xml"));
