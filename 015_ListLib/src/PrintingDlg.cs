@@ -14,7 +14,8 @@ namespace UtilityLib
 	/// Turns an XML document into a page through an XSL style sheet, then prints that page or
 	/// saves it to a file. There is no HTML engine here: the page is printed as its text, one
 	/// table row or paragraph a line, table cells in columns (a row wider than the page goes on below
-	/// it), in the document's "recfont" and "recsize" (its root attributes) when it names them.
+	/// it, a cell wider than the page wraps), in the document's "recfont" and "recsize" (its root
+	/// attributes) when it names them.
 	/// </summary>
 	public class PrintingDlg
 	{
@@ -148,16 +149,35 @@ namespace UtilityLib
 			}
 			float fLine = m_Font.GetHeight(e.Graphics);
 			float y = bounds.Top;
-			while (m_nLine < m_asLines.Length && y + fLine * (anBand[m_asLines[m_nLine].Split('\t').Length - 1] + 1) <= bounds.Bottom)
+			// Unclipped: Mono sets a line's text lower in its box than the font's line height reaches.
+			StringFormat format = new StringFormat(StringFormatFlags.NoClip);
+			while (m_nLine < m_asLines.Length)
 			{
 				string[] asCells = m_asLines[m_nLine].Split('\t');
+				// A cell wider than the room left to the right edge wraps within it; its further lines push the row's later cells down.
+				float[] afTop = new float[asCells.Length];
+				float fExtra = 0;
 				for (int i = 0; i < asCells.Length; i++)
 				{
-					e.Graphics.DrawString(asCells[i], m_Font, Brushes.Black, bounds.Left + afLeft[i], y + anBand[i] * fLine);
+					int nChars, nLines;
+					SizeF size = e.Graphics.MeasureString(asCells[i], m_Font, new SizeF(bounds.Width - afLeft[i], bounds.Height), format, out nChars, out nLines);
+					afTop[i] = anBand[i] * fLine + fExtra;
+					// (wrapped lines are spaced as Mono lays them out, wider than the font's line height)
+					fExtra += nLines > 1 ? size.Height - fLine : 0;
 				}
-				y += fLine * (anBand[asCells.Length - 1] + 1);
+				float fHeight = fLine * (anBand[asCells.Length - 1] + 1) + fExtra;
+				if (y + fHeight > bounds.Bottom)
+				{
+					break;
+				}
+				for (int i = 0; i < asCells.Length; i++)
+				{
+					e.Graphics.DrawString(asCells[i], m_Font, Brushes.Black, new RectangleF(bounds.Left + afLeft[i], y + afTop[i], bounds.Width - afLeft[i], fHeight - afTop[i]), format);
+				}
+				y += fHeight;
 				m_nLine++;
 			}
+			format.Dispose();
 			e.HasMorePages = m_nLine < m_asLines.Length;
 		}
 

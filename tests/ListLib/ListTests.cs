@@ -55,9 +55,10 @@ namespace Connex.Tests.ListLib
 				Application.DoEvents();
 
 				// File > Print List: the page goes to the default printer (a CUPS PDF printer here), every row of a list
-				// longer than a page on the paper.
+				// longer than a page on the paper, a cell wider than the page wrapped.
 				for (int i = 0; i < 70; i++)
 					list.AddRow("Delta " + i + "\t" + i);
+				list.AddRow("Epsilon\t" + string.Join(" ", Enumerable.Repeat("wide", 60)) + " Omega");
 				list.AddRow("End of " + sTitle + "\t70");
 				string sPdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 				DateTime dtStart = DateTime.Now.AddSeconds(-1);
@@ -70,6 +71,7 @@ namespace Connex.Tests.ListLib
 				Assert.Contains("Alpha particles", sText);
 				Assert.Contains("Number", sText);
 				Assert.All(Enumerable.Range(0, 70), i => Assert.Contains("Delta " + i + "\n", sText));
+				Assert.Contains("Omega", sText);
 			}
 			finally
 			{
