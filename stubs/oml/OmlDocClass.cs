@@ -98,9 +98,10 @@ namespace OMLComLib
 			Running = 0;
 		}
 
-		/// <summary>Opens a recording into the macro "Book!Macro" (what the manager window's Record button does).</summary>
+		/// <summary>Opens a recording into the macro "Book!Macro" (what the manager window's Record button does); any other name is refused.</summary>
 		public void StartRecording(string fullMacroName)
 		{
+			Split(fullMacroName);
 			m_sRecordingMacro = fullMacroName;
 			m_sbRecorded = new StringBuilder();
 			m_bPaused = false;
@@ -253,7 +254,12 @@ namespace OMLComLib
 			Button run = new Button { Text = "Run" };
 			run.Click += (s, e) => { if (list.SelectedItem != null) { oml.RunMacro((string)list.SelectedItem, 1); Close(); } };
 			Button record = new Button { Text = "Record" };
-			record.Click += (s, e) => { oml.StartRecording(name.Text); Close(); };
+			// A refused name is shown here and the window stays open; no recording starts, so the host shows none.
+			record.Click += (s, e) =>
+			{
+				try { oml.StartRecording(name.Text); Close(); }
+				catch (ArgumentException ex) { MessageBox.Show(this, ex.Message, Text); }
+			};
 			Button close = new Button { Text = "Close" };
 			close.Click += (s, e) => Close();
 			buttons.Controls.AddRange(new Control[] { run, record, close });
