@@ -844,7 +844,7 @@ namespace Connex
 					ConnexionUISchema.byStatusDouble showByStatusDoubleListIntoWhichToStoreData = null;
 
                     // m_HostSession is used here without a null check, unlike the search below.
-                    bool bGotStatusLists = m_HostSession.ShowByStatus(ConnexionUISchema.databaseId.CorcAuthDB, true, out showByStatusSingleListIntoWhichToStoreData, out showByStatusDoubleListIntoWhichToStoreData);
+                    bool bGotStatusLists = m_HostSession.ShowByStatus(ConnexionUISchema.databaseId.CorcAuthDBSave, true, out showByStatusSingleListIntoWhichToStoreData, out showByStatusDoubleListIntoWhichToStoreData);
                     Cursor.Current = System.Windows.Forms.Cursors.Default;
                     if (bGotStatusLists)
                     {
@@ -859,8 +859,8 @@ namespace Connex
                             if (m_HostSession != null)
                             {
                                 HostQuery query = new HostQuery();
-                                query.Initialize(dlgShowByStatusAuth.QueryList, HostQuery.IndexType.eAuth, true);
-                                m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDB, query, true);
+                                query.Initialize(dlgShowByStatusAuth.QueryList, HostQuery.IndexType.eAuthSaveFile, true);
+                                m_HostSession.Search(ConnexionUISchema.databaseId.CorcAuthDBSave, query, true);
                             }
                         }
                     }
