@@ -299,9 +299,9 @@ namespace Connex
 							&& itemList != null && m_HostSession != null)
 						{
 							//CONNEX-791 change Bib/Auth detection including ZENDATRA if loaded
-							if (itemList.Type == HitList.ListType.onlineBibOlucBrief || itemList.Type == HitList.ListType.onlineKeyword
-								|| itemList.Type == HitList.ListType.collection
-								|| itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibZENDATRAGroupList)
+							if (itemList.Type == HitList.ListType.localBib || itemList.Type == HitList.ListType.onlineBibOlucBrief
+								|| itemList.Type == HitList.ListType.localBibMCS
+								|| itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.localBibZENDATRA)
 							{
 								bool bFirstBib = false;
 								bool bContinue = true;
@@ -315,7 +315,7 @@ namespace Connex
 								if (itemList.IsOnlineList())
 									bLoadSave = true;
 								bool bZENDATRA = false;
-								if (itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.onlineBibZENDATRAGroupList)
+								if (itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.localBibZENDATRA)
 									bZENDATRA = true;
 								Int32 nRet = 0;
 
@@ -409,8 +409,8 @@ namespace Connex
 							//CONNEX-791 change Bin/auth detection includingHP if loaded
 							else if (m_LocalDbUI.m_LocalDBAuth != null)
 							{
-								if (itemList.Type == HitList.ListType.onlineAuthBrief
-									|| itemList.Type == HitList.ListType.onlineAuthRootScan)
+								if (itemList.Type == HitList.ListType.localAuth
+									|| itemList.Type == HitList.ListType.onlineAuthBrief)
 								{
 									bool bFirstAuth = false;
 									bool bContinue = true;
@@ -418,9 +418,9 @@ namespace Connex
 									Int32 nItemNo = 0;
 									bool bOnlineList = itemList.IsOnlineList();
 									// For authority lists Load/Save is offered on every list type
-									// except HELD.
+									// except the local file's list.
 									bool bLoadSave = true;
-									if (itemList.Type == HitList.ListType.onlineAuthBrief)
+									if (itemList.Type == HitList.ListType.localAuth)
 										bLoadSave = false;
 									Int32 nRet = 0;
 
