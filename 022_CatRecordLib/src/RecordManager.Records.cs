@@ -282,6 +282,12 @@ namespace CatRecordLib
 			keep.DatabaseID = (Db.Type)dbId;
 			keep.ParseXml();
 			keep.CDName = (newRec.CDName != null ? newRec.CDName : rec.CDName);
+			if (newRec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='CORCInfo']/*[local-name()='StatusData']/*[local-name()='LocalData']") != null)
+			{
+				// a save-file answer's workflow and My Status (ConvertRecord read them) replace the old record's
+				keep.WorkflowStatus = newRec.WorkflowStatus;
+				keep.MyStatus = newRec.MyStatus;
+			}
 			keep.Modified = false;
 			keep.m_bWorkform = false;
 			ReplaceRecord(rec, keep);

@@ -81,6 +81,26 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Action > Recall Submitted Record on a save-file record opened again: the window's record takes the In process the
+		// host sends back (the status bar and Set Status read it), not the In Review it was opened with
+		[Fact]
+		public void RecallSubmitted_ReopenedRecord_TakesTheReturnedWorkflow()
+		{
+			WithSession((app, session) =>
+			{
+				long nSlot = session.SaveOnline(OpenWorldCatRecord(session, "#1001"), false);
+				HostQuery query = new HostQuery();
+				query.InitializeCommand(nSlot.ToString(), Db.Type.onlineBibSave);
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null, validation;
+				Assert.Equal(1, session.Search(databaseId.corc3Save, query, true, false, false, false, out rec, ref list, ref errors));
+				Assert.True(session.SubmitForReview(ref rec, "ABC", false, out validation) > -1);
+				Assert.Equal(1, session.Search(databaseId.corc3Save, query, true, false, false, false, out rec, ref list, ref errors));
+				Assert.Equal(Utility.WorkflowStatus.eInReview, rec.WorkflowStatus);
+				Assert.True(session.RecallSubmitted(rec, false));
+				Assert.Equal(Utility.WorkflowStatus.eInProcess, app.m_RecordManager.GetActiveRecord().WorkflowStatus);
+			});
+		}
+
 		// Cataloging > Search > Online Save File, then a record from the list: it takes its workflow, My Status and
 		// review status (the host sends them with the record), so Set Status shows them and Recall Submitted Record can be offered
 		[Fact]
