@@ -474,7 +474,7 @@ namespace TemplateEditor {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Another user has this record locked.  Updating the record at this time could overwrite another user&apos;s change..
+        ///   Looks up a localized string similar to You have this record locked.  Click OK to release the lock and close the record, or Cancel to keep the record open..
         /// </summary>
         internal static string sysRecordLockedMsg {
             get {
