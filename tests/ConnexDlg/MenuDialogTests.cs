@@ -131,6 +131,15 @@ namespace Connex.Tests.ConnexDlg
 					sExpected += Menus[i, 1] + " laid out\n";
 					sSeen += OpenAndCancel(app, Menus[i, 0]) + "\n";
 				}
+				// Action > Set Status with the first row of the local bib list selected (two records, so the list opens)
+				app.Invoke((MethodInvoker)delegate
+				{
+					for (int i = 0; i < 2; i++)
+						app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(Connex.Tests.LocalJobs.LocalFileTests.Cdf, 0), false);
+					app.m_LocalDbUI.m_LocalDBBib.Search(null, null, null, null, false, true);
+				});
+				sExpected += "SetStatusDlg laid out\n";
+				sSeen += OpenAndCancel(app, "ActionSetStatusMenu_Click") + "\n";
 				app.Invoke((MethodInvoker)delegate { app.Close(); });
 				Assert.True(ui.Join(30000));
 				Assert.Null(failure);
