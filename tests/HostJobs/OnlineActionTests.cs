@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.Linq;
 using System.Reflection;
 using Connex;
 using ConnexionUISchema;
@@ -78,6 +79,44 @@ namespace Connex.Tests.HostJobs
 				StringCollection validation;
 				Assert.True(session.UpdateHoldings(ref rec, false, false, out validation));
 				Assert.False(rec.IsModified());
+			});
+		}
+
+		// Authorities > Show > By Online Save File Status with an In process authority record in the save file: the dialog
+		// counts it, and OK with "Workflow in process" ticked opens it (the one hit); other windows it shows are noted and closed
+		[Fact]
+		public void AuthShowByStatus_InProcessRecord_CountedAndOpened()
+		{
+			WithSession((app, session) =>
+			{
+				HostQuery query = new HostQuery();
+				query.InitializeCommand("ar:2003", Db.Type.onlineAuth);
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(1, session.Search(databaseId.CorcAuthDB, query, true, false, false, false, out rec, ref list, ref errors));
+				Assert.True(session.SaveOnline(rec, false) > 0);
+				string sSeen = "";
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+				timer.Tick += (s, e) =>
+				{
+					foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+						if (f is SavefileAuthShowByStatusDlg && f.Visible && sSeen == "")
+						{
+							System.Windows.Forms.CheckBox box = (System.Windows.Forms.CheckBox)f.Controls.Find("WorkflowInProcess", true)[0];
+							sSeen += "in process " + box.Text;
+							box.Checked = true;
+							((System.Windows.Forms.Button)f.Controls.Find("IDOK", true)[0]).PerformClick();
+						}
+						else if (f != app && f.Modal)
+						{
+							sSeen += ", then " + f.Text;
+							f.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+						}
+				};
+				timer.Start();
+				typeof(AppDesktop).GetMethod("LaunchAuthoritiesShowByOnlineSaveFileStatusMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, null);
+				timer.Stop();
+				Assert.Equal("in process (1)", sSeen);
+				Assert.Equal(Db.Type.onlineAuthSave, app.m_RecordManager.GetActiveRecord().DatabaseID);
 			});
 		}
 
