@@ -477,6 +477,11 @@ namespace CatRecordLib
 		{
 			src.CopyStateTo(this);
 			m_App = app;
+			// an online record's number is its online save-file slot, no row of the local file: the save gives it one
+			if (src.IsOnline())
+			{
+				SavefileNumber = 0;
+			}
 			DatabaseID = LocalDbType();
 			ComputeLocalFileColumns();
 		}
@@ -578,6 +583,11 @@ namespace CatRecordLib
 		{
 			src.CopyStateTo(this);
 			m_App = app;
+			// as for a bibliographic record: an online save-file slot is no row of the local file
+			if (src.IsOnline())
+			{
+				SavefileNumber = 0;
+			}
 			DatabaseID = Db.Type.localAuth;
 			ComputeLocalFileColumns();
 		}

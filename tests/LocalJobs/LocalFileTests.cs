@@ -93,6 +93,26 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+		// Action > Save Record To Local File of an authority record from the online save file: it takes a new row of the
+		// local file (its online slot, 1, was taken for a row the empty file does not hold)
+		[Fact]
+		public void SaveOnlineSaveFileAuthRecord_TakesANewRow()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "MyAuth.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Auth, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBAuth.Initialize(sFile));
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord("<CORCAUTHDBSAVERec xmlns=\"http://cweb.veltarix.org/CDF/AuthSave/Schema.xsd\">"
+					+ "<v100 i1=\"1\" i2=\" \"><sa><d>Twain, Mark</d></sa></v100><Admin><SaveFile><Slot>1</Slot></SaveFile></Admin></CORCAUTHDBSAVERec>",
+					(int)Db.Type.onlineAuthSave);
+				app.m_LocalDbUI.SaveRecord(rec, false);
+				Assert.Equal(1, app.m_LocalDbUI.m_LocalDBAuth.RecordCount);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
 			// Cataloging > Create constant data, save it to the local constant-data file, then Edit > Constant Data > Local >
 		// Apply by name to a record (AppDesktop.ApplyBibCDByName; it asked the file for a plain "Bib" kind and found nothing)
 		[Fact]
