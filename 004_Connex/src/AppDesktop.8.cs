@@ -299,9 +299,9 @@ namespace Connex
 							&& itemList != null && m_HostSession != null)
 						{
 							//CONNEX-791 change Bib/Auth detection including ZENDATRA if loaded
-							if (itemList.Type == HitList.ListType.localBib || itemList.Type == HitList.ListType.onlineBibOlucBrief
+							if (itemList.Type == HitList.ListType.localBib || itemList.Type == HitList.ListType.onlineBibCatSave
 								|| itemList.Type == HitList.ListType.localBibMCS
-								|| itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.localBibZENDATRA)
+								|| itemList.Type == HitList.ListType.onlineBibZENDATRASaveList || itemList.Type == HitList.ListType.localBibZENDATRA)
 							{
 								bool bFirstBib = false;
 								bool bContinue = true;
@@ -315,7 +315,7 @@ namespace Connex
 								if (itemList.IsOnlineList())
 									bLoadSave = true;
 								bool bZENDATRA = false;
-								if (itemList.Type == HitList.ListType.onlineBibZENDATRABriefList || itemList.Type == HitList.ListType.localBibZENDATRA)
+								if (itemList.Type == HitList.ListType.onlineBibZENDATRASaveList || itemList.Type == HitList.ListType.localBibZENDATRA)
 									bZENDATRA = true;
 								Int32 nRet = 0;
 
@@ -410,7 +410,7 @@ namespace Connex
 							else if (m_LocalDbUI.m_LocalDBAuth != null)
 							{
 								if (itemList.Type == HitList.ListType.localAuth
-									|| itemList.Type == HitList.ListType.onlineAuthBrief)
+									|| itemList.Type == HitList.ListType.onlineAuthSave)
 								{
 									bool bFirstAuth = false;
 									bool bContinue = true;

@@ -478,7 +478,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
+                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRASaveList)
                     bRetValue = true;
             }
 
@@ -600,7 +600,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibCatSave)
                     bRetValue = true;
             }
 
@@ -613,7 +613,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibOlucGroup)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineBibOlucBrief)
                     bRetValue = true;
             }
 
@@ -651,7 +651,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
+                if (list != null && list.ListType == (int)HitList.ListType.onlineBibZENDATRASaveList)
                     bRetValue = true;
             }
 
@@ -677,7 +677,7 @@ namespace Connex
             if (m_appDesktop.m_ListManager != null)
             {
                 ListBase list = m_appDesktop.m_ListManager.GetActiveList();
-                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineAuthBrief)
+                if (list != null && list != null && list.ListType == (int)HitList.ListType.onlineAuthSave)
                     bRetValue = true;
             }
 
@@ -693,7 +693,7 @@ namespace Connex
                 if (list != null && list != null)
                 {
                     HitList.ListType nType = (HitList.ListType)list.ListType;
-                    if (nType == HitList.ListType.onlineAuthBrief || nType == HitList.ListType.onlineBibOlucBrief)
+                    if (nType == HitList.ListType.onlineAuthSave || nType == HitList.ListType.onlineBibCatSave)
                         bRetValue = true;
                 }
             }
@@ -2941,15 +2941,15 @@ namespace Connex
 						list.ListType == (int)HitList.ListType.localAuth || 
                         list.ListType == (int)HitList.ListType.localBibMCS ||
                         list.ListType == (int)HitList.ListType.localBibZENDATRA ||
-                        list.ListType == (int)HitList.ListType.onlineBibOlucBrief||
-						list.ListType == (int)HitList.ListType.onlineAuthBrief ||
+                        list.ListType == (int)HitList.ListType.onlineBibCatSave||
+						list.ListType == (int)HitList.ListType.onlineAuthSave ||
                         list.ListType == (int)HitList.ListType.onlineBibMCSTrunc ||
-                        list.ListType == (int)HitList.ListType.onlineBibZENDATRABriefList)
+                        list.ListType == (int)HitList.ListType.onlineBibZENDATRASaveList)
 					bFinalStat = true;
 				}
                 // When a list is active, the rights check looks at the list type, not the record.
                 // An ZENDATRA record shown alongside a non-ZENDATRA list can therefore be turned off here.
-                if (bFinalStat && m_appDesktop.LoggedOn && !m_appDesktop.m_UserInfo.IsAllowedToExport && list.ListType != (int)HitList.ListType.localBibZENDATRA && list.ListType != (int)HitList.ListType.onlineBibZENDATRABriefList)
+                if (bFinalStat && m_appDesktop.LoggedOn && !m_appDesktop.m_UserInfo.IsAllowedToExport && list.ListType != (int)HitList.ListType.localBibZENDATRA && list.ListType != (int)HitList.ListType.onlineBibZENDATRASaveList)
                     bFinalStat = false;
 			}
 
@@ -3814,7 +3814,7 @@ namespace Connex
 
 					record = null;
 				}
-                else if (m_ListManager.GetActiveListType() == HitList.ListType.onlineBibOlucGroup)
+                else if (m_ListManager.GetActiveListType() == HitList.ListType.onlineBibOlucBrief)
                     bFinalStat = true;
 
                 if (bFinalStat && (m_ListManager.GetList(HitList.ListType.onlineLinkedBibs) != null))
