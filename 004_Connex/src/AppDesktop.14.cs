@@ -82,19 +82,18 @@ namespace Connex
                             bool bAllowSingle = true;
                             bool bAllowSubmitForReview = true;
 
-                            // Submitted and pending authority lists may be submitted only as a
-                            // whole list, so the dialog is told not to offer the single-record
-                            // choice.
-                            if (type == DataLib.HitList.ListType.onlineAuthResponded || type == DataLib.HitList.ListType.onlineAuthReview)
+                            // The online and local authority save-file lists open the dialog
+                            // for authority records (bBib false).
+                            if (type == DataLib.HitList.ListType.onlineAuthSave || type == DataLib.HitList.ListType.localAuth)
                             {
                                 bAllowSingle = false;
                             }
                             else
                             {
-                                // Among the other list types, only pending bib and bib segment
-                                // lists can be submitted. Any other list type leaves the menu as a
-                                // no-op.
-                                if (type != DataLib.HitList.ListType.onlineBibReview && type != DataLib.HitList.ListType.onlineBibOlucGroup)
+                                // Among the other list types, only the local and online bib
+                                // save-file lists can be submitted. Any other list type leaves the
+                                // menu as a no-op.
+                                if (type != DataLib.HitList.ListType.localBib && type != DataLib.HitList.ListType.onlineBibCatSave)
                                 {
                                     bAllowSubmitForReview = false;
                                 }
@@ -224,18 +223,18 @@ namespace Connex
                         DataLib.HitList.ListType type = m_ListManager.GetActiveListType();
                         switch (type)
                         {
-                            case DataLib.HitList.ListType.onlineBibReview:
-                            case DataLib.HitList.ListType.onlineBibOlucGroup:
-                            case DataLib.HitList.ListType.onlineBibOlucBrief:
+                            case DataLib.HitList.ListType.localBib:
                             case DataLib.HitList.ListType.onlineBibCatSave:
+                            case DataLib.HitList.ListType.onlineBibOlucBrief:
+                            case DataLib.HitList.ListType.onlineBibZENDATRASaveList:
                                 {
                                     // bib record
                                     CatalogingSearchLocalConstantDataMenu_Click(sender, e);
                                     break;
                                 }
 
-                            case DataLib.HitList.ListType.onlineAuthResponded:
-                            case DataLib.HitList.ListType.onlineAuthReview:
+                            case DataLib.HitList.ListType.onlineAuthSave:
+                            case DataLib.HitList.ListType.localAuth:
                                 {
                                     // auth record
                                     AuthoritiesSearchLocalConstantDataMenu_Click(sender, e);
