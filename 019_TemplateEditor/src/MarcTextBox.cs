@@ -717,6 +717,9 @@ namespace TemplateEditor
             set
             {   // forward call to base class.
                 base.Text = value;
+                // Windows' rich edit control empties its undo buffer when the text is set by code;
+                // Mono's keeps the earlier edits, which Undo would then take back from the new text.
+                ClearUndo();
             }
         }
 

@@ -86,12 +86,15 @@ namespace Connex.Tests.TemplateEditor
 			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, -1, false);
 			// End first, which the editor's key handler takes: it must not swallow the characters the paste types
 			Control box = m_Editor.GetActiveEditControl();
-			typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.End, IntPtr.Zero) });
+			System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.End, IntPtr.Zero) });
+			wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'x', IntPtr.Zero) });
 			m_Editor.ClipboardPaste();
-			Assert.Equal("100  Smith, John.Teh", Fields()[1]);
+			Assert.Equal("100  Smith, John.xTeh", Fields()[1]);
+			// the paste sets the row's text, which empties the undo buffer (as Windows' rich edit control does):
+			// Undo takes back nothing before it, not the x typed earlier
 			m_Editor.UndoEditor();
-			Assert.Equal("100  Smith, John.", Fields()[1]);
+			Assert.Equal("100  Smith, John.xTeh", Fields()[1]);
 		}
 
 		[Fact]
