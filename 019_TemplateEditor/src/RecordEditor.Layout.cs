@@ -246,8 +246,8 @@ namespace TemplateEditor
 			return SwapFields(nFirst, nSecond, false);
 		}
 
-		// Exchanges the contents of two rows (modified marks, read-only state, links and
-		// headings go with them); bMoveActive (a field moved by the user from nSecond to nFirst)
+		// Exchanges the contents of two rows (modified marks, read-only state and colours, links
+		// and headings go with them); bMoveActive (a field moved by the user from nSecond to nFirst)
 		// marks both rows as changed, and the cursor goes with the moved field.
 		internal bool SwapFields(int nFirst, int nSecond, bool bMoveActive)
 		{
@@ -264,6 +264,7 @@ namespace TemplateEditor
 				MarcTextBox a = GetArrayItem(nFirst, eCol), b = GetArrayItem(nSecond, eCol);
 				string sText = a.Text; a.Text = b.Text; b.Text = sText;
 				bool bRO = a.ReadOnly; SetFieldReadOnly(a, b.ReadOnly); SetFieldReadOnly(b, bRO);
+				Color clrBack = a.MarcColorBackground; a.MarcColorBackground = b.MarcColorBackground; b.MarcColorBackground = clrBack;
 				int nLink = a.LinkID; a.LinkID = b.LinkID; b.LinkID = nLink;
 				if (eCol == MarcColumn.Field)
 				{

@@ -197,6 +197,20 @@ namespace Connex.Tests.TemplateEditor
 			Assert.True(box.Focused);
 		}
 
+		// Move Field > Down past a controlled heading: each row's background goes with its field
+		[Fact]
+		public void MoveFieldDownPastAControlledHeadingTakesTheRowColours()
+		{
+			m_Editor.RefreshColors();
+			System.Drawing.Color clrPlain = m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 2).BackColor;
+			System.Drawing.Color clrControlled = m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 3).BackColor;
+			Assert.NotEqual(clrPlain, clrControlled);
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			Assert.True(m_Editor.MoveFieldDown());
+			Assert.Equal(clrControlled, m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 2).BackColor);
+			Assert.Equal(clrPlain, m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 3).BackColor);
+		}
+
 		[Fact]
 		public void MoveFieldUpStopsAtTheFirstField()
 		{
