@@ -523,7 +523,8 @@ namespace CatRecordLib
 			}
 			if (sName.Length == 4 && (sName[0] == 'c' || sName[0] == 'v'))
 			{
-				return char.IsDigit(sName[1]) && char.IsDigit(sName[2]) && char.IsDigit(sName[3]);
+				// a variable field's tag that is not three digits (a row typed "LIN") stays a field, for the validation to name
+				return sName[0] == 'v' || (char.IsDigit(sName[1]) && char.IsDigit(sName[2]) && char.IsDigit(sName[3]));
 			}
 			return false;
 		}
@@ -928,6 +929,9 @@ namespace CatRecordLib
 				}
 			}
 			XmlSerializer ser = new XmlSerializer(SchemaTypeOf(doc.DocumentElement.LocalName));
+			// a field the schema has no element for (vLIN) goes out as the host's unknown elements do (HTTPConnect adds them back)
+			Utility.InitXmlDoc(Encoding.UTF8.GetBytes(doc.DocumentElement.OuterXml));
+			ser.UnknownElement += (s, e) => { if (IsMarcNodeName(e.Element.LocalName)) Utility.AddSchemaNode(null, e.Element.Name); };
 			using (XmlNodeReader reader = new XmlNodeReader(doc))
 			{
 				return ser.Deserialize(reader);

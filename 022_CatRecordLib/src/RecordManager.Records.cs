@@ -44,7 +44,10 @@ namespace CatRecordLib
 			{
 				ser.Serialize(writer, schemaRec);
 			}
-			return sb.ToString();
+			// with the fields the schema has no element for, as HTTPConnect sends it (they come back in UTF-8)
+			byte[] ab = Encoding.Unicode.GetBytes(sb.ToString());
+			byte[] abAll = Utility.AddNewSchemaNodes(ab);
+			return (abAll == ab ? sb.ToString() : Encoding.UTF8.GetString(abAll));
 		}
 
 		/// <summary>An empty record of the class a CDF root element stands for.</summary>

@@ -528,6 +528,8 @@ namespace HostStub
 			foreach (XElement f in xml.Elements().Where(e => e.Name.LocalName.Length == 4 && e.Name.LocalName[0] == 'v'))
 			{
 				string tag = f.Name.LocalName.Substring(1);
+				if (!tag.All(char.IsDigit))
+					errors.Add(tag + ": the tag is not a MARC tag.");
 				foreach (string ind in new[] { "i1", "i2" })
 				{
 					string v = (string)f.Attribute(ind);

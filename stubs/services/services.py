@@ -477,7 +477,9 @@ def validation_errors(data, doctype):
 
     for el in root:
         name = local(el.tag)
-        if name == 'a' or re.fullmatch(r'[cv]\d\d\d', name):
+        if re.fullmatch(r'v\w{3}', name) and not name[1:].isdigit():
+            error('ElementValidity', 'VariableField', '/' + name[1:], '/%s.1' % name[1:], '')
+        elif name == 'a' or re.fullmatch(r'[cv]\d\d\d', name):
             tag = '000' if name == 'a' else name[1:]
             seen[tag] = seen.get(tag, 0) + 1
             value = cdf_value(el) if name[0] != 'v' else None

@@ -187,6 +187,20 @@ namespace Connex.Tests.CatRecord
 			Assert.True(rec.editor.Modified);
 		}
 
+		// Edit > Validate of a row typed "LIN": it goes out in the host record (as the schema's unknown elements do) and the
+		// record the answer puts back in the window still holds it
+		[Fact]
+		public void ARowWithANonMarcTagOutlastsTheValidationAnswer()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(rec);
+			rec.EditorInsertNewField(true, "2LIN  Line note");
+			HostRecordData data = null;
+			m_Mgr.GetSchemaRecord(rec, ref data);
+			CatRecordLib.CatRecord back = m_Mgr.ReplaceActiveRecord(data, rec, 0);
+			Assert.Equal("0LIN  Line note", back.GetEditorFieldText(Row(back, "LIN")));
+		}
+
 		[Fact]
 		public void ConstantDataOfOnePartLeavesTheOtherAlone()
 		{
