@@ -196,6 +196,7 @@ namespace CatRecordLib
 		internal int FillEditor()
 		{
 			int nLines = 0;
+			int nLink = 0;
 			// The hidden fixed-field view ("Display As Variable Field") shows leader, 001, 005 and 008 as lines ("LDR" for the leader).
 			m_bFixedLines = (editor.FixedEditorMode == RecordEditor.FixedEditorViewTypes.eViewHide);
 			foreach (string[] pair in GetFixedFieldMap())
@@ -217,6 +218,20 @@ namespace CatRecordLib
 				{
 					continue;
 				}
+				VarField vLinked = (f is VarField ? GetLinkedField((VarField)f) : null);
+				if (vLinked != null && f.m_sTag == "880")
+				{
+					continue;
+				}
+				if (vLinked != null)
+				{
+					// a linked pair (the field's $6 880-nn, its 880's $6 TTT-nn): two rows of the field's tag sharing a link
+					// number, the 880 above as Transliterate inserts it; the $6 is not shown
+					editor.AddVarField(LinkedLine(vLinked, f.m_sTag), vLinked.m_bReadOnly, false, ++nLink);
+					editor.AddVarField(LinkedLine((VarField)f, f.m_sTag), ((VarField)f).m_bReadOnly, false, nLink);
+					nLines += 2;
+					continue;
+				}
 				if (f is VarField)
 				{
 					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly, false);
@@ -232,6 +247,37 @@ namespace CatRecordLib
 
 		// The editor was last filled with the fixed fields as lines (FillEditor); GetDataFromEditor reads it back the same way.
 		private bool m_bFixedLines;
+
+		// The link number GetVarFields(true) puts after a row's data.
+		private static readonly Regex m_rxLinkNumber = new Regex(@"!~~L=(-?\d+)~~!$");
+
+		/// <summary>The other field of a linked pair (MARC 21 $6: a field's "880-nn", its 880's "TTT-nn"), or null.</summary>
+		private VarField GetLinkedField(VarField vf)
+		{
+			Subfield sf6 = vf.GetSubfield('6');
+			if (sf6 == null || sf6.Data.Length < 6)
+			{
+				return null;
+			}
+			foreach (Field f in FindFields(sf6.Data.Substring(0, 3)))
+			{
+				Subfield g6 = (f is VarField ? ((VarField)f).GetSubfield('6') : null);
+				if (g6 != null && g6.Data.StartsWith(vf.m_sTag + "-" + sf6.Data.Substring(4, 2)))
+				{
+					return (VarField)f;
+				}
+			}
+			return null;
+		}
+
+		// The editor row of a field of a linked pair: the tag of the pair, no $6.
+		private static string LinkedLine(VarField vf, string sTag)
+		{
+			VarField row = (VarField)vf.CloneField();
+			row.m_sTag = sTag;
+			row.m_Subfields.Remove(row.GetSubfield('6'));
+			return row.GetTextForEditor();
+		}
 
 		/// <summary>Reads the editor back into the fields; empty variable fields are dropped.</summary>
 		public void GetDataFromEditor()
@@ -256,10 +302,16 @@ namespace CatRecordLib
 				}
 			}
 			m_Fields = newFields;
-			StringCollection lines = editor.GetVarFields(false);
-			foreach (string sLine in lines)
+			ArrayList linked880s = new ArrayList();
+			int nPairs = 0;
+			int nLastLink = -1;
+			StringCollection lines = editor.GetVarFields(true);
+			foreach (string sEditorLine in lines)
 			{
-				// [state 0/1/2][Dewey link 0/1][tag, padded with '∎'][ind1][ind2][data]
+				// [state 0/1/2][Dewey link 0/1][tag, padded with '∎'][ind1][ind2][data][!~~L=link number~~!]
+				Match mLink = (sEditorLine == null ? Match.Empty : m_rxLinkNumber.Match(sEditorLine));
+				string sLine = (mLink.Success ? sEditorLine.Substring(0, mLink.Index) : sEditorLine);
+				int nLink = (mLink.Success ? int.Parse(mLink.Groups[1].Value) : -1);
 				if (sLine == null || sLine.Length < 7)
 				{
 					continue;
@@ -297,10 +349,31 @@ namespace CatRecordLib
 					{
 						continue;
 					}
+					// two rows sharing a link number are a linked pair: the upper one goes in as the 880, each with its $6
+					if (nLink >= 1 && nLink != nLastLink)
+					{
+						vf.AddSubfield(0, new Subfield('6', sTag + "-" + (++nPairs).ToString("00")));
+						vf.m_sTag = "880";
+						nLastLink = nLink;
+					}
+					else if (nLink >= 1)
+					{
+						vf.AddSubfield(0, new Subfield('6', "880-" + nPairs.ToString("00")));
+					}
 					fNew = vf;
 				}
 				KeepNodes(fNew, oldFields);
+				if (fNew.m_sTag == "880" && nLink >= 1)
+				{
+					linked880s.Add(fNew);
+					continue;
+				}
 				m_Fields.Add(fNew);
+			}
+			// the 880s after the other fields, in tag order
+			foreach (Field f in linked880s)
+			{
+				InsertFieldInOrder(f);
 			}
 			foreach (string[] pair in GetFixedFieldMap())
 			{

@@ -201,6 +201,31 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal("0LIN  Line note", back.GetEditorFieldText(Row(back, "LIN")));
 		}
 
+		// Edit > Linking Fields > Link Fields on two 245s: the record holds the pair as MARC 21 does (880 and $6 linkage),
+		// its export too, and the record opened again shows the two rows linked
+		[Fact]
+		public void LinkedFieldsKeepTheirLinkThroughTheRecord()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
+			Assert.True(rec.editor.LinkFields());
+			CatRecordLib.CatRecord back = m_Mgr.GetActiveRecordFromEditor();
+			back.CreateXMLNodes();
+			string sXml = back.OuterXml;
+			Assert.Contains("<v245 i1=\"1\" i2=\"0\"><s6><d>880-01</d></s6><sa><d>Kitab.</d></sa></v245>", sXml);
+			Assert.Contains("<v880 i1=\"1\" i2=\"0\"><s6><d>245-01</d></s6><sa><d>\u00c9tudes of the sea /</d></sa>", sXml);
+			Assert.Contains("\u001f6245-01\u001fa", Encoding.UTF8.GetString(m_Mgr.GetExportData(back)));
+
+			m_Mgr.CloseAllWindows(true, false);
+			CatRecordLib.CatRecord again = m_Mgr.ConvertRecord(sXml, 0);
+			m_Mgr.AddRecord(again);
+			int nRow = Row(again, "245");
+			Assert.Equal("024510Kitab.", again.GetEditorFieldText(nRow + 1));
+			Assert.Equal(1, again.editor.GetLinkingNumber(nRow));
+			Assert.Equal(1, again.editor.GetLinkingNumber(nRow + 1));
+		}
+
 		[Fact]
 		public void ConstantDataOfOnePartLeavesTheOtherAlone()
 		{
