@@ -218,7 +218,9 @@ namespace CatRecordLib
 			};
 			if (m_NextMDISize != Size.Empty)
 			{
-				e.Size = m_NextMDISize;
+				// given as it loads: Mono scales the form up from its AutoScaleBaseSize before Load
+				Size nextSize = m_NextMDISize;
+				e.Load += delegate { e.Size = nextSize; };
 			}
 			if (m_NextMDIPosition != Point.Empty)
 			{

@@ -23,5 +23,16 @@ namespace Connex.Tests.CatRecord
 			Assert.Null(m_Mgr.GetActiveRecord());
 			list.Dispose();
 		}
+
+		// a record opened after Window > Close Window takes the closed window's size (Mono scaled it up by 1.28 as it loaded)
+		[Fact]
+		public void ARecordWindowOpensAtTheSizeTheLastOneClosedWith()
+		{
+			m_Mgr.NextMDISize = new System.Drawing.Size(735, 342);
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(rec);
+			Application.DoEvents();
+			Assert.Equal(new System.Drawing.Size(735, 342), rec.editor.Size);
+		}
 	}
 }
