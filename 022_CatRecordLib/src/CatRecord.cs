@@ -71,6 +71,7 @@ namespace CatRecordLib
 		internal string m_sHoldingLibrary = "";
 		internal string m_sNUCSymbol = "";
 		internal string m_sBackupXml = null;
+		internal bool m_bModified = false;
 
 		/// <summary>The editor window showing the record; null when the record is not displayed.</summary>
 		public TemplateEditor.RecordEditor editor = null;
@@ -309,7 +310,12 @@ namespace CatRecordLib
 		public string CDName { get; set; } = "";
 		public bool NewImport { get; set; }
 		public bool Pinned { get; set; }
-		public bool Modified { get; set; }
+		public bool Modified
+		{
+			get { return m_bModified; }
+			// an edit kept after a host answer replaced the record (Validate) shows in the editor's flag, the one its close prompt reads
+			set { m_bModified = value; if (value && editor != null && !editor.IsDisposed) editor.Modified = true; }
+		}
 		public bool FinalActionPerformed
 		{
 			// the editor's flag is the one its close prompt reads

@@ -289,7 +289,6 @@ namespace CatRecordLib
 				keep.MyStatus = newRec.MyStatus;
 			}
 			keep.Modified = false;
-			keep.m_bWorkform = false;
 			ReplaceRecord(rec, keep);
 			keep.ResetEditorFields(true);
 			keep.SetEditorModifiedIndicatorsOff();

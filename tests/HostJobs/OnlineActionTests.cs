@@ -35,6 +35,23 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Edit > Validate on an edited workform: the host's answer replaces the record, which stays an edited workform
+		// (Close Window asks to save it)
+		[Fact]
+		public void Validate_EditedWorkform_StaysAnEditedWorkform()
+		{
+			WithSession((app, session) =>
+			{
+				Assert.True(app.m_RecordManager.AddWorkform(Utility.RecordMediaType.Books, System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "WorkformBks.xml"), Db.Type.onlineBibOluc));
+				CatRecordLib.CatRecord rec = app.m_RecordManager.GetActiveRecord();
+				rec.EditorEditField(5, "A workform title");
+				StringCollection errors;
+				Assert.Equal(0, session.Validate(ref rec, false, out errors));
+				Assert.True(rec.IsWorkform());
+				Assert.True(rec.editor.Modified);
+			});
+		}
+
 		// a second save of a record the first save moved to the save file goes out as a save-file record (its slot again)
 		[Fact]
 		public void SaveOnline_Twice_SecondSaveKeepsTheSlot()
