@@ -245,6 +245,12 @@ namespace CatRecordLib
 			{
 				return;
 			}
+			// before the first edits are read in: the record as opened or last saved, which Edit > Cancel Changes puts back
+			if (m_sBackupXml == null && (editor.Modified || editor.FixedFieldsModified))
+			{
+				CreateXMLNodes();
+				m_sBackupXml = OuterXml;
+			}
 			ArrayList oldFields = new ArrayList(m_Fields);
 			ArrayList newFields = new ArrayList();
 			// Fields the editor does not show as lines: leader, 001, 005, 008 (all of them are lines in the hidden fixed-field view).

@@ -319,7 +319,8 @@ namespace CatRecordLib
 		public bool FinalActionPerformed
 		{
 			// the editor's flag is the one its close prompt reads
-			set { m_bFinalActionPerformed = value; if (editor != null && !editor.IsDisposed) editor.FinalActionPerformed = value; }
+			// a record saved (a final action) keeps no older copy: Cancel Changes puts back what was saved
+			set { m_bFinalActionPerformed = value; if (value) m_sBackupXml = null; if (editor != null && !editor.IsDisposed) editor.FinalActionPerformed = value; }
 		}
 		public bool CanBeSaved { get { return m_bCanBeSaved; } }
 

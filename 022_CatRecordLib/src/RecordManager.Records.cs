@@ -278,6 +278,7 @@ namespace CatRecordLib
 			string sXml = newRec.OuterXml;
 			CatRecord keep = (CatRecord)Activator.CreateInstance(newRec.GetType(), true);
 			rec.CopyStateTo(keep);
+			keep.m_sBackupXml = rec.m_sBackupXml;	// Cancel Changes after a Validate puts back the record as opened or saved
 			keep.LoadXml(sXml);
 			keep.DatabaseID = (Db.Type)dbId;
 			keep.ParseXml();

@@ -52,6 +52,23 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Edit > Cut Copy Paste > Cancel Changes after an edit and a Validate (which reads the editor into the record and
+		// replaces it): the record is put back as it was opened
+		[Fact]
+		public void CancelChanges_AfterValidate_PutsBackTheRecordAsOpened()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1002");
+				string sOpened = rec.GetEditorFieldText(1);
+				rec.EditorEditField(1, "edited");
+				StringCollection errors;
+				Assert.Equal(0, session.Validate(ref rec, false, out errors));
+				app.CancelChanges();
+				Assert.Equal(sOpened, app.m_RecordManager.GetActiveRecord().GetEditorFieldText(1));
+			});
+		}
+
 		// a second save of a record the first save moved to the save file goes out as a save-file record (its slot again)
 		[Fact]
 		public void SaveOnline_Twice_SecondSaveKeepsTheSlot()
