@@ -281,6 +281,7 @@ namespace CatRecordLib
 			string sXml = newRec.OuterXml;
 			CatRecord keep = (CatRecord)Activator.CreateInstance(newRec.GetType(), true);
 			rec.CopyStateTo(keep);
+			keep.m_sBackupXml = rec.m_sBackupXml;	// Cancel Changes after a Validate puts back the record as opened or saved
 			keep.LoadXml(sXml);
 			keep.DatabaseID = (Db.Type)dbId;
 			keep.ParseXml();
@@ -292,7 +293,6 @@ namespace CatRecordLib
 				keep.MyStatus = newRec.MyStatus;
 			}
 			keep.Modified = false;
-			keep.m_bWorkform = false;
 			ReplaceRecord(rec, keep);
 			keep.ResetEditorFields(true);
 			keep.SetEditorModifiedIndicatorsOff();
