@@ -19,18 +19,16 @@ namespace ListLib
 
 		public AuthListRootBrowse()
 		{
-			InitializeComponent();
-			// The base layout runs after the derived controls exist, so both initializers are
-			// needed in this order; CatListCD calls them the other way round.
+			// ListBase() has already run this class's InitializeComponent (it is virtual), so the
+			// controls exist once; the base layout runs after them, as in CatListCD.
 			base.InitializeComponent();
 		}
 
 		public AuthListRootBrowse(int nTextSize, string sFontFace, System.Globalization.CultureInfo ci)
 		{
-			// CreateList runs before either initializer here, so the list is built before any
-			// control is laid out.
+			// ListBase() has already run this class's InitializeComponent (it is virtual); the list
+			// is created before the base layout.
 			CreateList(nTextSize, sFontFace, ci);
-			InitializeComponent();
 			base.InitializeComponent();
 
 			// Painting starts 70 pixels down, leaving room for the expanded-term controls above

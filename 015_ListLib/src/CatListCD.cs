@@ -29,14 +29,13 @@ namespace ListLib
             // serves only the designer.
             m_sName = "Constant Data";
             base.InitializeComponent();
-            InitializeComponent();
         }
 
         public CatListCD(int nTextSize, string sFontFace, System.Globalization.CultureInfo ci, string sName)
         {
+            // ListBase() has already run this class's InitializeComponent (it is virtual); only the
+            // base layout is left, so the controls are made once. The list is created after it.
             base.InitializeComponent();
-            InitializeComponent();
-            // Unlike AuthListRootBrowse, the list is created after both initializers have run.
             CreateList(nTextSize, sFontFace, ci);			
 			// Must be set before Load, since CatListCD_Load reads it to show the name label.
 			m_sName = sName;

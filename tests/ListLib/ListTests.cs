@@ -103,6 +103,27 @@ namespace Connex.Tests.ListLib
 			}
 		}
 
+		// Cataloging > Search > Online Constant Data: the list makes its controls once, so its Default name (given at the
+		// start, then by Set As Default) is the one on top (a first set, left empty, lay over the one the code filled)
+		[Fact]
+		public void ConstantDataList_ShowsItsDefaultNameOnTop()
+		{
+			CatListCD list = new CatListCD(10, "DejaVu Sans", new CultureInfo("en-US"), "Books CD");
+			try
+			{
+				list.Show();
+				Application.DoEvents();
+				Func<string> shown = () => list.Controls.Cast<Control>().First(c => c.Name == "DefaultNameBase1").Text;
+				Assert.Equal("Books CD", shown());
+				list.DefaultCDName = "Serials CD";
+				Assert.Equal("Serials CD", shown());
+			}
+			finally
+			{
+				list.Close();
+			}
+		}
+
 		/// <summary>Held while a test prints and reads its printout: cups-pdf names every job's file alike, so a job printed
 		/// at the same time could replace it before it is read.</summary>
 		internal static readonly object Printer = new object();
