@@ -900,10 +900,14 @@ namespace Connex
                             if (m_htMenus.Contains(menuKey))
                             {
                                 ToolStripMenuItem mi = ((UtilityLib.MenuProperties)m_htMenus[menuKey]).m_menuItem;
-                                // PerformClick routes through the item's normal click handler, so
-                                // that handler's MenuItemEnabled check still applies.
+                                // The item's enabled state is worked out again first, as the
+                                // toolbar and keymap do: PerformClick does nothing on an item left
+                                // disabled since its menu was last opened.
                                 if (mi != null)
+                                {
+                                    mi.Enabled = MenuItemEnabled(mi);
                                     mi.PerformClick();
+                                }
                             }
                         }
                         break;

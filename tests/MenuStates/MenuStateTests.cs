@@ -25,6 +25,28 @@ namespace Connex.Tests.MenuStates
 			Assert.True(Enabled(typeof(AuthSFLocalRecord), Db.Type.localAuth, StatesTable.ActionLabels.eExport));
 		}
 
+		// Tools > User Tools: a tool on a menu command works out the item's state before it clicks it (a click does nothing
+		// on an item left disabled when its menu was last opened): View > Toolbars > Client turns the toolbar off
+		[Fact]
+		public void UserToolOnAMenuCommand_ClicksTheItemLeftDisabled()
+		{
+			using (AppDesktop app = new AppDesktop())
+			{
+				BindingFlags nonPublic = BindingFlags.NonPublic | BindingFlags.Instance;
+				// the menu table entry of the item (as BuildMenuHashtable makes it at the start), its state table
+				var item = (global::UtilityLib.MenuProperties)FormatterServices.GetUninitializedObject(typeof(global::UtilityLib.MenuProperties));
+				item.m_menuItem = (System.Windows.Forms.ToolStripMenuItem)typeof(AppDesktop).GetField("ViewToolbarsClientMenu", nonPublic).GetValue(app);
+				app.m_htMenus = new System.Collections.Hashtable { { "ViewToolbarsClientMenu", item } };
+				MenuUpdateHandlers handlers = new MenuUpdateHandlers();
+				typeof(MenuUpdateHandlers).GetField("m_appDesktop", nonPublic).SetValue(handlers, app);
+				typeof(AppDesktop).GetField("m_menuUpdateHandlers", nonPublic).SetValue(app, handlers);
+				app.UserTools[0] = new UserToolDefinition(KeymapsLib.Keymaps.Type.eCommand, "ViewToolbarsClient", "", 1);
+				item.m_menuItem.Enabled = false;
+				typeof(AppDesktop).GetMethod("ProcessUserTool", nonPublic).Invoke(app, new object[] { 0 });
+				Assert.False((bool)typeof(AppDesktop).GetField("m_bShowToolbarClient", nonPublic).GetValue(app));
+			}
+		}
+
 		private static bool Enabled(Type recordType, Db.Type eDatabase, StatesTable.ActionLabels eAction)
 		{
 			MenuUpdateHandlers handlers = new MenuUpdateHandlers();
