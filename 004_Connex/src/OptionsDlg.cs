@@ -104,9 +104,10 @@ namespace Connex
 		{
 			Utility.StartLogEvent("OptionsDlg.ApplyChanges()");
 
-			// The macro log flag is written on every Apply or OK, whether or not any page was
-			// changed or loaded.
-			SaveMacroLogSetting();
+			// The macro log flag is written only when the Access page was loaded, since its box is
+			// filled from the file only then (otherwise the unfilled box would be saved).
+			if( m_bAccessPageLoaded )
+				SaveMacroLogSetting();
 			SaveOptions();
 	
 			// Fire Event to tell app to Apply changes if any that affect other windows were made

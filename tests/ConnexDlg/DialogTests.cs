@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DataLib;
@@ -62,6 +63,40 @@ namespace Connex.Tests.ConnexDlg
 				keepAlive.Checked = !keepAlive.Checked;
 				FieldInfo f = typeof(global::Connex.OptionsDlg).GetField("m_bAccessPageModified", BindingFlags.Instance | BindingFlags.NonPublic);
 				Assert.True((bool)f.GetValue(dlg));
+			}
+		}
+
+		// Options opened on another tab than Access (Tools > Z3950 > Connect with no settings), OK: the macro logging the
+		// Access tab saved stays on (OK wrote the box, filled from MacroLogSetting.xml only on the Access tab, as 0)
+		[Fact]
+		public void Options_OKWithoutTheAccessTab_KeepsMacroLogging()
+		{
+			string sOldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			string sDir = Path.Combine(Path.GetTempPath(), "options-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sDir);
+			try
+			{
+				string sSetting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VELTARIX\\Connex", "MacroLogSetting.xml");
+				Directory.CreateDirectory(Path.GetDirectoryName(sSetting));
+				File.WriteAllText(sSetting, "<MacroLogSetting><MacroLogInfo>1</MacroLogInfo></MacroLogSetting>");
+				string sOptions = Path.Combine(sDir, "Options.xml");
+				File.WriteAllText(sOptions, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions />");
+				if (AppDesktop.m_ci == null)	// as the program's Load sets them
+					AppDesktop.m_ci = System.Globalization.CultureInfo.CurrentUICulture;
+				var sysStrings = new System.Resources.ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+				var msgStrings = new System.Resources.ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
+				using (AppDesktop app = new AppDesktop())
+				{
+					app.m_Options = new global::OptionsLib.Options(new global::UtilityLib.ProfileSettings(sOptions), sysStrings, msgStrings, AppDesktop.m_ci, sDir);
+					using (var dlg = new global::Connex.OptionsDlg(app.m_Options, null, app))
+						typeof(global::Connex.OptionsDlg).GetMethod("ApplyChanges", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, null);
+				}
+				Assert.Contains("<MacroLogInfo>1</MacroLogInfo>", File.ReadAllText(sSetting));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sOldXdg);
+				Directory.Delete(sDir, true);
 			}
 		}
 
