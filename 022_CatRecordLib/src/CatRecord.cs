@@ -902,10 +902,11 @@ namespace CatRecordLib
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(OuterXml);
 			// a save-file record goes out as one (a WorldCat record saved to the save file is a save-file record from then on:
-			// HostSession's save sets its DatabaseID to the save file, not its XML)
+			// HostSession's save sets its DatabaseID to the save file, not its XML); a local copy of a save-file record
+			// goes out as the local records do
 			string sRoot, sRootNs;
 			GetRootName(out sRoot, out sRootNs);
-			if (IsSavefileRecord() && doc.DocumentElement.LocalName != sRoot)
+			if ((IsSavefileRecord() || DatabaseID >= Db.Type.localBib) && doc.DocumentElement.LocalName != sRoot)
 			{
 				doc.LoadXml(OuterXml.Replace(doc.DocumentElement.NamespaceURI, sRootNs).Replace("<" + doc.DocumentElement.Name, "<" + sRoot).Replace("</" + doc.DocumentElement.Name + ">", "</" + sRoot + ">"));
 			}

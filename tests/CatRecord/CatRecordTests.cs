@@ -187,6 +187,20 @@ namespace Connex.Tests.CatRecord
 			Assert.True(rec.editor.Modified);
 		}
 
+		// Action > Export from the local list of a record moved there from the online save file (Save Record To Local File): the
+		// local copy keeps the save file's root, and goes to the host (Export's validation) as the local records do ("There was an
+		// error generating the XML document.")
+		[Fact]
+		public void ALocalCopyOfASaveFileRecordGoesOutAsALocalRecord()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.CreateBibRecordFromXMLData(Db.Type.localBib, "<CORC3SAVERec xmlns=\"http://cweb.veltarix.org/CDF/BibSave/Schema.xsd\">"
+				+ "<a>     nam a22     4a 4500</a><c001>1002</c001><v245 i1=\"1\" i2=\"4\"><sa><d>The adventures of Tom Sawyer /</d></sa></v245>"
+				+ "<Admin><SaveFile><Slot>1</Slot></SaveFile></Admin></CORC3SAVERec>", "Books");
+			object data = null;
+			Assert.True(HTTPConnect.ConvertRecordToByteArray(Db.GetHostDbType(rec.DatabaseID), m_Mgr.GetSchemaObjectFromCatRecord(rec, false), ref data));
+			Assert.Contains("Tom Sawyer", Encoding.UTF8.GetString((byte[])data));
+		}
+
 		[Fact]
 		public void ConstantDataOfOnePartLeavesTheOtherAlone()
 		{
