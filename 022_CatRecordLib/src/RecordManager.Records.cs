@@ -477,6 +477,7 @@ namespace CatRecordLib
 		public BibCDRecord CreateBibCDRecord(Utility.RecordMediaType t)
 		{
 			BibCDOnlineRecord rec = new BibCDOnlineRecord(m_App);
+			rec.DatabaseID = Db.Type.localBibCD;	// not online until saved there: no online prompt or delete, saved online as new
 			rec.m_RecordManager = this;
 			rec.m_eMediaType = (t == Utility.RecordMediaType.Unknown ? Utility.RecordMediaType.Books : t);
 			rec.m_Fields.Add(rec.CreateControlField("000", rec.CreateDefaultLeader()));
@@ -489,6 +490,7 @@ namespace CatRecordLib
 		public AuthCDRecord CreateAuthCDRecord(Utility.AuthorityWorkformTypes t)
 		{
 			AuthCDOnlineRecord rec = new AuthCDOnlineRecord(m_App);
+			rec.DatabaseID = Db.Type.localAuthCD;
 			rec.m_RecordManager = this;
 			rec.m_Fields.Add(rec.CreateControlField("000", rec.CreateDefaultLeader()));
 			rec.InsertFieldInOrder(rec.CreateControlField("008", new string(' ', 40)));
@@ -658,6 +660,7 @@ namespace CatRecordLib
 			}
 			src.GetDataFromEditor();
 			CatRecord rec = (src.IsAuthRecord() ? (CatRecord)new AuthCDOnlineRecord(m_App) : new BibCDOnlineRecord(m_App));
+			rec.DatabaseID = (src.IsAuthRecord() ? Db.Type.localAuthCD : Db.Type.localBibCD);
 			rec.m_RecordManager = this;
 			rec.m_eMediaType = src.GetRecordType();
 			DeriveFields(src, rec, "0XX,1XX,2XX,3XX,4XX,5XX,6XX,7XX,8XX,9XX", bFixedFields);

@@ -35,5 +35,38 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+
+		// Cataloging > Create > Constant Data, then Action > Save Record To Local File: a record never saved online is saved
+		// with no online Save Record Prompt (its OK asked the host to delete record 0; here the prompt is cancelled)
+		[Fact]
+		public void NewConstantData_SavedLocallyWithoutTheOnlinePrompt()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.m_HostSession = new HostSession(app, "3.0", "Linux");
+				app.m_FinalActions = new FinalActions(app);
+				string sFile = Path.Combine(m_sDir, "NewBibCD.bibcd.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BibCD, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBibCD.Initialize(sFile));
+
+				BibCDRecord cd = app.m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Books);
+				cd.CDName = "Gift note";
+				bool bPrompted = false;
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+				timer.Tick += (s, e) =>
+				{
+					foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+						if (f is SaveRecordPromptDlg) { bPrompted = true; f.Close(); break; }
+				};
+				timer.Start();
+				int nIndex = app.m_FinalActions.SaveToLocalFile(cd, true);
+				timer.Stop();
+				Assert.False(bPrompted);
+				Assert.True(nIndex > 0);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
 	}
 }
