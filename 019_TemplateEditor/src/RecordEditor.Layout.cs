@@ -559,6 +559,7 @@ namespace TemplateEditor
 				select.SetBounds(active.Left - 2, active.Top - 2, active.Width + 4, active.Height + 4);
 				select.Visible = true;
 				select.SendToBack();
+				active.BringToFront();	// Mono restacks the frame only under its last sibling: it covered the box (the Name box of constant data)
 			}
 		}
 
