@@ -218,7 +218,7 @@ namespace CatRecordLib
 				{
 					continue;
 				}
-				VarField vLinked = (f is VarField ? GetLinkedField((VarField)f) : null);
+				VarField vLinked = (f is VarField ? GetLinked880((VarField)f) : null);
 				if (vLinked != null && f.m_sTag == "880")
 				{
 					continue;
@@ -252,9 +252,9 @@ namespace CatRecordLib
 		private static readonly Regex m_rxLinkNumber = new Regex(@"!~~L=(-?\d+)~~!$");
 
 		/// <summary>The other field of a linked pair (MARC 21 $6: a field's "880-nn", its 880's "TTT-nn"), or null.</summary>
-		private VarField GetLinkedField(VarField vf)
+		internal VarField GetLinked880(VarField vf)
 		{
-			Subfield sf6 = vf.GetSubfield('6');
+			Subfield sf6 = (vf == null ? null : vf.GetSubfield('6'));
 			if (sf6 == null || sf6.Data.Length < 6)
 			{
 				return null;

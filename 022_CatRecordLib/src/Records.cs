@@ -91,30 +91,6 @@ namespace CatRecordLib
 			}
 			return sb.ToString();
 		}
-
-		/// <summary>The 880 field linked to the first field sTag (its $6 "880-nn").</summary>
-		internal VarField GetLinked880(VarField vf)
-		{
-			if (vf == null)
-			{
-				return null;
-			}
-			Subfield sf6 = vf.GetSubfield('6');
-			if (sf6 == null || sf6.Data.Length < 6)
-			{
-				return null;
-			}
-			string sOcc = sf6.Data.Substring(4, 2);
-			foreach (Field f in FindFields("880"))
-			{
-				Subfield g6 = ((VarField)f).GetSubfield('6');
-				if (g6 != null && g6.Data.StartsWith(vf.m_sTag + "-" + sOcc))
-				{
-					return (VarField)f;
-				}
-			}
-			return null;
-		}
 	}
 
 	/// <summary>
