@@ -398,7 +398,7 @@ namespace CatRecordLib
 			return "";
 		}
 
-		/// <summary>Subfield data of a field joined by spaces (codes in sCodes, all when null).</summary>
+		/// <summary>Subfield data of a field joined by spaces (codes in sCodes, all but the linkage $6 when null).</summary>
 		internal static string GetFieldText(VarField vf, string sCodes)
 		{
 			StringBuilder sb = new StringBuilder();
@@ -406,7 +406,7 @@ namespace CatRecordLib
 			{
 				foreach (Subfield sf in vf.m_Subfields)
 				{
-					if (sCodes == null || sCodes.IndexOf(sf.Code) >= 0)
+					if (sCodes == null ? sf.Code != '6' : sCodes.IndexOf(sf.Code) >= 0)
 					{
 						if (sb.Length > 0)
 						{

@@ -254,6 +254,17 @@ namespace Connex.Tests.CatRecord
 			Assert.Single(rec.GetFields("500"));
 		}
 
+		// The lists' main entry of a record with a 100 pair: the heading and its 880 without their $6 linkage
+		[Fact]
+		public void AListEntryLeavesOutTheLinkage()
+		{
+			BibRecord rec = (BibRecord)m_Mgr.ConvertRecord(Cdf.Replace("<v100 i1=\"1\" i2=\" \">", "<v100 i1=\"1\" i2=\" \"><s6><d>880-01</d></s6>")
+				.Replace("<v949", "<v880 i1=\"1\" i2=\" \"><s6><d>100-01</d></s6><sa><d>Smit, Dzhon.</d></sa></v880><v949"), 0);
+			string sVern = null;
+			Assert.Equal("Smith, John, 1900-1980. ", rec.GetBriefListMainEntry(ref sVern));
+			Assert.Equal("Smit, Dzhon. ", sVern);
+		}
+
 		[Fact]
 		public void PrintsTheLabelOfARecordToAFile()
 		{
