@@ -30,7 +30,7 @@ namespace HostStub
 			set { Meta["holdings"] = string.Join(",", value); }
 		}
 
-		// text of a control field (cNNN) or of a variable field's subfields (vNNN: every sX/d joined by spaces)
+		// text of a control field (cNNN) or of a variable field's subfields (vNNN: every sX/d but the linkage s6 joined by spaces)
 		public IEnumerable<string> FieldTexts(string tag)
 		{
 			foreach (XElement f in Xml.Elements().Where(e => e.Name.LocalName == tag))
@@ -38,7 +38,7 @@ namespace HostStub
 				if (tag.StartsWith("c") || tag == "a")
 					yield return f.Value;
 				else
-					yield return string.Join(" ", f.Elements().Where(s => s.Name.LocalName.Length == 2 && s.Name.LocalName[0] == 's')
+					yield return string.Join(" ", f.Elements().Where(s => s.Name.LocalName.Length == 2 && s.Name.LocalName[0] == 's' && s.Name.LocalName != "s6")
 						.Select(s => ((string)s.Elements().FirstOrDefault(d => d.Name.LocalName == "d") ?? s.Value).Trim()).Where(s => s != ""));
 			}
 		}
