@@ -273,10 +273,15 @@ namespace CatRecordLib
 		// The editor row of a field of a linked pair: the tag of the pair, no $6.
 		private static string LinkedLine(VarField vf, string sTag)
 		{
+			return LinkedRow(vf, sTag).GetTextForEditor();
+		}
+
+		internal static VarField LinkedRow(VarField vf, string sTag)
+		{
 			VarField row = (VarField)vf.CloneField();
 			row.m_sTag = sTag;
 			row.m_Subfields.Remove(row.GetSubfield('6'));
-			return row.GetTextForEditor();
+			return row;
 		}
 
 		/// <summary>Reads the editor back into the fields; empty variable fields are dropped.</summary>

@@ -51,7 +51,17 @@ namespace CatRecordLib
 				sb.Append(sbFixed.ToString().TrimEnd()).Append("\r\n");
 			}
 			sb.Append("\r\n");
+			// the fields as the window shows them (FillEditor): a linked pair as two rows of its field's tag, the 880 above, no $6
+			ArrayList rows = new ArrayList();
 			foreach (Field f in m_Fields)
+			{
+				VarField vLinked = (f is VarField ? GetLinked880((VarField)f) : null);
+				if (vLinked == null || f.m_sTag != "880")
+				{
+					rows.AddRange(vLinked == null ? new Field[] { f } : new Field[] { LinkedRow(vLinked, f.m_sTag), LinkedRow((VarField)f, f.m_sTag) });
+				}
+			}
+			foreach (Field f in rows)
 			{
 				if (f.m_sTag == "000" || f.m_sTag == "008")
 				{

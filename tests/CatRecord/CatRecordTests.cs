@@ -254,6 +254,17 @@ namespace Connex.Tests.CatRecord
 			Assert.Single(rec.GetFields("500"));
 		}
 
+		// File > Print of a record with a linked pair prints it as the window shows it: the pair's two rows in the field's place, no $6
+		[Fact]
+		public void PrintsALinkedPairAsTheWindowShowsIt()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v245 i1=\"1\" i2=\"0\">", "<v245 i1=\"1\" i2=\"0\"><s6><d>880-01</d></s6>")
+				.Replace("<v949", "<v880 i1=\"1\" i2=\"0\"><s6><d>245-01</d></s6><sa><d>Kitab.</d></sa></v880><v949"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.PrintRecordToFile(m_sFile, "", false, false, "");
+			Assert.Contains("100 1  Smith, John, \u01c2d 1900-1980.\r\n245 10 Kitab.\r\n245 10 \u00c9tudes of the sea / \u01c2c John Smith.\r\n650", File.ReadAllText(m_sFile));
+		}
+
 		// The lists' main entry of a record with a 100 pair: the heading and its 880 without their $6 linkage
 		[Fact]
 		public void AListEntryLeavesOutTheLinkage()
