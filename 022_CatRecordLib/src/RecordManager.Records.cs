@@ -510,7 +510,8 @@ namespace CatRecordLib
 		/// variable fields only (as HostSession maps the host's CDRule fixedFieldsOnly and
 		/// variableFieldsOnly onto them). Fixed elements that are set (not blank) in the constant data
 		/// replace the record's; a variable field is added unless the record already has an
-		/// identical one or already has its non-repeatable tag. True when the record changed.
+		/// identical one or already has its non-repeatable tag (a linked pair as its field, the two with a number
+		/// the record's pairs do not use). True when the record changed.
 		/// </summary>
 		internal bool ApplyCD(CatRecord rec, CatRecord cd, Utility.ApplyConstantDataFields which)
 		{
@@ -540,16 +541,17 @@ namespace CatRecordLib
 				foreach (Field f in cd.m_Fields)
 				{
 					VarField vf = f as VarField;
-					if (vf == null || vf.IsEmpty())
+					VarField vLinked = cd.GetLinked880(vf);
+					if (vf == null || vf.IsEmpty() || (vLinked != null && vf.m_sTag == "880"))
 					{
-						continue;
+						continue;	// an 880 of a pair goes in or stays out with its field
 					}
 					bool bSkip = false;
 					foreach (Field g in rec.FindFields(vf.m_sTag))
 					{
 						VarField vg = g as VarField;
 						if (m_sNonRepeatable.IndexOf("," + vf.m_sTag + ",") >= 0 ||
-							(vg != null && vg.m_cInd1 == vf.m_cInd1 && vg.m_cInd2 == vf.m_cInd2 && vg.GetEditorData() == vf.GetEditorData()))
+							(vg != null && vg.m_cInd1 == vf.m_cInd1 && vg.m_cInd2 == vf.m_cInd2 && CatRecord.LinkedRow(vg, "").GetEditorData() == CatRecord.LinkedRow(vf, "").GetEditorData()))
 						{
 							bSkip = true;
 						}
@@ -559,6 +561,27 @@ namespace CatRecordLib
 						VarField copy = (VarField)vf.CloneField();
 						copy.m_bCreated = true;
 						rec.InsertFieldInOrder(copy);
+						if (vLinked != null)
+						{
+							// the pair's number: one above the record's highest, so that no two pairs share one
+							int nMax = 0, n;
+							foreach (Field g in rec.FindFields("880"))
+							{
+								Subfield g6 = ((VarField)g).GetSubfield('6');
+								if (g6 != null && g6.Data.Length >= 6 && int.TryParse(g6.Data.Substring(4, 2), out n) && n > nMax)
+								{
+									nMax = n;
+								}
+							}
+							VarField copy880 = (VarField)vLinked.CloneField();
+							copy880.m_bCreated = true;
+							foreach (VarField c in new VarField[] { copy, copy880 })
+							{
+								Subfield c6 = c.GetSubfield('6');
+								c6.Data = c6.Data.Substring(0, 4) + (nMax + 1).ToString("00") + c6.Data.Substring(6);
+							}
+							rec.InsertFieldInOrder(copy880);
+						}
 						bChanged = true;
 					}
 				}

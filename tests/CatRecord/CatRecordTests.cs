@@ -254,6 +254,23 @@ namespace Connex.Tests.CatRecord
 			Assert.Single(rec.GetFields("500"));
 		}
 
+		// Edit > Constant Data > Apply of constant data with linked pairs: a pair goes in or stays out whole (the record has a 245),
+		// numbered apart from the record's own pair
+		[Fact]
+		public void ConstantDataAppliesALinkedPairWhole()
+		{
+			BibRecord rec = (BibRecord)m_Mgr.ConvertRecord(Cdf.Replace("<v245 i1=\"1\" i2=\"0\">", "<v245 i1=\"1\" i2=\"0\"><s6><d>880-01</d></s6>")
+				.Replace("<v949", "<v880 i1=\"1\" i2=\"0\"><s6><d>245-01</d></s6><sa><d>Kitab.</d></sa></v880><v949"), 0);
+			BibCDRecord cd = m_Mgr.CreateBibCDRecord(Utility.RecordMediaType.Books);
+			foreach (string s in new[] { "500\u01c26 880-01 \u01c2a Gift.", "245\u01c26 880-02 \u01c2a Title.", "880\u01c26 500-01 \u01c2a Hadiya.", "880\u01c26 245-02 \u01c2a Kitab." })
+			{
+				cd.AddField(new VarField(s.Substring(0, 3), s.Substring(3), ' ', ' ', false));
+			}
+			Assert.True(m_Mgr.ApplyBibCD(rec, cd, Utility.ApplyConstantDataFields.Dormant));
+			Assert.Equal(new[] { "245-01", "500-02" }, rec.GetFields("880").Select(f => ((VarField)f).GetSubfield('6').Data));
+			Assert.Equal("880-02", ((VarField)rec.GetFirstField("500")).GetSubfield('6').Data);
+		}
+
 		// File > Print of a record with a linked pair prints it as the window shows it: the pair's two rows in the field's place, no $6
 		[Fact]
 		public void PrintsALinkedPairAsTheWindowShowsIt()
