@@ -232,13 +232,14 @@ namespace CatRecordLib
 					nLines += 2;
 					continue;
 				}
+				// a row filled again in place drops the link number it had (-1, no link): a row of a pair is linked above
 				if (f is VarField)
 				{
-					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly, false);
+					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly, false, -1);
 				}
 				else
 				{
-					editor.AddVarField("0" + (f.m_sTag == "000" ? "LDR" : f.m_sTag) + "  " + f.GetData(), false, false);
+					editor.AddVarField("0" + (f.m_sTag == "000" ? "LDR" : f.m_sTag) + "  " + f.GetData(), false, false, -1);
 				}
 				nLines++;
 			}

@@ -226,6 +226,21 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal(1, again.editor.GetLinkingNumber(nRow + 1));
 		}
 
+		// Link Fields, then View > VELTARIX Fixed Field > Display As Variable Field: the rows filled again where the pair stood (the 020)
+		// keep no link number, so no field outside the pair is read back as an 880
+		[Fact]
+		public void RowsFilledAgainWhereAPairStoodAreNotLinked()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
+			Assert.True(rec.editor.LinkFields());
+			rec.SetFixedEditorMode((int)CatRecordLib.CatRecord.EditorFixedFieldView.VARIABLE);
+			rec.GetDataFromEditor();
+			Assert.Single(((MarcRecord)rec).GetFields("020"));
+			Assert.Single(((MarcRecord)rec).GetFields("880"));
+		}
+
 		// Action > Export from the local list of a record moved there from the online save file (Save Record To Local File): the
 		// local copy keeps the save file's root, and goes to the host (Export's validation) as the local records do ("There was an
 		// error generating the XML document.")
