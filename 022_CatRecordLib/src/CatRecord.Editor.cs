@@ -313,6 +313,17 @@ namespace CatRecordLib
 			int nPairs = 0;
 			int nLastLink = -1;
 			StringCollection lines = editor.GetVarFields(true);
+			// a link number makes a pair only where two of its rows are kept: a row whose partner was emptied is a field of its own
+			Hashtable keptRows = new Hashtable();
+			for (int i = 0; i < lines.Count; i++)
+			{
+				string sRow = (lines[i] == null ? "" : m_rxLinkNumber.Replace(lines[i], ""));
+				if (sRow.Length >= 7 && (bKeepEmptyFields || !new VarField("", sRow.Substring(7), ' ', ' ', false).IsEmpty()))
+				{
+					int nRowLink = editor.GetLinkingNumber(i);
+					keptRows[nRowLink] = (keptRows[nRowLink] == null ? 1 : (int)keptRows[nRowLink] + 1);
+				}
+			}
 			foreach (string sEditorLine in lines)
 			{
 				// [state 0/1/2][Dewey link 0/1][tag, padded with '∎'][ind1][ind2][data][!~~L=link number~~!]
@@ -355,6 +366,10 @@ namespace CatRecordLib
 					if (!bKeepEmptyFields && vf.IsEmpty())
 					{
 						continue;
+					}
+					if (nLink >= 1 && (int)keptRows[nLink] < 2)
+					{
+						nLink = -1;
 					}
 					// two rows sharing a link number are a linked pair: the upper one goes in as the 880, each with its $6
 					if (nLink >= 1 && nLink != nLastLink)

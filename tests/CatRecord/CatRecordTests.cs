@@ -241,6 +241,21 @@ namespace Connex.Tests.CatRecord
 			Assert.Single(((MarcRecord)rec).GetFields("880"));
 		}
 
+		// one row of a pair emptied (here the upper one, the 880), then Validate or a save: the row left is a 245 of its own
+		[Fact]
+		public void ARowLeftAloneFromAPairIsAPlainField()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
+			Assert.True(rec.editor.LinkFields());
+			rec.EditorEditField(Row(rec, "245"), "");
+			rec.GetDataFromEditor();
+			rec.CreateXMLNodes();
+			Assert.Contains("<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245>", rec.OuterXml);
+			Assert.DoesNotContain("880", rec.OuterXml);
+		}
+
 		// Action > Export from the local list of a record moved there from the online save file (Save Record To Local File): the
 		// local copy keeps the save file's root, and goes to the host (Export's validation) as the local records do ("There was an
 		// error generating the XML document.")
