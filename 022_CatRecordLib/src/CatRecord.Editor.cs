@@ -324,12 +324,14 @@ namespace CatRecordLib
 					keptRows[nRowLink] = (keptRows[nRowLink] == null ? 1 : (int)keptRows[nRowLink] + 1);
 				}
 			}
+			int nRow = 0;
 			foreach (string sEditorLine in lines)
 			{
 				// [state 0/1/2][Dewey link 0/1][tag, padded with '∎'][ind1][ind2][data][!~~L=link number~~!]
 				Match mLink = (sEditorLine == null ? Match.Empty : m_rxLinkNumber.Match(sEditorLine));
 				string sLine = (mLink.Success ? sEditorLine.Substring(0, mLink.Index) : sEditorLine);
-				int nLink = (mLink.Success ? int.Parse(mLink.Groups[1].Value) : -1);
+				// the row's link number from the editor: a controlled heading's row has none after its text
+				int nLink = editor.GetLinkingNumber(nRow++);
 				if (sLine == null || sLine.Length < 7)
 				{
 					continue;

@@ -256,6 +256,19 @@ namespace Connex.Tests.CatRecord
 			Assert.DoesNotContain("880", rec.OuterXml);
 		}
 
+		// a pair whose lower row is a controlled heading (Transliterate, then Control Headings > Single on the 100) keeps its link
+		[Fact]
+		public void APairWithAControlledHeadingKeepsItsLink()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<sa><d>Smith, John,</d>", "<s6><d>880-01</d></s6><sa><d>Smith, John,</d><Authority><Link>n79021164</Link></Authority>")
+				.Replace("</OLUCRec>", "<v880 i1=\"1\" i2=\" \"><s6><d>100-01</d></s6><sa><d>\u0633\u0645\u064a\u062b</d></sa></v880></OLUCRec>"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.GetDataFromEditor();
+			rec.CreateXMLNodes();
+			Assert.Contains("<v100 i1=\"1\" i2=\" \"><s6><d>880-01</d></s6>", rec.OuterXml);
+			Assert.Contains("<v880 i1=\"1\" i2=\" \"><s6><d>100-01</d></s6>", rec.OuterXml);
+		}
+
 		// Action > Export from the local list of a record moved there from the online save file (Save Record To Local File): the
 		// local copy keeps the save file's root, and goes to the host (Export's validation) as the local records do ("There was an
 		// error generating the XML document.")
