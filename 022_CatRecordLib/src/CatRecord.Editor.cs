@@ -232,13 +232,14 @@ namespace CatRecordLib
 					nLines += 2;
 					continue;
 				}
+				// a row filled again in place drops the link number it had (-1, no link): a row of a pair is linked above
 				if (f is VarField)
 				{
-					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly, false);
+					editor.AddVarField(((VarField)f).GetTextForEditor(), ((VarField)f).m_bReadOnly, false, -1);
 				}
 				else
 				{
-					editor.AddVarField("0" + (f.m_sTag == "000" ? "LDR" : f.m_sTag) + "  " + f.GetData(), false, false);
+					editor.AddVarField("0" + (f.m_sTag == "000" ? "LDR" : f.m_sTag) + "  " + f.GetData(), false, false, -1);
 				}
 				nLines++;
 			}
@@ -317,12 +318,25 @@ namespace CatRecordLib
 			int nPairs = 0;
 			int nLastLink = -1;
 			StringCollection lines = editor.GetVarFields(true);
+			// a link number makes a pair only where two of its rows are kept: a row whose partner was emptied is a field of its own
+			Hashtable keptRows = new Hashtable();
+			for (int i = 0; i < lines.Count; i++)
+			{
+				string sRow = (lines[i] == null ? "" : m_rxLinkNumber.Replace(lines[i], ""));
+				if (sRow.Length >= 7 && (bKeepEmptyFields || !new VarField("", sRow.Substring(7), ' ', ' ', false).IsEmpty()))
+				{
+					int nRowLink = editor.GetLinkingNumber(i);
+					keptRows[nRowLink] = (keptRows[nRowLink] == null ? 1 : (int)keptRows[nRowLink] + 1);
+				}
+			}
+			int nRow = 0;
 			foreach (string sEditorLine in lines)
 			{
 				// [state 0/1/2][Dewey link 0/1][tag, padded with '∎'][ind1][ind2][data][!~~L=link number~~!]
 				Match mLink = (sEditorLine == null ? Match.Empty : m_rxLinkNumber.Match(sEditorLine));
 				string sLine = (mLink.Success ? sEditorLine.Substring(0, mLink.Index) : sEditorLine);
-				int nLink = (mLink.Success ? int.Parse(mLink.Groups[1].Value) : -1);
+				// the row's link number from the editor: a controlled heading's row has none after its text
+				int nLink = editor.GetLinkingNumber(nRow++);
 				if (sLine == null || sLine.Length < 7)
 				{
 					continue;
@@ -359,6 +373,10 @@ namespace CatRecordLib
 					if (!bKeepEmptyFields && vf.IsEmpty())
 					{
 						continue;
+					}
+					if (nLink >= 1 && (int)keptRows[nLink] < 2)
+					{
+						nLink = -1;
 					}
 					// two rows sharing a link number are a linked pair: the upper one goes in as the 880, each with its $6
 					if (nLink >= 1 && nLink != nLastLink)

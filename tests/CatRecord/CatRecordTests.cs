@@ -226,6 +226,49 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal(1, again.editor.GetLinkingNumber(nRow + 1));
 		}
 
+		// Link Fields, then View > VELTARIX Fixed Field > Display As Variable Field: the rows filled again where the pair stood (the 020)
+		// keep no link number, so no field outside the pair is read back as an 880
+		[Fact]
+		public void RowsFilledAgainWhereAPairStoodAreNotLinked()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
+			Assert.True(rec.editor.LinkFields());
+			rec.SetFixedEditorMode((int)CatRecordLib.CatRecord.EditorFixedFieldView.VARIABLE);
+			rec.GetDataFromEditor();
+			Assert.Single(((MarcRecord)rec).GetFields("020"));
+			Assert.Single(((MarcRecord)rec).GetFields("880"));
+		}
+
+		// one row of a pair emptied (here the upper one, the 880), then Validate or a save: the row left is a 245 of its own
+		[Fact]
+		public void ARowLeftAloneFromAPairIsAPlainField()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
+			Assert.True(rec.editor.LinkFields());
+			rec.EditorEditField(Row(rec, "245"), "");
+			rec.GetDataFromEditor();
+			rec.CreateXMLNodes();
+			Assert.Contains("<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245>", rec.OuterXml);
+			Assert.DoesNotContain("880", rec.OuterXml);
+		}
+
+		// a pair whose lower row is a controlled heading (Transliterate, then Control Headings > Single on the 100) keeps its link
+		[Fact]
+		public void APairWithAControlledHeadingKeepsItsLink()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<sa><d>Smith, John,</d>", "<s6><d>880-01</d></s6><sa><d>Smith, John,</d><Authority><Link>n79021164</Link></Authority>")
+				.Replace("</OLUCRec>", "<v880 i1=\"1\" i2=\" \"><s6><d>100-01</d></s6><sa><d>\u0633\u0645\u064a\u062b</d></sa></v880></OLUCRec>"), 0);
+			m_Mgr.AddRecord(rec);
+			rec.GetDataFromEditor();
+			rec.CreateXMLNodes();
+			Assert.Contains("<v100 i1=\"1\" i2=\" \"><s6><d>880-01</d></s6>", rec.OuterXml);
+			Assert.Contains("<v880 i1=\"1\" i2=\" \"><s6><d>100-01</d></s6>", rec.OuterXml);
+		}
+
 		// Action > Export from the local list of a record moved there from the online save file (Save Record To Local File): the
 		// local copy keeps the save file's root, and goes to the host (Export's validation) as the local records do ("There was an
 		// error generating the XML document.")
