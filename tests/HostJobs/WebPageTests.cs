@@ -16,6 +16,12 @@ namespace Connex.Tests.HostJobs
 		// the page at the address the launch hands to the browser
 		string OpenedPage(Action launch)
 		{
+			return new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(OpenedUrl(launch));
+		}
+
+		// the address the launch hands to the browser
+		string OpenedUrl(Action launch)
+		{
 			string sUrlFile = Path.Combine(m_sDir, "browser-url.txt");
 			string sBrowser = Path.Combine(m_sDir, "browser.sh");
 			File.WriteAllText(sBrowser, "#!/bin/sh\nprintf '%s' \"$1\" > \"" + sUrlFile + ".part\" && mv \"" + sUrlFile + ".part\" \"" + sUrlFile + "\"\n");
@@ -32,7 +38,7 @@ namespace Connex.Tests.HostJobs
 			{
 				Environment.SetEnvironmentVariable("BROWSER", sOld);
 			}
-			return new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(File.ReadAllText(sUrlFile));
+			return File.ReadAllText(sUrlFile);
 		}
 
 		// Tools > Find In A Library: the shipped web links name the page (UsefulLinks/FindInALibraryMenu) on the service
@@ -62,6 +68,25 @@ namespace Connex.Tests.HostJobs
 					app.m_UserInfo.Authorization, app.m_UserInfo.Password, "1001"));
 				Assert.Contains("Record 1001: Adventures of Huckleberry Finn", sPage);
 				Assert.Contains("XYZ (XYZA): held", sPage);
+			});
+		}
+
+		// Tools > RDA Toolkit with the cursor in a field of a books record: the address names the record's format by its short code
+		[Fact]
+		public void RdaToolkit_NamesTheRecordsFormat()
+		{
+			WithSession((app, session) =>
+			{
+				File.WriteAllText(LaunchAssociatedApplication.WebLinksPath, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions><section name=\"FieldHelpLinks\">"
+					+ "<item key=\"RDAToolkitURL\" value=\"" + m_Server.BaseUri + "rdatoolkit\" /></section></UserOptions>");
+				CatRecordLib.CatRecord rec = OpenWithField(session, "0500  A note.");
+				// the window is not shown (no focus to take): the field column becomes the active one as a click in it makes it
+				typeof(global::TemplateEditor.RecordEditor).GetMethod("ActivateVarPane", System.Reflection.BindingFlags.NonPublic
+					| System.Reflection.BindingFlags.Instance).Invoke(rec.editor, null);
+				app.m_Options.RDAToolkitEnable = app.m_Options.RDAToolkitUseIPAuthentication = true;
+				string sUrl = OpenedUrl(() => typeof(AppDesktop).GetMethod("ToolsRDAToolkitMenu_Click", System.Reflection.BindingFlags.NonPublic
+					| System.Reflection.BindingFlags.Instance).Invoke(app, new object[] { null, EventArgs.Empty }));
+				Assert.Contains("&rec=Bib&format=bks&type=a&blvl=m&tag=500", sUrl);
 			});
 		}
 
