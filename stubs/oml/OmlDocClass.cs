@@ -38,7 +38,7 @@ namespace OMLComLib
 			get { return (short)(m_sbRecorded == null ? 1 : 0); }
 		}
 
-		/// <summary>Every macro of every book in the macro folder, "Book!Macro", comma separated.</summary>
+		/// <summary>Every macro of every book in the macro folder, "Book!Macro", each followed by a comma (the client takes an entry at its comma).</summary>
 		public string MacrosList
 		{
 			get
@@ -53,11 +53,11 @@ namespace OMLComLib
 						using (RootStorage root = RootStorage.OpenRead(book, StorageModeFlags.None))
 						{
 							foreach (string macro in MacroNames(root))
-								list.Add(Path.GetFileNameWithoutExtension(book) + "!" + macro);
+								list.Add(Path.GetFileNameWithoutExtension(book) + "!" + macro + ",");
 						}
 					}
 				}
-				return string.Join(",", list);
+				return string.Concat(list);
 			}
 		}
 

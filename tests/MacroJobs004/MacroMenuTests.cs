@@ -40,12 +40,13 @@ namespace Connex.Tests.MacroMenu
 		}
 
 		// Tools > Macros > Manage: the service the program initializes lists the books of the user's Macros folder
+		// (each entry ends with a comma: Keymaps.MacroList takes an entry only at its comma)
 		[Fact]
 		public void Manage_ListsTheBooksOfTheUsersMacrosFolder()
 		{
 			OmlComWrapper oml = new OmlComWrapper();
 			Assert.True(oml.Initialize(m_sProgramMacroPath, "Connex", ""));
-			Assert.Equal("Mine!Logon", oml.MacrosList);
+			Assert.Equal("Mine!Logon,", oml.MacrosList);
 		}
 
 		// Record in the macro manager: the program's timer turns on recording mode, the editor's keystroke event goes

@@ -50,7 +50,7 @@ namespace Connex.Tests.MacroJobs
 		[Fact]
 		public void ManageListsEveryMacroOfEachBook()
 		{
-			string[] macros = Service().MacrosList.Split(',');
+			string[] macros = Service().MacrosList.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 			Array.Sort(macros, StringComparer.Ordinal);
 			Assert.Equal(new[] { "Mine!AddField", "Mine!Logon" }, macros);
 		}
