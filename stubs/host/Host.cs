@@ -463,7 +463,9 @@ namespace HostStub
 		{
 			string index = req.browseIndex == null || req.browseIndex.Item == null ? "kw" : req.browseIndex.Item.ToString();
 			var terms = Query.BrowseIndex(Records(req.databaseId, s), Folder(req.databaseId), index);
-			string root = string.Join(" ", Query.Words(req.Term ?? ""));
+			// an expanded scan (the root browse list's Expanded Scan) starts at the term typed for it, not at the root row
+			string start = string.IsNullOrEmpty(req.expandedTerm) ? req.Term : req.expandedTerm;
+			string root = string.Join(" ", Query.Words(start ?? ""));
 			int at = terms.FindIndex(t => string.CompareOrdinal(string.Join(" ", Query.Words(t.Key)), root) >= 0);
 			if (at < 0)
 				at = terms.Count;
@@ -482,7 +484,7 @@ namespace HostStub
 				page.Add(new browseResponseBrowseTermList { browseTerm = t.Key, browseTermId = id, termCount = t.Value.Count.ToString(), browseTermSearchKey = t.Key });
 			}
 			if (page.Count == 0)
-				return Reply(ResponseType.browseResponse, new browseResponse { statusCode = statusCode.NOHITS, ErrorsList = Errors("No terms at or after " + req.Term + ".") });
+				return Reply(ResponseType.browseResponse, new browseResponse { statusCode = statusCode.NOHITS, ErrorsList = Errors("No terms at or after " + start + ".") });
 			return Reply(ResponseType.browseResponse, new browseResponse { statusCode = statusCode.SUCCESS, browseTermList = page.ToArray(), closestMatchId = page[0].browseTermId });
 		}
 
