@@ -126,6 +126,7 @@ namespace Connex
                     // The first match is always shown on the button itself, even when it is the
                     // only match.
                     ResultsSplitButton.Text = m_sCJKEntryResultChars[0].ToString();
+                    CJKEntryToolStrip.Width = CJKEntryToolStrip.PreferredSize.Width; // as in CJKEntryInputMethod_Click
 
                     char ch;
                     ToolStripButton menuItem;  
@@ -161,6 +162,7 @@ namespace Connex
             // The button shows the chosen method, and exactly one of the five method items stays
             // checked. Text that matches no item leaves the checks unchanged.
             InputMethodDropButton.Text = sender.ToString();
+            CJKEntryToolStrip.Width = CJKEntryToolStrip.PreferredSize.Width; // Mono: a ToolStripPanel keeps the strip's width when an item changes size
             if (InputMethodDropButton.Text == tsangChienTCToolStripMenuItem.Text)
             {
                 tsangChienTCToolStripMenuItem.Checked = true;
