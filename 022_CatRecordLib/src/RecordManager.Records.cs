@@ -47,6 +47,7 @@ namespace CatRecordLib
 			// with the fields the schema has no element for, as HTTPConnect sends it (they come back in UTF-8)
 			byte[] ab = Encoding.Unicode.GetBytes(sb.ToString());
 			byte[] abAll = Utility.AddNewSchemaNodes(ab);
+			Utility.InitXmlDoc(null);	// they were this record's own: no later record gets them
 			return (abAll == ab ? sb.ToString() : Encoding.UTF8.GetString(abAll));
 		}
 

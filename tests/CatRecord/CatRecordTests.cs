@@ -201,6 +201,18 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal("0LIN  Line note", back.GetEditorFieldText(Row(back, "LIN")));
 		}
 
+		// File > Import Records of MARCXML after that Validate: the crosswalked record does not get the LIN row
+		[Fact]
+		public void ACrosswalkedRecordAfterAValidationIsImportedAsItsOwn()
+		{
+			ARowWithANonMarcTagOutlastsTheValidationAnswer();
+			object cdf = new XmlSerializer(typeof(ConnexionUISchema.CDFRecType)).Deserialize(new StringReader("<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\">"
+				+ "<a>nam  3u </a><c001>NEW</c001><v245 i1=\"1\" i2=\"0\"><sa><d>Lakes /</d></sa></v245></OLUCRec>"));
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(cdf, 0);
+			rec.CreateXMLNodes();
+			Assert.DoesNotContain("LIN", rec.OuterXml);
+		}
+
 		// Edit > Linking Fields > Link Fields on two 245s: the record holds the pair as MARC 21 does (880 and $6 linkage),
 		// its export too, and the record opened again shows the two rows linked
 		[Fact]
