@@ -584,7 +584,9 @@ namespace CatRecordLib
 			{
 				if (n is XmlElement && n.LocalName == "a")
 				{
-					Field ldr = CreateControlField("000", GetNodeText((XmlElement)n));
+					string sLdr = GetNodeText((XmlElement)n);
+					// a crosswalked new record's leader holds only positions 05-09 and 17-19 ("nam  3u ")
+					Field ldr = CreateControlField("000", sLdr.Length == 8 ? "     " + sLdr.Substring(0, 5) + "       " + sLdr.Substring(5) : sLdr);
 					ldr.m_Node = (XmlElement)n;
 					m_Fields.Add(ldr);
 					break;

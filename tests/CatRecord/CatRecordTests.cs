@@ -201,7 +201,8 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal("0LIN  Line note", back.GetEditorFieldText(Row(back, "LIN")));
 		}
 
-		// File > Import Records of MARCXML after that Validate: the crosswalked record does not get the LIN row
+		// File > Import Records of MARCXML after that Validate: the crosswalked new record (its leader positions 05-09 and 17-19
+		// only, as CrosswalkSingle gives it) is read at those positions, and does not get the LIN row
 		[Fact]
 		public void ACrosswalkedRecordAfterAValidationIsImportedAsItsOwn()
 		{
@@ -210,6 +211,7 @@ namespace Connex.Tests.CatRecord
 				+ "<a>nam  3u </a><c001>NEW</c001><v245 i1=\"1\" i2=\"0\"><sa><d>Lakes /</d></sa></v245></OLUCRec>"));
 			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(cdf, 0);
 			rec.CreateXMLNodes();
+			Assert.Contains("<a>     nam         3u ", rec.OuterXml);
 			Assert.DoesNotContain("LIN", rec.OuterXml);
 		}
 
