@@ -98,6 +98,7 @@ namespace CatRecordLib
 			rec.LoadXml(doc.OuterXml);
 			rec.DatabaseID = (Db.Type)nDbId;
 			rec.InstSymbol = InstSymbol;	// the logged-on institution works on it (an upload names it)
+			rec.m_sHoldingLibrary = HoldingLibrary;	// an import's 049 (Fill049Field)
 			rec.ParseXml();
 			XmlNode cdName = rec.SelectSingleNode("//*[local-name()='CDName' or local-name()='cdName']")
 				?? (rec.IsConstantDataRecord() ? rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='SaveFile']/*[local-name()='SaveKey']") : null);

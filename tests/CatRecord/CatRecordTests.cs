@@ -202,7 +202,7 @@ namespace Connex.Tests.CatRecord
 		}
 
 		// File > Import Records of MARCXML after that Validate: the crosswalked new record (its leader positions 05-09 and 17-19
-		// only, as CrosswalkSingle gives it) is read at those positions, and does not get the LIN row
+		// only, as CrosswalkSingle gives it) is read at those positions, gets the holding library's 049 and not the LIN row
 		[Fact]
 		public void ACrosswalkedRecordAfterAValidationIsImportedAsItsOwn()
 		{
@@ -210,8 +210,10 @@ namespace Connex.Tests.CatRecord
 			object cdf = new XmlSerializer(typeof(ConnexionUISchema.CDFRecType)).Deserialize(new StringReader("<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\">"
 				+ "<a>nam  3u </a><c001>NEW</c001><v245 i1=\"1\" i2=\"0\"><sa><d>Lakes /</d></sa></v245></OLUCRec>"));
 			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(cdf, 0);
+			rec.Fill049Field();
 			rec.CreateXMLNodes();
 			Assert.Contains("<a>     nam         3u ", rec.OuterXml);
+			Assert.Contains("<v049 i1=\" \" i2=\" \"><sa><d>XYZA</d></sa></v049>", rec.OuterXml);
 			Assert.DoesNotContain("LIN", rec.OuterXml);
 		}
 
