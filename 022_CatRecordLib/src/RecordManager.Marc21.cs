@@ -10,14 +10,15 @@ namespace CatRecordLib
 {
 	/// <summary>
 	/// MARC 21 transmission records (ISO 2709): import into records, export from records.
-	/// Export writes UTF-8 (Leader/09 "a"); import reads UTF-8 or MARC-8 (basic and extended
-	/// Latin, ANSEL) by Leader/09.
+	/// Export writes UTF-8 (Leader/09 "a"); import reads UTF-8 or MARC-8 (all its sets, by
+	/// 020's Translate) by Leader/09.
 	/// </summary>
 	public partial class RecordManager
 	{
 		internal const byte FIELD_TERMINATOR = 0x1E;
 		internal const byte RECORD_TERMINATOR = 0x1D;
 		internal const byte SUBFIELD_DELIMITER = 0x1F;
+		private Translate m_Marc8 = null;
 
 		/// <summary>A record (bibliographic or authority, by Leader/06) from one MARC 21 record, for the online import.</summary>
 		public CatRecord CreateImportRecord(byte[] iso2709, string sMyStatus)
@@ -123,7 +124,7 @@ namespace CatRecordLib
 			return rec;
 		}
 
-		private static string Decode(byte[] data, int nStart, int nLen, bool bUtf8)
+		private string Decode(byte[] data, int nStart, int nLen, bool bUtf8)
 		{
 			if (nLen <= 0)
 			{
@@ -133,7 +134,19 @@ namespace CatRecordLib
 			{
 				return Encoding.UTF8.GetString(data, nStart, nLen).Normalize(NormalizationForm.FormC);
 			}
-			return Marc8.Decode(data, nStart, nLen);
+			// MARC-8, all its sets: the first commit's converter; a combining mark, which MARC-8 puts before its letter, goes after it
+			StringBuilder sb = new StringBuilder(), marks = new StringBuilder();
+			foreach (char c in (m_Marc8 ?? (m_Marc8 = new Translate(m_sAppExePath))).MarcToUnicode(Encoding.GetEncoding(28591).GetString(data, nStart, nLen)))
+			{
+				if (CharUnicodeInfo.GetUnicodeCategory(c) == UnicodeCategory.NonSpacingMark)
+				{
+					marks.Append(c);
+					continue;
+				}
+				sb.Append(c).Append(marks);
+				marks.Length = 0;
+			}
+			return sb.Append(marks).ToString().Normalize(NormalizationForm.FormC);
 		}
 
 		/// <summary>
@@ -247,74 +260,6 @@ namespace CatRecordLib
 			result.WriteByte(FIELD_TERMINATOR);
 			body.WriteTo(result);
 			return result.ToArray();
-		}
-	}
-
-	/// <summary>
-	/// MARC-8 to Unicode for the default character sets (ASCII and ANSEL, MARC 21 code
-	/// tables); combining marks, which MARC-8 puts before the letter, come after it in Unicode.
-	/// Escape sequences to other sets are passed over.
-	/// </summary>
-	internal static class Marc8
-	{
-		private static readonly Hashtable m_Ansel = CreateAnsel();
-
-		private static Hashtable CreateAnsel()
-		{
-			int[] an = {
-				0xA1, 0x0141, 0xA2, 0x00D8, 0xA3, 0x0110, 0xA4, 0x00DE, 0xA5, 0x00C6, 0xA6, 0x0152, 0xA7, 0x02B9,
-				0xA8, 0x00B7, 0xA9, 0x266D, 0xAA, 0x00AE, 0xAB, 0x00B1, 0xAC, 0x01A0, 0xAD, 0x01AF, 0xAE, 0x02BC,
-				0xB0, 0x02BB, 0xB1, 0x0142, 0xB2, 0x00F8, 0xB3, 0x0111, 0xB4, 0x00FE, 0xB5, 0x00E6, 0xB6, 0x0153,
-				0xB7, 0x02BA, 0xB8, 0x0131, 0xB9, 0x00A3, 0xBA, 0x00F0, 0xBC, 0x01A1, 0xBD, 0x01B0, 0xC0, 0x00B0,
-				0xC1, 0x2113, 0xC2, 0x2117, 0xC3, 0x00A9, 0xC4, 0x266F, 0xC5, 0x00BF, 0xC6, 0x00A1, 0xC7, 0x00DF,
-				0xC8, 0x20AC,
-				// combining
-				0xE0, 0x0309, 0xE1, 0x0300, 0xE2, 0x0301, 0xE3, 0x0302, 0xE4, 0x0303, 0xE5, 0x0304, 0xE6, 0x0306,
-				0xE7, 0x0307, 0xE8, 0x0308, 0xE9, 0x030C, 0xEA, 0x030A, 0xEB, 0xFE20, 0xEC, 0xFE21, 0xED, 0x0315,
-				0xEE, 0x030B, 0xEF, 0x0310, 0xF0, 0x0327, 0xF1, 0x0328, 0xF2, 0x0323, 0xF3, 0x0324, 0xF4, 0x0325,
-				0xF5, 0x0333, 0xF6, 0x0332, 0xF7, 0x0326, 0xF8, 0x031C, 0xF9, 0x032E, 0xFA, 0xFE22, 0xFB, 0xFE23,
-				0xFE, 0x0313 };
-			Hashtable ht = new Hashtable();
-			for (int i = 0; i < an.Length; i += 2)
-			{
-				ht[an[i]] = (char)an[i + 1];
-			}
-			return ht;
-		}
-
-		internal static string Decode(byte[] data, int nStart, int nLen)
-		{
-			StringBuilder sb = new StringBuilder();
-			StringBuilder marks = new StringBuilder();
-			int nEnd = nStart + nLen;
-			for (int i = nStart; i < nEnd; i++)
-			{
-				int b = data[i];
-				if (b == 0x1B)
-				{
-					// ESC and its intermediate/final characters.
-					i++;
-					while (i < nEnd && data[i] >= 0x20 && data[i] <= 0x2F)
-					{
-						i++;
-					}
-					continue;
-				}
-				if (b >= 0xE0 && b <= 0xFE && m_Ansel.ContainsKey(b))
-				{
-					marks.Append((char)m_Ansel[b]);
-					continue;
-				}
-				char c = (b < 0x80 ? (char)b : (m_Ansel.ContainsKey(b) ? (char)m_Ansel[b] : '\uFFFD'));
-				sb.Append(c);
-				if (marks.Length > 0)
-				{
-					sb.Append(marks.ToString());
-					marks.Length = 0;
-				}
-			}
-			sb.Append(marks.ToString());
-			return sb.ToString().Normalize(NormalizationForm.FormC);
 		}
 	}
 }

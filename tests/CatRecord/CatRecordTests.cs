@@ -115,13 +115,15 @@ namespace Connex.Tests.CatRecord
 		[Fact]
 		public void ImportsMarc8WithTheDiacriticAfterItsLetter()
 		{
-			// Leader/09 blank: MARC-8, where the combining acute (E2) comes before the E.
-			byte[] field = Encoding.ASCII.GetBytes("10\u001fa").Concat(new byte[] { 0xE2, (byte)'E', (byte)'t', 0x1E, 0x1D }).ToArray();
+			Connex.Tests.UtilityLib.AlaCharsFile.Ensure();
+			// Leader/09 blank: MARC-8, where the combining acute (E2) comes before the E; ESC ( N to basic Cyrillic and back.
+			byte[] field = Encoding.ASCII.GetBytes("10\u001fa").Concat(new byte[] { 0xE2, (byte)'E', (byte)'t' })
+				.Concat(Encoding.ASCII.GetBytes(" \u001b(NlEW.\u001b(B")).Concat(new byte[] { 0x1E, 0x1D }).ToArray();
 			string sHead = "00000nam  2200037   4500" + "245" + (field.Length - 1).ToString("0000") + "00000";
 			byte[] data = Encoding.ASCII.GetBytes(sHead).Concat(new byte[] { 0x1E }).Concat(field).ToArray();
 			CatRecordLib.CatRecord rec = m_Mgr.CreateLocalImportRecord(data, "");
 			Assert.IsType<BibSFLocalRecord>(rec);
-			Assert.Equal("\u00c9t", ((BibSFLocalRecord)rec).m_sLFTitle);
+			Assert.Equal("\u00c9t \u041b\u0435\u0432.", ((BibSFLocalRecord)rec).m_sLFTitle);
 		}
 
 		[Fact]
