@@ -398,21 +398,22 @@ namespace CatRecordLib
 			{
 				if (asParts[i].Length > 0)
 				{
-					m_Subfields.Add(LinkedSubfield(asParts[i][0], asParts[i].Substring(1)));
+					m_Subfields.Add(LinkedSubfield(asParts[i][0], asParts[i].Substring(1).TrimStart(' ')));
 				}
 			}
 		}
 
 		// A subfield of editor data; "\tlink\tdata" (a controlled heading's subfield) keeps the link apart.
+		// Leading blanks are the data's (an 010's "   11224466"): the blank after a code is taken off by the caller.
 		private static Subfield LinkedSubfield(char code, string sText)
 		{
 			int nTab = sText.IndexOf('\t');
 			int nTab2 = (nTab < 0 ? -1 : sText.IndexOf('\t', nTab + 1));
 			if (nTab2 < 0)
 			{
-				return new Subfield(code, sText.Trim());
+				return new Subfield(code, sText.TrimEnd());
 			}
-			Subfield sf = new Subfield(code, (sText.Substring(0, nTab) + sText.Substring(nTab2 + 1)).Trim());
+			Subfield sf = new Subfield(code, (sText.Substring(0, nTab) + sText.Substring(nTab2 + 1)).TrimEnd());
 			sf.m_sLink = sText.Substring(nTab + 1, nTab2 - nTab - 1);
 			return sf;
 		}

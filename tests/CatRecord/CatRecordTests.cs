@@ -219,6 +219,17 @@ namespace Connex.Tests.CatRecord
 			Assert.DoesNotContain("LIN", rec.OuterXml);
 		}
 
+		// Edit > Reformat (any step that reads the editor back) keeps the leading blanks of an 010's data
+		[Fact]
+		public void LeadingBlanksOfSubfieldDataOutlastTheEditor()
+		{
+			m_Mgr.AddRecord(m_Mgr.ConvertRecord(Cdf.Replace("<v020", "<v010 i1=\" \" i2=\" \"><sa><d>   11224466</d></sa></v010><v020"), 0));
+			CatRecordLib.CatRecord back = m_Mgr.GetActiveRecordFromEditor();
+			back.CreateXMLNodes();
+			Assert.Contains("<v010 i1=\" \" i2=\" \"><sa><d>   11224466</d></sa></v010>", back.OuterXml);
+			Assert.Contains("<sa><d>Smith, John,</d></sa><sd><d>1900-1980.</d></sd>", back.OuterXml);
+		}
+
 		// Edit > Linking Fields > Link Fields on two 245s: the record holds the pair as MARC 21 does (880 and $6 linkage),
 		// its export too, and the record opened again shows the two rows linked
 		[Fact]
