@@ -47,6 +47,7 @@ namespace CatRecordLib
 			// with the fields the schema has no element for, as HTTPConnect sends it (they come back in UTF-8)
 			byte[] ab = Encoding.Unicode.GetBytes(sb.ToString());
 			byte[] abAll = Utility.AddNewSchemaNodes(ab);
+			Utility.InitXmlDoc(null);	// they were this record's own: no later record gets them
 			return (abAll == ab ? sb.ToString() : Encoding.UTF8.GetString(abAll));
 		}
 
@@ -97,6 +98,7 @@ namespace CatRecordLib
 			rec.LoadXml(doc.OuterXml);
 			rec.DatabaseID = (Db.Type)nDbId;
 			rec.InstSymbol = InstSymbol;	// the logged-on institution works on it (an upload names it)
+			rec.m_sHoldingLibrary = HoldingLibrary;	// an import's 049 (Fill049Field)
 			rec.ParseXml();
 			XmlNode cdName = rec.SelectSingleNode("//*[local-name()='CDName' or local-name()='cdName']")
 				?? (rec.IsConstantDataRecord() ? rec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='SaveFile']/*[local-name()='SaveKey']") : null);

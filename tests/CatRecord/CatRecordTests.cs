@@ -115,13 +115,15 @@ namespace Connex.Tests.CatRecord
 		[Fact]
 		public void ImportsMarc8WithTheDiacriticAfterItsLetter()
 		{
-			// Leader/09 blank: MARC-8, where the combining acute (E2) comes before the E.
-			byte[] field = Encoding.ASCII.GetBytes("10\u001fa").Concat(new byte[] { 0xE2, (byte)'E', (byte)'t', 0x1E, 0x1D }).ToArray();
+			Connex.Tests.UtilityLib.AlaCharsFile.Ensure();
+			// Leader/09 blank: MARC-8, where the combining acute (E2) comes before the E; ESC ( N to basic Cyrillic and back.
+			byte[] field = Encoding.ASCII.GetBytes("10\u001fa").Concat(new byte[] { 0xE2, (byte)'E', (byte)'t' })
+				.Concat(Encoding.ASCII.GetBytes(" \u001b(NlEW.\u001b(B")).Concat(new byte[] { 0x1E, 0x1D }).ToArray();
 			string sHead = "00000nam  2200037   4500" + "245" + (field.Length - 1).ToString("0000") + "00000";
 			byte[] data = Encoding.ASCII.GetBytes(sHead).Concat(new byte[] { 0x1E }).Concat(field).ToArray();
 			CatRecordLib.CatRecord rec = m_Mgr.CreateLocalImportRecord(data, "");
 			Assert.IsType<BibSFLocalRecord>(rec);
-			Assert.Equal("\u00c9t", ((BibSFLocalRecord)rec).m_sLFTitle);
+			Assert.Equal("\u00c9t \u041b\u0435\u0432.", ((BibSFLocalRecord)rec).m_sLFTitle);
 		}
 
 		[Fact]
@@ -199,6 +201,33 @@ namespace Connex.Tests.CatRecord
 			m_Mgr.GetSchemaRecord(rec, ref data);
 			CatRecordLib.CatRecord back = m_Mgr.ReplaceActiveRecord(data, rec, 0);
 			Assert.Equal("0LIN  Line note", back.GetEditorFieldText(Row(back, "LIN")));
+		}
+
+		// File > Import Records of MARCXML after that Validate: the crosswalked new record (its leader positions 05-09 and 17-19
+		// only, as CrosswalkSingle gives it) is read at those positions, gets the holding library's 049 and not the LIN row
+		[Fact]
+		public void ACrosswalkedRecordAfterAValidationIsImportedAsItsOwn()
+		{
+			ARowWithANonMarcTagOutlastsTheValidationAnswer();
+			object cdf = new XmlSerializer(typeof(ConnexionUISchema.CDFRecType)).Deserialize(new StringReader("<OLUCRec xmlns=\"http://cweb.veltarix.org/CDF/Bib/Schema.xsd\">"
+				+ "<a>nam  3u </a><c001>NEW</c001><v245 i1=\"1\" i2=\"0\"><sa><d>Lakes /</d></sa></v245></OLUCRec>"));
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(cdf, 0);
+			rec.Fill049Field();
+			rec.CreateXMLNodes();
+			Assert.Contains("<a>     nam         3u ", rec.OuterXml);
+			Assert.Contains("<v049 i1=\" \" i2=\" \"><sa><d>XYZA</d></sa></v049>", rec.OuterXml);
+			Assert.DoesNotContain("LIN", rec.OuterXml);
+		}
+
+		// Edit > Reformat (any step that reads the editor back) keeps the leading blanks of an 010's data
+		[Fact]
+		public void LeadingBlanksOfSubfieldDataOutlastTheEditor()
+		{
+			m_Mgr.AddRecord(m_Mgr.ConvertRecord(Cdf.Replace("<v020", "<v010 i1=\" \" i2=\" \"><sa><d>   11224466</d></sa></v010><v020"), 0));
+			CatRecordLib.CatRecord back = m_Mgr.GetActiveRecordFromEditor();
+			back.CreateXMLNodes();
+			Assert.Contains("<v010 i1=\" \" i2=\" \"><sa><d>   11224466</d></sa></v010>", back.OuterXml);
+			Assert.Contains("<sa><d>Smith, John,</d></sa><sd><d>1900-1980.</d></sd>", back.OuterXml);
 		}
 
 		// Edit > Linking Fields > Link Fields on two 245s: the record holds the pair as MARC 21 does (880 and $6 linkage),
