@@ -313,8 +313,9 @@ namespace CatRecordLib
 		public bool Modified
 		{
 			get { return m_bModified; }
-			// an edit kept after a host answer replaced the record (Validate) shows in the editor's flag, the one its close prompt reads
-			set { m_bModified = value; if (value && editor != null && !editor.IsDisposed) editor.Modified = true; }
+			// the editor's flag is the one its close prompt reads: an edit kept after a host answer replaced the record (Validate)
+			// shows in it, and a record the caller marks unedited (Cancel Changes, an export) closes with no prompt
+			set { m_bModified = value; if (editor != null && !editor.IsDisposed) editor.Modified = value; }
 		}
 		public bool FinalActionPerformed
 		{

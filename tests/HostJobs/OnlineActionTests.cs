@@ -53,7 +53,7 @@ namespace Connex.Tests.HostJobs
 		}
 
 		// Edit > Cut Copy Paste > Cancel Changes after an edit and a Validate (which reads the editor into the record and
-		// replaces it): the record is put back as it was opened
+		// replaces it): the record is put back as it was opened, unedited (Close Window asks nothing)
 		[Fact]
 		public void CancelChanges_AfterValidate_PutsBackTheRecordAsOpened()
 		{
@@ -66,6 +66,7 @@ namespace Connex.Tests.HostJobs
 				Assert.Equal(0, session.Validate(ref rec, false, out errors));
 				app.CancelChanges();
 				Assert.Equal(sOpened, app.m_RecordManager.GetActiveRecord().GetEditorFieldText(1));
+				Assert.False(app.m_RecordManager.GetActiveRecord().editor.Modified);
 			});
 		}
 
