@@ -286,9 +286,10 @@ namespace CatRecordLib
 			keep.DatabaseID = (Db.Type)dbId;
 			keep.ParseXml();
 			keep.CDName = (newRec.CDName != null ? newRec.CDName : rec.CDName);
-			if (newRec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='CORCInfo']/*[local-name()='StatusData']/*[local-name()='LocalData']") != null)
+			if (keep.IsOnline() && newRec.SelectSingleNode("/*/*[local-name()='Admin']/*[local-name()='CORCInfo']/*[local-name()='StatusData']/*[local-name()='LocalData']") != null)
 			{
-				// a save-file answer's workflow and My Status (ConvertRecord read them) replace the old record's
+				// a save-file answer's workflow and My Status (ConvertRecord read them) replace the old record's; a local
+				// record's statuses are its file row's, whatever save-file block its copy still carries
 				keep.WorkflowStatus = newRec.WorkflowStatus;
 				keep.MyStatus = newRec.MyStatus;
 			}

@@ -201,6 +201,23 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal("0LIN  Line note", back.GetEditorFieldText(Row(back, "LIN")));
 		}
 
+		// Edit > Validate of a local copy of an online save-file record: the copy still carries the save file's status block,
+		// but a local record keeps its file row's workflow and My Status
+		[Fact]
+		public void ALocalCopyKeepsItsStatusesThroughTheValidationAnswer()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("OLUCRec", "CORC3SAVERec").Replace("/Bib/", "/BibSave/").Replace("</v949>",
+				"</v949><Admin><CORCInfo><StatusData><LocalData><Status>Inprocess</Status></LocalData></StatusData></CORCInfo></Admin>"), (int)Db.Type.localBib);
+			m_Mgr.AddRecord(rec);
+			rec.WorkflowStatus = Utility.WorkflowStatus.eCompleted;
+			rec.MyStatus = "done one";
+			HostRecordData data = null;
+			m_Mgr.GetSchemaRecord(rec, ref data);
+			CatRecordLib.CatRecord back = m_Mgr.ReplaceActiveRecord(data, rec, (int)Db.Type.localBib);
+			Assert.Equal(Utility.WorkflowStatus.eCompleted, back.WorkflowStatus);
+			Assert.Equal("done one", back.MyStatus);
+		}
+
 		// Edit > Linking Fields > Link Fields on two 245s: the record holds the pair as MARC 21 does (880 and $6 linkage),
 		// its export too, and the record opened again shows the two rows linked
 		[Fact]
