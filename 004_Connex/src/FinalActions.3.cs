@@ -662,7 +662,7 @@ namespace Connex
           if (activeRecord.IsConstantDataRecord() && bSaveOK != false || lRetVal > -1)
           {
             //  Did user wish to Split/delete record? If so perform action.
-            if (!activeRecord.IsOnline() && splitDlg != null && splitDlg.DeleteClicked)
+            if (splitDlg != null && splitDlg.DeleteClicked)
             {
               if (this.m_App.m_LocalDbUI.DeleteRecord(activeRecord, bDisplayMessages))
               {

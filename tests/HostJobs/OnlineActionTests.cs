@@ -70,6 +70,39 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Action > Save Record To Online File on a local save-file record in its window, OK in the prompt ("OK moves this local
+		// record to the online file"): the record goes online and its local file row is deleted (not left locked)
+		[Fact]
+		public void SaveOnline_LocalRecordOK_DeletesTheLocalRow()
+		{
+			WithSession((app, session) =>
+			{
+				typeof(AppDesktop).GetField("m_sAppExePath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.AppDomain.CurrentDomain.BaseDirectory);
+				app.m_LocalDbUI = new LocalDBUI(app);
+				string sFile = System.IO.Path.Combine(m_sDir, "bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				Assert.True(app.m_LocalDbUI.SaveRecord(OpenWorldCatRecord(session, "#1003"), false) > 0);
+				app.SetMenuEnableStates(null);
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+				timer.Tick += (s, e) =>
+				{
+					// OK in the prompt, then the save-file number's message box
+					foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+						if (f is SaveRecordPromptDlg && f.Visible)
+							((System.Windows.Forms.Button)f.Controls.Find("IDOK", true)[0]).PerformClick();
+						else if (f.Visible && f.Modal)
+							f.Close();
+				};
+				timer.Start();
+				AppDesktop old = Client.app;
+				Client.app = app;	// the save-file number's message names the program
+				try { Assert.True(app.m_FinalActions.SaveOnline(false, Utility.ApplyConstantDataFields.All, true, true) > 0); }
+				finally { Client.app = old; timer.Stop(); }
+				Assert.Equal(0, app.m_LocalDbUI.m_LocalDBBib.RecordCount);
+			});
+		}
+
 		// a second save of a record the first save moved to the save file goes out as a save-file record (its slot again)
 		[Fact]
 		public void SaveOnline_Twice_SecondSaveKeepsTheSlot()
