@@ -752,6 +752,7 @@ namespace Connex
                     string[] sWidthHeight = sMDIChildSize.Split(',');
                     Size s = new Size(Int32.Parse(sWidthHeight[0]), Int32.Parse(sWidthHeight[1]));
                     m_RecordManager.NextMDISize = s;
+                    m_RecordManager.NextMDIState = (FormWindowState)Enum.Parse(typeof(FormWindowState), m_ProfileSettings.GetSetting(sMainSetting, "LastChildWindowState"));
                 }
                 catch { }
             }

@@ -57,6 +57,7 @@ namespace CatRecordLib
 		internal string m_sAppExePath;
 		internal Size m_NextMDISize = Size.Empty;
 		internal Point m_NextMDIPosition = Point.Empty;
+		internal bool m_bNextMDIMaximized;
 		internal bool m_bArabicAutoTrans, m_bPersianAutoTrans;
 		internal string m_sArabicFields, m_sPersianFields;
 
@@ -130,6 +131,19 @@ namespace CatRecordLib
 		public bool CloseWindowsCanceled { get; set; }
 		public Size NextMDISize { set { m_NextMDISize = value; } }
 		public Point NextMDIPosition { set { m_NextMDIPosition = value; } }
+		/// <summary>The next window opens as the last one closed; a maximized one's size and place were the main window's, not kept.</summary>
+		public FormWindowState NextMDIState
+		{
+			set
+			{
+				m_bNextMDIMaximized = (value == FormWindowState.Maximized);
+				if (m_bNextMDIMaximized)
+				{
+					m_NextMDISize = Size.Empty;
+					m_NextMDIPosition = Point.Empty;
+				}
+			}
+		}
 
 		public bool MacroRecordingPaused
 		{
@@ -208,6 +222,7 @@ namespace CatRecordLib
 				{
 					RemoveRecordFromList(rec);
 				}
+				NextMDIState = e.WindowState;
 			};
 			e.Activated += delegate(object sender, EventArgs args)
 			{
@@ -216,6 +231,11 @@ namespace CatRecordLib
 					SetActive(rec);
 				}
 			};
+			if (m_bNextMDIMaximized)
+			{
+				// as it loads: maximized before, it would restore to its smallest size
+				e.Load += delegate { e.WindowState = FormWindowState.Maximized; };
+			}
 			if (m_NextMDISize != Size.Empty)
 			{
 				// given as it loads: Mono scales the form up from its AutoScaleBaseSize before Load

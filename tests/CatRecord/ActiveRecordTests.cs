@@ -34,5 +34,20 @@ namespace Connex.Tests.CatRecord
 			Application.DoEvents();
 			Assert.Equal(new System.Drawing.Size(735, 342), rec.editor.Size);
 		}
+
+		// a record opened after a maximized one was closed opens maximized (it opened normal, at the maximized size and place)
+		[Fact]
+		public void ARecordWindowOpensMaximizedAfterAMaximizedOneClosed()
+		{
+			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(rec);
+			Application.DoEvents();
+			rec.editor.WindowState = FormWindowState.Maximized;
+			m_Mgr.RemoveRecordNoSavedPrompt(rec);
+			CatRecordLib.CatRecord next = m_Mgr.ConvertRecord(Cdf, 0);
+			m_Mgr.AddRecord(next);
+			Application.DoEvents();
+			Assert.Equal(FormWindowState.Maximized, next.editor.WindowState);
+		}
 	}
 }
