@@ -814,14 +814,26 @@ namespace TemplateEditor
 						if (keyEvent.Control)
 							MoveToHome();
 						else
+						{
+							int nSelEnd = (box == null ? 0 : box.SelectionStart + box.SelectionLength);
 							MoveToCellHome();
+							// Mono's SelectionStart takes again the length last given by code (a Shift move's Select), not the
+							// selection shown: the selection is given whole, none, or with Shift up to where it ended
+							if (box != null)
+								box.Select(0, keyEvent.Shift ? nSelEnd : 0);
+						}
 						keyEvent.Handled = true;
 						break;
 					case Keys.End:
 						if (keyEvent.Control)
 							MoveToEnd();
 						else
+						{
+							int nSelStart = (box == null ? 0 : box.SelectionStart);
 							MoveToCellEnd();
+							if (box != null)
+								box.Select(keyEvent.Shift ? nSelStart : box.TextLength, keyEvent.Shift ? box.TextLength - nSelStart : 0);
+						}
 						keyEvent.Handled = true;
 						break;
 					case Keys.F6:

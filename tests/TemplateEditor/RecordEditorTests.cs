@@ -184,6 +184,23 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal("Teh", Clipboard.GetText());
 		}
 
+		// "Teh" selected with Shift+Right and typed over, then Home: nothing selected (Mono's SelectionStart took again the length of
+		// the Shift move's Select, and the next key typed over "Q q"); Shift+End then selects to the end (it selected nothing)
+		[Fact]
+		public void HomeAndShiftEndGiveTheSelectionShown()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			TextBoxBase box = (TextBoxBase)m_Editor.GetActiveEditControl();
+			box.Select(0, 3);
+			box.SelectedText = "Q";
+			System.Reflection.MethodInfo onKeyDown = typeof(RecordEditor).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic |
+				System.Reflection.BindingFlags.Instance, null, new[] { typeof(object), typeof(KeyEventArgs) }, null);
+			onKeyDown.Invoke(m_Editor, new object[] { m_Editor, new KeyEventArgs(Keys.Home) });
+			Assert.Equal(0, box.SelectionLength);
+			onKeyDown.Invoke(m_Editor, new object[] { m_Editor, new KeyEventArgs(Keys.End | Keys.Shift) });
+			Assert.Equal("Q quick brown fox / ǂc John Smith.", box.SelectedText);
+		}
+
 		// A reload that drops the row holding the focus (Control All) leaves the focus in the editor: a row clicked then takes it
 		[Fact]
 		public void ARowClickedAfterTheFocusedRowWentTakesTheFocus()
