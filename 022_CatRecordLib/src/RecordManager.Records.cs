@@ -275,7 +275,7 @@ namespace CatRecordLib
 			}
 			if (rec == null)
 			{
-				AddRecord(newRec, true);
+				AddRecord(newRec);
 				return newRec;
 			}
 			string sXml = newRec.OuterXml;
@@ -311,7 +311,7 @@ namespace CatRecordLib
 			{
 				return false;
 			}
-			AddRecord(rec, true);
+			AddRecord(rec);
 			return true;
 		}
 
@@ -328,7 +328,7 @@ namespace CatRecordLib
 			}
 			if (bDisplay)
 			{
-				AddRecord(rec, true);
+				AddRecord(rec);
 			}
 			else
 			{
@@ -463,7 +463,7 @@ namespace CatRecordLib
 			rec.MyStatus = (sMyStatus == null ? "" : sMyStatus);
 			if (bDisplay)
 			{
-				AddRecord(rec, true);
+				AddRecord(rec);
 			}
 			else if (bCreateEditor)
 			{
@@ -650,7 +650,7 @@ namespace CatRecordLib
 			rec.MyStatus = DefaultMyStatusOf(rec);
 			rec.Modified = true;
 			rec.CreateXMLNodes();
-			AddRecord(rec, true);
+			AddRecord(rec);
 			return true;
 		}
 
@@ -678,7 +678,7 @@ namespace CatRecordLib
 			rec.MyStatus = DefaultMyStatusOf(rec);
 			rec.Modified = true;
 			rec.CreateXMLNodes();
-			AddRecord(rec, true);
+			AddRecord(rec);
 			return true;
 		}
 

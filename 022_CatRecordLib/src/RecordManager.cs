@@ -451,8 +451,11 @@ namespace CatRecordLib
 			}
 		}
 
-		/// <summary>Registers the record and shows it in a new editor window.</summary>
-		public void AddRecord(CatRecord rec, bool bActivate = true)
+		/// <summary>
+		/// Registers the record and shows it in a new editor window; bHide (LocalDBUI.GetItemHideRecord, a record fetched to be
+		/// printed to a text file) gives it the manager only, with no window, not among the open records.
+		/// </summary>
+		public void AddRecord(CatRecord rec, bool bHide = false)
 		{
 			if (rec == null)
 			{
@@ -463,12 +466,16 @@ namespace CatRecordLib
 			{
 				rec.m_App = m_App;
 			}
+			if (bHide)
+			{
+				return;
+			}
 			if (!m_Records.Contains(rec))
 			{
 				m_Records.Add(rec);
 			}
 			SetActive(rec);
-			rec.Display(bActivate);
+			rec.Display();
 		}
 
 		/// <summary>Opens a record XML file (as CatRecord.Save writes it).</summary>
@@ -480,7 +487,7 @@ namespace CatRecordLib
 			rec.LoadXml(doc.OuterXml);
 			rec.DatabaseID = DbTypeOfRoot(doc.DocumentElement.LocalName);
 			rec.ParseXml();
-			AddRecord(rec, true);
+			AddRecord(rec);
 		}
 
 		public void RemoveRecord(CatRecord rec)

@@ -24,7 +24,7 @@ namespace Connex.Tests.LocalJobs
 
 				BibCDRecord cd = app.m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Books);
 				cd.CDName = "Gift note";
-				app.m_RecordManager.AddRecord(cd, true);
+				app.m_RecordManager.AddRecord(cd);
 				cd.editor.Modified = true;
 				Assert.True(app.m_LocalDbUI.SaveRecord(cd, false) > 0);
 

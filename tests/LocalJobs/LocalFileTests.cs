@@ -187,6 +187,30 @@ namespace Connex.Tests.LocalJobs
 			});
 		}
 
+		// File > Print of local list rows with "print to a text file": each record is fetched hidden to be printed
+		// (GetItemHideRecord); none is left open in a window of its own
+		[Fact]
+		public void Print_ListRowToFileOpensNoWindow()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "PrintBib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				app.m_LocalDbUI.SaveRecord(app.m_RecordManager.ConvertRecord(Cdf, 0), false);
+				HitList hits;
+				app.m_LocalDbUI.m_LocalDBBib.Search(null, null, null, null, false, out hits);
+				CatRecordLib.CatRecord rec;
+				int nOpen = app.m_RecordManager.RecordCount;
+				Assert.Equal(1, app.m_LocalDbUI.GetItemHideRecord(hits, 1, out rec));
+				Assert.Null(rec.editor);
+				Assert.Equal(nOpen, app.m_RecordManager.RecordCount);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
+
 		// File > Print without a text file: the record's page goes to the default printer (the CUPS PDF queue here)
 		[Fact]
 		public void Print_RecordPage()
