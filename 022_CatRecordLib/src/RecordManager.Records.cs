@@ -277,7 +277,7 @@ namespace CatRecordLib
 			}
 			if (rec == null)
 			{
-				AddRecord(newRec, true);
+				AddRecord(newRec);
 				return newRec;
 			}
 			string sXml = newRec.OuterXml;
@@ -314,7 +314,7 @@ namespace CatRecordLib
 			{
 				return false;
 			}
-			AddRecord(rec, true);
+			AddRecord(rec);
 			return true;
 		}
 
@@ -331,7 +331,7 @@ namespace CatRecordLib
 			}
 			if (bDisplay)
 			{
-				AddRecord(rec, true);
+				AddRecord(rec);
 			}
 			else
 			{
@@ -466,7 +466,7 @@ namespace CatRecordLib
 			rec.MyStatus = (sMyStatus == null ? "" : sMyStatus);
 			if (bDisplay)
 			{
-				AddRecord(rec, true);
+				AddRecord(rec);
 			}
 			else if (bCreateEditor)
 			{
@@ -676,7 +676,7 @@ namespace CatRecordLib
 			rec.MyStatus = DefaultMyStatusOf(rec);
 			rec.Modified = true;
 			rec.CreateXMLNodes();
-			AddRecord(rec, true);
+			AddRecord(rec);
 			return true;
 		}
 
@@ -704,7 +704,7 @@ namespace CatRecordLib
 			rec.MyStatus = DefaultMyStatusOf(rec);
 			rec.Modified = true;
 			rec.CreateXMLNodes();
-			AddRecord(rec, true);
+			AddRecord(rec);
 			return true;
 		}
 

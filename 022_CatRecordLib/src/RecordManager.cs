@@ -57,6 +57,7 @@ namespace CatRecordLib
 		internal string m_sAppExePath;
 		internal Size m_NextMDISize = Size.Empty;
 		internal Point m_NextMDIPosition = Point.Empty;
+		internal bool m_bNextMDIMaximized;
 		internal bool m_bArabicAutoTrans, m_bPersianAutoTrans;
 		internal string m_sArabicFields, m_sPersianFields;
 
@@ -130,6 +131,19 @@ namespace CatRecordLib
 		public bool CloseWindowsCanceled { get; set; }
 		public Size NextMDISize { set { m_NextMDISize = value; } }
 		public Point NextMDIPosition { set { m_NextMDIPosition = value; } }
+		/// <summary>The next window opens as the last one closed; a maximized one's size and place were the main window's, not kept.</summary>
+		public FormWindowState NextMDIState
+		{
+			set
+			{
+				m_bNextMDIMaximized = (value == FormWindowState.Maximized);
+				if (m_bNextMDIMaximized)
+				{
+					m_NextMDISize = Size.Empty;
+					m_NextMDIPosition = Point.Empty;
+				}
+			}
+		}
 
 		public bool MacroRecordingPaused
 		{
@@ -208,6 +222,7 @@ namespace CatRecordLib
 				{
 					RemoveRecordFromList(rec);
 				}
+				NextMDIState = e.WindowState;
 			};
 			e.Activated += delegate(object sender, EventArgs args)
 			{
@@ -216,6 +231,11 @@ namespace CatRecordLib
 					SetActive(rec);
 				}
 			};
+			if (m_bNextMDIMaximized)
+			{
+				// as it loads: maximized before, it would restore to its smallest size
+				e.Load += delegate { e.WindowState = FormWindowState.Maximized; };
+			}
 			if (m_NextMDISize != Size.Empty)
 			{
 				// given as it loads: Mono scales the form up from its AutoScaleBaseSize before Load
@@ -431,8 +451,11 @@ namespace CatRecordLib
 			}
 		}
 
-		/// <summary>Registers the record and shows it in a new editor window.</summary>
-		public void AddRecord(CatRecord rec, bool bActivate = true)
+		/// <summary>
+		/// Registers the record and shows it in a new editor window; bHide (LocalDBUI.GetItemHideRecord, a record fetched to be
+		/// printed to a text file) gives it the manager only, with no window, not among the open records.
+		/// </summary>
+		public void AddRecord(CatRecord rec, bool bHide = false)
 		{
 			if (rec == null)
 			{
@@ -443,12 +466,16 @@ namespace CatRecordLib
 			{
 				rec.m_App = m_App;
 			}
+			if (bHide)
+			{
+				return;
+			}
 			if (!m_Records.Contains(rec))
 			{
 				m_Records.Add(rec);
 			}
 			SetActive(rec);
-			rec.Display(bActivate);
+			rec.Display();
 		}
 
 		/// <summary>Opens a record XML file (as CatRecord.Save writes it).</summary>
@@ -460,7 +487,7 @@ namespace CatRecordLib
 			rec.LoadXml(doc.OuterXml);
 			rec.DatabaseID = DbTypeOfRoot(doc.DocumentElement.LocalName);
 			rec.ParseXml();
-			AddRecord(rec, true);
+			AddRecord(rec);
 		}
 
 		public void RemoveRecord(CatRecord rec)
