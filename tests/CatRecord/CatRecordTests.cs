@@ -252,10 +252,7 @@ namespace Connex.Tests.CatRecord
 		[Fact]
 		public void LinkedFieldsKeepTheirLinkThroughTheRecord()
 		{
-			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
-			m_Mgr.AddRecord(rec);
-			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
-			Assert.True(rec.editor.LinkFields());
+			CatRecordLib.CatRecord rec = LinkedPairOf245();
 			CatRecordLib.CatRecord back = m_Mgr.GetActiveRecordFromEditor();
 			back.CreateXMLNodes();
 			string sXml = back.OuterXml;
@@ -272,15 +269,22 @@ namespace Connex.Tests.CatRecord
 			Assert.Equal(1, again.editor.GetLinkingNumber(nRow + 1));
 		}
 
-		// Link Fields, then View > VELTARIX Fixed Field > Display As Variable Field: the rows filled again where the pair stood (the 020)
-		// keep no link number, so no field outside the pair is read back as an 880
-		[Fact]
-		public void RowsFilledAgainWhereAPairStoodAreNotLinked()
+		// #1001 with a second 245, the two linked by Edit > Linking Fields > Link Fields
+		CatRecordLib.CatRecord LinkedPairOf245()
 		{
 			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
 			m_Mgr.AddRecord(rec);
 			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
 			Assert.True(rec.editor.LinkFields());
+			return rec;
+		}
+
+		// Link Fields, then View > VELTARIX Fixed Field > Display As Variable Field: the rows filled again where the pair stood (the 020)
+		// keep no link number, so no field outside the pair is read back as an 880
+		[Fact]
+		public void RowsFilledAgainWhereAPairStoodAreNotLinked()
+		{
+			CatRecordLib.CatRecord rec = LinkedPairOf245();
 			rec.SetFixedEditorMode((int)CatRecordLib.CatRecord.EditorFixedFieldView.VARIABLE);
 			rec.GetDataFromEditor();
 			Assert.Single(((MarcRecord)rec).GetFields("020"));
@@ -291,10 +295,7 @@ namespace Connex.Tests.CatRecord
 		[Fact]
 		public void ARowLeftAloneFromAPairIsAPlainField()
 		{
-			CatRecordLib.CatRecord rec = m_Mgr.ConvertRecord(Cdf.Replace("<v650", "<v245 i1=\"1\" i2=\"0\"><sa><d>Kitab.</d></sa></v245><v650"), 0);
-			m_Mgr.AddRecord(rec);
-			rec.editor.SetActiveItem(global::TemplateEditor.RecordEditor.MarcColumn.Field, Row(rec, "245"), 0, false);
-			Assert.True(rec.editor.LinkFields());
+			CatRecordLib.CatRecord rec = LinkedPairOf245();
 			rec.EditorEditField(Row(rec, "245"), "");
 			rec.GetDataFromEditor();
 			rec.CreateXMLNodes();
