@@ -522,6 +522,12 @@ namespace CatRecordLib
 			{
 				return false;
 			}
+			if (rec.m_sBackupXml == null)
+			{
+				// the record as opened or last saved, which Edit > Cancel Changes puts back
+				rec.CreateXMLNodes();
+				rec.m_sBackupXml = rec.OuterXml;
+			}
 			bool bChanged = false;
 			if (which != Utility.ApplyConstantDataFields.Dormant)
 			{

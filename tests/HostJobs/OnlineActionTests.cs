@@ -70,6 +70,27 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Edit > Constant Data > Apply, twice, to a record opened unedited, then Edit > Cut Copy Paste > Cancel Changes: the
+		// record is put back as opened (nothing was kept before the apply, or only the record after the first one)
+		[Fact]
+		public void CancelChanges_AfterApplyingConstantData_PutsBackTheRecordAsOpened()
+		{
+			WithSession((app, session) =>
+			{
+				OpenWorldCatRecord(session, "#1001");
+				foreach (string sNote in new[] { "Gift.", "Second gift." })
+				{
+					CatRecordLib.BibCDRecord cd = app.m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Books);
+					cd.AddField(new CatRecordLib.VarField("590", sNote, ' ', ' ', false));
+					object[] args = { app.m_RecordManager.GetActiveRecordFromEditor(true), "Books", Utility.ApplyConstantDataFields.All, true, cd, false, false };
+					Assert.True((bool)typeof(AppDesktop).GetMethod("ApplyBibCDByName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, args));
+				}
+				app.CancelChanges();
+				Assert.Empty(((CatRecordLib.BibRecord)app.m_RecordManager.GetActiveRecord()).GetFields("590"));
+				Assert.False(app.m_RecordManager.GetActiveRecord().editor.Modified);
+			});
+		}
+
 		// Action > Save Record To Online File on a local save-file record in its window, OK in the prompt ("OK moves this local
 		// record to the online file"): the record goes online and its local file row is deleted (not left locked)
 		[Fact]
