@@ -1478,6 +1478,7 @@ namespace Connex
                 AddQuery();
                 EnableButtons();
                 e.Handled = true;
+                e.SuppressKeyPress = true;	// Mono hands a handled Return on to the box as a line break
             }
         }
 

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Threading;
+using System.Windows.Forms;
 using CatRecordLib;
 using Connex;
 using DataLib;
@@ -274,6 +275,34 @@ namespace Connex.Tests.LocalJobs
 				Assert.True(back.bOnlineRecordDownload);
 				Assert.Equal("batch", back.sMyStatus);
 				Assert.Equal(new[] { "ti:tides", "au:smith" }, new[] { back.scSearchKeys[0], back.scSearchKeys[1] });
+				app.Dispose();
+			});
+		}
+		// Batch > Enter Bibliographic Search Keys, a key typed in the Query box and Return: the key is added and no line break
+		// is left in the box (under Mono a handled Return still reached the box as a character, so the next key began with it)
+		[Fact]
+		public void Batch_EnterSearchKeys_ReturnLeavesNoLineBreak()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "KeysBib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				app.m_DialogSettings = new DialogSettings(new ProfileSettings(Path.Combine(m_sDir, "Options.xml")));
+				typeof(AppDesktop).GetField("m_sAppDataPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, m_sDir);
+				app.m_LocalFileManager = new LocalFileManagerDlg(app);
+				BatchEnterSearchKeysDlg dlg = new BatchEnterSearchKeysDlg(app, LocalFileBase.Type.Bib, sFile);
+				dlg.Show();
+				System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+				Control box = (Control)typeof(BatchEnterSearchKeysDlg).GetField("QueryTextBox", own).GetValue(dlg);
+				box.Focus();
+				box.Text = "ti:moby dick";
+				System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", own);
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)(int)Keys.Return, IntPtr.Zero) });	// WM_KEYDOWN
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });	// WM_CHAR
+				Assert.Equal("ti:moby dick", ((ListBox)typeof(BatchEnterSearchKeysDlg).GetField("SearchKeysListBox", own).GetValue(dlg)).Items[0]);
+				Assert.DoesNotContain("\n", box.Text);
+				dlg.Dispose();	// not Close, which asks whether to save the keys
 				app.Dispose();
 			});
 		}
