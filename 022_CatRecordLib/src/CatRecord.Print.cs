@@ -106,12 +106,15 @@ namespace CatRecordLib
 					float fHeight = font.GetHeight(e.Graphics);
 					while (nLine < asLines.Length)
 					{
-						SizeF size = e.Graphics.MeasureString(asLines[nLine], font, (int)bounds.Width);
+						// Mono takes a line's direction from its first strong letter: a left-to-right mark keeps a row's tag and indicators
+						// at the left, and its data (from column 7) takes a direction of its own, as in the window's data cell
+						string sLine = "\u200E" + (asLines[nLine].Length > 7 ? asLines[nLine].Substring(0, 7) + "\u2068" + asLines[nLine].Substring(7) + "\u2069" : asLines[nLine]);
+						SizeF size = e.Graphics.MeasureString(sLine, font, (int)bounds.Width);
 						if (y + size.Height > bounds.Bottom && y > bounds.Top)
 						{
 							break;
 						}
-						e.Graphics.DrawString(asLines[nLine], font, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, size.Height));
+						e.Graphics.DrawString(sLine, font, Brushes.Black, new RectangleF(bounds.Left, y, bounds.Width, size.Height));
 						y += Math.Max(size.Height, fHeight);
 						nLine++;
 					}

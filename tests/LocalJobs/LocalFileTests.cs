@@ -220,7 +220,8 @@ namespace Connex.Tests.LocalJobs
 			OnSta(() =>
 			{
 				AppDesktop app = NewApp(m_sDir);
-				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf.Replace("Tides /", "Tides " + sMark + " /"), 0);
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf.Replace("Tides /", "Tides " + sMark + " /")
+					.Replace("</OLUCRec>", "<v500 i1=\" \" i2=\" \"><sa><d>استن، 1817.</d></sa></v500></OLUCRec>"), 0);
 				string sText;
 				lock (Connex.Tests.ListLib.ListTests.Printer)
 				{
@@ -230,6 +231,7 @@ namespace Connex.Tests.LocalJobs
 					sText = Connex.Tests.ListLib.ListTests.WaitForPrintout(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"), dtStart, sMark);
 				}
 				Assert.Contains("John Smith.", sText);
+				Assert.Contains("\n500 ", sText);	// a row that begins with right-to-left text keeps its tag at the left
 				app.Dispose();
 			});
 		}
