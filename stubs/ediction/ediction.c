@@ -373,8 +373,10 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 {
 	static int toolkit_ready;
 	static XtActionsRec actions[] = { { "lookup", lookup_action }, { "close", close_action }, { "edit", edit_action } };
-	XtAppContext app;
-	Display *dpy;
+	/* One connection for the process: Xt keeps Xaw's converted text cursor (XtCacheAll, keyed by the Screen pointer)
+	 * after its display closes, so a new display whose Screen reused that address got a dead cursor (BadCursor, no text widgets). */
+	static XtAppContext app;
+	static Display *dpy;
 	Widget top, form, label, look, close_button;
 	static String fallback[] = { "*international: True", "*fontSet: -*-fixed-medium-r-normal--18-*-*-*-*-*-*-*,*", NULL };
 	char *old_locale = strdup(setlocale(LC_CTYPE, NULL));
@@ -385,10 +387,12 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 		XtToolkitInitialize();
 		toolkit_ready = 1;
 	}
-	app = XtCreateApplicationContext();
-	XtAppAddActions(app, actions, 3);
-	XtAppSetFallbackResources(app, fallback);
-	dpy = XtOpenDisplay(app, NULL, "ediction", "Ediction", NULL, 0, &argc, NULL);
+	if (!dpy) {
+		app = XtCreateApplicationContext();
+		XtAppAddActions(app, actions, 3);
+		XtAppSetFallbackResources(app, fallback);
+		dpy = XtOpenDisplay(app, NULL, "ediction", "Ediction", NULL, 0, &argc, NULL);
+	}
 	if (!dpy) {
 		XtDestroyApplicationContext(app);
 		setlocale(LC_CTYPE, old_locale);
@@ -419,8 +423,7 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 		XtDispatchEvent(&ev);
 	}
 	XtDestroyWidget(top);
-	XtCloseDisplay(dpy);
-	XtDestroyApplicationContext(app);
+	XFlush(dpy);
 	setlocale(LC_CTYPE, old_locale);
 	free(old_locale);
 	return 1;
