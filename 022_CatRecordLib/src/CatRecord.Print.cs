@@ -107,8 +107,9 @@ namespace CatRecordLib
 					while (nLine < asLines.Length)
 					{
 						// Mono takes a line's direction from its first strong letter: a left-to-right mark keeps a row's tag and indicators
-						// at the left, and its data (from column 7) takes a direction of its own, as in the window's data cell
-						string sLine = "\u200E" + (asLines[nLine].Length > 7 ? asLines[nLine].Substring(0, 7) + "\u2068" + asLines[nLine].Substring(7) + "\u2069" : asLines[nLine]);
+						// at the left, and its data (from column 7) takes a direction of its own, as in the window's data cell; an empty
+						// line stays empty (a mark alone measures a full line, so the empty item after the last line break took a page)
+						string sLine = (asLines[nLine].Length == 0 ? "" : "\u200E") + (asLines[nLine].Length > 7 ? asLines[nLine].Substring(0, 7) + "\u2068" + asLines[nLine].Substring(7) + "\u2069" : asLines[nLine]);
 						SizeF size = e.Graphics.MeasureString(sLine, font, (int)bounds.Width);
 						if (y + size.Height > bounds.Bottom && y > bounds.Top)
 						{
