@@ -281,7 +281,8 @@ namespace Connex.Tests.LocalJobs
 			});
 		}
 		// Batch > Enter Bibliographic Search Keys, a key typed in the Query box and Return: the key is added and no line break
-		// is left in the box (under Mono a handled Return still reached the box as a character, so the next key began with it)
+		// is left in the box (under Mono a handled Return still reached the box as a character, so the next key began with it);
+		// Return in the empty box adds nothing and puts no line break in it
 		[Fact]
 		public void Batch_EnterSearchKeys_ReturnLeavesNoLineBreak()
 		{
@@ -298,12 +299,16 @@ namespace Connex.Tests.LocalJobs
 				System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 				Control box = (Control)typeof(BatchEnterSearchKeysDlg).GetField("QueryTextBox", own).GetValue(dlg);
 				box.Focus();
-				box.Text = "ti:moby dick";
 				System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", own);
-				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)(int)Keys.Return, IntPtr.Zero) });	// WM_KEYDOWN
-				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });	// WM_CHAR
-				Assert.Equal("ti:moby dick", ((ListBox)typeof(BatchEnterSearchKeysDlg).GetField("SearchKeysListBox", own).GetValue(dlg)).Items[0]);
-				Assert.DoesNotContain("\n", box.Text);
+				foreach (string sTyped in new[] { "ti:moby dick", "" })	// the second Return comes to an empty box, with Add off: it does nothing
+				{
+					box.Text = sTyped;
+					wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)(int)Keys.Return, IntPtr.Zero) });	// WM_KEYDOWN
+					wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });	// WM_CHAR
+				}
+				ListBox list = (ListBox)typeof(BatchEnterSearchKeysDlg).GetField("SearchKeysListBox", own).GetValue(dlg);
+				Assert.Equal("ti:moby dick", Assert.Single(list.Items));
+				Assert.Equal("", box.Text);
 				dlg.Dispose();	// not Close, which asks whether to save the keys
 				app.Dispose();
 			});
