@@ -408,7 +408,7 @@ namespace Connex
             s_aQueryTerms[0,1] = sb.ToString();
             s_aQueryTerms[0,2] = "AND";
 
-            s_aQueryTerms[1,0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.nm.ToString();
+            s_aQueryTerms[1,0] = ConnexionUISchema.CORCAUTHCONSTANTDATAIndex.@in.ToString();
             s_aQueryTerms[1,1] = m_UserInfo.InstCode;
             s_aQueryTerms[1,2] = "AND";
 

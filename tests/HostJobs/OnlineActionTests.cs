@@ -91,6 +91,20 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Edit > Constant Data > Online > Apply By Name on an authority record: the authority constant data record saved online
+		// under that name is found (the institution went under the name index, so nothing was)
+		[Fact]
+		public void AuthConstantData_SavedOnline_FoundByName()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.AuthCDRecord cd = app.m_RecordManager.CreateAuthCDRecord(Utility.AuthorityWorkformTypes.PersonalName);
+				cd.CDName = "Names CD";
+				Assert.True(session.SaveOnlineAuthCDRecord(false, Utility.ApplyConstantDataFields.All, false, false, cd));
+				Assert.NotNull(app.GetOnlineAuthCDRecord("Names CD", false));
+			});
+		}
+
 		// Action > Save Record To Online File on a local save-file record in its window, OK in the prompt ("OK moves this local
 		// record to the online file"): the record goes online and its local file row is deleted (not left locked)
 		[Fact]
