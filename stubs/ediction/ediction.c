@@ -212,7 +212,7 @@ static int parse_code(const char *in, uint32_t *value)
 		else
 			return 0;
 		if (++digits > 6)
-			return 0;
+			continue;	/* counted only: a code of more digits is no code */
 		*value = *value * 16 + (uint32_t)d;
 	}
 	return digits;
@@ -236,7 +236,7 @@ static int lookup(const char *code, uint32_t *out, int max)
 		for (; lo < count && eacc[lo] == value && n < max; lo++)
 			out[n++] = uni[lo];
 	}
-	if (n == 0 && digits >= 4 && value > 0 && value <= 0x10FFFF && (value < 0xD800 || value > 0xDFFF) && max > 0)
+	if (n == 0 && digits >= 4 && digits <= 6 && value > 0 && value <= 0x10FFFF && (value < 0xD800 || value > 0xDFFF) && max > 0)
 		out[n++] = value;
 	if (n == 0 && digits < 4)
 		n = lookup_reading(code, out, max);
@@ -381,6 +381,7 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 	static String fallback[] = { "*international: True", "*fontSet: -*-fixed-medium-r-normal--18-*-*-*-*-*-*-*,*", NULL };
 	char *old_locale = strdup(setlocale(LC_CTYPE, NULL));
 	int argc = 0;
+	Atom wm_delete;
 	(void)sFontName; (void)sHelpPath;
 	setlocale(LC_CTYPE, "C.UTF-8");
 	if (!toolkit_ready) {
@@ -416,6 +417,10 @@ int DoDictionary(const char *sFontName, const char *sHelpPath)
 	XtAddCallback(look, XtNcallback, on_lookup, NULL);
 	XtAddCallback(close_button, XtNcallback, on_close, NULL);
 	XtRealizeWidget(top);
+	/* The title bar's close asks (WM_DELETE_WINDOW) rather than letting the window manager cut the kept connection. */
+	XtOverrideTranslations(top, XtParseTranslationTable("<Message>WM_PROTOCOLS: close()"));
+	wm_delete = XInternAtom(dpy, "WM_DELETE_WINDOW", False);
+	XSetWMProtocols(dpy, XtWindow(top), &wm_delete, 1);
 	window_open = 1;
 	while (window_open) {
 		XEvent ev;
