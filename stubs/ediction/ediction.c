@@ -4,7 +4,7 @@
  * Connex.exe. Its data is ediction.tbl beside the library: the EACC/Unicode pairs of 003's
  * ORG.veltarix.LocalCharConverter.EaccTables, written by gentable.cs.
  * A code is hexadecimal: six digits are an EACC code (all characters the table gives for it),
- * four or five digits (or U+...) a Unicode code point. Other input is a reading: the characters of
+ * four or five digits (or U+...) a Unicode code point, more digits no character. Other input is a reading: the characters of
  * the table whose Unihan reading (Debian's unicode-data: kMandarin pinyin without tone marks,
  * kJapaneseOn/kJapaneseKun, kCangjie codes) it is; without that package readings find nothing.
  * Unihan has no Wade-Giles or McCune-Reischauer readings, so those romanisations find nothing.
