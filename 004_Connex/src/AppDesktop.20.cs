@@ -55,9 +55,9 @@ namespace Connex
             if (e.KeyCode == Keys.Enter)
             {
                 // Marking Enter as handled stops the default key processing. The search runs on
-                // the upper-cased text of the sender.
+                // the upper-cased text of the code box (Mono's sender is the inner combo control).
                 e.Handled = true;
-                LaunchCJKEntrySearch(sender.ToString().ToUpper(m_ci));
+                LaunchCJKEntrySearch(CJKInputCombo.Text.ToUpper(m_ci));
             }
         }
         private void CJKInputCodeClick(object sender, EventArgs e)

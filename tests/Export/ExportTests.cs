@@ -120,8 +120,8 @@ namespace Connex.Tests.ExportJobs
 			});
 		}
 	
-		// the CJK entry toolbar: an EACC code looked up (AppDesktop.LaunchCJKEntrySearch, as Enter in the code box does)
-		// puts its character on the results button
+		// the CJK entry toolbar: an EACC code typed in the code box and Return (the key as the box raises it; under Mono its sender
+		// is the inner combo control) puts its character on the results button
 		[Fact]
 		public void CjkEntryCodeGivesItsCharacter()
 		{
@@ -129,7 +129,9 @@ namespace Connex.Tests.ExportJobs
 			{
 				AppDesktop app = new AppDesktop();
 				AppDesktop.m_ci = new CultureInfo("en-US");
-				app.LaunchCJKEntrySearch("213a52");
+				ToolStripComboBox combo = (ToolStripComboBox)FindItem(app, "CJKInputCombo");
+				combo.Text = "213a52";
+				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(combo.ComboBox, new object[] { new KeyEventArgs(Keys.Return) });
 				Assert.Equal("\u5b57", FindItem(app, "ResultsSplitButton").Text);
 				app.Dispose();
 			});

@@ -282,7 +282,7 @@ namespace Connex.Tests.LocalJobs
 		}
 		// Batch > Enter Bibliographic Search Keys, a key typed in the Query box and Return: the key is added and no line break
 		// is left in the box (under Mono a handled Return still reached the box as a character, so the next key began with it);
-		// Return in the empty box adds nothing and puts no line break in it
+		// Return in the empty box adds nothing and puts no line break in it, nor in the Qualifiers and My status boxes
 		[Fact]
 		public void Batch_EnterSearchKeys_ReturnLeavesNoLineBreak()
 		{
@@ -309,6 +309,13 @@ namespace Connex.Tests.LocalJobs
 				ListBox list = (ListBox)typeof(BatchEnterSearchKeysDlg).GetField("SearchKeysListBox", own).GetValue(dlg);
 				Assert.Equal("ti:moby dick", Assert.Single(list.Items));
 				Assert.Equal("", box.Text);
+				foreach (string sBox in new[] { "QualifiersTextBox", "MyStatusTextBox" })	// one-line boxes too: a Return adds no line break
+				{
+					Control one = (Control)typeof(BatchEnterSearchKeysDlg).GetField(sBox, own).GetValue(dlg);
+					one.Text = "review";
+					wndProc.Invoke(one, new object[] { Message.Create(one.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });	// WM_CHAR
+					Assert.Equal("review", one.Text);
+				}
 				dlg.Dispose();	// not Close, which asks whether to save the keys
 				app.Dispose();
 			});
