@@ -1206,8 +1206,8 @@ namespace Connex
 						sText = item.Text;
 
 						// sAccel builds the full menu path by joining the parent and child text.
-						// It is then used for the button text and, once '&', spaces and dots are
-						// removed, for the tear value and tooltip.
+						// Once '&', spaces and dots are removed, it is used for the button text,
+						// the tear value and tooltip.
 						if (sParent == null)
 							sAccel = sText;
 						else
@@ -1227,7 +1227,7 @@ namespace Connex
 							sTearValue = Utility.RemoveAmpersandSpacesAndDots(sAccelCopy);
 
 							// create our toolstrip button, and set up our sender so that it is automatically for all tool strip buttons
-							tsButton = new ToolStripButton(sAccelCopy, item.Image, new System.EventHandler(this.ToolStrip_ButtonClick), item.Name + m_sButton);
+							tsButton = new ToolStripButton(sTearValue, item.Image, new System.EventHandler(this.ToolStrip_ButtonClick), item.Name + m_sButton); // no '&': Mono's ToolStrip gives the menu's Alt+letter to an image-only button too
 							tsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
 							tsButton.Padding = new System.Windows.Forms.Padding(2, 1, 2, 1);
 							tsButton.ToolTipText = Utility.RemoveAmpersandSpacesAndDots(sAccelCopy);
