@@ -173,6 +173,7 @@ namespace CatRecordLib
 			editor = new RecordEditor(ci);
 			editor.SetRecordType(Utility.RecordClassType.eBibClass, GetRecordType());
 			editor.RecordDBType = (int)DatabaseID;
+			UpdateRecordTypeCategory();
 			editor.RecordPinned = Pinned;
 			editor.ReadOnly = (DatabaseID == Db.Type.onlineAuthHistory);
 			if (m_RecordManager != null)
@@ -187,6 +188,44 @@ namespace CatRecordLib
 				editor.AutoTransliterateFields(m_RecordManager.m_bArabicAutoTrans, m_RecordManager.m_bPersianAutoTrans,
 					m_RecordManager.m_bArabicAutoTrans ? m_RecordManager.m_sArabicFields : m_RecordManager.m_sPersianFields);
 			}
+		}
+
+		/// <summary>
+		/// Tells the editor what its close prompt saves to (RecordEditor.GetSaveLocation), as the record's database and
+		/// save file say: an online record to its online file, a saved local one to its local file, a new one to the
+		/// place the user picks while logged on.
+		/// </summary>
+		private void UpdateRecordTypeCategory()
+		{
+			if (editor != null && !editor.IsDisposed)
+				editor.RecordTypeCategory = GetPinRecordCategory();
+		}
+
+		private Utility.PinRecordCategory GetPinRecordCategory()
+		{
+			bool bAuth = IsAuthRecord();
+			if (IsConstantDataRecord())
+			{
+				if (IsOnline())
+					return bAuth ? Utility.PinRecordCategory.RTFAuthLoadTable : Utility.PinRecordCategory.RTFLoadTable;
+				if (IsSavedLocally())
+					return bAuth ? Utility.PinRecordCategory.AuthLoadTable : Utility.PinRecordCategory.LoadTable;
+				return bAuth ? Utility.PinRecordCategory.UAuthGroup : Utility.PinRecordCategory.UTemplateGroup;
+			}
+			if (IsOnline())
+			{
+				if (bAuth)
+					return Utility.PinRecordCategory.RTFLocalMarcAuthRecord;
+				return IsZENDATRARecord() ? Utility.PinRecordCategory.RTFLocalMarcBibHoldingsRecord : Utility.PinRecordCategory.RTFLocalMarcBibRecord;
+			}
+			switch (IsSavedLocally() ? DatabaseID : Db.Type.undefined)
+			{
+				case Db.Type.localBib: return Utility.PinRecordCategory.LocalMarcBibRecord;
+				case Db.Type.localAuth: return Utility.PinRecordCategory.LocalMarcAuthRecord;
+				case Db.Type.localBibMCS: return Utility.PinRecordCategory.LocalMarcBibRecordCAT;
+				case Db.Type.localBibZENDATRA: return Utility.PinRecordCategory.LocalMarcBibHoldingsRecord;
+			}
+			return bAuth ? Utility.PinRecordCategory.LocalMarcAuthBlankRecord : Utility.PinRecordCategory.CommandLine;
 		}
 
 		/// <summary>

@@ -253,7 +253,8 @@ namespace CatRecordLib
 
 		#region state properties
 
-		public Db.Type DatabaseID { get; set; } = Db.Type.undefined;
+		private Db.Type m_eDatabaseID = Db.Type.undefined;
+		public Db.Type DatabaseID { get { return m_eDatabaseID; } set { m_eDatabaseID = value; UpdateRecordTypeCategory(); } }
 		public string EditSessionId { get; set; }
 		public string CheckSum { get; set; }
 		private bool m_bLocked;
@@ -304,7 +305,8 @@ namespace CatRecordLib
 			// a shown record's header row follows (a recall clears it)
 			set { m_sSubmittedInsts = value; if (editor != null && !editor.IsDisposed) editor.SetSubmittedDisplay(value != null && value.Length > 0, value, true); }
 		}
-		public int SavefileNumber { get; set; }
+		private int m_nSavefileNumber;
+		public int SavefileNumber { get { return m_nSavefileNumber; } set { m_nSavefileNumber = value; UpdateRecordTypeCategory(); } }
 		public string LocalFilePath { get; set; }
 		public DateTime DateTimeResaved { get; set; }
 		public string CDName { get; set; } = "";

@@ -35,6 +35,38 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// Close Window on an edited WorldCat record, Yes in the save prompt: it goes to the online save file (it went to
+		// the local file: nothing told the editor what kind of record it holds)
+		[Fact]
+		public void CloseWindow_EditedOnlineRecordYes_SavedToOnlineFile()
+		{
+			WithSession((app, session) =>
+			{
+				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1003");
+				rec.editor.AddWindowClosingEvent(app.ChildWindowClosingHandler);
+				rec.EditorEditField(0, "edited");
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+				timer.Tick += (s, e) =>
+				{
+					// Yes in the save prompt, then the save-file number's message box
+					foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+						if (f.Visible && f.Modal && f.Text == "MarcEdit")
+							f.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+						else if (f.Visible && f.Modal)
+							f.Close();
+				};
+				timer.Start();
+				AppDesktop old = Client.app;
+				Client.app = app;	// the save-file number's message names the program
+				// the window's Closing handler after its WM_CLOSE, as Close Window runs it (the window is not shown here)
+				typeof(global::TemplateEditor.RecordEditor).GetField("m_bJustRecordClosing", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rec.editor, true);
+				try { typeof(global::TemplateEditor.RecordEditor).GetMethod("OnClosing", BindingFlags.NonPublic | BindingFlags.Instance, null,
+					new[] { typeof(object), typeof(System.ComponentModel.CancelEventArgs) }, null).Invoke(rec.editor, new object[] { rec.editor, new System.ComponentModel.CancelEventArgs() }); }
+				finally { Client.app = old; timer.Stop(); }
+				Assert.Equal(Db.Type.onlineBibSave, rec.DatabaseID);
+			});
+		}
+
 		// Edit > Validate on an edited workform: the host's answer replaces the record, which stays an edited workform
 		// (Close Window asks to save it)
 		[Fact]
