@@ -212,7 +212,7 @@ namespace CatRecordLib
 					return bAuth ? Utility.PinRecordCategory.AuthLoadTable : Utility.PinRecordCategory.LoadTable;
 				return bAuth ? Utility.PinRecordCategory.UAuthGroup : Utility.PinRecordCategory.UTemplateGroup;
 			}
-			if (IsOnline())
+			if (IsOnline() && !(IsWorkform() && !IsSavefileRecord()))
 			{
 				if (bAuth)
 					return Utility.PinRecordCategory.RTFLocalMarcAuthRecord;
