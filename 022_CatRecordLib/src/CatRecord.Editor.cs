@@ -195,7 +195,7 @@ namespace CatRecordLib
 		/// save file say: an online record to its online file, a saved local one to its local file, a new one to the
 		/// place the user picks while logged on.
 		/// </summary>
-		private void UpdateRecordTypeCategory()
+		internal void UpdateRecordTypeCategory()
 		{
 			if (editor != null && !editor.IsDisposed)
 				editor.RecordTypeCategory = GetPinRecordCategory();

@@ -565,6 +565,7 @@ namespace CatRecordLib
 			{
 				HookEditor(newRec);
 				newRec.SetTitle();
+				newRec.UpdateRecordTypeCategory();
 				// newRec is the copy just saved: the window holds no unsaved edits (closing it asks nothing), a CD shows its name
 				newRec.editor.FixedFieldsModified = false;
 				newRec.editor.Modified = false;
