@@ -566,9 +566,10 @@ namespace CatRecordLib
 				HookEditor(newRec);
 				newRec.SetTitle();
 				newRec.UpdateRecordTypeCategory();
-				// newRec is the copy just saved: the window holds no unsaved edits (closing it asks nothing), a CD shows its name
+				// newRec is the copy just saved: it and its window hold no unsaved edits (closing it asks nothing, the status bar
+				// drops Edited when the editor's flag clears), a CD shows its name
+				newRec.Modified = false;
 				newRec.editor.FixedFieldsModified = false;
-				newRec.editor.Modified = false;
 				newRec.editor.SetModifiedIndicatorsOff();
 				if (newRec.IsConstantDataRecord())
 				{

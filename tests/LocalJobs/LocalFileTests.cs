@@ -94,6 +94,27 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+		// Action > Save Record To Local File of a record edited in its window: the saved copy behind the window is unedited,
+		// so the status bar (which reads the record's Modified) drops Edited (it stayed until an Export)
+		[Fact]
+		public void SaveEditedRecord_StatusNoLongerEdited()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp(m_sDir);
+				string sFile = Path.Combine(m_sDir, "Edited.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBib.Initialize(sFile));
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(Cdf, 0);
+				app.m_RecordManager.AddRecord(rec);
+				rec.editor.Modified = true;
+				// the menu's save reads the window back into the record first (FinalActions.SaveToLocalFile)
+				Assert.True(app.m_LocalDbUI.SaveRecord(app.m_RecordManager.GetActiveRecordFromEditor(), false) > 0);
+				Assert.False(app.m_RecordManager.GetActiveRecord().Modified);
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
 		// Action > Save Record To Local File of an authority record from the online save file: it takes a new row of the
 		// local file (its online slot, 1, was taken for a row the empty file does not hold)
 		[Fact]
