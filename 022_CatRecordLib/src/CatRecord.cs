@@ -314,7 +314,8 @@ namespace CatRecordLib
 		public bool Pinned { get; set; }
 		public bool Modified
 		{
-			get { return m_bModified; }
+			// the record is edited while its window holds unsaved edits (the status bar reads this when the editor's flag changes)
+			get { return m_bModified || (editor != null && !editor.IsDisposed && editor.Modified); }
 			// the editor's flag is the one its close prompt reads: an edit kept after a host answer replaced the record (Validate)
 			// shows in it, and a record the caller marks unedited (Cancel Changes, an export) closes with no prompt
 			set { m_bModified = value; if (editor != null && !editor.IsDisposed) editor.Modified = value; }

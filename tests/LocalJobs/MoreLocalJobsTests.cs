@@ -112,5 +112,22 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+
+		// typing into a field of a record window puts Edited on the status bar at once, before anything reads the window back
+		[Fact]
+		public void TypingIntoAFieldShowsEdited()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.m_RecordManager.WindowActivateEvent = app.WindowActivationHandler;	// as InitRecordManager joins them
+				CatRecordLib.CatRecord rec = app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf, 0);
+				app.m_RecordManager.AddRecord(rec);
+				Assert.Equal("", app.StatusEdited.Text);
+				((System.Windows.Forms.RichTextBox)rec.editor.GetVarControl(global::TemplateEditor.RecordEditor.MarcColumn.Field, 0)).AppendText(" x");
+				Assert.Equal("Edited", app.StatusEdited.Text);
+				app.Dispose();
+			});
+		}
 	}
 }
