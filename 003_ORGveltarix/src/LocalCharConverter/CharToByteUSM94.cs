@@ -329,6 +329,11 @@ namespace ORG.veltarix.LocalCharConverter
 							{
 								throw new MalformedInputException("Diacritic without character to modify");
 							}
+							if (currentTable != latin)
+							{
+								byteOff += start(latin, output, byteOff);
+							}
+							otherTable = latin;
 							if (subBytes.Length + byteOff >= outEnd)
 							{
 								throw new ConversionBufferFullException();
