@@ -72,7 +72,8 @@ namespace ORG.veltarix.LocalCharConverter
 		[IKVM.Attributes.ThrowsAttribute(new string[]{"java.io.IOException"})]
 		internal static void  makeTable(java.io.BufferedReader inv, java.io.FileWriter outv, int no, int start, int end)
 		{
-			System.String inl = inv.readLine();
+			System.String inl = pending != null ? pending : inv.readLine();
+			pending = null;
 			// Masking with 0xffffffff leaves the int unchanged, so revs is just start in lowercase
 			// hex.
 			System.String revs = "0x" +  System.Convert.ToString(unchecked((int) 0xffffffff) & unchecked((int)System.Convert.ToUInt32(start)), 16);
@@ -107,11 +108,14 @@ namespace ORG.veltarix.LocalCharConverter
                     outv.write("t[0x" + java.lang.Integer.toHexString(stop) + "-" + revs + "]=0x" + inl.Substring(8, (14) - (8)) + "; ");
 				}
 			}
+			if (stop > end)
+				pending = inl;
 			outv.write("\n        return t;\n");
 			outv.write("    };\n\n");
 		}
 		
 		internal static int[] START;
 		internal static int[] END;
+		private static System.String pending;
 	}
 }
