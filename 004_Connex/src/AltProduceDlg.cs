@@ -189,7 +189,7 @@ namespace Connex
 		{
 			ValidateExtraCardsTextBox();
 
-			if(m_bCanClose)
+			if(m_bCanClose && m_Options != null)
 			{
 				// The text was validated just before this, so it parses within 0 to 255.
 				m_Options.ExtraCards = Convert.ToInt32(ExtraCardsTextBox.Text);
