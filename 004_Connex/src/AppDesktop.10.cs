@@ -938,7 +938,7 @@ namespace Connex
 				bool bOnline = hitList.IsOnlineList();
 
 				int nResult = 0;
-				bool bDisplayCurrRecMsgHold = bDisplayMessages;
+				bool bDisplayCurrRecMsgHold = m_RecordManager.DisplayMessages;
 				// Record manager messages follow bDisplayMessages during the loop, and the
 				// caller's setting is restored afterwards.
 				m_RecordManager.DisplayMessages = bDisplayMessages;
