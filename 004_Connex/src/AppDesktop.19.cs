@@ -264,7 +264,7 @@ namespace Connex
 
 					// The macro parameter is a short code for each media type. Authority workforms
 					// are told apart by their template file name. Any type or file without a code
-					// gets no macro event, and recording is not resumed here in that case.
+					// gets no macro event.
 					switch (eType)
 					{
 						case Utility.RecordMediaType.Books:
@@ -330,6 +330,8 @@ namespace Connex
 							cookie = null;
 							break;
 					}
+
+					m_RecordManager.MacroRecordingPaused = false;
 
 					if (cookie != null)
 					{
@@ -1182,10 +1184,8 @@ namespace Connex
 
 			MenuProperties mpItem;
 
-			// The two toolbar visibility flags are set once outside the loop and never reset.
-			// After one disabled HandPressBook or ECSCataloging item sets them false, every later
-			// item in this call and its recursive calls also gets false. Only bMultipleAllowed and
-			// bHasImage are reset for each item.
+			// The two toolbar visibility flags, bMultipleAllowed and bHasImage are reset for each
+			// item.
 			bool bClientToolStripVisible = true;
 			bool bWCQSToolStripVisible = true;
 			bool bMultipleAllowed = true;
@@ -1196,6 +1196,8 @@ namespace Connex
 
 				for (int i = 0; i < menu.DropDownItems.Count; i++)
 				{
+					bClientToolStripVisible = true;
+					bWCQSToolStripVisible = true;
 					bMultipleAllowed = true;
 					bHasImage = true;
 					item = menu.DropDownItems[i];
