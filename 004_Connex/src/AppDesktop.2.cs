@@ -897,8 +897,15 @@ namespace Connex
             }
         } // End FileExitMenu_Click() method.
 
+        private bool m_bComCleanupDone = false;
+
         private void ComCleanup()
         {
+            if (m_bComCleanupDone)
+            {
+                return;
+            }
+            m_bComCleanupDone = true;
             if (m_Oml != null)
             {
                 m_Oml = null; // Release.
