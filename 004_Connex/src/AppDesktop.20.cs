@@ -489,7 +489,7 @@ namespace Connex
                             sVal = profileWebDevLinks.GetSetting(sName, DevServiceTypes.ClassifyService.ToString());
                             m_saDevURLs[i, 9] = sVal;
                             sVal = profileWebDevLinks.GetSetting(sName, DevServiceTypes.ClassifyUI.ToString());
-                            m_saDevURLs[i, m_nNumCulturesSupported] = sVal;
+                            m_saDevURLs[i, 10] = sVal;
                         }
                     }
                 }
@@ -812,7 +812,7 @@ namespace Connex
                                 m_RecordManager.RemoveRecordFromList(record);
 
                                 // Abort the remote DocumentSchema possibly active for this window
-                                RemotingOptions abortedD = m_RemotingMgr.Abort();
+                                RemotingOptions abortedD = m_RemotingMgr != null ? m_RemotingMgr.Abort() : null;
                                 if (abortedD != null && abortedD.service == RemotingMgr.Service.UploadRecord)
                                 {
                                     ResetSessionTimeout(((UploadOptions)abortedD).nTimeoutMinutes);
