@@ -899,6 +899,11 @@ namespace Connex
                 LimitByMyStatusCheckBox.Checked = true;
                 MyStatusTextBox.Text = bsi.sMyStatus;
             }
+            else
+            {
+                LimitByMyStatusCheckBox.Checked = false;
+                MyStatusTextBox.Text = "";
+            }
 
             m_bQueryListChanged = false;
 
