@@ -281,6 +281,7 @@ namespace Connex
 							string strMsg = "fileType is invalid: " + fileType.ToString() +
 								"; fileName: " + sFileName;
 							MessageBox.Show(m_App, strMsg, m_App.AppName);
+							localDB = null;
 							break;
 					}
 					Utility.StopLogEvent("Process Batch - main; Create localDB", "");
