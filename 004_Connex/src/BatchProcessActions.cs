@@ -1114,9 +1114,9 @@ namespace Connex
 									{
 										batchTran.Result = BatchTranResult.ERROR;
 										// ExportRecord can leave localValErrors null only after a
-										// failed validation call. The bib branch checks for null
-										// and this branch does not.
-										if (localValErrors.Count > 0)
+										// failed validation call. Both this branch and the bib
+										// branch check for null.
+										if (localValErrors != null && localValErrors.Count > 0)
 										{
 											batchTran.sError = CollapseToSingleString(localValErrors);
 										}
