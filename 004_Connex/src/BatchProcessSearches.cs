@@ -94,7 +94,7 @@ namespace Connex
 
 			// If the setting is missing or not a number, errorsThreshold stays 0, so a single
 			// lost-connection error aborts the batch.
-			int.TryParse(ConfigurationManager.AppSettings["BatchErrorThreshold"].ToString(), out errorsThreshold);
+			int.TryParse(ConfigurationManager.AppSettings["BatchErrorThreshold"], out errorsThreshold);
 
 			m_App.Cursor = Cursors.WaitCursor;
 
@@ -152,7 +152,8 @@ namespace Connex
 				if( m_searchInfo.scSearchKeys.Count > 0 )
 				{
 					// Process each search key.
-					for(int i=0; i<m_searchInfo.scSearchKeys.Count && !m_batchMain.AbortBatch; i++)
+					int i;
+					for(i=0; i<m_searchInfo.scSearchKeys.Count && !m_batchMain.AbortBatch; i++)
 					{
 						hostQuery = new HostQuery();
 						// The search key.
@@ -243,6 +244,11 @@ namespace Connex
 						}
 					}
 					// End-for
+					// Keep the keys that were not processed because the batch stopped early.
+					for( ; i<m_searchInfo.scSearchKeys.Count; i++)
+					{
+						m_RetainedKeys.scSearchKeys.Add( m_searchInfo.scSearchKeys[i] );
+					}
 					m_BatchStatus.EnableLabels( false );
 				}
 				// End-if
