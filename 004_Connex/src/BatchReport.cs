@@ -101,13 +101,15 @@ namespace Connex
 
 	        // tblBatch is filled for every report type. It holds the session header (ID, start
 	        // time, duration, export counts) that the style sheet shows above the detail rows.
-	        BatchData.Fill(m_BatchSchema);
+	        if (BatchData != null)
+	            BatchData.Fill(m_BatchSchema);
 			switch (type)
 			{
 				case DataLib.Db.BatchReportType.Search:
 					// Only the search report reads tblBatchSearch. All other types read
 					// tblBatchTran.
-					BatchSearchData.Fill(m_BatchSchema);
+					if (BatchSearchData != null)
+						BatchSearchData.Fill(m_BatchSchema);
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchSearchTitle", AppDesktop.m_ci);
 					// m_sReportHTML starts as the localized "nothing to process" text.
 					// SetParameters sends it to the style sheet as NoReport, and Display later
@@ -119,22 +121,26 @@ namespace Connex
 					// Transaction, Export, Label and HoldingsByVELTARIXNum all load the same
 					// tblBatchTran rows. They differ only in title, empty-report text and the
 					// criteria sent by SetParameters.
-					BatchTranData.Fill(m_BatchSchema);
+					if (BatchTranData != null)
+						BatchTranData.Fill(m_BatchSchema);
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchTranTitle", AppDesktop.m_ci);
 					m_sReportHTML = AppDesktop.m_MessageResourceMgr.GetString("BatchNoTransactionsToProcessMsg", AppDesktop.m_ci);
 					break;
 				case DataLib.Db.BatchReportType.Export:
-					BatchTranData.Fill(m_BatchSchema);
+					if (BatchTranData != null)
+						BatchTranData.Fill(m_BatchSchema);
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchExportTitle", AppDesktop.m_ci);
 					m_sReportHTML = AppDesktop.m_MessageResourceMgr.GetString("BatchNoExportsToProcessMsg", AppDesktop.m_ci);
 					break;
 				case DataLib.Db.BatchReportType.Labels:
-					BatchTranData.Fill(m_BatchSchema);
+					if (BatchTranData != null)
+						BatchTranData.Fill(m_BatchSchema);
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchLabelTitle", AppDesktop.m_ci);
 					m_sReportHTML = AppDesktop.m_MessageResourceMgr.GetString("BatchNoLabelsToProcessMsg", AppDesktop.m_ci);
 					break;
 				case DataLib.Db.BatchReportType.HoldingsByVELTARIXNum:
-					BatchTranData.Fill(m_BatchSchema);
+					if (BatchTranData != null)
+						BatchTranData.Fill(m_BatchSchema);
 					m_sReportTitle = AppDesktop.m_MessageResourceMgr.GetString("RptBatchHoldingsByVELTARIXNumTitle", AppDesktop.m_ci);
 					m_sReportHTML = AppDesktop.m_MessageResourceMgr.GetString("BatchNoHoldingsByVELTARIXNumToProcessMsg", AppDesktop.m_ci);
 					break;
