@@ -7800,12 +7800,10 @@ namespace Connex
                 //Call through main thread
                 DoInsertFromCitedRecordDelegate method =
                     new DoInsertFromCitedRecordDelegate(InsertFromCitedRecord);
-                // The re-entered call's result is lost here because bStatus is local. Callers from
-                // a non-UI thread receive false.
-                app.Invoke(method, new object[] { });
+                // The re-entered call's result is taken from Invoke's return value.
+                bStatus = (bool)app.Invoke(method, new object[] { });
             }
-            // Only the direct path can return true, because no static field carries the result
-            // across Invoke.
+            // Both paths return the result of the UI-thread call.
             return bStatus;
         }
         private bool DoInsertFromCitedRecordMainThread()
