@@ -570,12 +570,13 @@ namespace Connex
 			}
 			Value = "";
 
-			// Setting this text fires AnyEmailTextBox_TextChanged, which selects the any-address
-			// option. Whenever the stored text is not empty, that overrides the SendTo value read
-			// just above.
+			// AnyEmailTextBox_TextChanged selects the any-address option, so it is detached while
+			// the stored text is loaded and the SendTo value read just above is kept.
 			if (m_App.m_DialogSettings.GetSetting("ContactVELTARIXDlg", "AnyEmailTextBox", ref Value))
 			{
+				AnyEmailTextBox.TextChanged -= new System.EventHandler(this.AnyEmailTextBox_TextChanged);
 				AnyEmailTextBox.Text = Value;
+				AnyEmailTextBox.TextChanged += new System.EventHandler(this.AnyEmailTextBox_TextChanged);
 			}
 			Value = "";
 
