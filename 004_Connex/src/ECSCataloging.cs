@@ -533,8 +533,9 @@ namespace Connex
                             m_App.m_LocalFileManager.DefaultBibFile = sDefaultFile;
 
                             // This runs only after the switch above, so sFile is no longer the
-                            // active local file.
-                            System.IO.File.Delete(sFile);
+                            // active local file. The default file itself is kept.
+                            if (!string.Equals(sFile, sDefaultFile, StringComparison.OrdinalIgnoreCase))
+                                System.IO.File.Delete(sFile);
                         }
 
                         
