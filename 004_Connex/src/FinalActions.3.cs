@@ -757,23 +757,27 @@ namespace Connex
                   // Cursor is set directly; an exception in the save would leave the wait cursor
                   // showing.
                   System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
+                  bool bSavedOnline = false;
 
                   if (activeRecord.IsConstantDataRecord() && activeRecord.IsBibRecord())
                   {
                     bSaveOK = this.m_App.m_HostSession.SaveOnlineBibCDRecord(bSetAsDefaultCD, eFieldsToApply, bCloseRecord, false, activeRecord);
+                    bSavedOnline = bSaveOK;
                   }
                   else if (activeRecord.IsConstantDataRecord() && activeRecord.IsAuthRecord())
                   {
                     bSaveOK = this.m_App.m_HostSession.SaveOnlineAuthCDRecord(bSetAsDefaultCD, eFieldsToApply, bCloseRecord, false, activeRecord);
+                    bSavedOnline = bSaveOK;
                   }
                   else
                   {
                     lRetVal = this.m_App.m_HostSession.SaveOnline(activeRecord, false, false);
+                    bSavedOnline = lRetVal > -1;
                   }
 
                   //  Did user wish to Split/delete record? If so perform action.
 
-                  if (splitDlg != null && splitDlg.DeleteClicked)
+                  if (bSavedOnline && splitDlg != null && splitDlg.DeleteClicked)
                   {
                     if (this.m_App.m_LocalDbUI.DeleteRecord(activeRecord, bDisplayMessages))
                     {
