@@ -523,6 +523,11 @@ namespace Connex
 								// delete from last to first...
 								for (int ii = pnSelectedIndexs.GetLength(0)-1; ii >= 0; ii--)
 								{
+									if (!bContinue)
+									{
+										m_App.m_ListManager.UnselectListItem(hitList.Type, pnSelectedIndexs[ii]);
+										continue;
+									}
 									m_App.m_ListManager.GetListItemInfo(pnSelectedIndexs[ii], out nListIndex, out nDatabaseID);
 
 									// (1) get item from local or host..
@@ -571,9 +576,8 @@ namespace Connex
 									else
 									{
 										m_App.m_ListManager.UnselectListItem(hitList.Type, pnSelectedIndexs[ii]);
-										// The user's answer is stored in bContinue, but this loop
-										// does not check it, so later rows are still processed
-										// after Cancel.
+										// The user's answer is stored in bContinue. After Cancel,
+										// the remaining rows are only unselected, not processed.
 										bContinue = RecordGetFailedPrompt(nListIndex, hitList);
 									}
 								}
