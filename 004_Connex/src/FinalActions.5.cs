@@ -716,6 +716,7 @@ namespace Connex
                             int nRecords = 0;
                             string prefix = "";
                             bool actionResult = m_App.m_ListManager.GetListSelectedIndexs(out indexes, out list);
+                            if (list != null)
                             switch (list.Type)
                             {
                                 // Record windows on the affected database are closed first, so
