@@ -231,8 +231,8 @@ namespace Connex
 						// selected list comes from, so none of those records stays open in an
 						// editor while the loop below fetches, saves and unlocks them.
 						bPaused = m_App.m_ListManager.GetListSelectedIndexs(out iaEntries, out hitlist);
-                        HitList.ListType hitlistType = hitlist.Type;
-                        switch (hitlistType)
+                        if (hitlist != null)
+                        switch (hitlist.Type)
 						{
 							case HitList.ListType.localBib:
 								m_App.m_RecordManager.CloseRecordWindows(Db.Type.localBib);
@@ -801,18 +801,17 @@ namespace Connex
 									bool bTemp = false;
 									bGo = GetLabelSettings(rec, bPromptForInfo,ref sConstant1, ref sNumbers1,
 										ref sConstant2, ref sNumbers2, ref nCopies, ref bTemp);
-
-									if(bGo == true)
-									{
-										rec.LabelStatus = Utility.ActionsStatus.eBatchReady;
-										eBatchLmb = Utility.ActionsStatus.eBatchReady;
-										m_App.AppStatusBar.Label = Utility.ActionsStatus.eBatchReady;
-										m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
-											Utility.FinalActions.Label,
-											rec.HitListIndex, eBatchLmb ,true);
-										m_App.m_LocalDbUI.SaveAllStatuses(rec, true);
-										m_App.m_LocalDbUI.UnlockRecord(rec);
-									}
+								}
+								if(bGo == true)
+								{
+									rec.LabelStatus = Utility.ActionsStatus.eBatchReady;
+									eBatchLmb = Utility.ActionsStatus.eBatchReady;
+									m_App.AppStatusBar.Label = Utility.ActionsStatus.eBatchReady;
+									m_App.m_ListManager.UpdateActionStatus(rec.HitListType, 
+										Utility.FinalActions.Label,
+										rec.HitListIndex, eBatchLmb ,true);
+									m_App.m_LocalDbUI.SaveAllStatuses(rec, true);
+									m_App.m_LocalDbUI.UnlockRecord(rec);
 								}
 							}
 							else
