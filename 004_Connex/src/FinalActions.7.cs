@@ -878,6 +878,14 @@ namespace Connex
                         // updates the list after the operation using dirty flag
                         m_App.m_ListManager.RefreshActiveList();
                         HostUI.ListMode = false;
+
+                        if (bDisplayMessages == true && errorList != null && errorList.Count > 0)
+                        {
+                            ErrorMessageDlg errorListDlg = new ErrorMessageDlg(m_App, errorList);
+                            errorListDlg.MdiParent = m_App;
+                            errorListDlg.Show();
+                            ActivateErrorsWindow();
+                        }
                     }
 
                     if (m_App.m_Oml != null && m_App.m_Oml.Recording == 1)
