@@ -395,7 +395,7 @@ namespace Connex
 								// get the record(s) in a byte array
 								byte[] recBuffer = null;
 								bool bAllRecordsDone = false;
-								while(!bAllRecordsDone)
+								while(!bAllRecordsDone && !bStopImport)
 								{
 									recBuffer = GetNextRecToCrosswalk(ref sData, sStandard);
 									if(recBuffer != null)
@@ -403,7 +403,7 @@ namespace Connex
 										// send a request to crosswalk record(s)
 										RemoteResponse resp = m_App.CrosswalkRecord(recBuffer, sStandard, false, true);
 										// convert the xml to marc formatted records and save
-										bOk = HandleCrosswalkResponse(resp, bStopImport);
+										bOk = HandleCrosswalkResponse(resp, ref bStopImport);
 									}
 									else
 										bAllRecordsDone = true;
@@ -512,10 +512,10 @@ namespace Connex
 		}
 		
 		/// <summary>
-		/// bStopImport is passed by value, so a stop requested while saving one record does not
-		/// stop the rest of this response or later batches.
+		/// A stop requested while saving one record ends the rest of this response and later
+		/// batches.
 		/// </summary>
-		private bool	HandleCrosswalkResponse(RemoteResponse resp, bool bStopImport)
+		private bool	HandleCrosswalkResponse(RemoteResponse resp, ref bool bStopImport)
 		{
 			bool	bOk = false;
 
@@ -540,7 +540,7 @@ namespace Connex
 					m_reportData.records.Add(crossRes.list);
 
 					// get the marc formatted records
-					for(int i=0; i<crossRes.records.Length; i++)
+					for(int i=0; i<crossRes.records.Length && !bStopImport; i++)
 					{
 						bool bXMLError = true;
 
