@@ -429,10 +429,10 @@ namespace Connex
 											break;
 									}
 									maxZ = list.ActivationZOrder;
-									// A list above the editor found so far takes over. Clearing
-									// re2 here does not clear re, which is only replaced by a
-									// later editor that ranks higher still.
+									// A list above the editor found so far takes over, so the
+									// editor picked earlier is dropped.
 									re2 = null;
+									re = null;
 								}
 							}
 						}
