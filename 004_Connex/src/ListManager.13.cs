@@ -528,10 +528,10 @@ namespace Connex
             sOriginalQuery = sOriginalQuery.TrimStart(chars);
             string[] temp = sOriginalQuery.Split(' ');
 
-            // The first word of the query must have at least two characters, because its first two
-            // letters pick the list type. For example "(ti hamlet)" is lowered and trimmed to "ti
+            // The first two letters of the first word of the query pick the list type, and a shorter
+            // first word gives NoTrunc. For example "(ti hamlet)" is lowered and trimmed to "ti
             // hamlet", gives "ti" and so SerialTitles. Any other prefix falls back to NoTrunc.
-            switch (temp[0].Substring(0, 2))
+            switch (temp[0].Length < 2 ? "" : temp[0].Substring(0, 2))
             {
                 case "se":
                 case "ti":
