@@ -839,10 +839,9 @@ namespace Connex
 			UtilityLib.OLUCGlimirBriefTruncListEntry entry = 
 				(UtilityLib.OLUCGlimirBriefTruncListEntry)alListEntries [0];
 			oldList.StartSearchIndex = ParseNumber (entry.RelativeRecNumber);
-			// Recomputed rather than read from the hit list, so the rows follow the current query
-			// and the SCIPIO setting. The type is copied to the list so its columns match the
-			// rows.
-			hitList.m_eTruncListType = GetGlimirTruncListType (hitList.OriginalQuery);
+			// Read from the hit list, where OpenGlimirTruncatedList stored it, so the rows keep
+			// the layout of the existing columns. The type is copied to the list so its columns
+			// match the rows.
 			oldList.TruncListType = (int)hitList.m_eTruncListType;
 			((OnlineWCGlimirRecList)hitList).CurrentView = HitList.WCMiniRecListView.eTruncated;
 			for (int i = 0; i < alListEntries.Count; ++i)
@@ -947,7 +946,7 @@ namespace Connex
 				// Only the first two characters count. For example, "au:smith" and "auth" both
 				// give the author layout. Any prefix not listed falls back to the main entry
 				// layout.
-				switch(saQuery [0].Substring (0,2))
+				switch(saQuery [0].Length < 2 ? saQuery [0] : saQuery [0].Substring (0,2))
 				{
 					case "gn":
 						eType = UtilityLib.TruncListType.eTLGovDoc;
