@@ -818,13 +818,13 @@ namespace Connex
         {
           FireWindowActivationEvent( true);
 
-          // A pending activation selection is applied only while a programmatic move is running
+          // A pending activation selection is applied only while no programmatic move is running
           // (m_bSkipActivationSelection). The pending pair is always reset to -1, so it is used at
           // most once.
           if( m_nRecordActivationType != -1 && m_nRecordActivationIndex != -1)
           {
             
-            if( m_bSkipActivationSelection)
+            if( !m_bSkipActivationSelection)
             {
               SelectListItem( m_nRecordActivationType, m_nRecordActivationIndex);
             }
@@ -1090,6 +1090,7 @@ namespace Connex
       if( hitList != null && m_ParentWnd.m_RecordManager != null)
       {
         m_ParentWnd.Cursor = Cursors.WaitCursor;
+        bool bPaused = false;
 
         try
         {
@@ -1122,9 +1123,10 @@ namespace Connex
               m_ParentWnd.m_Oml.Recording == (int) UtilityLib.Utility.MacroKeyMapState.RECORDING &&
               m_ParentWnd.m_RecordManager != null)
             {
-              // Recording is paused only when macro recording is on. Nothing shown here resets it.
+              // Recording is paused only when macro recording is on. It is lifted again in finally.
               m_ParentWnd.m_RecordManager.MacroRecordingPaused = true;
               m_bPauseMacroRecording = true;
+              bPaused = true;
             }
 
             ListBase listTarget = null;
@@ -1239,6 +1241,11 @@ namespace Connex
         finally
         {
           m_ParentWnd.Cursor = Cursors.Default;
+          if( bPaused)
+          {
+            m_ParentWnd.m_RecordManager.MacroRecordingPaused = false;
+            m_bPauseMacroRecording = false;
+          }
         }
       }  
 
