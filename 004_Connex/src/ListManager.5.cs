@@ -194,9 +194,9 @@ namespace Connex
                 else
                 {
                     // Next page exists when the hits after this page are not yet exhausted, for
-                    // example start 1, 100 shown, 250 total: 101 < 250, so it is valid; with start
-                    // 201 and 50 shown, 251 < 250 is false.
-                    bValidNextPage =    ( (list.StartSearchIndex + nListCount) < nCount) ||
+                    // example start 1, 100 shown, 250 total: 101 <= 250, so it is valid; with start
+                    // 201 and 50 shown, 251 <= 250 is false.
+                    bValidNextPage =    ( (list.StartSearchIndex + nListCount) <= nCount) ||
                                         (eListType == HitList.ListType.onlineBibOlucScanTitle) || 
                                         (eListType == HitList.ListType.onlineAuthRootScan) ||
                                         (eListType == HitList.ListType.onlineAuthExpandedScan) ||
@@ -204,7 +204,7 @@ namespace Connex
                                         (eListType == HitList.ListType.onlineBibZENDATRAScanList);
                     // Browse lists skip this range check for validity, but macro recording still
                     // depends on it.
-                    bMorePgsAvailable = ((list.StartSearchIndex + nListCount) < nCount);
+                    bMorePgsAvailable = ((list.StartSearchIndex + nListCount) <= nCount);
                 }
             
                 if( bValidNextPage == true )
