@@ -41,9 +41,9 @@ namespace Connex
 			{
 				// Only the first two characters of the first space-separated token pick the list
 				// type, so "ti:", "ti=" and "title" all map to TITLE. A first token shorter than
-				// two characters, such as an empty query, makes Substring throw
-				// ArgumentOutOfRangeException.
-				sKeyIndex = arKeyIndexes[0].Substring(0,2);
+				// two characters, such as an empty query, is used whole and so falls back to the
+				// main-entry layout.
+				sKeyIndex = arKeyIndexes[0].Length < 2 ? arKeyIndexes[0] : arKeyIndexes[0].Substring(0,2);
 				switch (sKeyIndex)
 				{
 					case "gn":
