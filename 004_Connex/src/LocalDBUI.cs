@@ -77,9 +77,9 @@ namespace Connex
 			m_LocalDBAuthCD.CloseListsAndRecords(true);
 			m_LocalDBAuthCD.m_LocalFile.Close();
 
-			// MCS is guarded by the option flag and ZENDATRA by a null test. Both work only while the
-			// flags stay the same as they were when the constructor ran.
-			if (m_App.m_Options.MSCatMenuEnable)
+			// MCS and ZENDATRA are guarded by a null test, because those instances may never have
+			// been created.
+			if (m_LocalDBBibMCS != null)
 			{
 				m_LocalDBBibMCS.CloseListsAndRecords(true);
 				m_LocalDBBibMCS.m_LocalFile.Close();
@@ -106,14 +106,14 @@ namespace Connex
 		/// <param name="bCloseRecords">If true close records as well as lists</param>
 		public void CloseListsAndWindows(bool bBib, bool bBibMCS, bool bAuth, bool bBibCD, bool bAuthCD, bool bCloseBibZENDATRA, bool bCloseRecords)
 		{
-			// Each flag selects one database. MCS is also gated by the menu option and ZENDATRA by a
-			// null test, because those instances may never have been created.
+			// Each flag selects one database. MCS and ZENDATRA are also gated by a null test, because
+			// those instances may never have been created.
 			if (bBib)
 			{
 				m_LocalDBBib.CloseListsAndRecords(bCloseRecords);
 			}
 
-			if (bBibMCS && m_App.m_Options.MSCatMenuEnable)
+			if (bBibMCS && m_LocalDBBibMCS != null)
 			{
 				m_LocalDBBibMCS.CloseListsAndRecords(bCloseRecords);
 			}
