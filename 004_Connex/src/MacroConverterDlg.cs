@@ -146,9 +146,9 @@ namespace Connex
             string mbkName = string.Empty;
             if (bookName.Contains("."))
             {
-                // Keeps the text before the first dot: "Sample.mbk" gives "Sample" and "a.b.mbk"
-                // gives "a". A name without a dot yields an empty string.
-                mbkName = bookName.Split('.')[0];
+                // Keeps the text before the last dot: "Sample.mbk" gives "Sample" and "a.b.mbk"
+                // gives "a.b". A name without a dot yields an empty string.
+                mbkName = bookName.Substring(0, bookName.LastIndexOf('.'));
             }
             return mbkName;
         }
