@@ -766,9 +766,14 @@ namespace Connex
                                     Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), 
                                     "VELTARIX\\Connex"), "MacroLogSetting.xml");
 
+            if (!File.Exists(pathName))
+            {
+                return String.Empty;
+            }
+
 
             // This matches leaf elements named MacroLogInfo at any depth. XDocument.Load throws if
-            // the file is missing or is not valid XML.
+            // the file is not valid XML.
             IEnumerable<XElement> macroInfos = XDocument.Load(pathName).Descendants().Where(x => x.Name == "MacroLogInfo" && !x.HasElements);
 
             String getValue = String.Empty;
