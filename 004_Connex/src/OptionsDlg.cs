@@ -469,9 +469,9 @@ namespace Connex
 					colorDlg.Color = (Color) m_ColorConverter.ConvertFromString(m_Options.ConvertedMARC8Color);
 					break;
 			}
-			// The result of ShowDialog is not checked, so Cancel still copies the dialog colour to
-			// the preview and marks the page modified.
-			colorDlg.ShowDialog();
+			// Cancel leaves the preview and the modified flag as they were.
+			if(colorDlg.ShowDialog() != DialogResult.OK)
+				return;
 			Color colorSelected = colorDlg.Color;
 			switch(eElement)
 			{
@@ -631,9 +631,9 @@ namespace Connex
         private void FontSizeValidate(string sSize, CancelEventArgs e)
 		{
 			String sMessage;
-			// An empty size passes validation, but SaveFontPageOptions then converts it with
-			// Convert.ToDecimal, which throws on an empty string.
-			if(sSize != "")
+			// Once the font page is loaded, an empty size fails validation like any other text that
+			// does not parse, since SaveFontPageOptions then converts it with Convert.ToDecimal.
+			if(sSize != "" || m_bFontPageLoaded)
 			{
 				try
 				{
