@@ -1251,7 +1251,7 @@ namespace Connex
                     if (nCount == 0)
                         m_OperatorList[nCount] = null;
                     else
-                        m_OperatorList[nCount] = SearchCommon.GetOperatorLabel(OperatorLabels, sOr);
+                        m_OperatorList[nCount] = SearchCommon.GetOperatorLabel(OperatorLabels, sAnd);
                     nCount++;
                 }
 
