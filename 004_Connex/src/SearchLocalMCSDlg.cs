@@ -743,7 +743,10 @@ namespace Connex
                 {
                 for (int i = 0; i < SourceStatusValues.Length / 2; i++)
                     {
-                    Control.Items.Add(SourceStatusValues[i, 1]);
+                    if (SourceStatusValues[i, 1] != null)
+                        {
+                        Control.Items.Add(SourceStatusValues[i, 1]);
+                        } // if row set
                     } // for
                 } // if Source Status
             } // LoadStatusValuesForType()
@@ -883,7 +886,7 @@ namespace Connex
             int nLength = names.GetLength(0);
             // Replaces the field initializer with the enum-driven table. Both columns hold the
             // localized code, so the search term is the code text as displayed.
-            LimitByLibraryValues = new string[nLength - 1, 2];
+            LimitByLibraryValues = new string[nLength, 2];
             LimitByLibraryDropList.Items.Clear();
 
             // Prime the pump with <Any>
