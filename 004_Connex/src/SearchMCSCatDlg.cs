@@ -943,23 +943,31 @@ namespace Connex
 
 				if(sTerm2 != "" && nRows > nRow)
 				{
-					// Term 2 always takes its operator from AndDroplist1 and term 3 from
-					// AndDroplist2.
-					sOperator = SearchCommon.GetOperatorLabel(OperatorLabels, AndDroplist1.Text);
+					// Term 2 takes its operator from AndDroplist1 and term 3 from AndDroplist2,
+					// except when the term is the first row, whose operator stays null.
+					sOperator = (nRow > 0) ? SearchCommon.GetOperatorLabel(OperatorLabels, AndDroplist1.Text) : null;
 					m_saKeywordQueryList[nRow, 0] = GetKeywordIndexLabel(KeywordComboBox2);
 					m_saKeywordQueryList[nRow, 1] = sTerm2;
 					m_saKeywordQueryList[nRow, 2] = sOperator;
-					sbQuery.Append(" ").Append(sOperator).Append(" ").Append(ExtractIndex(KeywordComboBox2.Text)).Append(" ").Append(sTerm2);
+					if(nRow > 0)
+					{
+						sbQuery.Append(" ").Append(sOperator).Append(" ");
+					}
+					sbQuery.Append(ExtractIndex(KeywordComboBox2.Text)).Append(" ").Append(sTerm2);
 					nRow++;
 				}
 
 				if(sTerm3 != "" && nRows > nRow)
 				{
-					sOperator = SearchCommon.GetOperatorLabel(OperatorLabels, AndDroplist2.Text);
+					sOperator = (nRow > 0) ? SearchCommon.GetOperatorLabel(OperatorLabels, AndDroplist2.Text) : null;
 					m_saKeywordQueryList[nRow, 0] = GetKeywordIndexLabel(KeywordComboBox3);
 					m_saKeywordQueryList[nRow, 1] = sTerm3;
 					m_saKeywordQueryList[nRow, 2] = sOperator;
-					sbQuery.Append(" ").Append(sOperator).Append(" ").Append(ExtractIndex(KeywordComboBox3.Text)).Append(" ").Append(sTerm3);
+					if(nRow > 0)
+					{
+						sbQuery.Append(" ").Append(sOperator).Append(" ");
+					}
+					sbQuery.Append(ExtractIndex(KeywordComboBox3.Text)).Append(" ").Append(sTerm3);
 					nRow++;
 				}
 
