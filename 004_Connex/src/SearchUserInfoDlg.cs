@@ -597,7 +597,7 @@ namespace Connex
 		private void LogonUser_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// IDOK.Enabled means the list has rows, so Enter on an empty list does nothing.
-			if(e.KeyCode == Keys.Enter && IDOK.Enabled) {
+			if(e.KeyCode == Keys.Enter && IDOK.Enabled && listView1.SelectedItems.Count == 1) {
 				EnableButtons();
 				OnOK();
 				DialogResult = DialogResult.OK;
