@@ -395,6 +395,12 @@ namespace Connex
 			// States that have no entry here, including any States member not listed above, get no
 			// actions at all from EnableAction.
 			m_StatesHash.Add(States.eState_83,Actions.eAction_83);
+			m_StatesHash.Add(States.eState_84,Actions.eAction_84);
+			m_StatesHash.Add(States.eState_85,Actions.eAction_85);
+			m_StatesHash.Add(States.eState_86,Actions.eAction_86);
+			m_StatesHash.Add(States.eState_87,Actions.eAction_87);
+			m_StatesHash.Add(States.eState_88,Actions.eAction_88);
+			m_StatesHash.Add(States.eState_89,Actions.eAction_89);
 		}
 
 		/// <summary>
