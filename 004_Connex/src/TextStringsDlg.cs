@@ -415,7 +415,7 @@ namespace Connex
 								if (!sKeystrokeList[ii].Trim().StartsWith(sUserTool))
 								{
 									// normal keystroke
-									m_app.m_Keymaps.DefKeymap.RemoveKey(sKeystrokeList[ii]);
+									m_app.m_Keymaps.DefKeymap.RemoveKey(sKeystrokeList[ii].Trim());
 									m_app.m_Keymaps.DefKeymap.AssignKey(sKeystrokeList[ii].Trim(),"Text",dlg.Description);
 									m_app.m_Keymaps.DefKeymap.SaveKeyDefinition();
 								}
@@ -515,7 +515,7 @@ namespace Connex
 								{
 									if (!sKeystrokeList[ii].Trim().StartsWith(sUserTool))
 									{
-										m_app.m_Keymaps.DefKeymap.RemoveKey(sKeystrokeList[ii]);
+										m_app.m_Keymaps.DefKeymap.RemoveKey(sKeystrokeList[ii].Trim());
 									}
 									else
 									{
