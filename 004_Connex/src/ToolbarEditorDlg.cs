@@ -343,6 +343,12 @@ namespace Connex
 						e.Graphics.DrawString(sItemText, CommandsListBox.Font, Brushes.White,
 							e.Bounds.Left+e.Bounds.Height, e.Bounds.Top+m_nTextAdjustment);
 					}
+
+					// The separator bitmap read from disk for this draw is released here.
+					if (sItemText == m_sSeparator && img != null && img != m_DefaultImage)
+					{
+						img.Dispose();
+					}
 				}
 			}
 			e.DrawFocusRectangle(); 
