@@ -14,8 +14,7 @@ namespace DataLib
 
         /// <summary>
         /// Display names of the search indexes; GetSearchSubquery accepts each of these or its
-        /// short code, but it matches "MasterRecordLocked" with no spaces, so the last entry here
-        /// does not reach that case.
+        /// short code.
         /// </summary>
         internal static string[] m_DisplayIndexList =   {
                                                     "Save File Number", "VELTARIX ARN", "Heading", 
@@ -568,6 +567,7 @@ namespace DataLib
                         sSubquery = "(A.[NUC] " + m_sLikeNotLike + " '" + EscapeText(sTerm) + "')"; break;
 
                     case "MasterRecordLocked":
+                    case "Master Record Locked":
                     case "lk":
                         if (!IsPlainTerm(sTerm))
                             sTerm = "NULL";
@@ -593,9 +593,9 @@ namespace DataLib
 
                 sInput = RemoveSpaces(sInput.ToLower());
 
-                // Substring throws for input shorter than "completed"; the caller catches nothing
-                // here, so short terms raise to the search code.
-                string sExtract = sInput.Substring(sInput.Length - "completed".Length, "completed".Length);
+                // Each suffix is tested with EndsWith, so terms shorter than a suffix simply do
+                // not match it.
+                string sExtract = sInput.EndsWith("completed", System.StringComparison.Ordinal) ? "completed" : "";
                 if (sExtract == "completed")
                 {
                     nLength = sInput.Length - "completed".Length;
@@ -604,7 +604,7 @@ namespace DataLib
 
                 if (nLength < 0)
                 {
-                    sExtract = sInput.Substring(sInput.Length - "failed".Length, "failed".Length);
+                    sExtract = sInput.EndsWith("failed", System.StringComparison.Ordinal) ? "failed" : "";
                     if (sExtract == "failed")
                     {
                         nLength = sInput.Length - "failed".Length;
@@ -613,7 +613,7 @@ namespace DataLib
 
                 if (nLength < 0)
                 {
-                    sExtract = sInput.Substring(sInput.Length - "ready".Length, "ready".Length);
+                    sExtract = sInput.EndsWith("ready", System.StringComparison.Ordinal) ? "ready" : "";
                     if (sExtract == "ready")
                     {
                         nLength = sInput.Length - "ready".Length;
@@ -622,7 +622,7 @@ namespace DataLib
 
                 if (nLength < 0)
                 {
-                    sExtract = sInput.Substring(sInput.Length - "notset".Length, "notset".Length);
+                    sExtract = sInput.EndsWith("notset", System.StringComparison.Ordinal) ? "notset" : "";
                     if (sExtract == "notset")
                     {
                         // Not Set is searched as "eblank", the value stored for an action never
