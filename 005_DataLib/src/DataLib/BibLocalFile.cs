@@ -707,7 +707,7 @@ namespace DataLib
 						{
 							String sMD5String = "";
 							if(info[i].MD5 != null)
-								sMD5String = System.Text.Encoding.Unicode.GetString(info[i].MD5);
+								sMD5String = MD5BytesToString(info[i].MD5);
 							command.CommandText = "INSERT INTO tblUploadContent VALUES (" + 
 								nSaveFileNum.ToString() + ",'" +
 								EscapeQuotes(info[i].sFilePath) + "'," +
@@ -790,7 +790,7 @@ namespace DataLib
 								{
 									String sMD5String = dataReader.GetString(4);
 									if(sMD5String != null && sMD5String != "")
-										info[j].MD5 = System.Text.Encoding.Unicode.GetBytes(sMD5String);
+										info[j].MD5 = MD5StringToBytes(sMD5String);
 								}
 								if(!dataReader.IsDBNull(5))
 									info[j].uploadStartTime = dataReader.GetDateTime(5);
@@ -1195,6 +1195,27 @@ namespace DataLib
 			return true;
 		}
 
+		// Maps each byte pair to one UTF-16 code unit (little-endian) without validation
+		private static String MD5BytesToString(Byte[] abMD5)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder((abMD5.Length + 1) / 2);
+			for(Int32 n = 0; n < abMD5.Length; n += 2)
+				sb.Append((Char)(abMD5[n] | ((n + 1 < abMD5.Length ? abMD5[n + 1] : 0) << 8)));
+			return sb.ToString();
+		}
+
+		// Inverse of MD5BytesToString
+		internal static Byte[] MD5StringToBytes(String sMD5)
+		{
+			Byte[] ab = new Byte[sMD5.Length * 2];
+			for(Int32 n = 0; n < sMD5.Length; n++)
+			{
+				ab[2 * n] = (Byte)(sMD5[n] & 0xFF);
+				ab[2 * n + 1] = (Byte)(sMD5[n] >> 8);
+			}
+			return ab;
+		}
+
 		internal virtual String GetActionStatusQuery(String sInput)
 		{
 			String sActionStatusQuery = null;
@@ -1330,7 +1351,7 @@ namespace DataLib
 						{
 							String sMD5String = "";
 							if(rec.m_UploadInfo[i].MD5 != null)
-								sMD5String = System.Text.Encoding.Unicode.GetString(rec.m_UploadInfo[i].MD5);
+								sMD5String = MD5BytesToString(rec.m_UploadInfo[i].MD5);
 							command.CommandText = "INSERT INTO tblUploadContent VALUES (" + 
 								rec.ID.ToString() + ",'" +
 								EscapeQuotes(rec.m_UploadInfo[i].sFilePath) + "'," +

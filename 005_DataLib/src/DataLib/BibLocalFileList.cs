@@ -396,7 +396,7 @@ namespace DataLib
                                 // must have been written with that same encoding.
                                 String sMd5 = reader.GetString(4);
                                 if ((sMd5 != null) && (sMd5 != @""))
-                                    localRec.m_UploadInfo[nUploadCtr].MD5 = Encoding.Unicode.GetBytes(sMd5);
+                                    localRec.m_UploadInfo[nUploadCtr].MD5 = BibLocalFile.MD5StringToBytes(sMd5);
                             }
                             if (!reader.IsDBNull(5))
                                 localRec.m_UploadInfo[nUploadCtr].uploadStartTime = reader.GetDateTime(5);
