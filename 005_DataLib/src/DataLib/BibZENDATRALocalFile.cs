@@ -123,10 +123,10 @@ namespace DataLib
 			{
 				int nStatusTextPos = -1;
 				sInput = RemoveSpaces(sInput.ToLower());
-				// Every suffix check takes a fixed-length tail, so input shorter than the suffix
-				// being tested throws ArgumentOutOfRangeException; for example, "ready" alone
-				// fails the "completed" check.
-				string sStatus = sInput.Substring(sInput.Length - "completed".Length, "completed".Length);
+				// Every suffix check takes a fixed-length tail when the input is long enough;
+				// input shorter than the suffix being tested yields an empty tail and does not
+				// match that suffix.
+				string sStatus = (sInput.Length >= "completed".Length) ? sInput.Substring(sInput.Length - "completed".Length, "completed".Length) : "";
 				if (sStatus == "completed")
 				{
 					nStatusTextPos = sInput.Length - "completed".Length;
@@ -136,7 +136,7 @@ namespace DataLib
 				}
 				if (nStatusTextPos < 0)
 				{
-					sStatus = sInput.Substring(sInput.Length - "failed".Length, "failed".Length);
+					sStatus = (sInput.Length >= "failed".Length) ? sInput.Substring(sInput.Length - "failed".Length, "failed".Length) : "";
 					if (sStatus == "failed")
 					{
 						nStatusTextPos = sInput.Length - "failed".Length;
@@ -144,7 +144,7 @@ namespace DataLib
 				}
 				if (nStatusTextPos < 0)
 				{
-					sStatus = sInput.Substring(sInput.Length - "ready".Length, "ready".Length);
+					sStatus = (sInput.Length >= "ready".Length) ? sInput.Substring(sInput.Length - "ready".Length, "ready".Length) : "";
 					if (sStatus == "ready")
 					{
 						nStatusTextPos = sInput.Length - "ready".Length;
@@ -152,7 +152,7 @@ namespace DataLib
 				}
 				if (nStatusTextPos < 0)
 				{
-					sStatus = sInput.Substring(sInput.Length - "notset".Length, "notset".Length);
+					sStatus = (sInput.Length >= "notset".Length) ? sInput.Substring(sInput.Length - "notset".Length, "notset".Length) : "";
 					if (sStatus == "notset")
 					{
 						// "notset" is searched as "blank", not as the literal text.
