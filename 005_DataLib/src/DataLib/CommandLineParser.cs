@@ -67,6 +67,7 @@ namespace DataLib
 				m_sCommand = Normalize(m_sCommand);
 				// The whole command starts as a single token, which Tokenize then splits on each
 				// operator word in turn.
+				m_scTokens.Clear();
 				m_scTokens.Add(m_sCommand);
 
 				foreach(string op in m_scOperatorWords)
@@ -94,8 +95,8 @@ namespace DataLib
 				{
 				m_sCommand = sCommand.Trim().ToLower();
 				m_sCommand = Normalize(m_sCommand);
-				// Tokens are kept in a field and never cleared, so calling Parse a second time on
-				// the same instance also parses the tokens left from the first call.
+				// Tokens are kept in a field, so they are cleared before each call to Parse.
+				m_scTokens.Clear();
 				m_scTokens.Add(m_sCommand);
 
 				foreach(string op in m_scOperatorWords)
@@ -455,7 +456,7 @@ namespace DataLib
 
 			string sInput = sQuery;
 
-			for(int i = 0; i < sInput.Length; i++)
+			for(int i = 0; sInput != null && i < sInput.Length; i++)
 				{
 				char ch = sInput[i];
 				if(ch != m_chSpace)
