@@ -44,9 +44,9 @@ namespace DataLib
 		public bool IsValidQuery()
 		{
 			bool bIsValid = false;
-			// Only a generic query can pass this check; the cast throws if m_Query holds a keyword
-			// query or a command string.
-			if (m_Query != null && ((ConnexionUISchema.genericQuery)m_Query).termList.Length > 0)
+			// Only a generic query can pass this check; a keyword query or a command string in
+			// m_Query is reported as not valid.
+			if (m_Query is ConnexionUISchema.genericQuery && ((ConnexionUISchema.genericQuery)m_Query).termList.Length > 0)
 				bIsValid = true;
 			return bIsValid;
 		}
