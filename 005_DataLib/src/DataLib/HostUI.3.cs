@@ -72,10 +72,11 @@ namespace DataLib
 				request.deleteLdrsSpecified = true;
 				request.deleteLdrs = bDeleteLdrs;
 			}
-            // The deleteIRs arguments are ignored here: the request always marks deleteIRs as not
-            // specified, whatever bDeleteIRsSpecified and bDeleteIRs hold.
-            request.deleteIRsSpecified = false;
-            request.deleteIRs = false;
+			if (bDeleteIRsSpecified)
+			{
+				request.deleteIRsSpecified = true;
+				request.deleteIRs = bDeleteIRs;
+			}
 
 			// ignoreDateCheck is sent only in batch mode, as the inverse of bCheckDateReplaced;
 			// outside batch mode the server's default date check applies.
