@@ -238,6 +238,7 @@ namespace DataLib
             request.editsessionid = sEditSessionID;
 
             ConnexionUISchema.updateCDOptions updateCDOptions = new ConnexionUISchema.updateCDOptions();
+            updateCDOptions.myStatus = sMyStatus;
             updateCDOptions.setAsDefaultCD = true;
             updateCDOptions.setAsDefaultCDSpecified = true;
             updateCDOptions.CDRule = rule;
