@@ -489,13 +489,14 @@ namespace DataLib
         if (HTTPConnect.ConvertRecordToByteArray(nDatabaseId, aMergeRecords[nIndex], ref CDFRec) == true)
         {
           reqMergeRecords.CDFRecs.Items[nIndex] = CDFRec;
-          // The status reflects only the last record converted: if an earlier record fails but the
-          // last succeeds, the request is still sent with a null slot.
+          // The status stays SUCCESS only while every record converts; the first failure stops
+          // the loop and no request is sent.
           nResponseCode = statusCode.SUCCESS;
         }
         else
         {
           nResponseCode = statusCode.SYSTEMERROR;
+          break;
         }
       }
 
