@@ -755,8 +755,8 @@ namespace DataLib
                                 nDatabaseId == ConnexionUISchema.databaseId.CorcAuthDBSave || 
                                 nDatabaseId == ConnexionUISchema.databaseId.zendatraSave)
                             {
-                                // findData is dereferenced without a null check here and below, so
-                                // a response lacking findData would throw.
+                                // findData is dereferenced without a null check here; nHits is 1
+                                // only when the response carried findData.
                                 if (response.findData.isMasterRecordLockedSpecified)
                                 {
                                     bMasterRecordLocked = response.findData.isMasterRecordLocked;
@@ -768,7 +768,7 @@ namespace DataLib
                             }
                         }
 
-                        if (response.findData.isGlimirClustersSpecified)
+                        if (response.findData != null && response.findData.isGlimirClustersSpecified)
                         {
                             bIsGlimirClusters = response.findData.isGlimirClusters;
                         }
