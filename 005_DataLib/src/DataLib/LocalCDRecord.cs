@@ -243,14 +243,14 @@ namespace DataLib
                     command.CommandText = "INSERT INTO tblSaveFile ([ID], [Name], [My Status], [Format], " +
                         "[Name Index Data], [My Status Index Data]) " +
                         "VALUES (" + record.ID.ToString() + ",'" + sName + "','" + sMyStatus + "',";
-                    command.CommandText += "'" + record.m_sFormat + "','" + 
+                    command.CommandText += "'" + LocalFileBase.EscapeQuotes(record.m_sFormat) + "','" + 
                         sNameKeyIndexData + "','" + sMyStatusKeyIndexData + "')";
                     command.ExecuteScalar();
 				}
 				else
 				{
                     command.CommandText = "UPDATE tblSaveFile SET [Name] = '" + sName + "', " +
-                        "[My Status] = '" + sMyStatus + "', [Format] = '" + record.m_sFormat + "', ";
+                        "[My Status] = '" + sMyStatus + "', [Format] = '" + LocalFileBase.EscapeQuotes(record.m_sFormat) + "', ";
                     command.CommandText += "[Name Index Data] = '" + sNameKeyIndexData + "', ";
                     command.CommandText += "[My Status Index Data] = '" + sMyStatusKeyIndexData + "' ";
                     command.CommandText += "WHERE [ID] = " + record.ID.ToString();
