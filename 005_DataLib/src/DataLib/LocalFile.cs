@@ -298,6 +298,7 @@ namespace DataLib
 								if( rec.ID > m_nMaxRecordID )
 								{
 									t.Rollback();
+									rec.ID = 0;
 									nStatus = Db.Status.MAXRECORDS;
 								}
 							}
@@ -309,7 +310,7 @@ namespace DataLib
 						}
 
 						// This check also covers the rollback paths above. After MAXRECORDS the ID
-						// is out of range, and after BADCDNAME it stays 0, so the committed save
+						// is reset to 0, and after BADCDNAME it stays 0, so the committed save
 						// is never reached on a rolled-back transaction.
 						if( rec.ID > 0 && rec.ID <= m_nMaxRecordID )
 						{
