@@ -268,8 +268,8 @@ namespace DataLib
 		protected string ConvertDateValue(DateTime sValueIn)
 		{
 			string sReturnValue;
-			// "hh" is the 12-hour clock with no AM/PM marker, so 01:00 and 13:00 format the same.
-			string sFormat = "yyyyMMddhhmmss";
+			// "HH" is the 24-hour clock, so 01:00 and 13:00 format differently.
+			string sFormat = "yyyyMMddHHmmss";
 			sReturnValue = sValueIn.ToString(sFormat);
 			return sReturnValue;
 		}
