@@ -66,7 +66,7 @@ namespace DataLib
 				m_asIndex != null	&&
 				m_asTerm != null	&&
 				m_asIndex.Length == m_asTerm.Length	&&
-				m_asOperator.Length >= m_asIndex.Length - 1
+				(m_asOperator == null ? m_asIndex.Length <= 1 : m_asOperator.Length >= m_asIndex.Length - 1)
 				)
 			{
 				//	Build command line from arrays
@@ -79,7 +79,7 @@ namespace DataLib
 
 					// Operator i follows term i; a null or missing entry adds none, so the last
 					// term needs no operator.
-					if (i < m_asOperator.Length && m_asOperator[i] != null)
+					if (m_asOperator != null && i < m_asOperator.Length && m_asOperator[i] != null)
 					{
 						sb.Append(m_asOperator[i]);
 						sb.Append(" ");
