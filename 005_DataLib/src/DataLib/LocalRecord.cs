@@ -112,6 +112,8 @@ namespace DataLib
 							InsertData (command, sTable, sWordsToCombine);
 							sWordsToCombine = 
 								LocalRecord.m_sWordsSeparator;
+							if ((sWordsToCombine + sWord + LocalRecord.m_sWordsSeparator).Length < m_IndexFieldLen)
+								sWordsToCombine += sWord + LocalRecord.m_sWordsSeparator;
 						}
 					}
 				}
