@@ -107,12 +107,18 @@ namespace DataLib
 			if (record != null)
 			{
 				nHits = 1;
-				// HoldCount must be a numeric string; Int32.Parse throws on null or non-numeric
-				// text.
-				nHoldings = Int32.Parse(((CDFRecType)record).Admin.SaveFile.HoldCount);
-				bHeld = ((CDFRecType)record).Admin.SaveFile.HeldFlag;
-				sDateReplaced = ((CDFRecType)record).Admin.ReplacedDate;
-				sCheckSum = ((CDFRecType)record).Admin.SaveFile.RecCheckSum;
+				// HoldCount should be a numeric string; null or non-numeric text leaves nHoldings
+				// at zero.
+				if (((CDFRecType)record).Admin != null)
+				{
+					if (((CDFRecType)record).Admin.SaveFile != null)
+					{
+						Int32.TryParse(((CDFRecType)record).Admin.SaveFile.HoldCount, out nHoldings);
+						bHeld = ((CDFRecType)record).Admin.SaveFile.HeldFlag;
+						sCheckSum = ((CDFRecType)record).Admin.SaveFile.RecCheckSum;
+					}
+					sDateReplaced = ((CDFRecType)record).Admin.ReplacedDate;
+				}
 				sc = statusCode.SUCCESS;
 			}
 
