@@ -445,9 +445,9 @@ namespace DataLib
                                ref sDateReplaced, ref sCheckSum, ref sEditSessionID, ref scErrList, ref arrPostings);
                     }
 
-                    // The server may issue a new hit list ID for this search. Later fetches
+                    // The server may issue a new hit list ID for a direct fetch. Later fetches
                     // against this list use m_sId, so it is replaced here.
-                    if (response != null && response.findData.hitListID != null)
+                    if (nManifestationCount <= 1 && response != null && response.findData.hitListID != null)
                     {
                         m_sId = response.findData.hitListID.ToString();
                     }
