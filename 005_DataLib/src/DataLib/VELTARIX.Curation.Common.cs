@@ -179,14 +179,20 @@ namespace DataLib
             }
 
             //add file content to request
-            System.IO.FileStream fs = new System.IO.FileStream(sFileName, System.IO.FileMode.Open);
+            System.IO.FileStream fs = new System.IO.FileStream(sFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             if (fs != null)
             {
-                long nLen = fs.Length;
-                byte[] fileBytes = new byte[nLen];
-                fs.Read(fileBytes, 0, (int)nLen);
-                fs.Close();
-                request.importFile = fileBytes;
+                try
+                {
+                    long nLen = fs.Length;
+                    byte[] fileBytes = new byte[nLen];
+                    fs.Read(fileBytes, 0, (int)nLen);
+                    request.importFile = fileBytes;
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             
             //create and populate request
