@@ -41,6 +41,10 @@ namespace VELTARIX.Connexion.ComServiceCustomInstall
 				if(p != null)
 				{
 					p.WaitForExit();
+					if(p.ExitCode != 0)
+					{
+						throw new InstallException("regasm.exe exited with code " + p.ExitCode);
+					}
 				}
 			}
 			catch (Exception e)
