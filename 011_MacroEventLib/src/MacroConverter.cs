@@ -13,8 +13,7 @@ namespace MacroEventLib
     public class MacroConverter : IMacroConverter
     {
         /// <summary>
-        /// Set only by the first constructor, which leaves _macroLogger null, so any logging call
-        /// on an instance built that way throws.
+        /// Set only by the first constructor.
         /// </summary>
         private IMacroConverter @object;
         private const string  _MBK_Extension = ".mbk";
@@ -24,7 +23,7 @@ namespace MacroEventLib
         public MacroConverter(IMacroConverter @object)
         {
             this.@object = @object;
-
+            _macroLogger = new MacroLogger();
         }
         public MacroConverter()
         {
