@@ -150,9 +150,9 @@ namespace MacroEventLib
                 switch (eType)
                 {
                     case Type.String:
-                        // Property strings are quoted but embedded quotes are not doubled, unlike
+                        // Property strings are quoted and embedded quotes are doubled, as in
                         // AddParameter. Outgoing leaves the value unset.
-                        m_sPropertyValue = m_sDoubleQuote + sPropertyValue + m_sDoubleQuote;
+                        m_sPropertyValue = m_sDoubleQuote + (sPropertyValue == null ? null : sPropertyValue.Replace(m_sDoubleQuote, m_sDoubleQuote + m_sDoubleQuote)) + m_sDoubleQuote;
                         break;
                     case Type.Number:
                     case Type.Bool:
