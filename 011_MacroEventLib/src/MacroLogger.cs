@@ -95,7 +95,11 @@ namespace MacroEventLib
         {
             var streamFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             var info = Path.Combine(_connexPath, _macroLogSetting);
-            // Throws if the settings file is missing, which makes the constructor fail as well.
+            // A missing settings file leaves info logging off.
+            if (!File.Exists(info))
+            {
+                return false;
+            }
             XDocument myfile = XDocument.Load(info);
             var element = (from x in myfile.Descendants()
                            where x.Name == "MacroLogInfo" && !x.HasElements
