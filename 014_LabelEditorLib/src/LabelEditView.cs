@@ -1692,8 +1692,12 @@ namespace LabelEditorLib
 			// existing author and title are kept as they are.
 			string sSpine = GetSpine();
 			
-			m_sPocket1Call = GetCallNumber1 ();
-			m_sPocket2Call = GetCallNumber2 ();	
+			string sPocket1Call = GetCallNumber1 ().Replace ( '¾', 'ℓ' );
+			string sPocket2Call = GetCallNumber2 ();
+			if (sPocket2Call != null)
+			{
+				sPocket2Call = sPocket2Call.Replace ( '¾', 'ℓ' );
+			}
 			
 
 			m_sPrintConst1	= sPrintConst1;
@@ -1702,8 +1706,8 @@ namespace LabelEditorLib
 			m_Numbers2		= sNumbers2;
 			m_shCopies      = (short)nCopies;
 			
-			PrintLabelInternal ( sSpine, m_sPocket1Call, m_sPocket1Author, m_sPocket1Title,
-								 m_sPocket2Call, m_sPocket2Author, m_sPocket2Title );
+			PrintLabelInternal ( sSpine, sPocket1Call, m_sPocket1Author, m_sPocket1Title,
+								 sPocket2Call, m_sPocket2Author, m_sPocket2Title );
 		}
 		
 		/// <summary>
