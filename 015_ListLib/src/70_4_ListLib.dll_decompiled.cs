@@ -510,13 +510,17 @@ namespace ListLib
 					m_Cells.AddCell(rowCell);
 					return;
 				}
-				if (nTrg >= nSrc)
+				if (nTrg > nSrc)
 				{
 					nTrg--;
 				}
 				if (nTrg >= 0 && nTrg < m_Cells.Count)
 				{
 					m_Cells.InsertCell(nTrg, rowCell);
+				}
+				else if (nTrg == m_Cells.Count)
+				{
+					m_Cells.AddCell(rowCell);
 				}
 			}
 		}
