@@ -593,9 +593,10 @@ namespace ListLib
 				{
 					if(m_List.Count > 0)
 					{
+						nRC = 0;
 						for(int i = 0; i<m_List.Count; i++)
 						{
-							if(m_List[i].LinkID == 0)
+							if(IsMasterRow(i))
 							{
 								nRC++;
 							}
@@ -1761,14 +1762,17 @@ namespace ListLib
 						nColumn = i;
 					}
 				}
-				m_Header.SetSortOrder(nColumn, eSort);
-
-				//This is inverted so we can get a secondary sort
-				SortInternal(nColumn, ListSorts.Ascending, false);
-				
-				if(eSort == ListSorts.Decending)
+				if(nColumn >= 0)
 				{
-					SortInternal(nColumn, ListSorts.Decending, true);
+					m_Header.SetSortOrder(nColumn, eSort);
+
+					//This is inverted so we can get a secondary sort
+					SortInternal(nColumn, ListSorts.Ascending, false);
+				
+					if(eSort == ListSorts.Decending)
+					{
+						SortInternal(nColumn, ListSorts.Decending, true);
+					}
 				}
 			}
 		}
@@ -3386,6 +3390,10 @@ namespace ListLib
 								m_bReadyToPaint = true;
 								m_bNeedsResize = false;
 								Cursor.Current = Cursors.Default;
+							}
+							if(graphics != null)
+							{
+								graphics.Dispose();
 							}
 						}
 					} 
