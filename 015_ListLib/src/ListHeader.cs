@@ -77,12 +77,12 @@ namespace ListLib
                 {
                     // Removing the source shifts every later index down by one, so a target after
                     // the source is decremented. Moving 1 to 4 in a list of 6 inserts at 3.
-                    if (nTrg >= nSrc)
+                    if (nTrg > nSrc)
                         nTrg--;
 
                     // A negative target falls through here, and then the button is already removed
                     // but is never reinserted.
-                    if ((nTrg >= 0) && (nTrg < List.Count))
+                    if ((nTrg >= 0) && (nTrg <= List.Count))
                     {
                         List.Insert(nTrg, hSrc);
                     }
