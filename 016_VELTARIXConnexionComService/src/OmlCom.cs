@@ -117,9 +117,8 @@ namespace VELTARIX.Connexion.ComService
                     catch (Exception ex)
                     {
                         _logger.LogError(ex, "VELTARIX.Connexion.ComService.MacroHandler");
-                        // Rethrowing on a background thread ends the process after the error is
-                        // logged; throw ex also resets the stack trace.
-                        throw ex;
+                        // The error is logged and not rethrown, since an unhandled exception on
+                        // this thread would end the process.
                     }
                 });
 
