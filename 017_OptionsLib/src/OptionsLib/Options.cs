@@ -2288,6 +2288,8 @@ namespace OptionsLib
 				m_sAccessPageProxyDomain);
 
 			//Logging options
+			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sLogLocalFileErrorsKey, 
+				m_bLogLocalFileErrors);
 			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sLogOnlineStatsKey, 
 				m_bLogOnlineStats);
 			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sLogOnlineStatsThresholdKey, 
