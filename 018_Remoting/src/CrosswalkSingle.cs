@@ -72,9 +72,9 @@ namespace Remoting
 		/// </summary>
 		internal override void Run()
 		{
-			// Dereferences settings before the null check below, so null settings throw here
-			// instead of returning.
-			m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;
+			// Status starts as SYSTEMERROR whenever settings and a response are present.
+			if (m_settings != null && m_settings.response != null)
+				m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;
 
 			if (m_settings == null ||
 			    m_settings.response == null ||
