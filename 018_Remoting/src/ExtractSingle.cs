@@ -59,8 +59,9 @@ namespace Remoting
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Globalization", "CA1303:DoNotPassLiteralsAsLocalizedParameters", MessageId = "DataLib.Resources.LoadString(DataLib.Resources.Type,System.String)")]
 		internal override void Run()
 		{
-			// Dereferences settings before the null check below, so null settings throw here.
-			m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;
+			// Status starts as SYSTEMERROR whenever there is a response to hold it.
+			if (m_settings != null && m_settings.response != null)
+				m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;
 				
 			if (m_settings == null ||
 			    m_settings.response == null ||
