@@ -431,9 +431,9 @@ namespace Remoting
 						if (e.Cancelled)
 							response.response.status = RemoteResponse.Status.CANCELED;
 
-						if (e.Error != null)
+						if (response.response != null && e.Error != null)
 							response.response.sError = e.Error.Message;
-						else if (response.response.sError == null || response.response.sError == "")
+						else if (response.response != null && (response.response.sError == null || response.response.sError == ""))
 							response.response.sError = Resources.LoadString(Resources.Type.eMessage, response.response.status.ToString());
 
 						// The completion event is raised only when the run was not cancelled; a
