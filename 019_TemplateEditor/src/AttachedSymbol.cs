@@ -15,6 +15,7 @@ namespace TemplateEditor
 		{
 			sImageName = "TemplateEditor.attach_sm.gif";
 			SetImage(sImageName);
+			this.DoubleClick += new System.EventHandler(this.OnDoubleClick);
 		} 
 
 		private MacroEventLib.DigitalContentEventReceiver m_DigitalContentEvent;
