@@ -56,6 +56,7 @@ namespace TemplateEditor
 
         public MarcField(bool bModified, int nLinkID, string sTagField, string sIndicator1, string sIndicator2, string sFieldText)
         {
+            m_bModified = bModified;
             m_nLinkID = nLinkID;
             m_sTagField = sTagField;
             m_sIndicator1 = sIndicator1;
