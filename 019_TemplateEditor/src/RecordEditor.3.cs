@@ -943,7 +943,7 @@ namespace TemplateEditor
                 }
 
                 //if not found by tag, try to find proper insert point
-                for (int nIndex = 0; nIndex < FieldCount && bFoundExact == false; nIndex++)
+                for (int nIndex = 0; nIndex < FieldCount && bFoundExact == false && bFoundClosest == false; nIndex++)
                 {
                     tag = "";
                     sFieldCompareNext = "";
