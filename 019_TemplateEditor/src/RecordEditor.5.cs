@@ -656,9 +656,9 @@ namespace TemplateEditor
 			}
 			if (GetActiveEditControl() != null)
 			{
-				// If the current selection already contains a match, it is replaced first and the
+				// If the current selection is already a match, it is replaced first and the
 				// next match is then selected. Otherwise the call only moves to the next match.
-				bRet = SearchSelectedText(sNext, eFinds);
+				bRet = SearchSelectedText(sNext, eFinds) && GetActiveEditControl().SelectionLength == sNext.Length;
 				if (bRet)
 				{
 					bRet = ReplaceSelectedField(sReplace, eFinds, false);
@@ -1184,22 +1184,29 @@ namespace TemplateEditor
 			bool bRetn = false; // Return value - indicates whether a match was found
 			MarcTextBox oEdit = null;
 			int nStart = 0;
+			bool bStepUp = false;
 			oEdit = GetFieldFromIndex(nRow, ref nActiveCol);
 			// A m_nLastSearchIndex of 0 or less means nothing is left to search before the last
 			// match in this field, so the search begins one field up. Field 0 is searched again
 			// rather than skipped.
-			if (oEdit != null && m_nLastSearchIndex <= 0)
+			if (oEdit != null && oEdit.SelectionLength > 0 && m_nLastSearchIndex <= 0)
 			{
+				bStepUp = true;
 				nRow--;
 				if (nRow < 0) // This will occur if the row was 0, in which case we want to search there anyway
 				{
 					nRow = 0;
+					bStepUp = false;
 				}
 				oEdit = GetFieldFromIndex(nRow, ref nActiveCol);
 			}
 			if (oEdit != null)
 			{
-				if (oEdit.SelectionLength > 0)
+				if (bStepUp)
+				{
+					nStart = oEdit.GetLength();
+				}
+				else if (oEdit.SelectionLength > 0)
 				{
 					// With a match still selected, the search ends just before that match, so
 					// earlier matches in the same field are found next.
