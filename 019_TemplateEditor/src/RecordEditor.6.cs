@@ -117,21 +117,21 @@ namespace TemplateEditor
                         tagMarcText.Text = tagString;
 
 						nPos = nPos + 3;
-						tagString = sNewField.Substring(nPos, 1).Trim();
+						tagString = nPos < sNewField.Length ? sNewField.Substring(nPos, 1).Trim() : "";
 						if (tagString != ind1MarcText.Text)
 						{
 							ind1MarcText.Text = tagString;
 						}
 
 						nPos++;
-						tagString = sNewField.Substring(nPos, 1).Trim();
+						tagString = nPos < sNewField.Length ? sNewField.Substring(nPos, 1).Trim() : "";
 						if (tagString != ind2MarcText.Text)
 						{
 							ind2MarcText.Text = tagString;
 						}
 
 						nPos++;
-                        string sArabicFieldText = UtilityLib.Utility.ConvertArabicCompatibilityChars(sNewField.Substring(nPos));
+                        string sArabicFieldText = UtilityLib.Utility.ConvertArabicCompatibilityChars(nPos < uContentString.Length ? uContentString.Substring(nPos) : "");
 						// A tab in the content marks a controlled heading. The row is rebuilt from
 						// the parsed links and all four boxes become read-only, but only when the
 						// raw text differs from what the box already holds.
