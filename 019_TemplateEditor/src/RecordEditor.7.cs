@@ -879,7 +879,7 @@ namespace TemplateEditor
                     // AutoScrollPosition is read, and Windows Forms clamps an out-of-range value.
                     if (ptScrl.Y + (VarPanel.AutoScrollMinSize.Height - VarPanel.Height) <= FormatPadding)
                     {
-                        ptScrl.Y = -VarPanel.Height;
+                        ptScrl.Y = VarPanel.AutoScrollMinSize.Height;
                         VarPanel.AutoScrollPosition = ptScrl;
                     }
 
