@@ -435,6 +435,9 @@ namespace TemplateEditor
                         nIndex++;
                     }
                 }
+
+                blackPen.Dispose ();
+                graphicsCtrl.Dispose ();
             }
         }
 
@@ -622,6 +625,9 @@ namespace TemplateEditor
                         }
                     }
                 }
+
+                blackPen.Dispose ();
+                graphicsCtrl.Dispose ();
             }
         }
 
@@ -1372,6 +1378,10 @@ namespace TemplateEditor
             catch (Exception exc)
             {
                 ProcessException ( exc, "sysOnRecordTypeChanged" );
+            }
+            finally
+            {
+                ChangeEvent = true;
             }
         }
 
