@@ -26,7 +26,7 @@ namespace TemplateEditor
 		/// Base for control-specific message numbers; EM_EXSETSEL below is built from it.
 		/// </summary>
 		public const int WM_USER = 0x400;
-		public const int EM_SETTEXTMODE = 45;
+		public const int EM_SETTEXTMODE = WM_USER + 89;
 		public const int WM_KEYDOWN = 0x0100;
 		public const int WM_CHAR = 0x0102;
 		public const int WM_MDIACTIVATE = 0x0222;
