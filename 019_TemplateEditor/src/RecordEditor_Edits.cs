@@ -46,7 +46,7 @@ namespace TemplateEditor
 					else
 						bMoved = false;
 				}
-				else
+				else if (nSwapField > 0)
 				{
 					pMarcEdit = GetActiveItem(nSwapField);
 					int nTextPosition = pMarcEdit.SelectionStart;
@@ -64,10 +64,13 @@ namespace TemplateEditor
 					PaintFieldLinks();
 					PaintHighLight();
 				}
+				else
+					bMoved = false;
 
-				ModifiedInternal = true;
+				if (bMoved)
+					ModifiedInternal = true;
 
-				if (m_MacroDispatcher != null)
+				if (bMoved && m_MacroDispatcher != null)
 					m_MacroDispatcher.SendMoveFieldUpEvent();
 			}
 			else if (IsFieldLinkedAbove(nSwapField))
@@ -100,8 +103,8 @@ namespace TemplateEditor
 						pMarcEdit = GetActiveItem(nSwapField);
 						int nTextPosition = pMarcEdit.SelectionStart;
 
-						bMoved = SwapFields(nSwapField - 2, nSwapField)
-							&& SwapFields(nSwapField, nSwapField);
+						bMoved = SwapFields(nSwapField - 2, nSwapField - 1)
+							&& SwapFields(nSwapField - 1, nSwapField);
 
 						ReorderVarPanel();
 						ResizeControls();
@@ -137,6 +140,11 @@ namespace TemplateEditor
 				ClearFieldLinks();
 				PaintFieldLinks();
 				PaintHighLight();
+
+				ModifiedInternal = true;
+
+				if (m_MacroDispatcher != null)
+					m_MacroDispatcher.SendMoveFieldUpEvent();
 			}
 			else
 			{
@@ -461,6 +469,7 @@ namespace TemplateEditor
 						}
 					}
 
+					pTagEdit = (MarcTextBox)m_MarcTagArray.Item(nCurVarIndex);
 					if (pTagEdit != null
 						&& pIndicator1Edit != null
 						&& pIndicator2Edit != null
