@@ -972,8 +972,8 @@ namespace TemplateEditor
 				m_MarcTextArray.HostForm = this;
 			
 				string sUnicodeVarField = null;
-				// The converted text is used only when appending a new row. Filling an existing
-				// row reads sNewField directly.
+				// The converted text is used both when appending a new row and when filling an
+				// existing one.
 				UtilityLib.Utility.UTF8ToUnicode(sNewField, ref sUnicodeVarField);
 
 				//Disable macro events on a field add. We didn't call insert so make sure to updage
@@ -1018,6 +1018,7 @@ namespace TemplateEditor
 							modIndicatorEdit.Modified = false;
 						}
 
+						sNewField = sUnicodeVarField.PadRight(6, ' ');
 						sOrigData = sNewField.Substring(1, 3).Trim();
 						string sModText = sNewField.Substring(6);
 						// 040 & 951 fields get a tooltip
