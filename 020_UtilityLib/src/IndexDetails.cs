@@ -124,14 +124,14 @@ namespace UtilityLib
             char[] chRetVal = new char[nBufferSize * 2];
             char[] chFinalRetVal = new char[nBufferSize];
 
-            chRetVal = System.Text.Encoding.ASCII.GetChars(byRetVal);
+            chRetVal = System.Text.Encoding.Unicode.GetChars(byRetVal);
 
             nRet = (uint)Math.Min(nRet, nBufferSize);
 
             if (chRetVal[1] == 0)
             {
                 for (int i = 0; i < nRet; i++)
-                    chFinalRetVal[i] = chRetVal[i * 2];
+                    chFinalRetVal[i] = chRetVal[i];
             }
             else
             {
