@@ -33,7 +33,7 @@ namespace UtilityLib
                 }
             }
 
-            return bRetVal;
+            return bRetVal || base.PreProcessMessage(ref msg);
         }
 
         private const int m_nSystemMsg = 0x0100;
