@@ -99,16 +99,24 @@ namespace UtilityLib
                 {
                     string sOne = item1.SubItems[m_nColumnSort].Text;
                     string sTwo = item2.SubItems[m_nColumnSort].Text;
-                    int nOne = Int32.Parse(sOne);
-                    int nTwo = Int32.Parse(sTwo);
+                    int nOne, nTwo;
+                    bool bOne = Int32.TryParse(sOne, out nOne);
+                    bool bTwo = Int32.TryParse(sTwo, out nTwo);
+                    int nCmp;
+                    if (bOne && bTwo)
+                        nCmp = nOne.CompareTo(nTwo);
+                    else if (bOne != bTwo)
+                        nCmp = bOne ? 1 : -1; // non-numeric text orders before numbers
+                    else
+                        nCmp = String.Compare(sOne, sTwo);
 
                     if (item1.ListView.Sorting == SortOrder.Ascending)
                     {
-                        nRetVal = nOne.CompareTo(nTwo);
+                        nRetVal = nCmp;
                     }
                     else
                     {
-                        nRetVal = nTwo.CompareTo(nOne);
+                        nRetVal = -nCmp;
                     }
                 }
                 catch (Exception ex)
