@@ -199,6 +199,7 @@ namespace Z3950SearchLib
                     if (0 == nConnectResult)
                     {
                         m_bConnected = true;
+                        m_dSecondsIdle = (decimal)(System.Environment.TickCount) / 1000;
                     }
 
                     // Any text the library wrote is passed back, even when the connect succeeded.
