@@ -107,6 +107,14 @@ namespace Connex.Tests.ORGveltarix
 		}
 
 		[Fact]
+		public void LeadingHebrewPointIsSubstitutedInLatin()
+		{
+			ORG.veltarix.LocalCharConverter.LocalCharConverter c = ORG.veltarix.LocalCharConverter.LocalCharConverter.getConverter("USM94");
+			// the point has no base: the marker and the letter after it are written in the Latin set
+			Assert.Equal("1B 28 32 1B 28 42 3F 61", Hex(c.convertAll("\u05B4a".ToCharArray())));
+		}
+
+		[Fact]
 		public void EaccTableForTranslate()
 		{
 			ORG.veltarix.LocalCharConverter.UnicodeTable eacc = new ORG.veltarix.LocalCharConverter.EaccTables();
