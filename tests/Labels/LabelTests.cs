@@ -135,6 +135,24 @@ namespace Connex.Tests.Labels
 		}
 
 		[Fact]
+		public void PrintingForAHoldingCodeAgainStampsTheCallNumberOnce()
+		{
+			using (LabelEditView view = Printer(Utility.LabelPrintFormat.SLB, Utility.LabelPrintForm.Sheet))
+			{
+				view.Spine = "PS3545\r\n.E6";
+				view.Pocket1CallNumber = view.Pocket2CallNumber = "PS3545 .E6";
+				view.Pocket1Author = view.Pocket2Author = "Smith, John";
+				view.Pocket1Title = view.Pocket2Title = "Tales";
+				view.AddStamp("MAIN", new System.Collections.Specialized.StringCollection { "REF" }, false, true);
+				view.PrintLabel("MAIN", "", "", "", "", 1);
+				view.PrintLabel("MAIN", "", "", "", "", 1);
+			}
+			string sText = File.ReadAllText(m_sFile);
+			Assert.Contains("REF PS3545 .E6", sText);
+			Assert.DoesNotContain("REF REF", sText);
+		}
+
+		[Fact]
 		public void LabelsOfABatchShareOneDocumentUntilTheBatchEnds()
 		{
 			using (LabelEditView view = Printer(Utility.LabelPrintFormat.SP1, Utility.LabelPrintForm.Continuous))
