@@ -79,6 +79,22 @@ namespace Connex.Tests.ListLib
 			}
 		}
 
+		// ListManager sorts each new list by the column the last list was sorted on, which this list may not have.
+		[Fact]
+		public void SortByColumnTheListLacksLeavesRowsAsTheyAre()
+		{
+			ListBase list = MakeList("Other columns");
+			try
+			{
+				list.Sort("Author", ListSorts.Ascending);
+				Assert.Equal(new[] { "Gamma rays", "Alpha particles", "Beta decay" }, Column(list, "Title"));
+			}
+			finally
+			{
+				list.Close();
+			}
+		}
+
 		[Fact]
 		public void PrintSelectedRowsGivesOnlyThoseRowsAsWellFormedXml()
 		{
