@@ -76,6 +76,16 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal(new[] { "500  A note.", "100  Smith, John., 1950-é", "24510The quick brown fox / ǂc John Smith.", "650 0ǂa Foxes\tsh85051281\t ǂv Juvenile fiction." }, Fields());
 		}
 
+		// Replace with more selected than the text sought: the selection is no match, so none of it is replaced
+		[Fact]
+		public void ReplaceKeepsASelectionThatOnlyHoldsTheMatch()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			((TextBoxBase)m_Editor.GetActiveEditControl()).Select(0, 9);
+			m_Editor.FindReplace("Teh", RichTextBoxFinds.MatchCase, "The");
+			Assert.Equal("24510Teh quick brown fox / ǂc John Smith.", Fields()[2]);
+		}
+
 		[Fact]
 		public void CopiesAndPastesTextAndUndoes()
 		{
