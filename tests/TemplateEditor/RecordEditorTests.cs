@@ -86,6 +86,15 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal("24510Teh quick brown fox / ǂc John Smith.", Fields()[2]);
 		}
 
+		// Find backwards from the end of a row finds the match in that row first
+		[Fact]
+		public void FindBackwardsStartsInTheRowWithTheCursor()
+		{
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, -1, false);
+			Assert.True(m_Editor.FindNext("Smith", RichTextBoxFinds.Reverse));
+			Assert.Equal(2, m_Editor.GetActiveRow());
+		}
+
 		[Fact]
 		public void CopiesAndPastesTextAndUndoes()
 		{
