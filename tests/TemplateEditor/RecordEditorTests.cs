@@ -95,6 +95,14 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal(2, m_Editor.GetActiveRow());
 		}
 
+		// A macro's SetField of an occurrence past a tag's last one adds the field after that last one
+		[Fact]
+		public void SetFieldPastTheLastOccurrenceAddsTheField()
+		{
+			m_Editor.SetFieldText("0650 0ǂa Wolves.", 1, false);
+			Assert.Equal(new[] { "040  ocm12345678", "100  Smith, John.", "24510Teh quick brown fox / ǂc John Smith.", "650 0ǂa Foxes\tsh85051281\t ǂv Juvenile fiction.", "650 0ǂa Wolves." }, Fields());
+		}
+
 		[Fact]
 		public void CopiesAndPastesTextAndUndoes()
 		{
