@@ -181,6 +181,18 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal("24510Teh quick brown fox / ǂc John Smith.", Fields()[0]);
 		}
 
+		// Move Field > Up on the lower field of a linked pair: the pair goes above the field over it, in its own order
+		[Fact]
+		public void MoveFieldUpOnTheLowerFieldOfALinkedPairKeepsItsOrder()
+		{
+			m_Editor.SetFieldText(2, "100", "1", " ", "Smith, J.");
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, 0, false);
+			Assert.True(m_Editor.LinkFields());
+			m_Editor.SetActiveItem(RecordEditor.MarcColumn.Field, 2, 0, false);
+			Assert.True(m_Editor.MoveFieldUp());
+			Assert.Equal(new[] { "100  Smith, John.", "1001 Smith, J.", "040  ocm12345678" }, Fields().Take(3).ToArray());
+		}
+
 		// Copy takes the text selected in the row with the cursor only: the row left keeps no selection
 		[Fact]
 		public void CopyTakesOnlyTheSelectionOfTheActiveRow()
