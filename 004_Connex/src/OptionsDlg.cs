@@ -197,10 +197,8 @@ namespace Connex
 						Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), 
 						"VELTARIX\\Connex"), 
 						"MacroLogSetting.xml");
-				// XDocument.Load throws if the settings file or its folder is absent, and nothing
-				// here catches that, so Apply and OK both stop at this point when the file is
-				// missing.
-				XDocument xDoc = XDocument.Load(fileDir);
+				// A missing settings file is started in the shipped layout, so the choice is kept.
+				XDocument xDoc = File.Exists(fileDir) ? XDocument.Load(fileDir) : new XDocument(new XElement("MacroLogSetting", new XElement("MacroLogInfo")));
 				// Only leaf MacroLogInfo elements get the new value; a MacroLogInfo element that
 				// has child elements is left as it is, and if none match the file is saved
 				// unchanged.
