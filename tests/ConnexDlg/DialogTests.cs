@@ -100,6 +100,49 @@ namespace Connex.Tests.ConnexDlg
 			}
 		}
 
+		// Options > Access where MacroLogSetting.xml was never made (the start copies it only from the working folder's
+		// macros): the page loads with the box off, and OK with the box checked keeps the choice
+		[Fact]
+		public void Options_AccessTab_NoMacroLogSetting_OKKeepsMacroLogging()
+		{
+			string sOldXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			string sDir = Path.Combine(Path.GetTempPath(), "options-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sDir);
+			try
+			{
+				string sSetting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VELTARIX\\Connex", "MacroLogSetting.xml");
+				Directory.CreateDirectory(sDir);
+				string sOptions = Path.Combine(sDir, "Options.xml");
+				File.WriteAllText(sOptions, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions />");
+				if (AppDesktop.m_ci == null)
+					AppDesktop.m_ci = System.Globalization.CultureInfo.CurrentUICulture;
+				var sysStrings = new System.Resources.ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly);
+				var msgStrings = new System.Resources.ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
+				using (AppDesktop app = new AppDesktop())
+				{
+					File.Delete(sSetting);	// started from another folder than the program's, the start copies none
+					app.m_Options = new global::OptionsLib.Options(new global::UtilityLib.ProfileSettings(sOptions), sysStrings, msgStrings, AppDesktop.m_ci, sDir);
+					using (var dlg = new global::Connex.OptionsDlg(app.m_Options, null, app))
+					{
+						BindingFlags nonPublic = BindingFlags.Instance | BindingFlags.NonPublic;
+						var tabs = (TabControl)typeof(global::Connex.OptionsDlg).GetField("tabOptions", nonPublic).GetValue(dlg);
+						tabs.SelectedTab = (TabPage)typeof(global::Connex.OptionsDlg).GetField("tabPageAccess", nonPublic).GetValue(dlg);
+						typeof(global::Connex.OptionsDlg).GetMethod("LoadAccessPage", nonPublic).Invoke(dlg, null);
+						CheckBox box = Find<CheckBox>(dlg, c => c.Name == "EnableMacroLoggingCheckBox");
+						Assert.False(box.Checked);
+						box.Checked = true;
+						typeof(global::Connex.OptionsDlg).GetMethod("ApplyChanges", nonPublic).Invoke(dlg, null);
+					}
+				}
+				Assert.Contains("<MacroLogInfo>1</MacroLogInfo>", File.ReadAllText(sSetting));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sOldXdg);
+				Directory.Delete(sDir, true);
+			}
+		}
+
 		// Edit > Guided Entry: Enter in the empty subfield box (WM_KEYDOWN, then WM_CHAR) leaves it empty, so Add stays off
 		[Fact]
 		public void GuidedEntry_EnterInTheEmptySubfieldBox_LeavesItEmpty()
