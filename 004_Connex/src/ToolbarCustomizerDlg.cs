@@ -234,6 +234,11 @@ namespace Connex
 							e.Graphics.DrawString(sCommand, CommandsListBox.Font, Brushes.White,
 								(float)(e.Bounds.Left + e.Bounds.Height), (float)(e.Bounds.Top + m_nTextAdjustment));  						
 						}			
+						// The separator bitmap read from disk for this draw is released here.
+						if(sCommand == m_sSeparator && theImage != null && theImage != m_DefaultImage)
+						{
+							theImage.Dispose();
+						}
 					}
 				}
 			}
