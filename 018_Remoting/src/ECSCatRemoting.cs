@@ -65,9 +65,9 @@ namespace Remoting
 		/// </summary>
 		internal override void Run()
 		{
-			// This line dereferences the options before the null check below, so a null options
-			// object throws here instead of returning.
-			m_ECSCatalogingOptions.response.status = RemoteResponse.Status.SYSTEMERROR;
+			// Status starts as SYSTEMERROR whenever the options and a response are present.
+			if (m_ECSCatalogingOptions != null && m_ECSCatalogingOptions.response != null)
+				m_ECSCatalogingOptions.response.status = RemoteResponse.Status.SYSTEMERROR;
 
 			if (m_ECSCatalogingOptions == null || m_ECSCatalogingOptions.response == null ||
 				RemotingMgr.m_sECSCatalogingURL == null || RemotingMgr.m_sECSCatalogingURL == "")

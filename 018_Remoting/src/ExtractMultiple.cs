@@ -45,9 +45,10 @@ namespace Remoting
 		/// </summary>
 		internal override void Run()
 		{
-			// Dereferences settings before the null check below; m_scLinks is also used unchecked,
-			// so null links throw here.
-			m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;				
+			// Status starts as SYSTEMERROR whenever there is a response to hold it; m_scLinks is used
+			// unchecked, so null links throw here.
+			if (m_settings != null && m_settings.response != null)
+				m_settings.response.status = RemoteResponse.Status.SYSTEMERROR;				
 
 			if (m_settings != null && m_settings.response != null &&
 				m_scLinks.Length > 0)
