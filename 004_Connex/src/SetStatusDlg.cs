@@ -461,7 +461,7 @@ namespace Connex {
         // eBlankCell is never preselected; it falls through to the In Process default below.
         string sWF = m_InitialWorkflowStatus.ToString();
         if (sWF != UtilityLib.Utility.WorkflowStatus.eBlankCell.ToString()) {
-          if (sWF == arrWorkflow[i]) {
+          if (sWF == arrWorkflow[i] && WorkflowStatusValues[i, 1] != null) {
             WorkflowDropList.SelectedIndex = index;
             bFound = true;
           }
