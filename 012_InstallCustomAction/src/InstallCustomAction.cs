@@ -46,9 +46,8 @@ namespace InstallCustomAction
 				startInfo.Arguments			= m_sQuote + sInstallPath + @"Program\Connex.exe" + '\u0022';
 
 				// Each tool run is waited for before the next starts, so the assemblies are
-				// processed one at a time in this order. The exit code is never read, so a tool
-				// that fails does not stop the install; only an exception from starting a process
-				// does.
+				// processed one at a time in this order. The exit code of ngen is not read, so a
+				// failed native image does not stop the install.
 				Process p = Process.Start(startInfo);
 				if (p != null)
 					p.WaitForExit();
@@ -111,7 +110,12 @@ namespace InstallCustomAction
 				// registry.
 				startInfo.Arguments		= m_sQuote + sInstallPath + @"Program\connex.exe" + m_sQuote + " /tlb:connex.tlb /codebase /silent";
 				p = Process.Start(startInfo);
-				if (p != null) p.WaitForExit();
+				if (p != null)
+				{
+					p.WaitForExit();
+					if (p.ExitCode != 0)
+						throw new InstallException("regasm.exe exited with code " + p.ExitCode);
+				}
 			}
 			catch (Exception e)
 			{
