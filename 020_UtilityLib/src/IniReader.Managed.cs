@@ -73,10 +73,11 @@ namespace UtilityLib
                 int nKey = nSection >= 0 ? FindKey(lines, nSection, sKeyName, out nEnd) : -1;
                 sb.Append(nKey >= 0 ? lines[nKey].Substring(lines[nKey].IndexOf('=') + 1).Trim() : (sDefault ?? ""));
             }
-            byte[] by = Encoding.ASCII.GetBytes(sb.ToString());
-            int n = Math.Min(by.Length, nSize - 1);
+            // wide characters, as the W entry point fills the buffer; the count is in characters
+            byte[] by = Encoding.Unicode.GetBytes(sb.ToString());
+            int n = Math.Min(sb.Length, nSize - 1);
             Array.Clear(byRetVal, 0, byRetVal.Length);
-            Array.Copy(by, byRetVal, n);
+            Array.Copy(by, byRetVal, n * 2);
             return (uint)n;
         }
 
