@@ -580,7 +580,7 @@ namespace Connex
           }
           else
           {
-            bResult = ((list.StartSearchIndex + list.RowCount) < list.TotalDataSetCount);
+            bResult = ((list.StartSearchIndex + list.RowCount) <= list.TotalDataSetCount);
           }
 
           if( bResult)
@@ -748,7 +748,7 @@ namespace Connex
         }
         else
         {
-          bResult = ((list.StartSearchIndex + list.RowCount) < list.TotalDataSetCount);
+          bResult = ((list.StartSearchIndex + list.RowCount) <= list.TotalDataSetCount);
         }
       }
 
