@@ -29,6 +29,19 @@ namespace Connex.Tests.HostJobs
 			});
 		}
 
+		// a WorldCat list over a query whose first word is one letter ("x rays"): the truncated list takes the main-entry
+		// layout (taking the word's first two letters threw)
+		[Fact]
+		public void TruncatedList_OneLetterFirstWord_MainEntryLayout()
+		{
+			WithSession((app, session) =>
+			{
+				ListManager lists = new ListManager(app);
+				Assert.Equal(TruncListType.eTLMainEntry, lists.GetTruncListType("x rays"));
+				Assert.Equal(TruncListType.eTLMainEntry, lists.GetGlimirTruncListType("x rays"));
+			});
+		}
+
 		// Authorities > Search > LC Names and Subjects History, "me:18*": a history list of the two headings
 		[Fact]
 		public void SearchAuthorityHistory_GivesHistoryList()
