@@ -1174,10 +1174,8 @@ namespace Connex
             OLUCBriefTruncListEntry totalDataSetNumber = (OLUCBriefTruncListEntry)theData[0];
             aList.StartSearchIndex = ParseNumber(totalDataSetNumber.RelativeRecNumber);
 
-            // The truncated layout is chosen from the original query, so a reopened page keeps the
-            // same columns as the first page. The result is stored on both the hit list and the
-            // window.
-            hitList.m_eTruncListType = GetTruncListType(hitList.OriginalQuery);
+            // The layout stored on the hit list when the list opened is kept, so a reopened page
+            // keeps the same columns as the first page. It is copied to the window.
             aList.TruncListType = (int)hitList.m_eTruncListType;
 
             StringBuilder rowData;
