@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Resources;
 using System.Threading;
 using CatRecordLib;
@@ -100,6 +101,41 @@ namespace Connex.Tests.HostJobs
 				Assert.Equal(2, session.Search(databaseId.oluc, Query("ti:adventures"), false, false, false, false, out rec, ref list, ref errors));
 				Assert.Null(rec);
 				Assert.Equal(2, list.Data.Count);
+			});
+		}
+
+		// Batch > Process Batch cancelled while the first search key's result shows: the key not yet searched stays in the
+		// local file for the next batch
+		[Fact]
+		public void BatchSearches_CancelledAfterTheFirstKey_KeepsTheKeyNotSearched()
+		{
+			WithSession((app, session) =>
+			{
+				app.m_LocalDbUI = new LocalDBUI(app);
+				app.m_ListManager = new ListManager(app);
+				typeof(AppDesktop).GetField("m_sAppExePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+					.SetValue(null, AppDomain.CurrentDomain.BaseDirectory);	// the file templates
+				string sFile = Path.Combine(m_sDir, "Keys.bib.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.Bib, sFile, false));
+				LocalDBBib localDB = new LocalDBBib(app);
+				Assert.Equal(Db.Status.SUCCESS, localDB.m_LocalFile.Open(sFile, false, false));
+				Db.BatchSearchInfo info = new Db.BatchSearchInfo();
+				info.scSearchKeys.Add("ti:no such title");
+				info.scSearchKeys.Add("ti:adventures");
+				Assert.Equal(Db.Status.SUCCESS, localDB.m_LocalFile.SetBatchSearchInfo(info));
+
+				BatchProcess batch = new BatchProcess(app);
+				BatchProcessStatusDlg status = new BatchProcessStatusDlg(app, batch);
+				Assert.NotEqual(IntPtr.Zero, status.Handle);
+				status.BeginInvoke((System.Windows.Forms.MethodInvoker)(() => batch.AbortBatch = true));	// the Cancel click
+				localDB.m_LocalFile.StartReport(Db.BatchReportType.Search);
+				new BatchProcessSearches(app, status, batch, false, null, false, null, false, null, false, null).DoSearches(localDB);
+
+				Db.BatchSearchInfo back;
+				Assert.Equal(Db.Status.SUCCESS, localDB.m_LocalFile.GetBatchSearchInfo(out back));
+				Assert.Contains("ti:adventures", back.scSearchKeys.Cast<string>());
+				localDB.m_LocalFile.Close();
+				status.Dispose();
 			});
 		}
 
