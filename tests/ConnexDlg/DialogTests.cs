@@ -157,6 +157,31 @@ namespace Connex.Tests.ConnexDlg
 			}
 		}
 
+		// Help > Contact VELTARIX opened again after a message to support, with an address typed once for another
+		// recipient: support stays the recipient (loading the stored address chose the other recipient)
+		[Fact]
+		public void ContactVELTARIX_StoredAddress_KeepsSupportAsRecipient()
+		{
+			string sDir = Path.Combine(Path.GetTempPath(), "contact-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(sDir);
+			try
+			{
+				var app = Connex.Tests.LocalJobs.LocalFileTests.NewApp(sDir);
+				app.m_DialogSettings = new global::OptionsLib.DialogSettings(new global::UtilityLib.ProfileSettings(Path.Combine(sDir, "Options.xml")));
+				app.m_DialogSettings.SaveSetting("ContactVELTARIXDlg", "AnyEmailTextBox", "colleague@example.org");
+				app.m_DialogSettings.SaveSetting("ContactVELTARIXDlg", "SendTo", "VELTARIX");
+				using (var dlg = new global::Connex.ContactVELTARIXDlg(app))
+				{
+					dlg.Show();
+					Pump();
+					Assert.Equal("veltarix", dlg.Recipient);
+					Assert.Equal("colleague@example.org", dlg.AnyEmail);
+				}
+				app.Dispose();
+			}
+			finally { Directory.Delete(sDir, true); }
+		}
+
 		// The Yes/No prompt (local-file switch): OK is "Yes", so the answer is DialogResult.Yes.
 		[Fact]
 		public void GenericPrompt_YesNo_OkAnswersYes()
