@@ -1053,9 +1053,9 @@ namespace DataLib
 			}
 
 			// The operator array must hold at least one entry per gap between terms. For example,
-			// 3 indexes and 3 terms need 2 operators. asOperator is not null-checked, so a null
-			// array throws here.
-			if( asIndex != null && asTerm != null && asIndex.Length == asTerm.Length && asOperator.Length >= asIndex.Length - 1 )
+			// 3 indexes and 3 terms need 2 operators; a single term needs none, so its array may
+			// be null.
+			if( asIndex != null && asTerm != null && asIndex.Length == asTerm.Length && (asOperator == null ? asIndex.Length <= 1 : asOperator.Length >= asIndex.Length - 1) )
 			{
 				string sIndex = null;
 				string sTerm = null;
