@@ -447,7 +447,7 @@ namespace DataLib
 
                     // The server may issue a new hit list ID for a direct fetch. Later fetches
                     // against this list use m_sId, so it is replaced here.
-                    if (nManifestationCount <= 1 && response != null && response.findData.hitListID != null)
+                    if (nManifestationCount <= 1 && response != null && response.findData != null && response.findData.hitListID != null)
                     {
                         m_sId = response.findData.hitListID.ToString();
                     }
