@@ -60,6 +60,43 @@ namespace Connex.Tests.DataLibTests
 			file.Close();
 		}
 
+		// a title word list longer than one index row: the word that starts the second row is found too
+		[Fact]
+		public void BibFile_LongTitleWordListIndexesEveryWord()
+		{
+			BibLocalFile file = new BibLocalFile(m_sAppPath, 0);
+			Assert.Equal(Db.Status.SUCCESS, file.Open(Path.Combine(m_sDir, "long.db"), true, false));
+			BibLocalRecord rec = Bib("Birds", "<cdfrec>1</cdfrec>");
+			string[] asWords = new string[40];
+			for (int i = 0; i < asWords.Length; i++)
+				asWords[i] = "bird" + (i + 1).ToString("00");
+			rec.m_sTitleWordList = string.Join(" ", asWords);
+			int nID;
+			Assert.Equal(Db.Status.SUCCESS, file.Save(rec, out nID));
+
+			int nHits; HitList list; object record;
+			Assert.Equal(Db.Status.SUCCESS, file.Search(Query("ti:bird36 bird37 bird40", Db.Type.localBib), out nHits, out list, out record));
+			file.Close();
+		}
+
+		// a one-term query with no operator list is searched, and its command line is built
+		[Fact]
+		public void BibFile_OneTermWithoutOperatorsIsSearched()
+		{
+			BibLocalFile file = new BibLocalFile(m_sAppPath, 0);
+			Assert.Equal(Db.Status.SUCCESS, file.Open(Path.Combine(m_sDir, "one.db"), true, false));
+			int nID;
+			Assert.Equal(Db.Status.SUCCESS, file.Save(Bib("Birds of Ohio", "<cdfrec>1</cdfrec>"), out nID));
+
+			LocalQuery query = new LocalQuery();
+			query.Initialize(new[] { "ti" }, new[] { "ohio" }, null, null);
+			int nHits; HitList list; object record;
+			Assert.Equal(Db.Status.SUCCESS, file.Search(query, out nHits, out list, out record));
+			Assert.Equal(1, nHits);
+			Assert.Equal("ti:ohio ", query.CommandLine);
+			file.Close();
+		}
+
 		[Fact]
 		public void AuthFile_SaveSearchReadDelete()
 		{
