@@ -302,7 +302,7 @@ namespace DataLib
                 }
 
                 // A ZENDATRA HitList will return a hitListID in the search response. Store that and all further operations will use that HitListID.
-                if (response != null && response.findData.hitListID != null)
+                if (response != null && response.findData != null && response.findData.hitListID != null)
                 {
                     m_sId = response.findData.hitListID.ToString();
                 }

@@ -845,7 +845,7 @@ namespace DataLib
                     // The host can return a new hit list ID. Keeping it means later fetches from
                     // this group list use the host's current list, not the one that a
                     // deleteCollection may have invalidated.
-                    if (searchResponse.findData.hitListID != null)
+                    if (searchResponse.findData != null && searchResponse.findData.hitListID != null)
                     {
                         m_sId = searchResponse.findData.hitListID.ToString();
                     }
