@@ -702,7 +702,7 @@ namespace Connex
 		/// </summary>
 		internal Hashtable m_htMenus;
 
-#if false // a stale second copy of WCSearchResultListType; the one built is in AppDesktop.21.cs
+#if false // a stale second copy of WCSearchResultListType; the one built is in AppDesktop.StaticFields.cs
 		/// <summary>
 		/// Local values reflecting user settings for the bibliographic search and browse results list.
 		/// </summary>

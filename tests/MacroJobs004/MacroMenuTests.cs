@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Connex.Tests.MacroMenu
 {
-	// Tools > Macros as the program wires it: the macro folder it hands the service (AppDesktop.10.cs), the
+	// Tools > Macros as the program wires it: the macro folder it hands the service (AppDesktop.LoadAndConstantData.cs), the
 	// recording its timer notices, the keystroke events it sends to the recorder. Needs DISPLAY and MONO_IOMAP=all.
 	public class MacroMenuTests : IDisposable
 	{
