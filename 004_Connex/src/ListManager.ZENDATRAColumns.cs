@@ -1,7 +1,7 @@
 namespace Connex
 {
-	// Column indexes of the ZENDATRA list rows read in ListManager.13.cs. The order is the order in
-	// which DataLib builds each row (OnlineZENDATRABrowseList.AddItem and
+	// Column indexes of the ZENDATRA list rows read in ListManager.ZENDATRABrowseSaveReopen.cs. The
+	// order is the order in which DataLib builds each row (OnlineZENDATRABrowseList.AddItem and
 	// OnlineZENDATRASaveFileList.AddItem in ActiveListsView.cs).
 	partial class ListManager
 	{

@@ -38,7 +38,7 @@ namespace CatRecordLib
 
 		/// <summary>
 		/// Master status of an MCS record; the local MCS file stores the number
-		/// (ListManager.6.cs shows 1 Merged, 2 Deleted, 3 LC Updated, 4 Replaced).
+		/// (ListManager.OpenLocalAndAuthLists.cs shows 1 Merged, 2 Deleted, 3 LC Updated, 4 Replaced).
 		/// </summary>
 		public enum MCSMasterStatus
 		{
