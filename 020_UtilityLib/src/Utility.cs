@@ -56,9 +56,9 @@ namespace UtilityLib
 
 		/// <summary>
 		/// Record formats. -1 is "none"; Books..VisualMaterials are contiguous; DDCClassification is 9
-		/// (FinalActions.7.cs). The search dialogs' format tables are two rows short of the names and
-		/// indexed by name position, so the last two in Enum.GetNames order (SubjectAuthority, then
-		/// Unknown: -1 sorts last, unsigned) must be names both dialogs skip.
+		/// (FinalActions.LinkedAuthorityAndMerge.cs). The search dialogs' format tables are two rows
+		/// short of the names and indexed by name position, so the last two in Enum.GetNames order
+		/// (SubjectAuthority, then Unknown: -1 sorts last, unsigned) must be names both dialogs skip.
 		/// </summary>
 		public enum RecordMediaType
 		{
