@@ -123,7 +123,7 @@ namespace Connex
 		}
 		#endregion
 
-		// The prompt text the record editor shows (RecordEditor.9.cs sets it before ShowDialog).
+		// The prompt text the record editor shows (RecordEditor.ClosingAndContextMenu.cs sets it before ShowDialog).
 		public string LabelText
 		{
 			get { return label1.Text; }
