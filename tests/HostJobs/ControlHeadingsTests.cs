@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Connex.Tests.HostJobs
 {
-	// Edit > Control Headings and Action > Lock Linked Authority Record (issue 29 item 5): a controlled heading carries its
+	// Edit > Control Headings and Action > Lock Linked Authority Record: a controlled heading carries its
 	// authority link (between two TABs in the editor's field text, Authority/Link in the record).
 	public partial class HostJobsTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Connex.Tests.HostJobs
 {
-	// Online record actions as the record window and the save-file list run them (issue 23).
+	// Online record actions as the record window and the save-file list run them.
 	public partial class HostJobsTests
 	{
 		static CatRecordLib.CatRecord OpenWorldCatRecord(HostSession session, string sNumber)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Connex.Tests.HostJobs
 {
-	// The online lists of issue 24 (WorldCat truncated list, authority history search and browse, WorldCat browse, Merge)
+	// The online lists (WorldCat truncated list, authority history search and browse, WorldCat browse, Merge)
 	// through 004's HostSession / ListManager and DataLib's HostUI as the program calls them, against the host stand-in.
 	public partial class HostJobsTests
 	{

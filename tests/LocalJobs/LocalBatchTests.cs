@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Connex.Tests.LocalJobs
 {
-	// Local save-file records as the Action menu, the list actions and the batch reports treat them (issue 30).
+	// Local save-file records as the Action menu, the list actions and the batch reports treat them.
 	public partial class MoreLocalJobsTests
 	{
 		// Action > Export of rows read back from the local save file (the list export asks the states table of each row, as
