@@ -16,8 +16,8 @@ namespace ORG.veltarix.LocalByteConverter
 		internal static bool isDigit(byte a)
 		{
 			// The byte is read as a signed value, so bytes of 128 and above are never digits.
-			int num = (int)(sbyte)a;
-			return num >= 48 && num <= 57;
+			int value = (int)(sbyte)a;
+			return value >= 48 && value <= 57;
 		}
 
 		[LineNumberTable(new byte[]
@@ -33,10 +33,10 @@ namespace ORG.veltarix.LocalByteConverter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int convert(byte[] input, int startByteOffset, int endByteOffset, char[] output, int startCharOffset, int endCharOffset)
 		{
-			byte[] array = this.cleanup(input, startByteOffset, endByteOffset);
-			if (array != null)
+			byte[] cleaned = this.cleanup(input, startByteOffset, endByteOffset);
+			if (cleaned != null)
 			{
-				return base.convert(array, 0, array.Length, output, startCharOffset, endCharOffset);
+				return base.convert(cleaned, 0, cleaned.Length, output, startCharOffset, endCharOffset);
 			}
 			return base.convert(input, startByteOffset, endByteOffset, output, startCharOffset, endCharOffset);
 		}
@@ -51,48 +51,48 @@ namespace ORG.veltarix.LocalByteConverter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override byte[] cleanup(byte[] input, int startByteOffset, int endByteOffset)
 		{
-			byte[] array = null;
-			int num = 0;
+			byte[] cleaned = null;
+			int written = 0;
 			for (int i = startByteOffset; i < endByteOffset; i++)
 			{
-				int num2 = (int)input[i];
+				int value = (int)input[i];
 				// A brace escape needs five bytes: the brace, three ASCII digits and a closing
 				// brace, all before the end offset. Anything shorter passes through unchanged.
-				if (123 == num2 && i + 4 < endByteOffset && (int)input[i + 4] == 125 && ByteToCharUSM94WithBraces.isDigit(input[i + 1]) && ByteToCharUSM94WithBraces.isDigit(input[i + 2]) && ByteToCharUSM94WithBraces.isDigit(input[i + 3]))
+				if (123 == value && i + 4 < endByteOffset && (int)input[i + 4] == 125 && ByteToCharUSM94WithBraces.isDigit(input[i + 1]) && ByteToCharUSM94WithBraces.isDigit(input[i + 2]) && ByteToCharUSM94WithBraces.isDigit(input[i + 3]))
 				{
 					// Digits are read as a decimal number, so "{065}" yields 65. Values over 255
 					// keep only the low byte when stored.
-					num2 = ((int)input[i + 1] - 48) * 100 + ((int)input[i + 2] - 48) * 10 + ((int)input[i + 3] - 48);
-					if (array == null)
+					value = ((int)input[i + 1] - 48) * 100 + ((int)input[i + 2] - 48) * 10 + ((int)input[i + 3] - 48);
+					if (cleaned == null)
 					{
 						// The buffer is only allocated at the first escape. It is sized to the
 						// full range because escapes only ever shrink the output.
-						array = new byte[endByteOffset - startByteOffset];
-						num = i - startByteOffset;
-						if (num > 0)
+						cleaned = new byte[endByteOffset - startByteOffset];
+						written = i - startByteOffset;
+						if (written > 0)
 						{
-							ByteCodeHelper.arraycopy_primitive_1(input, startByteOffset, array, 0, num);
+							ByteCodeHelper.arraycopy_primitive_1(input, startByteOffset, cleaned, 0, written);
 						}
 					}
 					// This skips the digits and the closing brace, and the loop increment then
 					// moves past the last of them.
 					i += 4;
 				}
-				if (array != null)
+				if (cleaned != null)
 				{
-					byte[] array2 = array;
-					int num3 = num;
-					num = num3 + 1;
-					array2[num3] = (byte)num2;
+					byte[] target = cleaned;
+					int index = written;
+					written = index + 1;
+					target[index] = (byte)value;
 				}
 			}
-			if (array != null)
+			if (cleaned != null)
 			{
 				// The result is trimmed to the bytes written. A null result means no escape was
 				// found and the input is converted as is.
-				byte[] array3 = new byte[num];
-				ByteCodeHelper.arraycopy_primitive_1(array, 0, array3, 0, num);
-				return array3;
+				byte[] result = new byte[written];
+				ByteCodeHelper.arraycopy_primitive_1(cleaned, 0, result, 0, written);
+				return result;
 			}
 			return null;
 		}
