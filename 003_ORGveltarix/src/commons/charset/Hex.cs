@@ -18,8 +18,8 @@ namespace org.veltarix.commons.charset
             201, 112, 127, 7, 231, 43, 241, 89, 127, 7, 140 })]
         private static string byteArrayToString(byte[] data, int offset, int length)
         {
-            global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
-            global::java.lang.StringBuffer stringBuffer2 = new global::java.lang.StringBuffer();
+            global::java.lang.StringBuffer result = new global::java.lang.StringBuffer();
+            global::java.lang.StringBuffer textColumn = new global::java.lang.StringBuffer();
             int end = length + offset;
             int index = offset;
             int count = 1;
@@ -29,13 +29,13 @@ namespace org.veltarix.commons.charset
                 // prints as two hex digits; for example 0x0A shows as " 0a".
                 if (data[index] < SIXTEEN)
                 {
-                    stringBuffer.append(" 0");
+                    result.append(" 0");
                 }
                 else
                 {
-                    stringBuffer.append(" ");
+                    result.append(" ");
                 }
-                stringBuffer.append(global::java.lang.Integer.toString((int)data[index], SIXTEEN));
+                result.append(global::java.lang.Integer.toString((int)data[index], SIXTEEN));
                 // Turning the byte into sbyte and then ushort sign-extends it: 0x41 stays 'A', but
                 // 0xE9 becomes char 0xFFE9 rather than 0xE9.
                 int ch = (ushort)(sbyte)data[index];
@@ -44,27 +44,27 @@ namespace org.veltarix.commons.charset
                 // they show as '.' so they cannot break the dump layout.
                 if (type == 15 || type == 13)
                 {
-                    stringBuffer2.append('.');
+                    textColumn.append('.');
                 }
                 else
                 {
-                    stringBuffer2.append((char)ch);
+                    textColumn.append((char)ch);
                 }
                 // Every sixteenth byte closes a row, putting its text column after two spaces. For
                 // 32 bytes the closing append below then adds a row made of only "  " and a
                 // newline.
                 if (count % SIXTEEN == 0)
                 {
-                    stringBuffer.append(new global::java.lang.StringBuilder("  ").append((object)stringBuffer2).append("\n").toString());
-                    stringBuffer2.setLength(0);
+                    result.append(new global::java.lang.StringBuilder("  ").append((object)textColumn).append("\n").toString());
+                    textColumn.setLength(0);
                 }
                 index++;
                 count++;
             }
             // Always runs, so even a zero-length buffer yields "  \n\n".
-            stringBuffer.append(new global::java.lang.StringBuilder("  ").append((object)stringBuffer2).append("\n").toString());
-            stringBuffer.append("\n");
-            return stringBuffer.toString();
+            result.append(new global::java.lang.StringBuilder("  ").append((object)textColumn).append("\n").toString());
+            result.append("\n");
+            return result.toString();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -79,55 +79,55 @@ namespace org.veltarix.commons.charset
             101, 127, 8, 103, 103, 98, 98, 228, 48, 238, 84, 105, 159, 8 })]
         public static string hexString(string data, int len, string label)
         {
-            global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
-            global::java.lang.StringBuffer stringBuffer2 = new global::java.lang.StringBuffer();
-            global::java.lang.StringBuffer stringBuffer3 = new global::java.lang.StringBuffer();
+            global::java.lang.StringBuffer hexRow = new global::java.lang.StringBuffer();
+            global::java.lang.StringBuffer textRow = new global::java.lang.StringBuffer();
+            global::java.lang.StringBuffer result = new global::java.lang.StringBuffer();
             {
-                stringBuffer3.append(label).append("\n");
+                result.append(label).append("\n");
                 if (data != null)
                 {
-                    int num = 0;
-                    int num2 = 0;
-                    while (num2 < len)
+                    int column = 0;
+                    int index = 0;
+                    while (index < len)
                     {
-                        stringBuffer.append(global::java.lang.Integer.toHexString((int)global::java.lang.String.instancehelper_charAt(data, num2))).append(" ");
+                        hexRow.append(global::java.lang.Integer.toHexString((int)global::java.lang.String.instancehelper_charAt(data, index))).append(" ");
                         // CR and LF both show as "\n" and tab as "\t", so the text row stays on
                         // one line.
-                        if (global::java.lang.String.instancehelper_charAt(data, num2) == '\n' || global::java.lang.String.instancehelper_charAt(data, num2) == '\r')
+                        if (global::java.lang.String.instancehelper_charAt(data, index) == '\n' || global::java.lang.String.instancehelper_charAt(data, index) == '\r')
                         {
-                            stringBuffer2.append("\\n");
+                            textRow.append("\\n");
                         }
-                        else if (global::java.lang.String.instancehelper_charAt(data, num2) == '\t')
+                        else if (global::java.lang.String.instancehelper_charAt(data, index) == '\t')
                         {
-                            stringBuffer2.append("\\t");
+                            textRow.append("\\t");
                         }
                         else
                         {
-                            stringBuffer2.append(global::java.lang.String.instancehelper_charAt(data, num2));
+                            textRow.append(global::java.lang.String.instancehelper_charAt(data, index));
                         }
                         // The counter goes back to 0 only after reaching CHAR_COUNT, so each row
                         // holds 21 characters, not 20.
-                        if (num == CHAR_COUNT)
+                        if (column == CHAR_COUNT)
                         {
-                            stringBuffer3.append(stringBuffer2.toString()).append("\n").append(stringBuffer).append("\n");
-                            stringBuffer.setLength(0);
-                            stringBuffer2.setLength(0);
-                            num = 0;
+                            result.append(textRow.toString()).append("\n").append(hexRow).append("\n");
+                            hexRow.setLength(0);
+                            textRow.setLength(0);
+                            column = 0;
                         }
                         else
                         {
-                            num++;
+                            column++;
                         }
-                        num2++;
+                        index++;
                     }
                 }
                 // Writes the last partial row; when len is an exact multiple of 21 nothing is left
                 // over and no empty row appears.
-                if (stringBuffer.length() > 0)
+                if (hexRow.length() > 0)
                 {
-                    stringBuffer3.append(stringBuffer2.toString()).append("\n").append(stringBuffer).append("\n");
+                    result.append(textRow.toString()).append("\n").append(hexRow).append("\n");
                 }
-                return stringBuffer3.toString();
+                return result.toString();
             }
         }
 
@@ -141,8 +141,8 @@ namespace org.veltarix.commons.charset
                 {
                     if (global::java.lang.String.instancehelper_endsWith(label, "\n"))
                     {
-                        string text = global::java.lang.String.instancehelper_substring(label, 0, global::java.lang.String.instancehelper_length(label) - 1);
-                        stringBuffer.append(text);
+                        string labelLine = global::java.lang.String.instancehelper_substring(label, 0, global::java.lang.String.instancehelper_length(label) - 1);
+                        stringBuffer.append(labelLine);
                     }
                     else
                     {
@@ -156,8 +156,8 @@ namespace org.veltarix.commons.charset
                 }
                 stringBuffer.append(len);
                 stringBuffer.append("\n");
-                string text2 = Hex.byteArrayToString(data, 0, len);
-                stringBuffer.append(text2);
+                string dump = Hex.byteArrayToString(data, 0, len);
+                stringBuffer.append(dump);
                 return stringBuffer.toString();
             }
         }
