@@ -88,13 +88,13 @@ namespace ListLib
 			{
 				m_nRowLineHeight = 1;
 				m_nLinkID = nLinkID;
-				int num = 0;
+				int nOrderID = 0;
 				m_Cells = new RowCells();
 				for (int i = 0; i < scRow.Count; i++)
 				{
 					RowCell rowCell = new RowCell(scRow[i]);
-					rowCell.OrderID = num;
-					num++;
+					rowCell.OrderID = nOrderID;
+					nOrderID++;
 					if (i == nLinkedCol)
 					{
 						rowCell.LinkedCol = true;
@@ -199,29 +199,29 @@ namespace ListLib
 
 		public string GetCellSortText(int nI, bool bSortSecondary)
 		{
-			string text = null;
+			string sSortText = null;
 			if (nI < m_Cells.Count && nI >= 0)
 			{
-				text = m_Cells[nI].SortText;
+				sSortText = m_Cells[nI].SortText;
 				// For a secondary sort, the second line of a multi-line sort text is placed before
 				// the first. For example, "a\nb" becomes "b\na". Only the first two lines are
 				// kept.
-				if (bSortSecondary && text.IndexOf('\n') != -1)
+				if (bSortSecondary && sSortText.IndexOf('\n') != -1)
 				{
-					string[] array = text.Split('\n');
-					if (array != null)
+					string[] saLines = sSortText.Split('\n');
+					if (saLines != null)
 					{
-						text = "";
-						if (array.GetLength(0) > 1)
+						sSortText = "";
+						if (saLines.GetLength(0) > 1)
 						{
-							text = array[1];
-							text += "\n";
+							sSortText = saLines[1];
+							sSortText += "\n";
 						}
-						text += array[0];
+						sSortText += saLines[0];
 					}
 				}
 			}
-			return text?.Trim();
+			return sSortText?.Trim();
 		}
 
 		public void CalcRowHeight(Graphics g, Font font, int nMaxLines)
@@ -230,7 +230,7 @@ namespace ListLib
 			// line height gives 23. Any cell that needs more lines raises it.
 			m_nHeight = (int)((double)m_fLineHeight * 1.1499999761581421);
 			int cyFont = (int)m_fLineHeight;
-			int num = 4;
+			int nStartHeight = 4;
 			int nCellHeight = 0;
 			for (int i = 0; i < m_Cells.Count; i++)
 			{
@@ -238,7 +238,7 @@ namespace ListLib
 				{
 					// The 4 is the padding passed to every cell; nMaxLines and the whole-number
 					// font height come from the caller unchanged.
-					nCellHeight = m_Cells[i].GetCellHeight(g, font, num, nMaxLines, cyFont);
+					nCellHeight = m_Cells[i].GetCellHeight(g, font, nStartHeight, nMaxLines, cyFont);
 					if (nCellHeight > m_nHeight)
 					{
 						m_nHeight = nCellHeight;
@@ -343,7 +343,7 @@ namespace ListLib
 		public bool SearchRow(int nSpecifiedCol, string sSearchTerm, bool bExactMatch)
 		{
 			bool result = false;
-			string text = "";
+			string sCellText = "";
 			if (sSearchTerm != null)
 			{
 				sSearchTerm = sSearchTerm.ToLower();
@@ -351,8 +351,8 @@ namespace ListLib
 				// ignores case through ToLower in the current culture.
 				if (nSpecifiedCol != -1 && nSpecifiedCol >= 0 && nSpecifiedCol < m_Cells.Count)
 				{
-					text = m_Cells[nSpecifiedCol].Text.ToLower();
-					if ((bExactMatch && text == sSearchTerm) || (!bExactMatch && text.IndexOf(sSearchTerm) != -1))
+					sCellText = m_Cells[nSpecifiedCol].Text.ToLower();
+					if ((bExactMatch && sCellText == sSearchTerm) || (!bExactMatch && sCellText.IndexOf(sSearchTerm) != -1))
 					{
 						result = true;
 					}
@@ -363,8 +363,8 @@ namespace ListLib
 					{
 						if (m_Cells[i] != null)
 						{
-							text = m_Cells[i].Text.ToLower();
-							if ((bExactMatch && text == sSearchTerm) || (!bExactMatch && text.IndexOf(sSearchTerm) != -1))
+							sCellText = m_Cells[i].Text.ToLower();
+							if ((bExactMatch && sCellText == sSearchTerm) || (!bExactMatch && sCellText.IndexOf(sSearchTerm) != -1))
 							{
 								result = true;
 							}
@@ -392,15 +392,15 @@ namespace ListLib
 		/// </summary>
 		public void MoveCell(int nSrc, int nTrg)
 		{
-			bool flag = false;
+			bool bAppend = false;
 			if (nTrg >= m_Cells.Count)
 			{
-				flag = true;
+				bAppend = true;
 			}
 			RowCell rowCell = m_Cells.Extract(nSrc);
 			if (rowCell != null)
 			{
-				if (flag)
+				if (bAppend)
 				{
 					m_Cells.AddCell(rowCell);
 					return;
@@ -440,15 +440,15 @@ namespace ListLib
 			int i = 0;
 			for (int j = 0; j < aCellOrder.GetLength(0); j++)
 			{
-				int num = aCellOrder[j];
-				bool flag = false;
+				int nOrderID = aCellOrder[j];
+				bool bFound = false;
 				// The flag stops the scan after the first match, so removing the cell at i does
 				// not skip the next cell.
-				for (i = 0; i < m_Cells.Count && !flag; i++)
+				for (i = 0; i < m_Cells.Count && !bFound; i++)
 				{
-					if (m_Cells[i].OrderID == num)
+					if (m_Cells[i].OrderID == nOrderID)
 					{
-						flag = true;
+						bFound = true;
 						rowCell = m_Cells[i];
 						m_Cells.RemoveAt(i);
 						rowCells.AddCell(rowCell);
@@ -481,7 +481,7 @@ namespace ListLib
 				// Unselected rows start filling one pixel lower so the top line stays visible.
 				g.FillRectangle(brushBack, nX, nY + 1, 99999, m_nHeight);
 			}
-			int num = 0;
+			int nLinkIndent = 0;
 			// A row outside a group gets a line at the top and bottom. In a group, only the first
 			// row gets a top line and only the last row gets a bottom line, so the rows read as
 			// one block.
@@ -500,7 +500,7 @@ namespace ListLib
 				{
 					// Rows after the first in a group indent their linked column by one line
 					// height and draw their text in blue.
-					num = (int)m_fLineHeight;
+					nLinkIndent = (int)m_fLineHeight;
 					solidBrush = new SolidBrush(Color.Blue);
 				}
 				if (bLastRow)
@@ -510,20 +510,20 @@ namespace ListLib
 			}
 			for (int i = 0; i < m_Cells.Count; i++)
 			{
-				int num2 = nX;
+				int nCellX = nX;
 				if (m_Cells[i].Show)
 				{
 					if (m_Cells[i].LinkedCol)
 					{
-						num2 += num;
+						nCellX += nLinkIndent;
 					}
 					if (solidBrush != null)
 					{
-						m_Cells[i].Draw(g, num2, nY, m_nHeight, font, solidBrush, brushSelText, m_bSelected);
+						m_Cells[i].Draw(g, nCellX, nY, m_nHeight, font, solidBrush, brushSelText, m_bSelected);
 					}
 					else
 					{
-						m_Cells[i].Draw(g, num2, nY, m_nHeight, font, brushText, brushSelText, m_bSelected);
+						m_Cells[i].Draw(g, nCellX, nY, m_nHeight, font, brushText, brushSelText, m_bSelected);
 					}
 					// Hidden cells take no width, so the columns after them move left, and Width
 					// counts only the shown cells.
