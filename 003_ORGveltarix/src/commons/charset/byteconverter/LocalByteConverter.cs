@@ -9,9 +9,9 @@ namespace org.veltarix.commons.charset.byteconverter
 	/// </summary>
 	public abstract class LocalByteConverter
 	{
-	    public abstract int convert(byte[] barr, int i1, int i2, char[] charr, int i3, int i4);
-    public abstract char[] convertAll(byte[] barr, int i1, int i2);
-    public abstract char[] convertAll(byte[] barr);
+	    public abstract int convert(byte[] inBuf, int inBufOffset, int len, char[] outBuf, int outBufOffset, int outBufLen);
+    public abstract char[] convertAll(byte[] srcBuf, int offset, int len);
+    public abstract char[] convertAll(byte[] srcBuf);
     public abstract int getMaxCharsPerByte();
     public abstract void setIgnoreRecoverableErrors(bool b);
     public abstract System.String getCharacterEncoding();
