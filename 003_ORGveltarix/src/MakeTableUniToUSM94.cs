@@ -50,13 +50,13 @@ public class MakeTableUniToUSM94 : global::java.lang.Object
 		global::java.io.BufferedReader bufferedReader = new global::java.io.BufferedReader(new global::java.io.FileReader(fileName));
 		while (true)
 		{
-			string text;
-			if ((text = bufferedReader.readLine()) == null)
+			string line;
+			if ((line = bufferedReader.readLine()) == null)
 			{
 				break;
 			}
-			int unicode = global::java.lang.Integer.parseInt(global::java.lang.String.instancehelper_substring(text, 0, 4), 16);
-			int code = global::java.lang.Integer.parseInt(global::java.lang.String.instancehelper_substring(text, 8, 10), 16);
+			int unicode = global::java.lang.Integer.parseInt(global::java.lang.String.instancehelper_substring(line, 0, 4), 16);
+			int code = global::java.lang.Integer.parseInt(global::java.lang.String.instancehelper_substring(line, 8, 10), 16);
 			// The same code point can appear in several files, so its flag is added to the entry
 			// already there instead of making a new one.
 			if (map[unicode] != 0)
