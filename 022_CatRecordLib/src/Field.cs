@@ -46,8 +46,7 @@ namespace CatRecordLib
 
 		internal virtual Field CloneField()
 		{
-			Field f = (Field)this.MemberwiseClone();
-			return f;
+			return (Field)this.MemberwiseClone();
 		}
 
 		/// <summary>Characters nStart..nStart+nLen-1 of the data, blank-padded.</summary>
