@@ -1,7 +1,7 @@
-/* Stands in for ediction.dll, the CJK dictionary and code lookup that 004_Connex calls through
+/* Stands in for ediction.dll, the CJK dictionary and code lookup that Connex calls through
  * DllImport("ediction.dll") in AppDesktop.cs: GetCharacters (CJK entry toolbar, UTF-16 strings)
  * and DoDictionary (Tools > CJKE Dictionary). Built as libediction.so, which Mono finds next to
- * Connex.exe. Its data is ediction.tbl beside the library: the EACC/Unicode pairs of 003's
+ * Connex.exe. Its data is ediction.tbl beside the library: the EACC/Unicode pairs of ORGveltarix's
  * ORG.veltarix.LocalCharConverter.EaccTables, written by gentable.cs.
  * A code is hexadecimal: six digits are an EACC code (all characters the table gives for it),
  * four or five digits (or U+...) a Unicode code point, more digits no character. Other input is a reading: the characters of

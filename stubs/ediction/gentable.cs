@@ -1,9 +1,9 @@
 // Writes ediction.tbl, the code table the ediction stand-in (ediction.c) reads: every EACC code
-// 003_ORGveltarix's Unicode-to-EACC table (ORG.veltarix.LocalCharConverter.EaccTables) knows, with its
+// ORGveltarix's Unicode-to-EACC table (ORG.veltarix.LocalCharConverter.EaccTables) knows, with its
 // Unicode character, one "EACC<TAB>Unicode" pair of hex numbers a line, ordered by EACC code.
-// Run again when 003's table changes (from the repository root, after building 003):
-//   mcs -out:/tmp/gentable.exe -r:003_ORGveltarix/bin/Debug/net48/ORGveltarix.dll stubs/ediction/gentable.cs
-//   MONO_PATH=003_ORGveltarix/bin/Debug/net48 mono /tmp/gentable.exe > stubs/ediction/ediction.tbl
+// Run again when ORGveltarix's table changes (from the repository root, after building ORGveltarix):
+//   mcs -out:/tmp/gentable.exe -r:ORGveltarix/bin/Debug/net48/ORGveltarix.dll stubs/ediction/gentable.cs
+//   MONO_PATH=ORGveltarix/bin/Debug/net48 mono /tmp/gentable.exe > stubs/ediction/ediction.tbl
 using System;
 using System.Collections.Generic;
 

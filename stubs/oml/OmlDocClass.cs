@@ -1,7 +1,7 @@
 // Stand-in for OMLComLib.OmlDocClass, the macro engine (a native COM class of the macro-language interpreter)
-// that 016's OmlCom hosts. Only the members OmlCom calls. Macro books are the *.mbk compound files of the
+// that VELTARIX.Connexion.ComService's OmlCom hosts. Only the members OmlCom calls. Macro books are the *.mbk compound files of the
 // macro folder; each macro is a "<name>.src" stream (at the top or in a module storage), read and written with
-// OpenMcdf as 011's MacroUpdater does. No interpreter: RunMacro records which macro it was asked to run and
+// OpenMcdf as MacroEventLib's MacroUpdater does. No interpreter: RunMacro records which macro it was asked to run and
 // reports Running until StopMacro; a recording collects the actions Record is given and StopRecording writes
 // them into the macro as its source.
 using System;
@@ -123,7 +123,7 @@ namespace OMLComLib
 			m_bPaused = false;
 		}
 
-		/// <summary>Writes the recorded actions as the macro's source, in the form the converter of 011 expects.</summary>
+		/// <summary>Writes the recorded actions as the macro's source, in the form the converter of MacroEventLib expects.</summary>
 		public void StopRecording()
 		{
 			if (m_sbRecorded == null)

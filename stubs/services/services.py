@@ -1,11 +1,11 @@
 #!/usr/bin/env python3
 # Stands in for the web services the client calls (they cannot be had here): metadata extraction
 # (SOAP), record crosswalk (SOAP), ECS cataloging (SOAP), the CONTENTdm collection list (HTTP GET)
-# and a page server for the pages extraction reads (018_Remoting's proxies: src/WebReference.cs,
-# src/crosswalk.cs, src/ECSCataloging.cs); record validation (SOAP RPC/encoded, 005_DataLib
-# src/DataLib/WebReference/ValidationService.cs), Classify (HTTP GET, 004_Connex src/Classify.cs; its web page
+# and a page server for the pages extraction reads (Remoting's proxies: src/WebReference.cs,
+# src/crosswalk.cs, src/ECSCataloging.cs); record validation (SOAP RPC/encoded, DataLib
+# src/DataLib/WebReference/ValidationService.cs), Classify (HTTP GET, Connex src/Classify.cs; its web page
 # /classify/ui, src/ClassifyForm.cs), the help pages (data/pages: WebLinks.xml UsefulLinks, FieldHelpLinks) and
-# Arabic/Persian transliteration (SOAP, 019_TemplateEditor src/zalteza).
+# Arabic/Persian transliteration (SOAP, TemplateEditor src/zalteza).
 # Listens on 127.0.0.1 only.
 #   python3 stubs/services/services.py [--port 8081] [--data stubs/services/data] [--store DIR]
 # --store is where the ECS records live while the server runs (a copy of data/ecs; default: a new

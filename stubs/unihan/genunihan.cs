@@ -1,11 +1,11 @@
 // Writes Unihan.dat, the table that Edit > MARC-8 Characters > Convert To MARC8 CJK reads
-// (019_TemplateEditor RecordEditor.ConvertCJKCharactersToMarc8, from the program folder): a
+// (TemplateEditor RecordEditor.ConvertCJKCharactersToMarc8, from the program folder): a
 // Hashtable serialized with BinaryFormatter whose key is a CJK character that MARC-8 cannot hold
-// (not in the EACC set, as 003's EaccTables decides it) and whose value is a variant of it that
+// (not in the EACC set, as ORGveltarix's EaccTables decides it) and whose value is a variant of it that
 // MARC-8 holds, both as four upper-case hex digits ("F900" -> "8C48").
 // Built by Connex.csproj with Mono (mcs) and run on Debian's unicode-data (Unihan variants):
 //   bzcat Unihan_Variants.txt.bz2 Unihan_IRGSources.txt.bz2 | mono genunihan.exe ediction.tbl Unihan.dat
-// ediction.tbl (stubs/ediction) holds the EACC/Unicode pairs of 003's EaccTables.
+// ediction.tbl (stubs/ediction) holds the EACC/Unicode pairs of ORGveltarix's EaccTables.
 using System;
 using System.Collections;
 using System.Collections.Generic;

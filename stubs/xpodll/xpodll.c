@@ -1,4 +1,4 @@
-/* Stands in for xpodll32.dll, the native export-connection library that 004_Connex calls through
+/* Stands in for xpodll32.dll, the native export-connection library that Connex calls through
  * DllImport("xpodll32.dll") (ExportHandler.cs, AppDesktop.cs ExportSetHelpPath, OptionsDlg.State.cs).
  * Built as libxpodll32.so, which Mono finds next to Connex.exe.
  * Connections live in the Connects.ini the caller names: section [DefinedExportConnections] lists

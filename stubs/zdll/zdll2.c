@@ -1,4 +1,4 @@
-/* Stands in for ZDLL2.dll, the native Z39.50 client library that 021_Z3950SearchLib
+/* Stands in for ZDLL2.dll, the native Z39.50 client library that Z3950SearchLib
  * (Z3950Search.cs) calls through DllImport("ZDLL2.dll", CharSet.Unicode). Built as libZDLL2.so,
  * it hands the work on to Debian's YAZ (ZOOM client, CCL to RPN): one connection, one result set.
  * Strings come and go as UTF-16; entry points return 0 (or true) on success as the caller expects.

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Connex.Tests.ConnexForms
 {
-	// The dialogs' form resources (004_Connex/resx): laid out inside the window, with the items the code reads (Xvfb display needed).
+	// The dialogs' form resources (Connex/resx): laid out inside the window, with the items the code reads (Xvfb display needed).
 	public class FormResourceTests
 	{
 		static void Pump()

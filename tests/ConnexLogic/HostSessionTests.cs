@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Connex.Tests.ConnexLogic
 {
-	// 004's own session and local-file code as the program calls it: HostSession against the host stand-in (stubs/host,
+	// Connex's own session and local-file code as the program calls it: HostSession against the host stand-in (stubs/host,
 	// started by tests/Host's fixture), LocalDB's backup. The main window is built (needs DISPLAY) but not shown.
 	[Collection("OptionsAndRemoting")]
 	public class HostSessionTests : IClassFixture<Connex.Tests.HostStub.HostStubTests.Server>, IDisposable

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Connex.Tests.DataLibTests
 {
-	// Job (1)/(2) of 005: local save files (templates copied, Jet SQL run by the SQLite stand-in stubs/jet).
+	// DataLib: local save files (templates copied, Jet SQL run by the SQLite stand-in stubs/jet).
 	public class LocalFileTests : IDisposable
 	{
 		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "dl" + Guid.NewGuid().ToString("N"));

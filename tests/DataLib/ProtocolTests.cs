@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Connex.Tests.DataLibTests
 {
-	// Jobs (3) and (4) of 005: the host protocol (connexionRequest/Response over HTTP, records as base64 CDF XML)
+	// DataLib: the host protocol (connexionRequest/Response over HTTP, records as base64 CDF XML)
 	// and the command-line search parser.
 	public class ProtocolTests
 	{

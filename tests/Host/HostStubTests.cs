@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Connex.Tests.HostStub
 {
-	// The online jobs through DataLib.HostUI as 004's HostSession calls it, against the host stand-in (stubs/host)
+	// The online jobs through DataLib.HostUI as Connex's HostSession calls it, against the host stand-in (stubs/host)
 	// started on a free port over a copy of its record store.
 	public class HostStubTests : IClassFixture<HostStubTests.Server>
 	{

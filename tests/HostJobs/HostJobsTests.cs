@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Connex.Tests.HostJobs
 {
-	// The online jobs through 004's HostSession as the program calls it, against the host stand-in
+	// The online jobs through Connex's HostSession as the program calls it, against the host stand-in
 	// (stubs/host, started by tests/Host's fixture). Logon and its refused password: tests/ConnexLogic.
 	[Collection("OptionsAndRemoting")]
 	public partial class HostJobsTests : IClassFixture<Connex.Tests.HostStub.HostStubTests.Server>, IDisposable

@@ -8,7 +8,7 @@ using Xunit;
 namespace Connex.Tests.HostJobs
 {
 	// WorldCat lists of more than one page (the store's 105 "Lectures on birds" records; the client pages by 100) and the
-	// online save file, through 004's HostSession against the host stand-in (started by tests/Host's fixture).
+	// online save file, through Connex's HostSession against the host stand-in (started by tests/Host's fixture).
 	public partial class HostJobsTests
 	{
 		// View > Navigate Records And Lists > Next / Previous 100 Records: HostSession.BrowseNext over the list

@@ -10,7 +10,7 @@ using Xunit;
 namespace Connex.Tests.HostJobs
 {
 	// The online lists (WorldCat truncated list, authority history search and browse, WorldCat browse, Merge)
-	// through 004's HostSession / ListManager and DataLib's HostUI as the program calls them, against the host stand-in.
+	// through Connex's HostSession / ListManager and DataLib's HostUI as the program calls them, against the host stand-in.
 	public partial class HostJobsTests
 	{
 		// View > List Type > Truncated over "ti:adventures": the row of record 1001 (held by XYZ and one other library)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Connex.Tests.MacroJobs
 {
-	/// <summary>Tools > Macros through the client's wrapper (011), the macro service (016) and the engine stand-in (stubs/oml).</summary>
+	/// <summary>Tools > Macros through the client's wrapper (MacroEventLib), the macro service (VELTARIX.Connexion.ComService) and the engine stand-in (stubs/oml).</summary>
 	public class MacroJobTests : IDisposable
 	{
 		readonly string m_sDir = Path.Combine(Path.GetTempPath(), "macrojobs-" + Guid.NewGuid().ToString("N"));

@@ -95,7 +95,7 @@ namespace Connex.Tests.UtilityLib
 		}
 
 		// Job 3: a profile setting written to the file is read back by a new reader.
-		// The macro COM service the program starts (LaunchConnexComService) is found as 008's regasm /codebase registers
+		// The macro COM service the program starts (LaunchConnexComService) is found as VELTARIX.Connexion.ComServiceCustomInstall's regasm /codebase registers
 		// it: ProgID → CLSID → InprocServer32, value CodeBase. Mono keeps HKEY_CLASSES_ROOT in a file store, so a ProgID of
 		// the test's own is registered there, then removed.
 		[Fact]
