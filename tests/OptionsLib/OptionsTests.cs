@@ -95,6 +95,19 @@ namespace Connex.Tests.OptionsLib
 			Assert.Empty(Load(sFile).AutoStamps);
 		}
 
+		// The RDA Toolkit password is kept in the profile the way the other stored passwords are, not as typed.
+		[Fact]
+		public void ToolkitPasswordIsNotStoredAsTyped()
+		{
+			string sFile = NewProfile("<section name=\"Options\" />\n");
+			Options options = Load(sFile);
+			options.RDAToolkitPassword = "secret";
+			options.Save(true);
+
+			Assert.DoesNotContain("value=\"secret\"", File.ReadAllText(sFile));
+			Assert.Equal("secret", Load(sFile).RDAToolkitPassword);
+		}
+
 		// The developer links file is read with its own root (WebDevLinks), as the main window reads it.
 		[Fact]
 		public void DevLinksAreReadFromTheProfileFile()

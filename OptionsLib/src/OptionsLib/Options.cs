@@ -1870,7 +1870,7 @@ namespace OptionsLib
 			m_ProfileSettings.GetSetting(m_sOptionsSection, m_sRDAToolkitUseIPAuthenticationKey, 
 				 ref m_bRDAToolkitUseIPAuthentication);
 			m_sRDAToolkitUsername = m_ProfileSettings.GetSetting(m_sOptionsSection, m_sRDAToolkitUsernameKey);
-			m_sRDAToolkitPassword = m_ProfileSettings.GetSetting(m_sOptionsSection, m_sRDAToolkitPasswordKey);
+			m_sRDAToolkitPassword = encrypt.deCryptStr(m_ProfileSettings.GetSetting(m_sOptionsSection, m_sRDAToolkitPasswordKey));
 			m_ProfileSettings.GetSetting(m_sOptionsSection, m_sRDAUseWorkformsBibKey, ref m_bRDAUseWorkformsBib);
 			m_ProfileSettings.GetSetting(m_sOptionsSection, m_sRDAUseWorkformsAuthKey, ref m_bRDAUseWorkformsAuth);
 			
@@ -2547,7 +2547,7 @@ namespace OptionsLib
 			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sRDAToolkitUsernameKey, 
 				m_sRDAToolkitUsername);
 			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sRDAToolkitPasswordKey, 
-				m_sRDAToolkitPassword);
+				encrypt.enCryptStr(m_sRDAToolkitPassword));
 			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sRDAUseWorkformsBibKey, 
 				m_bRDAUseWorkformsBib);
 			m_ProfileSettings.StoreSettingNoWrite(m_sOptionsSection, m_sRDAUseWorkformsAuthKey, 
