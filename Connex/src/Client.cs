@@ -334,7 +334,7 @@ namespace Connex
 
 				if(app != null  &&  app.m_HostSession != null)
 				{
-					bLogon = app.Logon(sAuthorization, sPassword, sLogonLevel, false);
+					bLogon = app.Logon(sAuthorization, new UtilityLib.Encrypt().deCryptStr(sPassword), sLogonLevel, false);
 				}
 			}
 

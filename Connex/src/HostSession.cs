@@ -184,11 +184,11 @@ namespace Connex
 				// Macro ...
 				if ( m_parentForm.m_Oml != null && m_parentForm.m_Oml.Recording == (int)AppDesktop.Macro.MacroOn )
 				{
-					// While a macro is recording, the logon is written to it with the password as
-					// a plain Regular parameter.
+					// While a macro is recording, the logon is written to it with the password
+					// encrypted as the profile keeps passwords; Client.Logon decrypts it on replay.
 					MacroCookie cookie = new MacroCookie("Logon", null);
 					cookie.AddParameter( sAutho, MacroCookie.Type.String );
-					cookie.AddParameter( sPassword, MacroCookie.Type.String );
+					cookie.AddParameter( new UtilityLib.Encrypt().enCryptStr( sPassword ), MacroCookie.Type.String );
 					cookie.AddParameter( sAuthoLevel, MacroCookie.Type.String );
 					MacroEventArgs mea = new MacroEventArgs(cookie);
 					m_parentForm.m_MacroEvent(this, mea);

@@ -86,6 +86,40 @@ namespace Connex.Tests.ConnexLogic
 			});
 		}
 
+		// a logon while a macro records goes into the macro without the password as typed, and the recorded
+		// call (the macro's CS.Logon) logs on again with the password the user typed
+		[Fact]
+		public void Logon_WhileRecording_KeepsThePasswordOutOfTheMacro()
+		{
+			OnSta(() =>
+			{
+				AppDesktop app = NewApp();
+				HostSession session = new HostSession(app, "3.0", "Linux");
+				app.m_HostSession = session;
+				VELTARIX.Connexion.ComService.OmlCom oml = new VELTARIX.Connexion.ComService.OmlCom();
+				oml.Initialize(m_sDir, "Connex", "");
+				oml.m_Oml.StartRecording("Mine!Logon");
+				app.m_Oml = oml;
+				string sAction = null;
+				app.m_MacroEvent = (sender, e) => { if (e.Cookie.GetFunction() == "Logon") sAction = e.Cookie.GetAction(); };
+
+				string sLevel = "ful";
+				Assert.True(session.Logon("100-200-300", "secret", ref sLevel, false));
+				session.Logoff(false);
+				Assert.DoesNotContain("secret", sAction);
+
+				string[] args = sAction.Substring(sAction.IndexOf('"')).Split(',');   // "autho","password","level"
+				AppDesktop old = Client.app;
+				Client.app = app;
+				Client client = (Client)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Client));
+				try { Assert.True(client.Logon(args[0].Trim('"'), args[1].Trim('"'), args[2].Trim('"'))); }
+				finally { Client.app = old; }
+				Assert.Equal("secret", app.m_UserInfo.Password);
+				session.Logoff(false);
+				app.Dispose();
+			});
+		}
+
 		// the automatic backup at exit copies each local file to "<file name>.bac" inside the backup folder
 		// (the path was built with a Windows separator, which wrote one odd file name beside the folder)
 		[Fact]
