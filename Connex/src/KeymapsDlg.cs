@@ -1276,6 +1276,7 @@ namespace Connex {
 				if (szListBoxText != null && szListBoxText.IndexOf(m_sDisabledConst) != -1) {
 					DeleteButton.Enabled = false;
 					AssignButton.Enabled = true;
+					return;
 				}
 			}
 			SetButtonsState();

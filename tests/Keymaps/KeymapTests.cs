@@ -92,5 +92,35 @@ namespace Connex.Tests.Keymaps
 			Assert.False(names.Contains("AppExclusions"));
 			Assert.Equal(KeymapsLib.Keymaps.Type.eNone, Create(true).GetKeyValue("Ctrl+F", ref sValue));
 		}
+
+		// Tools > Keymaps, File > Print: its disabled default Ctrl+P selected with the key box empty enables Assign, which
+		// enables the default again.
+		[Fact]
+		public void KeymapsDialog_DisabledDefaultSelected_AssignEnablesItAgain()
+		{
+			KeymapsLib.Keymaps keymaps = Create(false);
+			Assert.True(keymaps.AppKeymap.RemoveKey("Ctrl+P"));
+			AppDesktop.m_ci = new System.Globalization.CultureInfo("en-US");
+			AppDesktop.m_MessageResourceMgr = new System.Resources.ResourceManager("Connex.MessageStrings", typeof(AppDesktop).Assembly);
+			string sOptions = Path.Combine(m_sDir, "Options.xml");
+			File.WriteAllText(sOptions, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions />");
+			using (AppDesktop app = new AppDesktop())
+			{
+				app.m_htMenus = new Hashtable();
+				app.m_htMenus["FilePrintMenu"] = new MenuProperties(null, null, "FilePrint", "FilePrintMenu", "Print", null, true, true, true, true, -1, "", "Print", "File");
+				var options = new global::OptionsLib.Options(new ProfileSettings(sOptions), new System.Resources.ResourceManager("Connex.SystemStrings", typeof(AppDesktop).Assembly),
+					AppDesktop.m_MessageResourceMgr, AppDesktop.m_ci, m_sDir);
+				using (var dlg = new global::Connex.KeymapsDlg(options, keymaps, app))
+				{
+					dlg.Show();
+					ListBox current = (ListBox)dlg.Controls.Find("CurrentKeysListBox", true)[0];
+					Button assign = (Button)dlg.Controls.Find("AssignButton", true)[0];
+					current.SelectedItem = "Ctrl+PDisabled";
+					Assert.True(assign.Enabled);
+					assign.PerformClick();
+					Assert.False(keymaps.AppKeymap.IsExcluded("Ctrl+P"));
+				}
+			}
+		}
 	}
 }
