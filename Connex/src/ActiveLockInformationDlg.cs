@@ -260,19 +260,19 @@ namespace Connex
 			// Get the index type.
 				eIndex = ConnexionUISchema.alIndex.authorization;  //  A default.
 
-				// Hardcoded strings
+				// The combo items are the localized index strings loaded in Load.
 				switch (IndexComboBox.Text)
 				{
-					case "Authorization Number":
+					case string s when s == m_sAuthoNum:
 						eIndex=ConnexionUISchema.alIndex.authorization;
 						break;
-					case "Institution Symbol":
+					case string s when s == m_sInstSym:
 						eIndex=ConnexionUISchema.alIndex.institution;
 						break;
-					case "VELTARIX Control Number":
+					case string s when s == m_sVELTARIXNum:
 						eIndex=ConnexionUISchema.alIndex.record;
 						break;
-					case "Non-record locks (archive, journal, ...)":
+					case string s when s == m_sNonRecordLocks:
 						eIndex=ConnexionUISchema.alIndex.nonrecord;
 						break;
 					default:
