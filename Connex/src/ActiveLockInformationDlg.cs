@@ -284,32 +284,31 @@ namespace Connex
 			// Set as a default.
 				nDatabaseId = ConnexionUISchema.databaseId.oluc;
 				
-				// These literals must equal the localized database strings, or the search silently
-				// uses WorldCat.
+				// The combo items are the localized database strings loaded in Load.
 				switch (DatabaseComboBox.Text)
 				{
-					case "WorldCat":
+					case string s when s == m_sWorldCat:
 						nDatabaseId = ConnexionUISchema.databaseId.oluc;
 						break;
-					case "Bibliographic Save File":
+					case string s when s == m_sBibSF:
 						nDatabaseId = ConnexionUISchema.databaseId.corc3Save;
 						break;
-					case "Bibliographic Constant Data":
+					case string s when s == m_sBibCD:
 						nDatabaseId = ConnexionUISchema.databaseId.corc3constantData;
 						break;
-					case "Authority File":
+					case string s when s == m_sAuthFile:
 						nDatabaseId = ConnexionUISchema.databaseId.CorcAuthDB;
 						break;
-					case "Authority Save File":
+					case string s when s == m_sAuthSF:
 						nDatabaseId = ConnexionUISchema.databaseId.CorcAuthDBSave;
 						break;
-					case "Authority Constant Data":
+					case string s when s == m_sAuthCD:
 						nDatabaseId = ConnexionUISchema.databaseId.corcauthconstantData;
 						break;
-					case "Heritage Printed Book":
+					case string s when s == m_sZENDATRA:
 						nDatabaseId = ConnexionUISchema.databaseId.zendatra;
 						break;
-					case "Heritage Printed Book Save File":
+					case string s when s == m_sHPBSF:
 						nDatabaseId = ConnexionUISchema.databaseId.zendatraSave;
 						break;
 					default:
