@@ -258,10 +258,10 @@ namespace Connex
 			{
 				if (e != null && e.Response != null)
 				{
-					// A REMOTE_ERROR status still takes the success path here, so the follow-up
-					// replace or batch actions also run when the server reports an error.
+					// A partial response (some extracted links failed) takes the success path too;
+					// an error status goes to the error branches below.
 					if (e.Response.status == Remoting.RemoteResponse.Status.SUCCESS || 
-						e.Response.status == Remoting.RemoteResponse.Status.SYSTEMERROR)
+						e.Response.status == Remoting.RemoteResponse.Status.PARTIALRESPONSE)
 					{
 						if (e.Response.extractionResponse != null)
 						{

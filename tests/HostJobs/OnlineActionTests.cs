@@ -324,5 +324,44 @@ namespace Connex.Tests.HostJobs
 				Assert.Equal(2, nSeen);
 			});
 		}
+
+		// Action > Replace Record with an attached file whose upload ends in an error: the error is shown and the edited record
+		// is not replaced (it stays locked), as the remoting manager's completion reports it
+		[Fact]
+		public void ReplaceAfterUpload_UploadError_RecordNotReplaced()
+		{
+			WithSession((app, session) =>
+			{
+				app.m_LocalDbUI = new LocalDBUI(app);
+				OpenWorldCatRecord(session, "#1005");
+				Assert.True(app.m_FinalActions.Lock(false));
+				app.m_RecordManager.GetActiveRecord().EditorEditField(0, "edited");
+				global::Remoting.RemoteResponse response = new global::Remoting.RemoteResponse();
+				response.status = global::Remoting.RemoteResponse.Status.SYSTEMERROR;
+				response.sError = "The upload failed.";
+				response.uploadResponse = new global::Remoting.UploadResponse();
+				response.uploadResponse.sMenuAction = "ActionReplaceRecordMenu";
+				response.uploadResponse.actionObj = app.m_FinalActions;
+				global::Remoting.RemoteRequestCompleteEventArgs done = new global::Remoting.RemoteRequestCompleteEventArgs();
+				typeof(global::Remoting.RemoteRequestCompleteEventArgs).GetField("response", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(done, response);
+				int nBoxes = 0;
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+				timer.Tick += (s, e) =>
+				{
+					// OK in the error's message box
+					foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+						if (f.Visible && f.Modal)
+						{
+							nBoxes++;
+							f.Close();
+						}
+				};
+				timer.Start();
+				try { app.RemoteRequestCompleteHandler(null, done); }
+				finally { timer.Stop(); }
+				Assert.True(app.m_RecordManager.GetActiveRecord().Locked);
+				Assert.Equal(1, nBoxes);
+			});
+		}
 	}
 }
