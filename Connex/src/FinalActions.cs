@@ -305,7 +305,9 @@ namespace Connex
 										bContinueLoop = RecordGetFailedPrompt(
 											nStartIndex, pList);
 									}
-									if (tempStatus != 0)
+									// Only a validated record gets a status; a record not
+									// allowed to be validated keeps the one it has.
+									if (allowAction && tempStatus != 0)
 									{
 										// List rows are updated with refresh deferred (false).
 										// RefreshActiveList redraws them once after the loop.
@@ -315,7 +317,7 @@ namespace Connex
 											iItemIndexs[i], 
 											Utility.ActionsStatus.eFailed, false);
 									}
-									else
+									else if (allowAction)
 									{
 										m_App.m_ListManager.UpdateActionStatus(
 											(int)pList.Type, 
