@@ -513,17 +513,15 @@ namespace Connex
         }
 
         /// <summary>
-        /// Appends to m_AllStdNumbers; the list is created on first use only.
+        /// Fills m_AllStdNumbers with this record's numbers only; the list is made anew for each
+        /// record.
         /// </summary>
         internal void PullAllStandardNumbers(BibRecord rec)
         {
             if (rec != null)
             {
-                if (m_AllStdNumbers == null)
-                {
-                    // do this once and only once per class use
-                    m_AllStdNumbers = new ArrayList();
-                }
+                // a new list for each record, so no earlier record's numbers are queried
+                m_AllStdNumbers = new ArrayList();
 
                 // get the Std Numbers that are the most well searched with Classify
                 long lVELTARIX = rec.GetVELTARIXNumber();
