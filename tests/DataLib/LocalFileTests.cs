@@ -164,6 +164,29 @@ namespace Connex.Tests.DataLibTests
 			file.Close();
 		}
 
+		// the list row's title and name columns are read through the list's own column indexes
+		[Fact]
+		public void ZENDATRAList_TitleAndNameColumns()
+		{
+			BibZENDATRALocalFile file = new BibZENDATRALocalFile(m_sAppPath, 0);
+			Assert.Equal(Db.Status.SUCCESS, file.Open(Path.Combine(m_sDir, "zen.db"), true, false));
+			for (int i = 0; i < 2; i++)
+			{
+				BibZENDATRALocalRecord rec = new BibZENDATRALocalRecord(0, "<cdfrec>1</cdfrec>");
+				rec.Title = rec.m_sTitleWordList = "Birds of Ohio";
+				rec.Name = "Audubon";
+				rec.m_sWorkflowStatus = Utility.WorkflowStatus.eInProcess.ToString();
+				int nID;
+				Assert.Equal(Db.Status.SUCCESS, file.Save(rec, out nID));
+			}
+			int nHits; HitList list; object record;
+			Assert.Equal(Db.Status.SUCCESS, file.Search(Query("ti:ohio", Db.Type.localBibZENDATRA), out nHits, out list, out record));
+			System.Collections.Specialized.StringCollection row = (System.Collections.Specialized.StringCollection)list.Data[0];
+			Assert.Contains("Birds of Ohio", row[(int)BibZENDATRALocalFileList.ListDataItems.eTitle]);
+			Assert.Contains("Audubon", row[(int)BibZENDATRALocalFileList.ListDataItems.eName]);
+			file.Close();
+		}
+
 		[Fact]
 		public void Statistics_CountByStatus()
 		{

@@ -201,13 +201,13 @@ namespace DataLib
 		}
 
 		/// <summary>
-		/// Here eName is 1 and eTitle is 2, while AddItem adds the title second and the name third.
+		/// Column indexes into each display row, in the order AddItem adds the values.
 		/// </summary>
 		public enum ListDataItems
 		{
 			eID = 0,
-			eName,
 			eTitle,
+			eName,
 			eControlNum,
 			eRecordDate,
 			eCallNumber,
