@@ -164,6 +164,20 @@ namespace Connex.Tests.DataLibTests
 			file.Close();
 		}
 
+		[Fact]
+		public void Compact_PathWithApostrophe()
+		{
+			string sPath = Path.Combine(m_sDir, "o'brien.db");
+			BibLocalFile file = new BibLocalFile(m_sAppPath, 0);
+			Assert.Equal(Db.Status.SUCCESS, file.Open(sPath, true, false));
+			int nID;
+			file.Save(Bib("Birds", "<cdfrec>1</cdfrec>"), out nID);
+			file.Close();
+
+			Assert.Equal(Db.Status.SUCCESS, LocalFileBase.Compact(sPath));
+			Assert.Equal(new[] { sPath }, Directory.GetFiles(m_sDir));
+		}
+
 		// the list row's title and name columns are read through the list's own column indexes
 		[Fact]
 		public void ZENDATRAList_TitleAndNameColumns()

@@ -206,12 +206,10 @@ namespace DataLib
 				try
 				{
 					Microsoft.Office.Interop.Access.Dao.DBEngine dbe = new Microsoft.Office.Interop.Access.Dao.DBEngine();		
-					sPath = LocalFile.EscapeQuotes(sPath);
 					// The ticks are appended to the path to make a temporary target name, because
 					// the engine compacts into a new file rather than in place.
 					string sPathAndFile = sPath + DateTime.Now.Ticks.ToString();
-					// The source path was quote-escaped on the line above, so a path holding an
-					// apostrophe reaches the engine with the quote doubled.
+					// The engine takes file names, not SQL, so the path goes to it unescaped.
 					dbe.CompactDatabase(sPath, sPathAndFile, System.Type.Missing, System.Type.Missing, System.Type.Missing);
 					if (System.IO.File.Exists(sPathAndFile)) 
 					{
