@@ -164,6 +164,21 @@ namespace Connex.Tests.DataLibTests
 			file.Close();
 		}
 
+		// a doubled apostrophe that falls on the chunk boundary is saved and read back whole
+		[Fact]
+		public void BibFile_ApostropheAtChunkBoundaryIsSaved()
+		{
+			BibLocalFile file = new BibLocalFile(m_sAppPath, 0);
+			Assert.Equal(Db.Status.SUCCESS, file.Open(Path.Combine(m_sDir, "quote.db"), true, false));
+			string sXml = "<cdfrec>" + new string('x', 64990) + "O'Brien</cdfrec>";
+			int nID;
+			Assert.Equal(Db.Status.SUCCESS, file.Save(Bib("Irish tales", sXml), out nID));
+			int nHits; HitList list; object record;
+			Assert.Equal(Db.Status.SUCCESS, file.Search(Query("ti:irish", Db.Type.localBib), out nHits, out list, out record));
+			Assert.Equal(sXml, Assert.IsType<BibLocalRecord>(record).RecordXML);
+			file.Close();
+		}
+
 		[Fact]
 		public void Compact_PathWithApostrophe()
 		{

@@ -651,9 +651,6 @@ namespace DataLib
 			if ((command!=null) && (rec != null) && (rec.ID > 0) && (rec.RecordXML!=null))
 			{
 				string sWorkingRecord = rec.RecordXML;
-				// Escaping comes before chunking, so a chunk boundary can fall between the two
-				// quotes of a pair.
-				sWorkingRecord = EscapeQuotes(sWorkingRecord);
 				
 				// reset sequence if existing record
 				if (!bNew)
@@ -685,9 +682,11 @@ namespace DataLib
 					{
 						// The second value is the chunk's sequence number. The column order must
 						// match tblRecords, because no column list is given.
-						command.CommandText="INSERT INTO tblRecords VALUES (" + rec.ID.ToString() + "," + i.ToString() + " ,'" + sChunk + "','"
-							+ EscapeQuotes(sReserve) + "')";
+						command.CommandText="INSERT INTO tblRecords VALUES (" + rec.ID.ToString() + "," + i.ToString() + " ,?,?)";
+						command.Parameters.AddWithValue("@RecordText", sChunk);
+						command.Parameters.AddWithValue("@Reserve", sReserve ?? "");
 						command.ExecuteScalar();
+						command.Parameters.Clear();
 						// Cleared so that the reserve XML is stored in the first chunk only.
 						sReserve=null;
 					}
