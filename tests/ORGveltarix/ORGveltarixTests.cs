@@ -123,6 +123,13 @@ namespace Connex.Tests.ORGveltarix
 		}
 
 		[Fact]
+		public void LettersWithTwoMarksAreDecomposed()
+		{
+			char[] got = org.veltarix.commons.charset.UTF8.fromBars("\u01D6\u01D6".ToCharArray());
+			Assert.Equal("u\u0308\u0304u\u0308\u0304", new string(got));
+		}
+
+		[Fact]
 		public void BracedByteCodes()
 		{
 			char[] got = new ByteToCharUSM94WithBraces().convertAll(Encoding.ASCII.GetBytes("{065}b{12}"));

@@ -150,9 +150,9 @@ namespace org.veltarix.commons.charset
 				{
 					if (clean == null)
 					{
-						// Sized at twice the input length, since a decomposed letter takes two or
-						// three slots and a bar code shrinks to one.
-						clean = new char[length * 2];
+						// Sized at three times the input length, since a decomposed letter takes
+						// two or three slots and a bar code shrinks to one.
+						clean = new char[length * 3];
 						global::java.lang.System.arraycopy(dirty, offset, clean, 0, i);
 						cleanPos = i;
 					}
@@ -162,7 +162,7 @@ namespace org.veltarix.commons.charset
 				{
 					if (clean == null)
 					{
-						clean = new char[length * 2];
+						clean = new char[length * 3];
 						global::java.lang.System.arraycopy(dirty, offset, clean, 0, i);
 						cleanPos = i;
 					}
