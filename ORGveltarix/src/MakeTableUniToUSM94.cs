@@ -61,9 +61,10 @@ public class MakeTableUniToUSM94 : global::java.lang.Object
 			// already there instead of making a new one.
 			if (map[unicode] != 0)
 			{
-				global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append(global::java.lang.Integer.toHexString(unicode)).append(" already in table(s) ").append((int)(sbyte)table[map[unicode]]).toString());
+				global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append(global::java.lang.Integer.toHexString(unicode)).append(" already in table(s) ").append((int)(sbyte)table[map[unicode] - 1]).toString());
 				byte[] array = MakeTableUniToUSM94.table;
-				int index = map[unicode];
+				// map points at the count byte; the entry's flag byte is the one before it.
+				int index = map[unicode] - 1;
 				array[index] = (byte)(sbyte)((sbyte)array[index] + flag);
 			}
 			else

@@ -130,6 +130,24 @@ namespace Connex.Tests.ORGveltarix
 		}
 
 		[Fact]
+		public void CodePointInTwoFilesGetsBothFlags()
+		{
+			string arabic = System.IO.Path.GetTempFileName();
+			string cyrillic = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllText(arabic, "00D7    FF\n");
+			System.IO.File.WriteAllText(cyrillic, "00D7    FF\n");
+			System.Reflection.BindingFlags any = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+			System.Reflection.MethodInfo load = typeof(MakeTableUniToUSM94).GetMethod("load", any);
+			load.Invoke(null, new object[] { arabic, 1 });
+			load.Invoke(null, new object[] { cyrillic, 2 });
+			byte[] table = (byte[])typeof(MakeTableUniToUSM94).GetField("table", any).GetValue(null);
+			int at = ((int[])typeof(MakeTableUniToUSM94).GetField("map", any).GetValue(null))[0xD7];
+			Assert.Equal("03 01 FF", Hex(new byte[] { table[at - 1], table[at], table[at + 1] }));
+			System.IO.File.Delete(arabic);
+			System.IO.File.Delete(cyrillic);
+		}
+
+		[Fact]
 		public void BracedByteCodes()
 		{
 			char[] got = new ByteToCharUSM94WithBraces().convertAll(Encoding.ASCII.GetBytes("{065}b{12}"));
