@@ -310,6 +310,7 @@ namespace ListLib
                 }
                 catch
                 {
+					m_Picture = null;
 					bAdded = false;
                 }
             }

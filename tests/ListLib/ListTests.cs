@@ -119,6 +119,24 @@ namespace Connex.Tests.ListLib
 			}
 		}
 
+		// A cover image that will not load leaves the cell its text
+		[Fact]
+		public void CellWhoseImageWillNotLoadStillPaints()
+		{
+			ListBase list = MakeList("Covers");
+			try
+			{
+				Assert.False(list.AddGraphic(Path.Combine(Path.GetTempPath(), "no-such-cover.png"), 0, 0));
+				using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(400, 200))
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+					typeof(ListBase).GetMethod("PaintRows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { g });
+			}
+			finally
+			{
+				list.Close();
+			}
+		}
+
 		// Cataloging > Search > Online Constant Data: the list makes its controls once, so its Default name (given at the
 		// start, then by Set As Default) is the one on top (a first set, left empty, lay over the one the code filled)
 		[Fact]
