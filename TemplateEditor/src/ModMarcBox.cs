@@ -44,8 +44,9 @@ namespace TemplateEditor
 				}
 				else
 				{
-                    // Clearing Added hides the box but leaves Modified unchanged.
-                    Hide();
+                    // Clearing Added leaves Modified unchanged: the box shows the modified image,
+                    // or hides when the field is not modified.
+                    Modified = m_bModified;
                 }
 			}
 		}

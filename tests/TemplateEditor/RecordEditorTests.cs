@@ -267,6 +267,17 @@ namespace Connex.Tests.TemplateEditor
 			Assert.Equal(clrPlain, m_Editor.GetVarControl(RecordEditor.MarcColumn.Field, 3).BackColor);
 		}
 
+		// an added field that is no longer marked added is still modified, and shows so
+		[Fact]
+		public void ClearingAddedShowsTheModifiedMark()
+		{
+			ModMarcBox box = new ModMarcBox(RightToLeft.No);
+			box.Added = true;
+			box.Added = false;
+			Assert.True(box.Modified);
+			Assert.True(box.Visible);
+		}
+
 		[Fact]
 		public void MoveFieldUpStopsAtTheFirstField()
 		{
