@@ -1039,7 +1039,7 @@ namespace TemplateEditor
 
         /// <summary>
         /// The parameter named m_bClearMemoryOnClose hides the field of the same name, so the
-        /// assignment below sets only the local, never the field.
+        /// assignment below names the field through this; the close handlers then see it set.
         /// </summary>
         public void Close(bool m_bClearMemoryOnClose, bool bDisplayMessages, bool bSessionTimedOut)
         {
