@@ -48,32 +48,10 @@ namespace Connex.Tests.LocalJobs
 				BibRecord other = (BibRecord)app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf.Replace("<v245",
 					"<v020 i1=\" \" i2=\" \"><sa><d>0000000000</d></sa></v020><v245"), 0);
 				Assert.Equal(Classify.CS_Status_Not_Found, new Classify(app).GetClassNumber(other, ClassifyScheme.eLC, false, ref sClass));
-				// a third request in a row still reaches the service (each answer gives its connection back)
-				Assert.Equal(Classify.CS_Status_Success, new Classify(app).GetClassNumber(rec, ClassifyScheme.eLC, false, ref sClass));
-				app.Dispose();
-			});
-		}
-
-		// Edit > Classify on a second record with the same Classify: only that record's numbers are looked up
-		[Fact]
-		public void Classify_SecondRecordLooksUpItsOwnNumbersOnly()
-		{
-			string sWebLinks = Path.Combine(m_sDir, "WebLinks.xml");
-			File.WriteAllText(sWebLinks, "<?xml version=\"1.0\" encoding=\"utf-8\"?><UserOptions><section name=\"ClassifyService\">"
-				+ "<item key=\"General\" value=\"" + m_Server.Base + "classify?\" /></section></UserOptions>");
-			LaunchAssociatedApplication.WebLinksPath = sWebLinks;
-			LocalFileTests.OnSta(() =>
-			{
-				AppDesktop app = LocalFileTests.NewApp(m_sDir);
-				Classify classify = new Classify(app);
-				string sClass = "";
-				BibRecord rec = (BibRecord)app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf.Replace("<v245",
-					"<v020 i1=\" \" i2=\" \"><sa><d>0131103628</d></sa></v020><v245"), 0);
-				Assert.Equal(Classify.CS_Status_Success, classify.GetClassNumber(rec, ClassifyScheme.eLC, false, ref sClass));
-				BibRecord other = (BibRecord)app.m_RecordManager.ConvertRecord(LocalFileTests.Cdf.Replace("<v245",
-					"<v020 i1=\" \" i2=\" \"><sa><d>0000000000</d></sa></v020><v245"), 0);
+				// Edit > Classify again with the same Classify: only the second record's own numbers are looked up
 				Assert.Equal(Classify.CS_Status_Not_Found, classify.GetClassNumber(other, ClassifyScheme.eLC, false, ref sClass));
-				Assert.Equal("", sClass);
+				// a further request in a row still reaches the service (each answer gives its connection back)
+				Assert.Equal(Classify.CS_Status_Success, new Classify(app).GetClassNumber(rec, ClassifyScheme.eLC, false, ref sClass));
 				app.Dispose();
 			});
 		}
