@@ -3797,6 +3797,7 @@ namespace Connex
 						if ( result == ConnexionUISchema.statusCode.SUCCESS )
 						{
 							// Don't display URL's
+							bReturn = true;
 						}
 						else if ( result == ConnexionUISchema.statusCode.SYSTEMERROR )
 							ProcessWebErrors(bDisplayMessages);
@@ -3843,6 +3844,7 @@ namespace Connex
 
 						if ( result == ConnexionUISchema.statusCode.SUCCESS )
 						{
+							bReturn = true;
 						}
 						else if ( result == ConnexionUISchema.statusCode.SYSTEMERROR )
 							ProcessWebErrors(bDisplayMessages);

@@ -1,4 +1,5 @@
 using System.Linq;
+using ConnexionUISchema;
 using Xunit;
 
 namespace Connex.Tests.HostJobs
@@ -16,8 +17,13 @@ namespace Connex.Tests.HostJobs
 			{
 				CatRecordLib.CatRecord rec = OpenWorldCatRecord(session, "#1003");
 				rec.editor.SetActiveRow(0);
-				app.m_FinalActions.ControlHeading(false);
+				Assert.True(app.m_FinalActions.ControlHeading(false));
 				Assert.True(rec.IsActiveFieldControled());
+				// the heading chosen in the dialog is confirmed with the host: its success is reported
+				AuthControlRecType request = new AuthControlRecType { bibTag = "100", i1 = "1", i2 = " ", origHeadingText = "Twain, Mark,\u01c2d 1835-1910.",
+					AuthControlType = AuthControlType.FINALIZE };
+				AuthControlFinalizeType finalize = new AuthControlFinalizeType { HeadingEntryData = "2001", HeadingTextBibTagInd = "100x1 " };
+				Assert.True(session.FinalizeHeading(false, ref request, ref finalize));
 				Assert.Contains("\t2001\tTwain, Mark,", rec.editor.GetVarFields(false)[0]);
 
 				app.m_FinalActions.LockLinkedAuthorityRecord(false);
