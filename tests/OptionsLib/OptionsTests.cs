@@ -108,6 +108,20 @@ namespace Connex.Tests.OptionsLib
 			Assert.Equal("secret", Load(sFile).RDAToolkitPassword);
 		}
 
+		// A dialog setting that is deleted and written out is not read back at the next start.
+		[Fact]
+		public void DeletedDialogSettingStaysDeleted()
+		{
+			string sFile = NewProfile("<section name=\"LocalFileManagerDlg\"><item key=\"BibPath1\" value=\"/tmp/old\" /></section>\n");
+			DialogSettings settings = new DialogSettings(new ProfileSettings(sFile));
+			settings.DeleteSetting("LocalFileManagerDlg", "BibPath1");
+			settings.Serialize(true);
+
+			string sPath = "";
+			new DialogSettings(new ProfileSettings(sFile)).GetSetting("LocalFileManagerDlg", "BibPath1", ref sPath);
+			Assert.Equal("", sPath);
+		}
+
 		// The developer links file is read with its own root (WebDevLinks), as the main window reads it.
 		[Fact]
 		public void DevLinksAreReadFromTheProfileFile()

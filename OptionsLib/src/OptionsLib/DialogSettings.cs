@@ -159,7 +159,10 @@ namespace OptionsLib
 			string sKeyName = sDialog + "/" + sSection;
 
 			if (m_HashTable.Contains(sKeyName))
+			{
 				m_HashTable.Remove(sKeyName);
+				m_ProfileSettings.DeleteElementNoWrite(sDialog, sSection);
+			}
 		}
 		
 		/// <summary> 
@@ -240,8 +243,8 @@ namespace OptionsLib
 						sectionPart = hashKey.Substring(0, nSlash);
 						keyPart = hashKey.Substring(nSlash+1);
 						hashValue = (string)e.Value;
-                        // Settings deleted from the table are not removed here, so they stay in
-                        // the profile after the write.
+                        // Settings deleted from the table were already emptied in the profile by
+                        // DeleteSetting, so the write does not bring them back.
                         m_ProfileSettings.StoreSettingNoWrite(sectionPart, keyPart, hashValue);
 					}
 				}
