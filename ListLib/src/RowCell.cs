@@ -459,7 +459,7 @@ namespace ListLib
 						nRetHeight += nNewHeight;
 					}
 				}
-				else if (m_eVernacularOrder == VernacularOrders.Hide)
+				else if (m_eVernacularOrder == VernacularOrders.Hide && m_scText.Count > 0)
 				{
 					// Take record 2
 					int nLoc = 0;
@@ -574,7 +574,7 @@ namespace ListLib
 								nY += m_aTextSizes[nJ].Height;
 							}
 						}
-						else if (m_eVernacularOrder == VernacularOrders.Hide)
+						else if (m_eVernacularOrder == VernacularOrders.Hide && m_scText.Count > 0)
 						{
 							// Take record 2
 							int nLoc = 0;

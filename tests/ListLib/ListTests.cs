@@ -137,6 +137,26 @@ namespace Connex.Tests.ListLib
 			}
 		}
 
+		// A row whose cell is empty, with its vernacular line hidden, still lays out and paints
+		[Fact]
+		public void EmptyCellWithVernacularHiddenStillPaints()
+		{
+			ListBase list = MakeList("Vernacular");
+			try
+			{
+				list.AddRow("Delta\t");
+				list.SelectRow(3);
+				list.SetVernacularDisplay(1, VernacularOrders.Hide);
+				using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(400, 200))
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+					typeof(ListBase).GetMethod("PaintRows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { g });
+			}
+			finally
+			{
+				list.Close();
+			}
+		}
+
 		// Cataloging > Search > Online Constant Data: the list makes its controls once, so its Default name (given at the
 		// start, then by Set As Default) is the one on top (a first set, left empty, lay over the one the code filled)
 		[Fact]
