@@ -166,7 +166,7 @@ namespace Connex
 
 			// Queries on non-record locks use neither the query text nor the database, so both are
 			// disabled.
-			if (IndexComboBox.SelectedItem.ToString() == m_sNonRecordLocks)
+			if (IndexComboBox.Text == m_sNonRecordLocks)
 			{
 				QueryTextBox.Enabled = false;
 				DatabaseComboBox.Enabled = false; 

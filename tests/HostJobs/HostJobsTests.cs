@@ -156,5 +156,31 @@ namespace Connex.Tests.HostJobs
 				Assert.True(app.m_RecordManager.GetActiveRecord().Locked);
 			});
 		}
+
+		// VELTARIX > Active Lock Information, Search by typed over with text of no index, then Enter: the search runs (on
+		// the authorization number) and lists the lock held
+		[Fact]
+		public void ActiveLocks_TypedSearchBy_EnterListsTheLock()
+		{
+			// a host of its own: the lock held here would refuse the other tests' lock of 1004
+			using (Connex.Tests.HostStub.HostStubTests.Server server = new Connex.Tests.HostStub.HostStubTests.Server())
+			WithSession(server.BaseUri, m_sDir, (app, session) =>
+			{
+				CatRecordLib.CatRecord rec; HitList list = null; StringCollection errors = null;
+				Assert.Equal(1, session.Search(databaseId.oluc, Query("#1004"), true, false, false, false, out rec, ref list, ref errors));
+				Assert.True(app.m_FinalActions.Lock(false));
+				using (ActiveLockInformationDlg dlg = new ActiveLockInformationDlg(app))
+				{
+					dlg.Show();
+					System.Reflection.BindingFlags nonPublic = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+					System.Windows.Forms.ComboBox index = (System.Windows.Forms.ComboBox)typeof(ActiveLockInformationDlg).GetField("IndexComboBox", nonPublic).GetValue(dlg);
+					System.Reflection.MethodInfo wndProc = typeof(System.Windows.Forms.Control).GetMethod("WndProc", nonPublic);
+					foreach (char c in "ABC")	// typed as WM_CHAR, over the selected "Institution Symbol"
+						wndProc.Invoke(index, new object[] { System.Windows.Forms.Message.Create(index.Handle, 0x102, (IntPtr)c, IntPtr.Zero) });
+					wndProc.Invoke(index, new object[] { System.Windows.Forms.Message.Create(index.Handle, 0x100, (IntPtr)System.Windows.Forms.Keys.Enter, IntPtr.Zero) });
+					Assert.Single(((System.Windows.Forms.ListView)typeof(ActiveLockInformationDlg).GetField("listView1", nonPublic).GetValue(dlg)).Items);
+				}
+			});
+		}
 	}
 }
