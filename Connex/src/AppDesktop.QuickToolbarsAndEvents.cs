@@ -823,9 +823,11 @@ namespace Connex
                         }
                         else  // close canceled
                         {
-                            // When a local save fails, the record is still unlocked and dropped
-                            // from the list even though the window stays open.
-                            if (e.SaveLocal)
+                            // A record saved locally whose window still closes (the close of
+                            // another window was canceled during the save) is unlocked and dropped
+                            // from the list. After a failed local save the window stays open and
+                            // keeps its record, still locked and listed.
+                            if (e.SaveLocal && !((TemplateEditor.RecordEditor)sender).CancelClose)
                             {
                                 CatRecord record = m_RecordManager.GetActiveRecord(sender);
                                 if (m_LocalDbUI != null)

@@ -68,5 +68,39 @@ namespace Connex.Tests.LocalJobs
 				app.Dispose();
 			});
 		}
+
+		// Cataloging > Create > Constant Data, close its window saving to the local file, Cancel in the Constant Data Name
+		// prompt: the window stays open with its record (the record was dropped, so the menus found none in the window and
+		// closing it again threw and closed it unsaved)
+		[Fact]
+		public void CloseWindow_LocalSaveCanceled_WindowKeepsItsRecord()
+		{
+			LocalFileTests.OnSta(() =>
+			{
+				AppDesktop app = LocalFileTests.NewApp(m_sDir);
+				app.m_FinalActions = new FinalActions(app);
+				AppDesktop.m_ProfileSettings = new ProfileSettings(Path.Combine(m_sDir, "Options.xml"));
+				string sFile = Path.Combine(m_sDir, "CloseBibCD.bibcd.db");
+				Assert.True(app.m_LocalDbUI.CreateLocalFile(LocalFileBase.Type.BibCD, sFile, false));
+				Assert.True(app.m_LocalDbUI.m_LocalDBBibCD.Initialize(sFile));
+				BibCDRecord cd = app.m_RecordManager.CreateBibCDRecord(Utility.RecordMediaType.Books);
+				app.m_RecordManager.AddRecord(cd);
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+				timer.Tick += (s, e) =>
+				{
+					foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+						if (f is ConstantDataPromptForNameDlg) { f.Close(); break; }
+				};
+				timer.Start();
+				MacroEventLib.ClosingEventArgs ce = new MacroEventLib.ClosingEventArgs(System.Windows.Forms.FormWindowState.Normal,
+					new System.Drawing.Size(600, 400), new System.Drawing.Point(0, 0), false) { SaveRecord = true, SaveLocal = true, RecordClosing = true };
+				app.ChildWindowClosingHandler(cd.editor, ref ce);
+				timer.Stop();
+				Assert.True(cd.editor.CancelClose);
+				Assert.Same(cd, app.m_RecordManager.GetActiveRecord(cd.editor));
+				app.m_LocalDbUI.CloseAllLocalDbs();
+				app.Dispose();
+			});
+		}
 	}
 }
