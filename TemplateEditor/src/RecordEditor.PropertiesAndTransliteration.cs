@@ -521,8 +521,8 @@ namespace TemplateEditor
                     if (scTransliterationSF.Count > 0)
                     {
                         // Each insert shifts every later field down by one, so nOffset adds the
-                        // number of queued fields already handled. For example, fields queued at 3
-                        // and 7 are inserted at 3 and then at 7 + 1 = 8.
+                        // number of rows already inserted. For example, fields queued at 3 and 7
+                        // are inserted at 3 and then at 7 + 1 = 8; if nothing went in for 3, at 7.
                         int nOffset = 0;
                         string sTransliteratedString = "";
                         for (int nArraySearch = 0; nArraySearch < scTransliterationSF.Count; nArraySearch++)
@@ -609,6 +609,7 @@ namespace TemplateEditor
                                         // the link is formed around the field that was just
                                         // inserted.
                                         CurrentVarField = anFieldIndex[nArraySearch] + nOffset;
+                                        nOffset++;
                                         SetActiveItem(MarcColumn.Tag, CurrentVarField, 0, false);
                                         LinkFields(true);
                                         SetReadingOrder(m_bRightToLeftReading);
@@ -621,9 +622,6 @@ namespace TemplateEditor
                                     ProcessException(e, "sysAutoTransliterateArabicFields");
                                 }
                             }
-                            // This increments even when the field was skipped or threw, so later
-                            // insert positions still account for every queued entry.
-                            nOffset++;
                         }
                     }
                 }
@@ -854,13 +852,15 @@ namespace TemplateEditor
                                     string sRomanTag = "1";
                                     sRomanTag += sUnicodeToALA;
                                     // Inserting shifts every later field by one; nOffset makes up
-                                    // for the rows already inserted earlier in this loop.
+                                    // for the rows already inserted earlier in this loop, and
+                                    // grows only once a row is in.
                                     InsertFieldInternal( anFieldIndex[nArraySearch] + nOffset, 
                                                         false,
                                                         sRomanTag, 
                                                         false, 
                                                         NON_LINKED_FIELD);
                                     CurrentVarField = anFieldIndex[nArraySearch] + nOffset;
+                                    nOffset++;
                                     SetActiveItem(MarcColumn.Tag, CurrentVarField, 0, false);
                                     if (bLinkFields)
                                     {
@@ -876,9 +876,6 @@ namespace TemplateEditor
                                 ProcessException(e, "sysTransliterateArabicFields");
                             }
                         }
-                        // This advances for every queued entry, including ones that threw, so the
-                        // later positions stay aligned.
-                        nOffset++;
                     }
                 }
             }

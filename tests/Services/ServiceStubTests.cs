@@ -86,19 +86,27 @@ namespace Connex.Tests.ServiceStubs
 			Assert.Empty(scErrors);
 		}
 
+		// An editor whose transliteration service is at sUrl (read from the web links file when the editor is made).
+		static RecordEditor NewEditor(Form host, string sUrl)
+		{
+			string sLinks = Path.Combine(Path.GetTempPath(), "weblinks-" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(sLinks, "<UserOptions><section name=\"TransliterationLinks\"><item key=\"General\" value=\"" + sUrl + "\" /></section></UserOptions>");
+			string sOld = LaunchAssociatedApplication.WebLinksPath;
+			LaunchAssociatedApplication.WebLinksPath = sLinks;
+			RecordEditor editor = new RecordEditor(new CultureInfo("en-US"));
+			LaunchAssociatedApplication.WebLinksPath = sOld;
+			File.Delete(sLinks);
+			editor.MdiParent = host;
+			return editor;
+		}
+
 		[Fact]
 		public void EditorTransliteratesARomanizedFieldIntoArabicScript()
 		{
-			string sLinks = Path.Combine(Path.GetTempPath(), "weblinks-" + Guid.NewGuid().ToString("N") + ".xml");
-			File.WriteAllText(sLinks, "<UserOptions><section name=\"TransliterationLinks\"><item key=\"General\" value=\"" + m_Server.Base + "transliterate\" /></section></UserOptions>");
-			string sOld = LaunchAssociatedApplication.WebLinksPath;
-			LaunchAssociatedApplication.WebLinksPath = sLinks;
 			using (Form host = new Form { IsMdiContainer = true })
 			{
 				host.Show();
-				RecordEditor editor = new RecordEditor(new CultureInfo("en-US"));
-				LaunchAssociatedApplication.WebLinksPath = sOld;
-				editor.MdiParent = host;
+				RecordEditor editor = NewEditor(host, m_Server.Base + "transliterate");
 				editor.SetRecordType(Utility.RecordClassType.eBibClass, Utility.RecordMediaType.Books);
 				editor.AddVarField("024510ǂa Kitāb al-aghānī / ǂc Abū al-Faraj al-Iṣfahānī.", false);
 				editor.Show();
@@ -108,7 +116,63 @@ namespace Connex.Tests.ServiceStubs
 				Assert.Contains(editor.GetVarFields(false).Cast<string>(), f => f.Contains("ǂa كتاب الاغاني / ǂc ابو الفرج الاصفهاني."));
 				editor.Dispose();
 			}
-			File.Delete(sLinks);
+		}
+
+		// A service that gives nothing back for the 100 (the stand-in's answer for the rest): no row goes in for the 100, and the
+		// 245's copy still goes right above the 245, by Edit > Transliterate and by the automatic transliteration alike.
+		[Fact]
+		public void AFieldGivenNothingBackMovesNoLaterCopy()
+		{
+			TcpListener probe = new TcpListener(System.Net.IPAddress.Loopback, 0);
+			probe.Start();
+			string sUrl = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+			using (System.Net.HttpListener service = new System.Net.HttpListener())
+			using (Form host = new Form { IsMdiContainer = true })
+			{
+				service.Prefixes.Add(sUrl);
+				service.Start();
+				new System.Threading.Thread(() =>
+				{
+					while (true)
+					{
+						System.Net.HttpListenerContext ctx;
+						try { ctx = service.GetContext(); } catch { return; }
+						string sRequest = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+						string sAnswer = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }.UploadString(m_Server.Base + "transliterate", sRequest);
+						if (sRequest.Contains("<sText>100"))
+							sAnswer = System.Text.RegularExpressions.Regex.Replace(sAnswer, "<TransliterateArabicResult>.*</TransliterateArabicResult>", "<TransliterateArabicResult />");
+						byte[] data = System.Text.Encoding.UTF8.GetBytes(sAnswer);
+						ctx.Response.ContentType = "text/xml; charset=utf-8";
+						ctx.Response.OutputStream.Write(data, 0, data.Length);
+						ctx.Response.Close();
+					}
+				}) { IsBackground = true }.Start();
+				host.Show();
+				foreach (bool bAuto in new[] { false, true })
+				{
+					RecordEditor editor = NewEditor(host, sUrl);
+					editor.SetRecordType(Utility.RecordClassType.eBibClass, Utility.RecordMediaType.Books);
+					editor.AddVarField("01000 ǂa Shāfiʻī, Muḥammad ibn Idrīs.", false);
+					editor.AddVarField("024510ǂa Kitāb al-umm.", false);
+					editor.Show();
+					Application.DoEvents();
+					if (bAuto)
+					{
+						Assert.True(editor.SetFixedField("Lang", "ara"));
+						Assert.True(editor.AutoTransliterateFields(true, false, "12345678"));
+					}
+					else
+					{
+						editor.SetActiveItem(RecordEditor.MarcColumn.Field, 1, 0, false);
+						((MarcTextBox)editor.GetVarControl(RecordEditor.MarcColumn.Tag, 0)).Selected = true;
+						Assert.True(editor.TransliterateArabicFields(true));
+					}
+					Assert.Equal(new[] { "1000 ǂa Shāfiʻī, Muḥammad ibn Idrīs.", "24510ǂa كتاب الام.", "24510ǂa Kitāb al-umm." },
+						editor.GetVarFields(false).Cast<string>().Select(f => f.Substring(2)).ToArray());
+					editor.Dispose();
+				}
+			}
 		}
 	}
 }
