@@ -119,31 +119,15 @@ namespace Connex.Tests.ListLib
 			}
 		}
 
-		// A cover image that will not load leaves the cell its text
+		// A cover image that will not load leaves the cell its text; a row whose cell is empty, with its vernacular line
+		// hidden, still lays out and paints
 		[Fact]
-		public void CellWhoseImageWillNotLoadStillPaints()
+		public void CellsThatCannotShowTheirContentStillPaint()
 		{
 			ListBase list = MakeList("Covers");
 			try
 			{
 				Assert.False(list.AddGraphic(Path.Combine(Path.GetTempPath(), "no-such-cover.png"), 0, 0));
-				using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(400, 200))
-				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
-					typeof(ListBase).GetMethod("PaintRows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { g });
-			}
-			finally
-			{
-				list.Close();
-			}
-		}
-
-		// A row whose cell is empty, with its vernacular line hidden, still lays out and paints
-		[Fact]
-		public void EmptyCellWithVernacularHiddenStillPaints()
-		{
-			ListBase list = MakeList("Vernacular");
-			try
-			{
 				list.AddRow("Delta\t");
 				list.SelectRow(3);
 				list.SetVernacularDisplay(1, VernacularOrders.Hide);
